@@ -1,0 +1,420 @@
+using System;
+using System.Xml;
+using System.Windows.Media;
+using System.Windows.Controls;
+using System.Windows.Media.Media3D;
+using Cylarel.Chart.Regions;
+
+namespace Cylarel.Chart.Layouts
+{
+    /// <summary>
+    /// Represents layout style for a 3d chart.
+    /// </summary>
+    public class Fill : BaseLayoutComponent
+    {
+        #region Members
+
+        /// <summary>
+        /// Default shadow depth.
+        /// </summary>
+        internal const Double DEFAULT_SHADOW_DEPTH = 6;
+
+        /// <summary>
+        /// Shows border.
+        /// </summary>
+        Boolean m_bShowBorder;
+
+        /// <summary>
+        /// Shows shadow.
+        /// </summary>
+        Boolean m_bShowShadow;
+
+        /// <summary>
+        /// Shadow depth.
+        /// </summary>
+        Double m_dShadowDepth = 6;
+
+        /// <summary>
+        /// Border information.
+        /// </summary>
+        Border m_Border;
+
+        /// <summary>
+        /// Brush description.
+        /// </summary>
+        BrushDescription m_Brush;
+
+        /// <summary>
+        /// Bevel information.
+        /// </summary>
+        BevelEffect m_BevelEffect;
+
+        /// <summary>
+        /// Background image.
+        /// </summary>
+        BackgroundImage m_BackgroundImage;
+
+        /// <summary>
+        /// The default tag can be replaced through the name constructor, so one class can be saved
+        /// as several differently named fills.
+        /// </summary>
+        string m_sXmlElementName = "Fill";
+
+        #endregion
+        #region Constructor and Desctructor
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="aoChartControl">Chart to which object is attached.</param>
+        /// <param name="aoParent">Parent component.</param>
+        public Fill(ChartControl aoChartControl, BaseLayoutComponent aoParent) : base(aoChartControl, aoParent)
+        {
+            // All four parts are created here, so they are never null in later reset, load, save
+            // or dispose calls.
+            this.m_Border = new Border(aoChartControl, this);
+            this.m_Brush = new BrushDescription(this.m_ChartControl, this);
+            this.m_BevelEffect = new BevelEffect(this.m_ChartControl, this);
+            this.m_BackgroundImage = new BackgroundImage(this.m_ChartControl, this);
+        }
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="aoChartControl">Chart to which object is attached.</param>
+        /// <param name="aoParent">Parent component.</param>
+        /// <param name="asXmlElementName">Xml Element Name</param>
+        public Fill(ChartControl aoChartControl, BaseLayoutComponent aoParent, string asXmlElementName) : this(aoChartControl, aoParent) 
+        {
+            this.m_sXmlElementName = asXmlElementName;
+        }
+
+        /// <summary>
+        /// Copy Constructor
+        /// </summary>
+        /// <param name="aoChartControl">Chart to which object is attached.</param>
+        /// <param name="aoParent">Parent component.</param>
+        /// <param name="aoCopy">Fill to be copied</param>
+        public Fill(ChartControl aoChartControl, BaseLayoutComponent aoParent, Fill aoCopy)
+            : base(aoChartControl, aoParent)
+        {
+            this.m_bShowBorder = aoCopy.m_bShowBorder;
+            this.m_bShowShadow = aoCopy.m_bShowShadow;
+            this.m_dShadowDepth = aoCopy.m_dShadowDepth;
+            // Each part is rebuilt from the source's part, so the copy and the source do not share
+            // Border, Brush, BevelEffect or BackgroundImage objects.
+            this.m_Border = new Border(aoChartControl, this, aoCopy.Border);
+            this.m_Brush = new BrushDescription(this.m_ChartControl, this, aoCopy.Brush);
+            this.m_BevelEffect = new BevelEffect(this.m_ChartControl, this, aoCopy.BevelEffect);
+            this.m_BackgroundImage = new BackgroundImage(this.m_ChartControl, this, aoCopy.BackgroundImage);
+        }
+
+        /// <summary>
+        /// Reset component to defaults.
+        /// </summary>
+        public override void SetDefaults()
+        {
+            this.m_bShowBorder = false;
+            this.m_bShowShadow = false;
+            // Matches DEFAULT_SHADOW_DEPTH; the two have to be changed together.
+            this.m_dShadowDepth = 6;
+            this.m_Border.SetDefaults();
+            this.m_Brush.SetDefaults();
+            this.m_BevelEffect.SetDefaults();
+            this.m_BackgroundImage.SetDefaults();
+        }
+
+        #endregion
+        #region Persistence Members
+
+        /// <summary>
+        /// Xml layout element name
+        /// </summary>
+        internal override string XmlElementName
+        {
+            get
+            {
+                return this.m_sXmlElementName;
+            }
+        }
+
+        /// <summary>
+        /// Get this layout components properties
+        /// </summary>
+        /// <param name="axLayoutElement">Xml Element that properties will be applied to</param>
+        public override void GetLayoutProperties(XmlElement axLayoutElement)
+        {
+            axLayoutElement.SetAttribute("ShowBorder", this.m_bShowBorder.ToString());
+            axLayoutElement.SetAttribute("ShowShadow", this.m_bShowShadow.ToString());
+            // Written with the current culture's ToString. ShadowDepth is read back through
+            // ResourceLoader.GetDouble, which falls back to 6 if it cannot parse the value.
+            axLayoutElement.SetAttribute("ShadowDepth", this.m_dShadowDepth.ToString());
+        }
+
+        /// <summary>
+        /// Apply Layout component properties form an Xml Element as defined by its structure
+        /// See Chart3D.xsd.
+        /// </summary>
+        /// <param name="axLayoutElement">Xml Layout element</param>
+        /// <param name="aeXmlLoadMode">Xml Load Mode</param>
+        public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
+        {
+            if (aeXmlLoadMode == XmlLoadMode.UpdateAttributes)
+            {
+                if (axLayoutElement.HasAttribute("ShowBorder"))
+                {
+                    // Only the exact text "True" turns the flag on. "true" or "1" turns it off.
+                    this.m_bShowBorder = axLayoutElement.GetAttribute("ShowBorder") == Boolean.TrueString;
+                }
+                if (axLayoutElement.HasAttribute("ShowShadow"))
+                {
+                    this.m_bShowShadow = axLayoutElement.GetAttribute("ShowShadow") == Boolean.TrueString;
+                }
+                if (axLayoutElement.HasAttribute("ShadowDepth"))
+                {
+                    this.m_dShadowDepth = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("ShadowDepth"), Fill.DEFAULT_SHADOW_DEPTH);
+                }
+            }
+            else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.OverrideAttributes)
+            {
+                // In the Override modes a missing ShowBorder or ShowShadow becomes false, because
+                // GetAttribute returns an empty string.
+                this.m_bShowBorder = axLayoutElement.GetAttribute("ShowBorder") == Boolean.TrueString;
+                this.m_bShowShadow = axLayoutElement.GetAttribute("ShowShadow") == Boolean.TrueString;
+                this.m_dShadowDepth = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("ShadowDepth"), Fill.DEFAULT_SHADOW_DEPTH);
+            }
+
+            // Each part is loaded from its own child element in the order border, brush, bevel,
+            // background image, and each can set its own load mode.
+            XmlElement loElement = (XmlElement)axLayoutElement.SelectSingleNode(this.m_Border.XmlElementName);
+
+            if (loElement != null)
+            {
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                this.m_Border.SetLayoutProperties(loElement, leXmlLoadMode);
+            }
+            else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)
+            {
+                this.m_Border.SetDefaults();
+            }
+
+            loElement = (XmlElement)axLayoutElement.SelectSingleNode(this.m_Brush.XmlElementName);
+
+            if (loElement != null)
+            {
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                this.m_Brush.SetLayoutProperties(loElement, leXmlLoadMode);
+            }
+            else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)
+            {
+                this.m_Brush.SetDefaults();
+            }
+
+            loElement = (XmlElement)axLayoutElement.SelectSingleNode(this.m_BevelEffect.XmlElementName);
+
+            if (loElement != null)
+            {
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                this.m_BevelEffect.SetLayoutProperties(loElement, leXmlLoadMode);
+            }
+            else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)
+            {
+                this.m_BevelEffect.SetDefaults();
+            }
+
+            loElement = (XmlElement)axLayoutElement.SelectSingleNode(this.m_BackgroundImage.XmlElementName);
+
+            if (loElement != null)
+            {
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                this.m_BackgroundImage.SetLayoutProperties(loElement, leXmlLoadMode);
+            }
+            else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)
+            {
+                this.m_BackgroundImage.SetDefaults();
+            }
+        }
+
+        /// <summary>
+        /// Apply Layout component properties to XmlDocument for Persisting.
+        /// </summary>
+        /// <param name="axParent">Xml Parent element</param>
+        public override XmlElement AppendLayoutElement(XmlNode axParent)
+        {
+            XmlElement loElement = base.AppendLayoutElement(axParent);
+
+            if (loElement != null)
+            {
+                // Parts are written in the same order in which they are loaded.
+                this.m_Border.AppendLayoutElement(loElement);
+                this.m_Brush.AppendLayoutElement(loElement);
+                this.m_BevelEffect.AppendLayoutElement(loElement);
+                this.m_BackgroundImage.AppendLayoutElement(loElement);
+            }
+            return loElement;
+        }
+
+        #endregion
+
+        #region Internal Overrides
+
+        /// <summary>
+        /// Add Region.
+        /// </summary>
+        /// <param name="aoRegion">Region</param>
+        internal override void AddRegion(BaseChartRegion aoRegion)
+        {
+            // The region check stops the same region from being passed to all four parts more than
+            // once.
+            if (this.m_Regions.ContainsKey(aoRegion) == false)
+            {
+                base.AddRegion(aoRegion);
+                this.m_Border.AddRegion(aoRegion);
+                this.m_Brush.AddRegion(aoRegion);
+                this.m_BevelEffect.AddRegion(aoRegion);
+                this.m_BackgroundImage.AddRegion(aoRegion);
+            }
+        }
+
+        #endregion
+
+        #region Dispose
+
+        /// <summary>
+        /// Performs application-defined tasks associated with freeing, releasing, or resetting unmanaged resources.
+        /// </summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            this.m_Border.Dispose();
+            this.m_Brush.Dispose();
+            this.m_BevelEffect.Dispose();
+            this.m_BackgroundImage.Dispose();
+        }
+
+        #endregion
+        #region Public Final Properties
+
+        /// <summary>
+        /// Gets or Sets whether border is shown.
+        /// </summary>
+        public Boolean ShowBorder
+        {
+            get
+            {
+                return this.m_bShowBorder;
+            }
+            set
+            {
+                this.m_bShowBorder = value;
+                this.UpdateChart();
+                this.OnPropertyChanged("ShowBorder");
+            }
+        }
+
+        /// <summary>
+        /// Gets border.
+        /// </summary>
+        public Border Border
+        {
+            get
+            {
+                return this.m_Border;
+            }
+        }
+
+        /// <summary>
+        /// Set border image.
+        /// </summary>
+        /// <param name="aiIndex">Border Index [0,1,2]</param>
+        /// <param name="asFileName">Fielname</param>
+        /// <returns>BorderImage object.</returns>
+        public BorderImage SetBorderImage(Int32 aiIndex, String asFileName)
+        {
+            // The index is passed directly to Border; in the range 0 to 2 given by the XML doc.
+            // Out-of-range behaviour depends on Border's indexer.
+            this.m_Border[aiIndex].FileName = asFileName;
+            return this.m_Border[aiIndex];
+        }
+
+        /// <summary>
+        /// Get brush.
+        /// </summary>
+        public BrushDescription Brush
+        {
+            get
+            {
+                return this.m_Brush;
+            }
+        }
+
+        /// <summary>
+        /// Gets bevel.
+        /// </summary>
+        public BevelEffect BevelEffect
+        {
+            get
+            {
+                return this.m_BevelEffect;
+            }
+        }
+
+        /// <summary>
+        /// Set shadow.
+        /// </summary>
+        /// <param name="abValue">True if shadow is to be shown, False otherwise</param>
+        internal void SetShadow(Boolean abValue)
+        {
+            // Changes the flag without refreshing the chart or raising PropertyChanged, unlike the
+            // ShowShadow setter.
+            this.m_bShowShadow = abValue;
+        }
+
+        /// <summary>
+        /// Gets or Sets whether shadow is shown.
+        /// </summary>
+        public Boolean ShowShadow
+        {
+            get
+            {
+                return this.m_bShowShadow;
+            }
+            set
+            {
+                this.m_bShowShadow = value;
+                this.UpdateChart();
+                this.OnPropertyChanged("ShowShadow");
+            }
+        }
+
+        /// <summary>
+        /// Gets or Sets shadow depth.
+        /// </summary>
+        public Double ShadowDepth
+        {
+            get
+            {
+                return this.m_dShadowDepth;
+            }
+            set
+            {
+                this.m_dShadowDepth = value;
+                this.UpdateChart();
+                this.OnPropertyChanged("ShadowDepth");
+            }
+        }
+
+        /// <summary>
+        /// Gets background image.
+        /// </summary>
+        public BackgroundImage BackgroundImage
+        {
+            get
+            {
+                return this.m_BackgroundImage;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+
+namespace Cylarel.Chart.Layouts
+{
+    class InterpolationComparer : IComparer<Interpolation>
+    {
+
+        #region IComparer<Interpolation> Members
+
+        /// <summary>
+        /// Orders ascending by Position, using Position's own CompareTo.
+        /// </summary>
+        public int Compare(Interpolation x, Interpolation y)
+        {
+            return x.Position.CompareTo(y.Position);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,56 @@
+using System.Windows;
+using System.Windows.Markup;
+using System.Xml;
+using System.Web;
+namespace Cylarel.Chart.Layouts {
+	public class Pie : BaseLayoutComponent { 
+		private double m_dMinAngle;
+
+		public Pie(ChartControl aoChartControl, BaseLayoutComponent aoParent) : base(aoChartControl, aoParent) {
+		}
+		public override void SetDefaults() {
+			m_dMinAngle = 0;
+		}
+		override internal string XmlElementName {
+			get { return "Pie"; }
+		}
+		public override void GetLayoutProperties(XmlElement axLayoutElement) {
+			// Written with the current culture's number format.
+			axLayoutElement.SetAttribute("MinAngle", m_dMinAngle.ToString());
+		}
+		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode) {
+			switch (aeXmlLoadMode) {
+				case XmlLoadMode.InitialLoad:
+					// Read through GetInteger, so only whole degrees come back from XML even
+					// though the field is a double.
+					if (axLayoutElement.HasAttribute("MinAngle"))
+						m_dMinAngle = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("MinAngle"), 0);
+					break;
+
+				case XmlLoadMode.Override:
+				case XmlLoadMode.OverrideAttributes:
+					// In override modes the value is always replaced, even when the attribute is
+					// absent, while InitialLoad keeps the current value.
+					m_dMinAngle = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("MinAngle"), 0);
+					break;
+
+				default:
+					break;
+			}
+		}
+		
+		/// <summary>
+		/// Gets or sets the MinAngle for the Pie chart.  MinAngle is the minimum angle (in degrees) that any pie slice will get.
+		/// </summary>
+		public double MinAngle {
+			get { return m_dMinAngle; }
+			set {
+				m_dMinAngle = value;
+				// The chart is redrawn before listeners are notified.
+				this.UpdateChart();
+
+				this.OnPropertyChanged("MinAngle");
+			}
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace Cylarel.Licensing
+{
+    public class TimeRange
+    {
+        public TimeRange()
+        {
+        }
+
+        public TimeSpan End
+        {
+            set;
+            get;
+        }
+
+        public TimeSpan Start
+        {
+            set;
+            get;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+
+namespace Cylarel.Licensing.LicenseManager
+{
+	/// <summary>
+	/// Interaction logic for App.xaml
+	/// </summary>
+	public partial class App : Application
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="App"/> class.
+		/// </summary>
+		public App()
+		{
+		}
+	}
+}

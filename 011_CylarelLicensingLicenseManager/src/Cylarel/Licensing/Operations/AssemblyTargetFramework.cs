@@ -1,0 +1,12 @@
+namespace Cylarel.Licensing.Operations
+{
+    /// <summary>
+    /// CompactFramework comes first, so an unset value defaults to CompactFramework.
+    /// </summary>
+    public enum AssemblyTargetFramework
+    {
+        CompactFramework,
+        FullFramework,
+        NativeBinary
+    }
+}
