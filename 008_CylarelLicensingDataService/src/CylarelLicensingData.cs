@@ -991,10 +991,10 @@ namespace Cylarel.Licensing.DataService
         {
             CylarelLicensingEntities context = null;
 
-            string lsConnectionString = ConfigurationManager.ConnectionStrings.Count > 0 ? ConfigurationManager.ConnectionStrings[0].ConnectionString : "DEFAULT";
+            string lsConnectionString = ConfigurationManager.ConnectionStrings["CylarelLicensingEntities"] != null ? ConfigurationManager.ConnectionStrings["CylarelLicensingEntities"].ConnectionString : "DEFAULT";
 
             //
-            //Fetch the custom parameter (ConnectionString header)
+            //Fetch the custom parameter (CylarelIdentity header)
             //
             OperationContext operationContext = OperationContext.Current;
             
@@ -1006,9 +1006,9 @@ namespace Cylarel.Licensing.DataService
                 HttpRequestMessageProperty httpRequest = value as HttpRequestMessageProperty;
 
                 //Retrive the connection string from sent header parameter
-                if (httpRequest.Headers.AllKeys.Contains("ConnectionString"))
+                if (httpRequest.Headers.AllKeys.Contains("CylarelIdentity"))
                 {
-                    lsConnectionString = httpRequest.Headers["ConnectionString"];
+                    lsConnectionString = httpRequest.Headers["CylarelIdentity"];
                     //Create instance of context to active database
                     if (!string.IsNullOrEmpty(lsConnectionString))
                         context = new CylarelLicensingEntities(lsConnectionString);

@@ -78,7 +78,7 @@ namespace Cylarel.Licensing.DataService
 
         public UserName GetUser(string username, bool userIsOnline)
         {
-            UserName user = contex.UserName.Where(ua => ua.Name.Equals(username) && ua.IsOnLine == userIsOnline).FirstOrDefault();
+            UserName user = contex.UserName.Where(ua => ua.Name.Equals(username)).FirstOrDefault();
             if (user != null)
             {
                 /*in case provider it is used in environment with more application that uses same database

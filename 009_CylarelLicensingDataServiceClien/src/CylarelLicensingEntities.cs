@@ -57,7 +57,7 @@ namespace Cylarel.Licensing.DataServiceClient.DataEntities {
         {
             if (typeName.StartsWith("CylarelLicensingModel", System.StringComparison.Ordinal))
             {
-                return this.GetType().Assembly.GetType(string.Concat("Cylarel.Licensing.DataServiceClient.DataEntities", typeName.Substring(19)), false);
+                return this.GetType().Assembly.GetType(string.Concat("Cylarel.Licensing.DataServiceClient.DataEntities", typeName.Substring(21)), false);
             }
             return null;
         }

@@ -1,0 +1,24 @@
+namespace Cylarel.Licensing.DataServiceClient
+{
+    using System.Collections.ObjectModel;
+    using Cylarel.Licensing.Common;
+    using Cylarel.Licensing.DataServiceClient.DataEntities;
+
+    /// <summary>
+    /// A customer search of the client, holding the customers it found (List) for the views.
+    /// </summary>
+    public class CustomerSearchConditionClient : CustomerSearchCondition
+    {
+        private ObservableCollection<Customer> list = new ObservableCollection<Customer>();
+
+        public CustomerSearchConditionClient(int top)
+            : base(top)
+        {
+        }
+
+        public ObservableCollection<Customer> List
+        {
+            get { return this.list; }
+        }
+    }
+}
