@@ -44,6 +44,28 @@ namespace Cylarel.Licensing
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="SerializableLicenseKeyProvider"/> class
+        /// with the values of another key provider, so that they can be sent as XML
+        /// </summary>
+        /// <param name="provider">The key provider to copy</param>
+        public SerializableLicenseKeyProvider(ILicenseKeyProvider provider)
+        {
+            m_sBaseContainerName = provider.BaseContainerName;
+            m_bBypassExpirationCheck = provider.BypassExpirationCheck;
+            m_bBypassSignatureForEmbedded = provider.BypassSignatureForEmbedded;
+            m_bDoLoadLicense = provider.DoLoadLicense;
+            m_bEmbeddedOnly = provider.EmbeddedOnly;
+            m_sLicenseFileName = provider.LicenseFileName;
+            m_sLicenseKey = provider.LicenseKey;
+            m_sLicenseParameters = provider.LicenseParameters;
+            m_iMaxContainersNumber = provider.MaxContainersNumber;
+            m_iProtectedStorage = provider.ProtectedStorage;
+            m_iServiceIndex = provider.ServiceIndex;
+            m_bUseMachineKeyStore = provider.UseMachineKeyStore;
+            m_bUseMachineProtectedStorage = provider.UseMachineProtectedStorage;
+        }
+
+        /// <summary>
         /// Creates an instance of the <see cref="Cylarel.Licensing.SerializableLicenseKeyProvider"/> class
         /// </summary>
         /// <param name="serialized">The serialized XML</param>

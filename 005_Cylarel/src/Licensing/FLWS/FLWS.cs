@@ -3,37 +3,6 @@ namespace Cylarel.Licensing.FLWS {
     using System;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="FailureAction", Namespace="http://schemas.datacontract.org/2004/07/Cylarel.Licensing")]
-    internal enum FailureAction : int {
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        SwitchToEvaluation = 0,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        ThrowExeption = 1,
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ValidationIntervalType", Namespace="http://schemas.datacontract.org/2004/07/Cylarel.Licensing")]
-    internal enum ValidationIntervalType : int {
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Daily = 0,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Weekly = 1,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Monthly = 2,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Random = 3,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        Custom = 4,
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="FLWS.ICylarelFloatingLicense")]
     internal interface ICylarelFloatingLicense {
@@ -54,7 +23,7 @@ namespace Cylarel.Licensing.FLWS {
         string GetLicenseString(Cylarel.Licensing.FLWS.FloatingLicenseRequest request, bool countSameAddress);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICylarelFloatingLicense/GetTree", ReplyAction="http://tempuri.org/ICylarelFloatingLicense/GetTreeResponse")]
-        Cylarel.Licensing.FLWS.Company[] GetTree();
+        Cylarel.Licensing.Company[] GetTree();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ICylarelFloatingLicense/Login", ReplyAction="http://tempuri.org/ICylarelFloatingLicense/LoginResponse")]
         bool Login(string userName, string password);

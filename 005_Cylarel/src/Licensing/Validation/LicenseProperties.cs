@@ -14,6 +14,11 @@ namespace Cylarel.Licensing.Validation
         private Type type;
         private NativeLicense native;
 
+        internal LicenseProperties(NativeLicense native)
+        {
+            this.native = native;
+        }
+
         /// <summary>
         /// Raises PropertyChanged for the named property. The handler is read once per test and
         /// once per call, so a handler removed on another thread between the two can make the call
@@ -42,9 +47,9 @@ namespace Cylarel.Licensing.Validation
             get { return this.native.GetValue(NativeProperty.AssemblyVersionFormat) as String; }
         }
 
-        public Windows.Data.Xml.Dom.XmlElement CustomerInformation
+        public System.Xml.XmlElement CustomerInformation
         {
-            get { return this.native.GetValue(NativeProperty.CustomerInformation) as Windows.Data.Xml.Dom.XmlElement; }
+            get { return this.native.GetValue(NativeProperty.CustomerInformation) as System.Xml.XmlElement; }
         }
 
         public bool DoForceValidation

@@ -13,6 +13,11 @@ namespace Cylarel.Licensing.Validation
         private Type type;
         private NativeLicense native;
 
+        internal LicenseState(NativeLicense native)
+        {
+            this.native = native;
+        }
+
         /// <summary>
         /// Raises PropertyChanged for the named property. There is no handler snapshot, so
         /// unsubscribing from another thread can race this call.
