@@ -498,7 +498,7 @@ namespace Cylarel.Licensing.LicenseManager {
                 MessageBoxButton.OK,
                 MessageBoxImage.Hand);
 
-            this.WriteLog(LogLevel.Warn, message);
+            this.WriteLog(LogLevel.Warning, message);
         }
 
         /// <summary>

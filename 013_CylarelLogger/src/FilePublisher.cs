@@ -7,7 +7,7 @@ namespace Cylarel.Logger
 {
     public class FilePublisher : BasePublisher, IDisposable
     {
-        public FilePublisher(string directory, string baseFileName, IFormatter formatter) : this(directory, baseFileName, formatter, LogLevel.Information, PublishMode.Higher) { }
+        public FilePublisher(string directory, string baseFileName, IFormatter formatter) : this(directory, baseFileName, formatter, LogLevel.Info, PublishMode.Higher) { }
         public FilePublisher(string directory, string baseFileName, IFormatter formatter, LogLevel logLevel) : this(directory, baseFileName, formatter, logLevel, PublishMode.Higher) { }
 
         /// <summary>

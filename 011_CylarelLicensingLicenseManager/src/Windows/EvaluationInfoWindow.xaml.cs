@@ -115,8 +115,8 @@ namespace Cylarel.Licensing.LicenseManager.Windows
 				BusyIndicator.IsBusy = true;
 				_license.UnlockKey = this.UnlockKey.Trim();
 				AwsHelper awsHelper = new AwsHelper(_license, CYLAREL_AWS_URL);
-				this.MainWindow.WriteLog(LogLevel.DEBUG, "Calling aws service to activate with HWPRofile: " + _license.HardwareProfile);
-				this.MainWindow.WriteLog(LogLevel.DEBUG, "Calling aws service to activate with SystemInfo: " + _license.SystemInfo);
+				this.MainWindow.WriteLog(LogLevel.Debug, "Calling aws service to activate with HWPRofile: " + _license.HardwareProfile);
+				this.MainWindow.WriteLog(LogLevel.Debug, "Calling aws service to activate with SystemInfo: " + _license.SystemInfo);
 				try
 				{
 					Task<string> activationTask = awsHelper.ActivateProductGetKeyAsync(true);

@@ -83,7 +83,7 @@ namespace Cylarel.ShapeFileEditor
 
         public void Message(string message)
         {
-            WriteLog(LogLevel.Information, message);
+            WriteLog(LogLevel.Info, message);
             MessageBox.Show(message, Messages.LocalizedString03, MessageBoxButton.OK, MessageBoxImage.Exclamation);
         }
 

@@ -49,7 +49,7 @@ namespace Cylarel.ShapeFileEditor.Properties {
             get { return ((string)(this["LogFilePath"])); }
             set { this["LogFilePath"] = value; }
         }
-        [global::System.Configuration.DefaultSettingValueAttribute("INFORMATION")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Info")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
         public global::Cylarel.Logger.LogLevel LogLevel {
