@@ -537,10 +537,10 @@ namespace Cylarel.Licensing.LicenseManager.Views {
             try {
                 this.CollectCustomerPurchases(parameters.LocalContext, licenseType, startDate, endDate, parameters.LocalList);
                 this.CollectCustomerPurchases(parameters.RemoteContext, licenseType, startDate, endDate, parameters.RemoteList);
-                parameters.Result.Code = Cylarel.Licensing.Common.OperationProcessingCode.Succeeded;
+                parameters.Result.Code = Cylarel.Licensing.Common.OperationProcessingCode.Success;
             }
             catch (System.Exception exc) {
-                parameters.Result.Code = Cylarel.Licensing.Common.OperationProcessingCode.Failed;
+                parameters.Result.Code = Cylarel.Licensing.Common.OperationProcessingCode.Error;
                 parameters.Result.Exception = exc;
             }
         }
@@ -556,7 +556,7 @@ namespace Cylarel.Licensing.LicenseManager.Views {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ShowSynchronizeResult(Cylarel.Licensing.LicenseManager.DataSync.SyncParameters parameters) {
             global::LicenseControlFactory.HideWaitCursor(MainWindow);
-            if ((parameters.Result.Code == Cylarel.Licensing.Common.OperationProcessingCode.Succeeded)) {
+            if ((parameters.Result.Code == Cylarel.Licensing.Common.OperationProcessingCode.Success)) {
                 Cylarel.Licensing.LicenseManager.Windows.SynchronizePurchaseWindow window = new Cylarel.Licensing.LicenseManager.Windows.SynchronizePurchaseWindow(parameters) {
                     Owner = MainWindow,
                     WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner

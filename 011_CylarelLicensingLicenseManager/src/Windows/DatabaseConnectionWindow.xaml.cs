@@ -59,13 +59,13 @@ namespace Cylarel.Licensing.LicenseManager.Windows
             return result;
         }
         /// <summary>
-        /// Returns null for any provider other than SQLServer.
+        /// Returns null for any provider other than SqlServer2008.
         /// </summary>
         private string BuildConnectionString()
         {
             string result = null;
             // We're making a SQL connection string
-            if ((DatabaseProvider)ProviderComboBox.SelectedItem == DatabaseProvider.SQLServer)
+            if ((DatabaseProvider)ProviderComboBox.SelectedItem == DatabaseProvider.SqlServer2008)
             {
                 result = string.Format(ObfuscatedStringTable.dco, ServerBox.Text);
                 // Only blank-ness is tested on the trimmed text; the untrimmed text is what gets

@@ -123,20 +123,20 @@ namespace Cylarel.Licensing.LicenseManager.Windows
         }
 
         /// <summary>
-        /// Failures arrive at two levels. Code Exception means the invocation itself failed, while
+        /// Failures arrive at two levels. Code Error means the invocation itself failed, while
         /// an inner result in Data carries a failure of the decryption.
         /// </summary>
         private void OperationResult(OperationProcessingResult result)
         {
             this.BusyIndicator.IsBusy = false;
-            if (result.Code == OperationProcessingCode.Exception)
+            if (result.Code == OperationProcessingCode.Error)
             {
                 this.OwnerMainWindow.HandleException("Decrypt File error:", result.Exception);
             }
             else
             {
                 var innerResult = result.Data as OperationProcessingResult;
-                if (innerResult != null && innerResult.Code == OperationProcessingCode.Exception)
+                if (innerResult != null && innerResult.Code == OperationProcessingCode.Error)
                 {
                     this.OwnerMainWindow.HandleException("Crypto key is not specified in license file or is wrong:",
                         innerResult.Exception);

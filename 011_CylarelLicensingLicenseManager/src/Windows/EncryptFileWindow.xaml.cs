@@ -222,12 +222,12 @@ namespace Cylarel.Licensing.LicenseManager.Windows
             Environment.CurrentDirectory = currency;
             BusyIndicator.IsBusy = false;
 
-            if (result.Code == OperationProcessingCode.Failure)
+            if (result.Code == OperationProcessingCode.Error)
                 OwnerMainWindow.HandleException(Cylarel.Licensing.LicenseManager.Resources.Messages.ShowEncryptionKeyError, result.Exception);
             else
             {
                 var resultData = result.Data as OperationProcessingResult;
-                if ((resultData != null) && resultData.Code == OperationProcessingCode.Failure)
+                if ((resultData != null) && resultData.Code == OperationProcessingCode.Error)
                     OwnerMainWindow.HandleException(Cylarel.Licensing.LicenseManager.Resources.Messages.msgOperationErrorCode, resultData.Exception);
             }
         }

@@ -138,7 +138,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
 
             // For any other status, the busy indicator is still cleared and the previous output is
             // left unchanged.
-            if (status.Code == OperationProcessingCode.Completed)
+            if (status.Code == OperationProcessingCode.Success)
             {
                 // 'as' yields null when Data is not a string, which empties the box.
                 outputTextBox.Text = status.Data as string;

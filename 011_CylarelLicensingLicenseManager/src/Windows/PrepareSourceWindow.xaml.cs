@@ -96,9 +96,9 @@ namespace Cylarel.Licensing.LicenseManager.Windows
 			set
 			{
 				m_itemEncryptionSettings = value;
-				// Every assignment forces AES and rebinds the window, so all {Binding} paths point
+				// Every assignment forces SourceCode and rebinds the window, so all {Binding} paths point
 				// at this object. Assigning null throws here.
-				m_itemEncryptionSettings.EncryptionType = EncryptionType.Aes;
+				m_itemEncryptionSettings.EncryptionType = EncryptionType.SourceCode;
 
 				this.DataContext = m_itemEncryptionSettings;
 			}
@@ -353,7 +353,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
 			// the primary references.
 			OperationProcessingResult result = DomainProcessor.ExecuteOperation(operation, new object[] { EncryptionSettings, sourceTextBox.Text, m_itemPrimaryReferencesRootElement.OuterXml});
 
-			if (result.Code == OperationProcessingCode.Succeeded)
+			if (result.Code == OperationProcessingCode.Success)
 			{
 				PreparedCode preparedCode = result.Data as PreparedCode;
 

@@ -301,7 +301,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                     }
                     catch (Exception ex)
                     {
-                        output.Code = OperationProcessingCode.Exception;
+                        output.Code = OperationProcessingCode.Error;
                         output.Exception = ex;
                     }
                 };
