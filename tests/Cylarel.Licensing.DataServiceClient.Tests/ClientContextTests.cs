@@ -63,5 +63,35 @@ namespace Cylarel.Licensing.DataServiceClient.Tests
 			Assert.Equal("5", value.CustomValue);
 			Assert.True(value.OverrideWhenExtension && value.CopyWhenUpgrade && !value.ClearWhenExtension);
 		}
+
+		[Fact]
+		public void GetCustomerList_SendsTheSearchConditionAsTheServiceOperationsRequestString()
+		{
+			var listener = new System.Net.HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:47391/");
+			listener.Start();
+			try
+			{
+				var condition = new Cylarel.Licensing.Common.CustomerSearchCondition(5) { LicenseID = 3, OrderBy = "Purchase.PurchaseDate DESC" };
+				var received = listener.GetContextAsync();
+				new CylarelLicensingEntities(new Uri("http://127.0.0.1:47391/CylarelLicensingData.svc"))
+					.GetCustomerListAsync(condition, 5, r => { });
+				Assert.True(received.Wait(10000));
+				System.Net.HttpListenerRequest request = received.Result.Request;
+				received.Result.Response.StatusCode = 500;
+				received.Result.Response.Close();
+
+				Assert.Equal("/CylarelLicensingData.svc/GetCustomerList", request.Url.AbsolutePath);
+				Assert.Equal("5", request.QueryString["top"]);
+				string sent = request.QueryString["condition"];
+				var back = Cylarel.Licensing.Common.CustomerSearchCondition.FromRequestString(sent.Trim('\''));
+				Assert.Equal(3, back.LicenseID);
+				Assert.Equal("Purchase.PurchaseDate DESC", back.OrderBy);
+			}
+			finally
+			{
+				listener.Stop();
+			}
+		}
 	}
 }
