@@ -12,11 +12,6 @@ namespace Cylarel.Licensing.LicenseManager.Database {
         ///</summary>
         public partial class PurchaseRow : global::System.Data.DataRow {
             
-            private PurchaseDataTable tablePurchase;
-
-            
-            public CustomerRow CustomerRow { get; set; }
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public LicenseTypeRow LicenseTypeRow {
                 get {
