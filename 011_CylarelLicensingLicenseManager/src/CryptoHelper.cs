@@ -243,7 +243,7 @@ namespace Cylarel.Licensing.LicenseManager
         /// <summary>
         /// MS Access
         /// </summary>
-        Access = 0,
+        MSAccess = 0,
         /// <summary>
         /// MS SQL
         /// </summary>

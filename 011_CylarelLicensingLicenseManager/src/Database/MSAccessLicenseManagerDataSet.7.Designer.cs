@@ -3388,6 +3388,16 @@ namespace Cylarel.Licensing.LicenseManager.Database {
                     base(rb) {
                 this.tableCustomer = ((CustomerDataTable)(this.Table));
             }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int CustomerID {
+                get {
+                    return ((int)(this[this.tableCustomer.CustomerIDColumn]));
+                }
+                set {
+                    this[this.tableCustomer.CustomerIDColumn] = value;
+                }
+            }
         }
 
         /// <summary>
@@ -3411,6 +3421,16 @@ namespace Cylarel.Licensing.LicenseManager.Database {
             internal EMailConfigRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableEMailConfig = ((EMailConfigDataTable)(this.Table));
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int EMailID {
+                get {
+                    return ((int)(this[this.tableEMailConfig.EMailIDColumn]));
+                }
+                set {
+                    this[this.tableEMailConfig.EMailIDColumn] = value;
+                }
             }
         }
 

@@ -992,6 +992,13 @@ namespace Cylarel.Licensing.LicenseManager.Database {
             }
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public global::System.Data.DataColumn FormatIDColumn {
+                get {
+                    return this.columnFormatID;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddLicenseFormatRow(LicenseFormatRow row) {
                 this.Rows.Add(row);
             }
@@ -2519,6 +2526,16 @@ namespace Cylarel.Licensing.LicenseManager.Database {
                     base(rb) {
                 this.tableCustomer = ((CustomerDataTable)(this.Table));
             }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int CustomerID {
+                get {
+                    return ((int)(this[this.tableCustomer.CustomerIDColumn]));
+                }
+                set {
+                    this[this.tableCustomer.CustomerIDColumn] = value;
+                }
+            }
         }
 
         /// <summary>
@@ -2549,6 +2566,16 @@ namespace Cylarel.Licensing.LicenseManager.Database {
                     base(rb) {
                 this.tableEMailConfig = ((EMailConfigDataTable)(this.Table));
             }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int EMailID {
+                get {
+                    return ((int)(this[this.tableEMailConfig.EMailIDColumn]));
+                }
+                set {
+                    this[this.tableEMailConfig.EMailIDColumn] = value;
+                }
+            }
         }
 
         /// <summary>
@@ -2563,6 +2590,16 @@ namespace Cylarel.Licensing.LicenseManager.Database {
             internal LicenseFormatRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableLicenseFormat = ((LicenseFormatDataTable)(this.Table));
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int FormatID {
+                get {
+                    return ((int)(this[this.tableLicenseFormat.FormatIDColumn]));
+                }
+                set {
+                    this[this.tableLicenseFormat.FormatIDColumn] = value;
+                }
             }
         }
 
@@ -2579,6 +2616,16 @@ namespace Cylarel.Licensing.LicenseManager.Database {
                     base(rb) {
                 this.tableLicenseType = ((LicenseTypeDataTable)(this.Table));
             }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int LicenseID {
+                get {
+                    return ((int)(this[this.tableLicenseType.LicenseIDColumn]));
+                }
+                set {
+                    this[this.tableLicenseType.LicenseIDColumn] = value;
+                }
+            }
         }
 
         /// <summary>
@@ -2593,6 +2640,16 @@ namespace Cylarel.Licensing.LicenseManager.Database {
             internal ProductRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableProduct = ((ProductDataTable)(this.Table));
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int ProductID {
+                get {
+                    return ((int)(this[this.tableProduct.ProductIDColumn]));
+                }
+                set {
+                    this[this.tableProduct.ProductIDColumn] = value;
+                }
             }
         }
 
@@ -2609,6 +2666,51 @@ namespace Cylarel.Licensing.LicenseManager.Database {
                     base(rb) {
                 this.tablePurchase = ((PurchaseDataTable)(this.Table));
             }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int PurchaseID {
+                get {
+                    return ((int)(this[this.tablePurchase.PurchaseIDColumn]));
+                }
+                set {
+                    this[this.tablePurchase.PurchaseIDColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public bool IsCustomerIDNull() {
+                return this.IsNull(this.tablePurchase.CustomerIDColumn);
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int CustomerID {
+                get {
+                    try {
+                        return ((int)(this[this.tablePurchase.CustomerIDColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'CustomerID\' in table \'Purchase\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tablePurchase.CustomerIDColumn] = value;
+                }
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public string ActivationKey {
+                get {
+                    try {
+                        return ((string)(this[this.tablePurchase.ActivationKeyColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("The value for column \'ActivationKey\' in table \'Purchase\' is DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tablePurchase.ActivationKeyColumn] = value;
+                }
+            }
         }
 
         /// <summary>
@@ -2623,6 +2725,16 @@ namespace Cylarel.Licensing.LicenseManager.Database {
             internal VersionRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableVersion = ((VersionDataTable)(this.Table));
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int VersionID {
+                get {
+                    return ((int)(this[this.tableVersion.VersionIDColumn]));
+                }
+                set {
+                    this[this.tableVersion.VersionIDColumn] = value;
+                }
             }
         }
 
@@ -2653,6 +2765,16 @@ namespace Cylarel.Licensing.LicenseManager.Database {
             internal CustomerViewRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableCustomerView = ((CustomerViewDataTable)(this.Table));
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public int CustomerID {
+                get {
+                    return ((int)(this[this.tableCustomerView.CustomerIDColumn]));
+                }
+                set {
+                    this[this.tableCustomerView.CustomerIDColumn] = value;
+                }
             }
         }
 

@@ -50,13 +50,13 @@ namespace Cylarel.Licensing.LicenseManager.Forms
 		internal ApplicationSettingsForm(Cylarel.Licensing.LicenseManager.Database.DatabaseManager aoDatabaseManager, Cylarel.Licensing.LicenseManager.Properties.Settings aoSettings)
 		{
 			InitializeComponent();
-			cbDatabaseType.Items.Add(DatabaseType.Access);
+			cbDatabaseType.Items.Add(DatabaseType.MSAccess);
 			cbDatabaseType.Items.Add(DatabaseType.MSSQL);
 			// Must be assigned before SelectedItem is set, because that raises
 			// SelectedIndexChanged and the handler reads m_oSettings.
 			m_oSettings = aoSettings;
 			cbDatabaseType.SelectedItem = m_oSettings.DatabaseType;
-			if (m_oSettings.DatabaseType == DatabaseType.Access)
+			if (m_oSettings.DatabaseType == DatabaseType.MSAccess)
 			{
 				txtConnectionString.Text = m_oSettings.MSAccessConnectionString;
 				// Table creation is offered only for MSSQL.
@@ -95,7 +95,7 @@ namespace Cylarel.Licensing.LicenseManager.Forms
 			m_oSettings.DatabaseType = (DatabaseType)cbDatabaseType.SelectedItem;
 
 			XmlElement oConnectionElement;
-			if ((DatabaseType)cbDatabaseType.SelectedItem == DatabaseType.Access)
+			if ((DatabaseType)cbDatabaseType.SelectedItem == DatabaseType.MSAccess)
 			{
 				// The config must contain this add entry, because SelectSingleNode returns null
 				// when it is absent.
@@ -117,7 +117,7 @@ namespace Cylarel.Licensing.LicenseManager.Forms
 			// file was edited. A new database type, or text that differs from the stored string
 			// for that type, shows the reload message and exits the application.
 			if ((DatabaseType)cbDatabaseType.SelectedItem != oPreviousType || 
-				  (((DatabaseType)cbDatabaseType.SelectedItem == DatabaseType.Access && txtConnectionString.Text != m_oSettings.MSAccessConnectionString) ||
+				  (((DatabaseType)cbDatabaseType.SelectedItem == DatabaseType.MSAccess && txtConnectionString.Text != m_oSettings.MSAccessConnectionString) ||
 				  ((DatabaseType)cbDatabaseType.SelectedItem == DatabaseType.MSSQL && txtConnectionString.Text != m_oSettings.MSSQLConnectionString)))
 			{
 			
@@ -144,7 +144,7 @@ namespace Cylarel.Licensing.LicenseManager.Forms
 		{
 		
 			// Switching type discards any typed text and shows the stored string for the new type.
-			if ((DatabaseType)cbDatabaseType.SelectedItem == DatabaseType.Access)
+			if ((DatabaseType)cbDatabaseType.SelectedItem == DatabaseType.MSAccess)
 			{
 				txtConnectionString.Text = this.m_oSettings.MSAccessConnectionString;
 				cmdCreateTables.Enabled = false;

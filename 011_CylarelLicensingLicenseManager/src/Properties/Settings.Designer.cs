@@ -35,7 +35,7 @@ namespace Cylarel.Licensing.LicenseManager.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Access")]
+        [global::System.Configuration.DefaultSettingValueAttribute("MSAccess")]
         public Cylarel.Licensing.LicenseManager.DatabaseType DatabaseType {
             get {
                 return ((Cylarel.Licensing.LicenseManager.DatabaseType)(this["DatabaseType"]));

@@ -23,7 +23,7 @@ namespace Cylarel.Licensing.LicenseManager.Views {
     public EMailConfigView() {
       InitializeComponent();
 
-      m_Images.Add(Resources.EMail);
+      m_Images.Add(Properties.Resources.EMail);
     }
 
     #endregion

@@ -8,7 +8,6 @@ using Cylarel.Licensing.LicenseManager.Database;
 using Cylarel.Licensing.LicenseManager.Properties;
 using Cylarel.Licensing.LicenseManager.Forms;
 using System.Xml;
-using Cylarel.Licensing.LicenseManager.Utils;
 using Cylarel.Licensing.LicenseManager.Resources;
 using Cylarel.TreeView;
 using System.Data.OleDb;

@@ -8,12 +8,8 @@ using System.Data;
 using System.Xml;
 using System.Resources;
 using Cylarel.TreeView;
-using Cylarel.Licensing.Utils;
 using Cylarel.Licensing.LicenseManager.Database;
-using Cylarel.Licensing.LicenseManager.Dialogs;
-using Cylarel.Licensing.LicenseManager.Controls;
 using Cylarel.Licensing.LicenseManager.Properties;
-using Cylarel.Licensing.LicenseManager.Wizards;
 using Cylarel.Licensing.LicenseManager.ActivationServiceManagement;
 
 namespace Cylarel.Licensing.LicenseManager.Views

@@ -241,7 +241,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 			// Adds this view's icon to the image list taken over from the base view.
-			m_Images.Add( Resources.Purchase );
+			m_Images.Add( Properties.Resources.Purchase );
 		}
 
 		public override string ViewName

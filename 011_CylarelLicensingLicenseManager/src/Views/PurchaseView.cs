@@ -110,7 +110,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 		public PurchaseView()
         {
             this.InitializeComponent();
-            m_Images.Add(Resources.Purchase);
+            m_Images.Add(Properties.Resources.Purchase);
         }
 
         #endregion
@@ -314,7 +314,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 // Under MS Access the encoded license is stored as a Base64 string. Other
                 // databases store raw bytes, which are turned into Base64 here so DecodeLicense
                 // always gets a string.
-                if (this.m_Settings.DatabaseType == PreferredDatabaseType.MSAccess)
+                if (m_Settings.DatabaseType == DatabaseType.MSAccess)
                     m_xmlLicenseDoc = loVersion.DecodeLicense(drvPurchase["LicenseEncoded"].ToString());
                 else
                     m_xmlLicenseDoc = loVersion.DecodeLicense(Convert.ToBase64String((byte[])drvPurchase["LicenseEncoded"]));
@@ -529,7 +529,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 {
                     // The storage form mirrors DisassembleLicense: a Base64 string under MS
                     // Access, raw bytes otherwise.
-                    if (this.m_Settings.DatabaseType == PreferredDatabaseType.MSAccess)
+                    if (m_Settings.DatabaseType == DatabaseType.MSAccess)
                         drvPurchase.Row["LicenseEncoded"] = loVersion.EncodeLicense(m_xmlLicenseDoc);
                     else
                         drvPurchase.Row["LicenseEncoded"] = Convert.FromBase64String(loVersion.EncodeLicense(m_xmlLicenseDoc));
@@ -986,7 +986,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     {
                         DataRowView drvPurchase = (DataRowView)this.BindingSource.Current;
                         byte[]      edata;
-                        if (this.m_Settings.DatabaseType == PreferredDatabaseType.MSAccess)
+                        if (m_Settings.DatabaseType == DatabaseType.MSAccess)
                             edata = Convert.FromBase64String(drvPurchase.Row["LicenseEncoded"].ToString());
                         else
                             edata = (byte[])drvPurchase.Row["LicenseEncoded"];
@@ -997,7 +997,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     }
                     catch (Exception ex)
                     {
-                        string s = string.Format(this.m_rmMessages.GetString("SaveLicenseFileException"), ex.Message, sfdLicense.FileName);
+                        string s = string.Format(m_rmMessages.GetString("SaveLicenseFileException"), ex.Message, sfdLicense.FileName);
                         if (MessageBox.Show(s,
                             MainForm.m_sApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No)
                             lbRepeat = false;
@@ -1193,7 +1193,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                             if (this.m_xmlLicenseDoc != null && ((bool)drvConfig["IncludeLicenseFile"]))
                             {
                                 byte[] edata;
-                                if (this.m_Settings.DatabaseType == PreferredDatabaseType.MSAccess)
+                                if (m_Settings.DatabaseType == DatabaseType.MSAccess)
                                     edata = Convert.FromBase64String(drvPurchase.Row["LicenseEncoded"].ToString());
                                 else
                                     edata = (byte[])drvPurchase.Row["LicenseEncoded"];
@@ -1357,7 +1357,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // address is required.
             if (drvCustomer.Row.IsNull("CustomerID") == false && drvCustomer.Row.IsNull("EMail") == false && drvCustomer["EMail"].ToString().Trim() != string.Empty)
             {
-                SelectEMailConfigForm dlgEMailConfig = new SelectEMailConfigForm(this.m_DatabaseManager);
+                SelectEMailConfigForm dlgEMailConfig = new SelectEMailConfigForm(m_DatabaseManager);
                 if (dlgEMailConfig.ShowDialog() == DialogResult.OK)
                 {
                     foreach (ListViewItem lvi in dlgEMailConfig.CheckedItems)
@@ -1410,7 +1410,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                                 if (m_xmlLicenseDoc != null && ((bool)drvConfig["IncludeLicenseFile"]))
                                 {
                                     byte[] edata;
-                                    if (m_Settings.DatabaseType == PreferredDatabaseType.MSAccess)
+                                    if (m_Settings.DatabaseType == DatabaseType.MSAccess)
                                         edata = Convert.FromBase64String(drvPurchase.Row["LicenseEncoded"].ToString());
                                     else
                                         edata = (byte[])drvPurchase.Row["LicenseEncoded"];
@@ -1635,7 +1635,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // tsbDeleteSale
             // 
             this.tsbDeleteSale.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbDeleteSale.Image = Resources.trashcan;
+            this.tsbDeleteSale.Image = Properties.Resources.trashcan;
             resources.ApplyResources(this.tsbDeleteSale, "tsbDeleteSale");
             this.tsbDeleteSale.Name = "tsbDeleteSale";
             this.tsbDeleteSale.Click += new System.EventHandler(this.tsmiDeleteSale_Click);
@@ -1643,7 +1643,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // tsbCustomerSearch
             // 
             this.tsbCustomerSearch.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbCustomerSearch.Image = Resources.CustomerSearch;
+            this.tsbCustomerSearch.Image = Properties.Resources.CustomerSearch;
             resources.ApplyResources(this.tsbCustomerSearch, "tsbCustomerSearch");
             this.tsbCustomerSearch.Name = "tsbCustomerSearch";
             this.tsbCustomerSearch.Click += new System.EventHandler(this.tsmiSearchCustomer_Click);
@@ -1651,7 +1651,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // tsbSaveToFile
             // 
             this.tsbSaveToFile.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbSaveToFile.Image = Resources.SaveLicense;
+            this.tsbSaveToFile.Image = Properties.Resources.SaveLicense;
             resources.ApplyResources(this.tsbSaveToFile, "tsbSaveToFile");
             this.tsbSaveToFile.Name = "tsbSaveToFile";
             this.tsbSaveToFile.Click += new System.EventHandler(this.tsmiSaveLicenseToFile_Click);
@@ -1659,7 +1659,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // tsbGenerateUnlockKey
             // 
             this.tsbGenerateUnlockKey.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbGenerateUnlockKey.Image = Resources.GenUnlock;
+            this.tsbGenerateUnlockKey.Image = Properties.Resources.GenUnlock;
             resources.ApplyResources(this.tsbGenerateUnlockKey, "tsbGenerateUnlockKey");
             this.tsbGenerateUnlockKey.Name = "tsbGenerateUnlockKey";
             this.tsbGenerateUnlockKey.Click += new System.EventHandler(this.tsmiGenerateUnlockKey_Click);
@@ -1670,7 +1670,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             this.tsbSendConfirmation.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsbSendConfirmationEMail,
             this.tsbSendArbitraryEMail});
-            this.tsbSendConfirmation.Image = Resources.SendLetter;
+            this.tsbSendConfirmation.Image = Properties.Resources.SendLetter;
             resources.ApplyResources(this.tsbSendConfirmation, "tsbSendConfirmation");
             this.tsbSendConfirmation.Name = "tsbSendConfirmation";
             this.tsbSendConfirmation.ButtonClick += new System.EventHandler(this.tsmiSendConfirmationEMail_Click);
@@ -1708,21 +1708,21 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // 
             // tsmiSearchCustomer
             // 
-            this.tsmiSearchCustomer.Image = Resources.CustomerSearch;
+            this.tsmiSearchCustomer.Image = Properties.Resources.CustomerSearch;
             this.tsmiSearchCustomer.Name = "tsmiSearchCustomer";
             resources.ApplyResources(this.tsmiSearchCustomer, "tsmiSearchCustomer");
             this.tsmiSearchCustomer.Click += new System.EventHandler(this.tsmiSearchCustomer_Click);
             // 
             // tsmiSaveLicenseToFile
             // 
-            this.tsmiSaveLicenseToFile.Image = Resources.SaveLicense;
+            this.tsmiSaveLicenseToFile.Image = Properties.Resources.SaveLicense;
             this.tsmiSaveLicenseToFile.Name = "tsmiSaveLicenseToFile";
             resources.ApplyResources(this.tsmiSaveLicenseToFile, "tsmiSaveLicenseToFile");
             this.tsmiSaveLicenseToFile.Click += new System.EventHandler(this.tsmiSaveLicenseToFile_Click);
             // 
             // tsmiGenerateUnlockKey
             // 
-            this.tsmiGenerateUnlockKey.Image = Resources.GenUnlock;
+            this.tsmiGenerateUnlockKey.Image = Properties.Resources.GenUnlock;
             this.tsmiGenerateUnlockKey.Name = "tsmiGenerateUnlockKey";
             resources.ApplyResources(this.tsmiGenerateUnlockKey, "tsmiGenerateUnlockKey");
             this.tsmiGenerateUnlockKey.Click += new System.EventHandler(this.tsmiGenerateUnlockKey_Click);
@@ -1732,7 +1732,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             this.tsmiSendEMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiSendConfirmationEMail,
             this.tsmiSendArbitraryEMail});
-            this.tsmiSendEMail.Image = Resources.SendLetter;
+            this.tsmiSendEMail.Image = Properties.Resources.SendLetter;
             this.tsmiSendEMail.Name = "tsmiSendEMail";
             resources.ApplyResources(this.tsmiSendEMail, "tsmiSendEMail");
             // 
@@ -1755,7 +1755,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // 
             // tsmiDeleteSale
             // 
-            this.tsmiDeleteSale.Image = Resources.trashcan;
+            this.tsmiDeleteSale.Image = Properties.Resources.trashcan;
             this.tsmiDeleteSale.Name = "tsmiDeleteSale";
             resources.ApplyResources(this.tsmiDeleteSale, "tsmiDeleteSale");
             this.tsmiDeleteSale.Click += new System.EventHandler(this.tsmiDeleteSale_Click);
@@ -2146,21 +2146,21 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // 
             // tscmiSearchCustomer
             // 
-            this.tscmiSearchCustomer.Image = Resources.CustomerSearch;
+            this.tscmiSearchCustomer.Image = Properties.Resources.CustomerSearch;
             this.tscmiSearchCustomer.Name = "tscmiSearchCustomer";
             resources.ApplyResources(this.tscmiSearchCustomer, "tscmiSearchCustomer");
             this.tscmiSearchCustomer.Click += new System.EventHandler(this.tsmiSearchCustomer_Click);
             // 
             // tscmiSaveLicenseToFile
             // 
-            this.tscmiSaveLicenseToFile.Image = Resources.SaveLicense;
+            this.tscmiSaveLicenseToFile.Image = Properties.Resources.SaveLicense;
             this.tscmiSaveLicenseToFile.Name = "tscmiSaveLicenseToFile";
             resources.ApplyResources(this.tscmiSaveLicenseToFile, "tscmiSaveLicenseToFile");
             this.tscmiSaveLicenseToFile.Click += new System.EventHandler(this.tsmiSaveLicenseToFile_Click);
             // 
             // tscmiGenerateUnlockKey
             // 
-            this.tscmiGenerateUnlockKey.Image = Resources.GenUnlock;
+            this.tscmiGenerateUnlockKey.Image = Properties.Resources.GenUnlock;
             this.tscmiGenerateUnlockKey.Name = "tscmiGenerateUnlockKey";
             resources.ApplyResources(this.tscmiGenerateUnlockKey, "tscmiGenerateUnlockKey");
             this.tscmiGenerateUnlockKey.Click += new System.EventHandler(this.tsmiGenerateUnlockKey_Click);
@@ -2170,7 +2170,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             this.tscmiSendEMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tscmiSendConfirmationEMail,
             this.tscmiSelectEMailToSend});
-            this.tscmiSendEMail.Image = Resources.SendLetter;
+            this.tscmiSendEMail.Image = Properties.Resources.SendLetter;
             this.tscmiSendEMail.Name = "tscmiSendEMail";
             resources.ApplyResources(this.tscmiSendEMail, "tscmiSendEMail");
             // 
@@ -2193,7 +2193,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // 
             // tscmiDeleteSale
             // 
-            this.tscmiDeleteSale.Image = Resources.trashcan;
+            this.tscmiDeleteSale.Image = Properties.Resources.trashcan;
             this.tscmiDeleteSale.Name = "tscmiDeleteSale";
             resources.ApplyResources(this.tscmiDeleteSale, "tscmiDeleteSale");
             this.tscmiDeleteSale.Click += new System.EventHandler(this.tsmiDeleteSale_Click);

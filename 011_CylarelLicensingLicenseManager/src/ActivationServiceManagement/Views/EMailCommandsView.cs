@@ -12,7 +12,7 @@ namespace Cylarel.Licensing.LicenseManager.ActivationServiceManagement.Views
     public EMailCommandsView()
     {
       InitializeComponent();
-      m_Images.Add(Resources.Product);
+      m_Images.Add(Properties.Resources.Product);
     }
 
     public override string ViewName

@@ -12,7 +12,7 @@ namespace Cylarel.Licensing.LicenseManager.ActivationServiceManagement.Views
     public VersionCommandsView()
     {
       InitializeComponent();
-      m_Images.Add(Resources.Version);
+      m_Images.Add(Properties.Resources.Version);
     }
 
     public override void InitiateView(int aiPosition, TreeNode aoTreeNode, bool abFromRefresh)
