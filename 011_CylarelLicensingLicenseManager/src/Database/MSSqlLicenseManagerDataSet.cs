@@ -180,7 +180,7 @@ namespace Cylarel.Licensing.LicenseManager.Database {
             this.Relations.Add(this.relationFK_Customer_CountryRegion1);
             this.relationCustomerView_PurchaseLicenseView = new global::System.Data.DataRelation("CustomerView_PurchaseLicenseView", new global::System.Data.DataColumn[] {
                         this.tableCustomerView.CustomerIDColumn}, new global::System.Data.DataColumn[] {
-                        this.tablePurchaseLicenseView.PurchaseIDColumn}, false);
+                        this.tablePurchaseLicenseView.CustomerIDColumn}, false);
             this.Relations.Add(this.relationCustomerView_PurchaseLicenseView);
             this.relationEMailConfigList_EMailConfig = new global::System.Data.DataRelation("EMailConfigList_EMailConfig", new global::System.Data.DataColumn[] {
                         this.tableEMailConfigList.EMailConfigListIDColumn}, new global::System.Data.DataColumn[] {
