@@ -66,19 +66,19 @@ namespace Cylarel.MapShapeData.Load
 
             visualizationLayer.ItemTemplate = itemTemplate;
 
-            var binding = new Binding(LayerInfo.ShapeFillProperty.Name) {Converter = new MapShapeDataFillConverter()};
+            var binding = new Binding("ShapeFill") {Converter = new MapShapeDataFillConverter()};
             visualizationLayer.SetBinding(VisualizationLayer.ShapeFillProperty, binding);
 
-            binding = new Binding(LayerInfo.HighlightFillProperty.Name) {Converter = new MapShapeDataFillConverter()};
+            binding = new Binding("HighlightFill") {Converter = new MapShapeDataFillConverter()};
             visualizationLayer.SetBinding(VisualizationLayer.HighlightFillProperty, binding);
 
-            binding = new Binding(LayerInfo.SelectedFillProperty.Name) {Converter = new MapShapeDataFillConverter()};
+            binding = new Binding("SelectedFill") {Converter = new MapShapeDataFillConverter()};
             visualizationLayer.SetBinding(VisualizationLayer.SelectedFillProperty, binding);
 
             binding = new Binding("ItemsSource");
             visualizationLayer.SetBinding(VisualizationLayer.VirtualizationSourceProperty, binding);
 
-            binding = new Binding("ZIndex");
+            binding = new Binding("ZOrder");
             visualizationLayer.SetBinding(Panel.ZIndexProperty, binding);
 
             binding = new Binding("IsVisible") {Converter = new BoolToVisibilityConverter()};
@@ -231,11 +231,20 @@ namespace Cylarel.MapShapeData.Load
                 .Select("/mapshapedata/layers/layer")
                 .OfType<XPathNavigator>()
                 .Select(node => node.GetAttribute("path", string.Empty));
+            var count = filePaths.Count();
+            var done = 0;
             foreach (var filePath in filePaths)
             {
                 var path = Path.Combine(Path.GetDirectoryName(uri.LocalPath), filePath);
                 var layer = GetLayer(info, path, dispatcher);
                 if (layer != null) info.Layers.Add(layer);
+
+                // Raise event
+                if (ProgressChanged != null)
+                {
+                    var args = new ProgressChangedEventArgs(++done * 100 / count, layer);
+                    dispatcher.BeginInvoke((Action<ProgressChangedEventArgs>)(item => ProgressChanged(null, item)), args);
+                }
             }
         }
 
@@ -256,7 +265,7 @@ namespace Cylarel.MapShapeData.Load
             catch (Exception ex) { info.Errors.Add(ex); }
 
             // Load the layer
-            if (info.Errors.Count == 0)
+            if (root != null)
             {
                 Exception error = null;
 
@@ -434,7 +443,9 @@ namespace Cylarel.MapShapeData.Load
                 layer.ItemsSource.Resolution = -1;
             }));
 
+            layer.IsLoaded = true;
             layer.ItemsSource.AddRange(items);
+            layer.IsLoaded = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -551,7 +562,7 @@ namespace Cylarel.MapShapeData.Load
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void ReadShapeFill(XElement root, MapShapeData data)
+        private static void ReadShapeFill(XElement root, Telerik.Windows.Controls.Map.MapShapeData data)
         {
             var shapeFill = GetMapShapeDataFill(root, name: root.Name + "shapeFill", defaultValue: null);
             data.SerializedShapeFill = shapeFill;
@@ -857,8 +868,8 @@ namespace Cylarel.MapShapeData.Load
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static PathSegmentData CreatePolyQuadraticBezier(XElement root)
         {
-            var result = new PolyLineSegmentData();
-            var node = root.Element(root.Name + "Points");
+            var result = new PolyQuadraticBezierSegmentData();
+            var node = root.Element(root.Name + "points");
             if (node != null) result.Points = LocationCollection.Parse(node.Value);
             return result;
         }

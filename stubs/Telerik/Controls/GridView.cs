@@ -1,0 +1,127 @@
+// Stand-in for Telerik's RadGridView and its columns, rows and cells: a plain WPF control that keeps
+// its items and columns; it lays out no grid.
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using Telerik.Windows.Controls.GridView;
+
+namespace Telerik.Windows.Controls.GridView
+{
+    /// <summary>The part of a grid that holds the items the columns show.</summary>
+    public class GridViewDataControl : Control
+    {
+        public static readonly DependencyProperty ItemsSourceProperty =
+            DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(GridViewDataControl), new PropertyMetadata(null, OnItemsSourceChanged));
+
+        private readonly ObservableCollection<object> items = new ObservableCollection<object>();
+        private readonly ObservableCollection<GridViewColumn> columns = new ObservableCollection<GridViewColumn>();
+
+        public GridViewDataControl()
+        {
+            columns.CollectionChanged += (sender, e) =>
+            {
+                foreach (GridViewColumn column in e.NewItems ?? new object[0])
+                {
+                    column.DataControl = this;
+                }
+            };
+        }
+
+        public IEnumerable ItemsSource
+        {
+            get { return (IEnumerable)GetValue(ItemsSourceProperty); }
+            set { SetValue(ItemsSourceProperty, value); }
+        }
+
+        public ObservableCollection<object> Items
+        {
+            get { return items; }
+        }
+
+        public ObservableCollection<GridViewColumn> Columns
+        {
+            get { return columns; }
+        }
+
+        public bool AutoGenerateColumns { get; set; }
+
+        /// <summary>Ends the edit of the current cell, keeping its value.</summary>
+        public bool CommitEdit()
+        {
+            return true;
+        }
+
+        private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var control = (GridViewDataControl)d;
+            control.items.Clear();
+            foreach (object item in (IEnumerable)e.NewValue ?? new object[0])
+            {
+                control.items.Add(item);
+            }
+        }
+    }
+
+    public class GridViewRow : ContentControl
+    {
+        public bool IsSelected { get; set; }
+
+        public bool IsCurrent { get; set; }
+    }
+
+    public class GridViewCell : ContentControl
+    {
+        public bool IsCurrent { get; set; }
+    }
+}
+
+namespace Telerik.Windows.Controls
+{
+    public class RadGridView : GridViewDataControl
+    {
+    }
+
+    public class GridViewColumn : DependencyObject, INotifyPropertyChanged
+    {
+        private GridViewDataControl dataControl;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public object Header { get; set; }
+
+        public GridViewDataControl DataControl
+        {
+            get { return dataControl; }
+            internal set
+            {
+                dataControl = value;
+                OnPropertyChanged(new PropertyChangedEventArgs("DataControl"));
+            }
+        }
+
+        public virtual FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
+        {
+            return new ContentPresenter { Content = dataItem };
+        }
+
+        /// <summary>Builds the cells of the column again.</summary>
+        public void Refresh()
+        {
+        }
+
+        protected virtual void OnPropertyChanged(PropertyChangedEventArgs args)
+        {
+            PropertyChanged?.Invoke(this, args);
+        }
+    }
+
+    public class GridViewDataColumn : GridViewColumn
+    {
+        public Binding DataMemberBinding { get; set; }
+
+        public DataTemplate CellEditTemplate { get; set; }
+    }
+}

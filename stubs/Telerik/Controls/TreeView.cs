@@ -1,0 +1,176 @@
+// Stand-in for Telerik's RadTreeView: a plain WPF ItemsControl tree whose item containers are
+// RadTreeViewItem, with a selected item, the container of the selected item and an event raised as
+// each container is prepared.
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace Telerik.Windows.Controls
+{
+    public enum DropPosition
+    {
+        Before,
+        Inside,
+        After
+    }
+
+    public class RadTreeViewItemPreparedEventArgs : EventArgs
+    {
+        public RadTreeViewItemPreparedEventArgs(RadTreeViewItem preparedItem)
+        {
+            PreparedItem = preparedItem;
+        }
+
+        public RadTreeViewItem PreparedItem { get; private set; }
+    }
+
+    public class RadTreeView : ItemsControl
+    {
+        public static readonly DependencyProperty SelectedItemProperty =
+            DependencyProperty.Register("SelectedItem", typeof(object), typeof(RadTreeView), new PropertyMetadata(null, OnSelectedItemChanged));
+
+        public event EventHandler<RadTreeViewItemPreparedEventArgs> ItemPrepared;
+
+        public event SelectionChangedEventHandler SelectionChanged;
+
+        public object SelectedItem
+        {
+            get { return GetValue(SelectedItemProperty); }
+            set { SetValue(SelectedItemProperty, value); }
+        }
+
+        public RadTreeViewItem SelectedContainer
+        {
+            get { return SelectedItem == null ? null : ContainerFromItemRecursive(SelectedItem); }
+        }
+
+        /// <summary>The realized container of the item at any depth, or null.</summary>
+        public RadTreeViewItem ContainerFromItemRecursive(object item)
+        {
+            return FindContainer(this, item);
+        }
+
+        internal void OnItemPrepared(RadTreeViewItem container)
+        {
+            ItemPrepared?.Invoke(this, new RadTreeViewItemPreparedEventArgs(container));
+        }
+
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new RadTreeViewItem();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is RadTreeViewItem;
+        }
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            ((RadTreeViewItem)element).Prepare(this, item);
+        }
+
+        private static RadTreeViewItem FindContainer(ItemsControl parent, object item)
+        {
+            var container = parent.ItemContainerGenerator.ContainerFromItem(item) as RadTreeViewItem;
+            if (container != null)
+            {
+                return container;
+            }
+
+            for (int i = 0; i < parent.Items.Count; i++)
+            {
+                var child = parent.ItemContainerGenerator.ContainerFromIndex(i) as ItemsControl;
+                container = child == null ? null : FindContainer(child, item);
+                if (container != null)
+                {
+                    return container;
+                }
+            }
+
+            return null;
+        }
+
+        private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var tree = (RadTreeView)d;
+            var removed = e.OldValue == null ? new List<object>() : new List<object> { e.OldValue };
+            var added = e.NewValue == null ? new List<object>() : new List<object> { e.NewValue };
+            tree.SelectionChanged?.Invoke(tree, new SelectionChangedEventArgs(Selector.SelectionChangedEvent, removed, added));
+        }
+    }
+
+    public class RadTreeViewItem : HeaderedItemsControl
+    {
+        public static readonly DependencyProperty IsExpandedProperty =
+            DependencyProperty.Register("IsExpanded", typeof(bool), typeof(RadTreeViewItem), new PropertyMetadata(false));
+
+        public static readonly DependencyProperty IsSelectedProperty =
+            DependencyProperty.Register("IsSelected", typeof(bool), typeof(RadTreeViewItem), new PropertyMetadata(false, OnIsSelectedChanged));
+
+        private RadTreeView treeView;
+
+        /// <summary>The data item this container shows.</summary>
+        public object Item { get; private set; }
+
+        public bool IsExpanded
+        {
+            get { return (bool)GetValue(IsExpandedProperty); }
+            set { SetValue(IsExpandedProperty, value); }
+        }
+
+        public bool IsSelected
+        {
+            get { return (bool)GetValue(IsSelectedProperty); }
+            set { SetValue(IsSelectedProperty, value); }
+        }
+
+        public void BringIndexIntoView(int index)
+        {
+            IsExpanded = true;
+            var container = ItemContainerGenerator.ContainerFromIndex(index) as FrameworkElement;
+            if (container != null)
+            {
+                container.BringIntoView();
+            }
+        }
+
+        internal void Prepare(RadTreeView owner, object item)
+        {
+            treeView = owner;
+            Item = item;
+            owner.OnItemPrepared(this);
+        }
+
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new RadTreeViewItem();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is RadTreeViewItem;
+        }
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            if (treeView != null)
+            {
+                ((RadTreeViewItem)element).Prepare(treeView, item);
+            }
+        }
+
+        private static void OnIsSelectedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var container = (RadTreeViewItem)d;
+            if (container.treeView != null && (bool)e.NewValue)
+            {
+                container.treeView.SelectedItem = container.Item;
+            }
+        }
+    }
+}
