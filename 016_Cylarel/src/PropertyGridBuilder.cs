@@ -10,6 +10,7 @@ using System.Xml.Linq;
 using Cylarel.ShapeFileEditor.Resources;
 using Telerik.Windows.Controls.Data.PropertyGrid;
 using Telerik.Windows.Controls.Map;
+using PropertyDefinition = Telerik.Windows.Controls.Data.PropertyGrid.PropertyDefinition;
 
 internal static class PropertyGridBuilder
 {

@@ -6,6 +6,12 @@ internal class TreeViewItemLocator
     private Telerik.Windows.Controls.RadTreeView treeView;
     private Queue<object> pendingItems;
 
+    internal TreeViewItemLocator(Telerik.Windows.Controls.RadTreeView treeView)
+    {
+        this.treeView = treeView;
+        this.pendingItems = new Queue<object>();
+    }
+
     internal void BringItemIntoView(object parent, object item)
     {
         Telerik.Windows.Controls.RadTreeViewItem container = FindContainer(parent);

@@ -154,6 +154,7 @@ namespace Telerik.Windows.Controls
         public event EventHandler<RadRoutedEventArgs> PreviewPositionChanged;
     }
 
+    /// <summary>Moves through a collection; the current item is that of the collection's default view.</summary>
     public class RadCollectionNavigator : Control
     {
         public static readonly DependencyProperty SourceProperty =
@@ -163,6 +164,28 @@ namespace Telerik.Windows.Controls
         {
             get { return GetValue(SourceProperty); }
             set { SetValue(SourceProperty, value); }
+        }
+
+        public int CurrentIndex
+        {
+            get { return View == null ? -1 : View.CurrentPosition; }
+            set
+            {
+                if (View != null)
+                {
+                    View.MoveCurrentToPosition(value);
+                }
+            }
+        }
+
+        public object CurrentItem
+        {
+            get { return View == null ? null : View.CurrentItem; }
+        }
+
+        private ICollectionView View
+        {
+            get { return Source == null ? null : CollectionViewSource.GetDefaultView(Source); }
         }
     }
 

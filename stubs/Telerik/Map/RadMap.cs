@@ -16,7 +16,7 @@ namespace Telerik.Windows.Controls.Map
             DependencyProperty.Register("Center", typeof(Location), typeof(RadMap), new PropertyMetadata(new Location(0, 0)));
 
         public static readonly DependencyProperty ZoomLevelProperty =
-            DependencyProperty.Register("ZoomLevel", typeof(double), typeof(RadMap), new PropertyMetadata(1d));
+            DependencyProperty.Register("ZoomLevel", typeof(int), typeof(RadMap), new PropertyMetadata(1));
 
         public static readonly DependencyProperty ProviderProperty =
             DependencyProperty.Register("Provider", typeof(MapProviderBase), typeof(RadMap), new PropertyMetadata(null));
@@ -44,9 +44,9 @@ namespace Telerik.Windows.Controls.Map
             set { SetValue(CenterProperty, value); }
         }
 
-        public double ZoomLevel
+        public int ZoomLevel
         {
-            get { return (double)GetValue(ZoomLevelProperty); }
+            get { return (int)GetValue(ZoomLevelProperty); }
             set { SetValue(ZoomLevelProperty, value); }
         }
 
@@ -103,7 +103,7 @@ namespace Telerik.Windows.Controls.Map
             double width = Math.Max(1e-12, Math.Abs(southeast.X - northwest.X));
             double height = Math.Max(1e-12, Math.Abs(southeast.Y - northwest.Y));
             double zoom = Math.Log(Math.Min(Math.Max(1, ActualWidth) / width, Math.Max(1, ActualHeight) / height) / 256, 2);
-            ZoomLevel = Math.Max(MinZoomLevel, Math.Min(MaxZoomLevel, Math.Floor(zoom)));
+            ZoomLevel = (int)Math.Max(MinZoomLevel, Math.Min(MaxZoomLevel, Math.Floor(zoom)));
         }
 
         /// <summary>The size in degrees that a size in screen pixels covers at a location.</summary>

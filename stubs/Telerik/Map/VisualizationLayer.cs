@@ -300,6 +300,11 @@ namespace Telerik.Windows.Controls.Map
             }
         }
 
+        public void Add(ExtendedDataProvider item)
+        {
+            internalCache.Add(item);
+        }
+
         public void Remove(ExtendedDataProvider item)
         {
             internalCache.Remove(item);

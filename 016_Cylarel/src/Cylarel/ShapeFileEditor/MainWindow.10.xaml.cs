@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Input;
 
 namespace Cylarel.ShapeFileEditor
 {
@@ -61,7 +62,7 @@ namespace Cylarel.ShapeFileEditor
       }
 
       // Declining the startup prompt ends the application.
-      if (false == await PromptAsync())
+      if (false == await VerifyActiveLocalStoreAsync())
       {
         Application.Current.Shutdown();
 
@@ -135,7 +136,7 @@ namespace Cylarel.ShapeFileEditor
 
         if (result == MessageBoxResult.Yes)
         {
-          await SaveProjectAsync(false, true);
+          await SaveAsync(false, true);
         }
 
         // Choosing No still closes the project and discards its changes; only Cancel keeps it
@@ -202,7 +203,7 @@ namespace Cylarel.ShapeFileEditor
               // one saved.
               if (library.IsImporting || library.IsLoading)
               {
-                await ApplyTemplateLibraryAsync(library);
+                await SaveShapeTemplateLibraryAsync(library, false);
               }
 
               if (library.Uri != null)
@@ -245,6 +246,31 @@ namespace Cylarel.ShapeFileEditor
       BusyIndicator.IsBusy = false;
     }
 
+    private void OnOpenProject(object sender, ExecutedRoutedEventArgs e)
+    {
+      LoadProject();
+    }
+
+    private void OnCanSaveProject(object sender, CanExecuteRoutedEventArgs e)
+    {
+      e.CanExecute = CurrentProject != null;
+    }
+
+    private void OnSaveProject(object sender, ExecutedRoutedEventArgs e)
+    {
+      SaveCurrentProject();
+    }
+
+    private async void OnSaveProjectAs(object sender, ExecutedRoutedEventArgs e)
+    {
+      await SaveAsync(true, false);
+    }
+
+    private void OnCloseWindow(object sender, ExecutedRoutedEventArgs e)
+    {
+      CloseMainWindow();
+    }
+
     private async void OpenFromUri(Uri uri)
     {
       await LoadProjectAsync(uri);
@@ -254,7 +280,7 @@ namespace Cylarel.ShapeFileEditor
     {
       if (CurrentProject != null)
       {
-        await SaveProjectAsync(false, false);
+        await SaveAsync(false, false);
       }
     }
 

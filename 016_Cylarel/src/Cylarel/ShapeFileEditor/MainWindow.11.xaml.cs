@@ -1,12 +1,8 @@
 using Cylarel.Licensing;
-using Cylarel.ShapeFileEditor.Enums;
 using Cylarel.ShapeFileEditor.Models;
-using Cylarel.ShapeFileEditor.Models.ProgressInfo;
-using Cylarel.ShapeFileEditor.Presenters;
 using Cylarel.ShapeFileEditor.Properties;
 using Cylarel.ShapeFileEditor.Resources;
 using Cylarel.MapShapeData.Common;
-using Cylarel.MapShapeData.Common.ProgressInfo;
 using Cylarel.MapShapeData.Load;
 using Cylarel.MapShapeData.Save;
 using Microsoft.Win32;

@@ -21,6 +21,8 @@ using Cylarel.Logger;
 
 namespace Cylarel.ShapeFileEditor
 {
+    using MapShapeData = Telerik.Windows.Controls.Map.MapShapeData;
+
     /// <summary>
     /// Interaction logic for MainWindow.xaml
     /// </summary>
@@ -36,7 +38,7 @@ namespace Cylarel.ShapeFileEditor
                 // Ordinary per-shape handles are removed only when keepShapeHandles is false;
                 // size, center and rotate handles go with them, while ShapeDataControlPoint items
                 // are always removed below.
-                var shapeControlPoint = VisualizationLayer.Items.FirstOrDefault(a => a is MapShapeControlPoint && ReferenceEquals(((MapShapeControlPoint)a).Data, e)) as MapShapeControlPoint;
+                var shapeControlPoint = VisualizationLayer.Items.FirstOrDefault(a => a is MapShapeControlPoint && ReferenceEquals(((MapShapeControlPoint)a).MapObject, e)) as MapShapeControlPoint;
                 if (shapeControlPoint != null)
                 {
                     this.RemoveControlPoint(shapeControlPoint);
@@ -48,7 +50,7 @@ namespace Cylarel.ShapeFileEditor
 
             // The matches are copied with ToArray first, because RemoveControlPoint changes
             // VisualizationLayer.Items and enumerating it lazily while removing would fail.
-            var items = VisualizationLayer.Items.Where(a => a is ShapeDataControlPoint && ReferenceEquals(((ShapeDataControlPoint)a).Data, e)).Select(a => a as ShapeDataControlPoint).ToArray();
+            var items = VisualizationLayer.Items.Where(a => a is ShapeDataControlPoint && ReferenceEquals(((ShapeDataControlPoint)a).MapObject, e)).Select(a => a as ShapeDataControlPoint).ToArray();
 
             for (var index = 0; index < items.Length; index++)
             {
@@ -89,13 +91,13 @@ namespace Cylarel.ShapeFileEditor
         {
             // Matches by reference to the same ExtendedDataProvider, not by equality, so handles
             // of another shape with equal data stay in place.
-            var rotateControlPoint = VisualizationLayer.Items.FirstOrDefault(a => a is ShapeRotateControlPoint && ReferenceEquals(((ShapeRotateControlPoint)a).Data, e)) as ShapeRotateControlPoint;
+            var rotateControlPoint = VisualizationLayer.Items.FirstOrDefault(a => a is ShapeRotateControlPoint && ReferenceEquals(((ShapeRotateControlPoint)a).MapObject, e)) as ShapeRotateControlPoint;
             if (rotateControlPoint != null)
             {
                 this.RemoveControlPoint(rotateControlPoint);
             }
 
-            var centerControlPoint = VisualizationLayer.Items.FirstOrDefault(a => a is ShapeCenterControlPoint && ReferenceEquals(((ShapeCenterControlPoint)a).Data, e)) as ShapeCenterControlPoint;
+            var centerControlPoint = VisualizationLayer.Items.FirstOrDefault(a => a is ShapeCenterControlPoint && ReferenceEquals(((ShapeCenterControlPoint)a).MapObject, e)) as ShapeCenterControlPoint;
             if (centerControlPoint != null)
             {
                 this.RemoveControlPoint(centerControlPoint);
@@ -104,7 +106,7 @@ namespace Cylarel.ShapeFileEditor
 
         private void SyncShapeSizeHandle(ExtendedDataProvider e)
         {
-            var sizeControlPoint = VisualizationLayer.Items.FirstOrDefault(a => a is ShapeSizeControlPoint && ReferenceEquals(((ShapeSizeControlPoint)a).Data, e)) as ShapeSizeControlPoint;
+            var sizeControlPoint = VisualizationLayer.Items.FirstOrDefault(a => a is ShapeSizeControlPoint && ReferenceEquals(((ShapeSizeControlPoint)a).MapObject, e)) as ShapeSizeControlPoint;
             if (sizeControlPoint != null)
             {
                 this.RemoveControlPoint(sizeControlPoint);

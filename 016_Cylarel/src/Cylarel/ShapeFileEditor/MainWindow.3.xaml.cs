@@ -608,6 +608,16 @@ namespace Cylarel.ShapeFileEditor
             }
         }
 
+        /// <summary>
+        /// Reads the licence state and properties again, so the refusal that follows reports the
+        /// current state.
+        /// </summary>
+        private void EnsureLicensed()
+        {
+            licenseProperties = license.GetLicenseProperties();
+            licenseState = license.GetLicenseState(true);
+        }
+
         private void CanExecuteAlways2(object sender, CanExecuteRoutedEventArgs e)
         {
             e.CanExecute = true;

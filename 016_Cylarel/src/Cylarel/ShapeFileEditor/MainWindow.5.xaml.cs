@@ -22,6 +22,8 @@ using Cylarel.ShapeFileEditor.Views;
 
 namespace Cylarel.ShapeFileEditor
 {
+    using MapShapeData = Telerik.Windows.Controls.Map.MapShapeData;
+
     /// <summary>
     /// Provides access to the UI for managing Shape Files and associated data.
     /// </summary>
@@ -362,11 +364,6 @@ namespace Cylarel.ShapeFileEditor
             infoFilter.info.ItemsSource.Clear();
             infoFilter.info.ItemsSource.PreviewReadShapeDataCompleted -= OnPreviewReadShapeDataCompleted;
             infoFilter.info.ItemsSource.ReadShapeDataCompleted -= OnReadShapeDataCompleted;
-        }
-
-        private async Task LoadLibraryAsync(Uri libraryUri)
-        {
-            await ShapeDataLoader.LoadPointLibraryAsync(libraryUri);
         }
 
         private void ApplyActiveProvider()

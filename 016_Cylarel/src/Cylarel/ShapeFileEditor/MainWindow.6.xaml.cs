@@ -20,6 +20,8 @@ using Telerik.Windows.Controls.Map;
 
 namespace Cylarel.ShapeFileEditor
 {
+	using MapShapeData = Telerik.Windows.Controls.Map.MapShapeData;
+
 	partial class MainWindow : ILicenseKeyProvider
 	{
 		#region Using

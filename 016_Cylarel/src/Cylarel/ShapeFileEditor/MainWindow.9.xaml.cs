@@ -41,12 +41,12 @@ namespace Cylarel.ShapeFileEditor {
             var sfd = new SaveFileDialog();
             // The save filter depends on the licence edition. Any edition other than those listed
             // throws before the dialog is shown.
-            if (licenseState.IsEvaluation || licenseProperties.ProductEdition == UiStrings.PersonalEdition)
-                sfd.Filter = UiStrings.SingleShapeFileFilter;
-            else if (licenseProperties.ProductEdition == UiStrings.ProfessionalEdition)
-                sfd.Filter = UiStrings.MultiShapeFileFilter;
+            if (licenseState.IsEvaluation || licenseProperties.ProductEdition == ResourceKeys.PersonalEdition)
+                sfd.Filter = ResourceKeys.SingleShapeFileFilter;
+            else if (licenseProperties.ProductEdition == ResourceKeys.ProfessionalEdition)
+                sfd.Filter = ResourceKeys.MultiShapeFileFilter;
             else
-                throw new Exception(UiStrings.UnsupportedEditionError);
+                throw new Exception(ResourceKeys.UnsupportedEditionError);
 
             var result = sfd.ShowDialog();
             if (result == true) {
@@ -56,22 +56,22 @@ namespace Cylarel.ShapeFileEditor {
                 // Lower-casing makes the extension match case-insensitive. Any extension other
                 // than shape or KML ends the command without exporting.
                 var fileExtension = fileInfo.Extension.ToLower();
-                ExportRequest parameters;
-                if (fileExtension == UiStrings.ShapeFileExtension) {
+                MapControlProxy parameters;
+                if (fileExtension == ResourceKeys.ShapeFileExtension) {
                     parameters = ShowShapeExportSettings();
                     // A null result means the settings dialog was cancelled, so nothing is
                     // exported.
                     if (parameters == null)
                         return;
-                } else if (fileExtension == UiStrings.KmlFileExtension) {
+                } else if (fileExtension == ResourceKeys.KmlFileExtension) {
                     // KML export is limited to one edition, and other editions get an exception
                     // instead of a file.
-                    if (licenseProperties.ProductEdition == UiStrings.KmlExportEdition) {
+                    if (licenseProperties.ProductEdition == ResourceKeys.KmlExportEdition) {
                         parameters = ShowKmlExportSettings();
                         if (parameters == null)
                             return;
                     } else
-                        throw new Exception(UiStrings.KmlExportNotAllowedError);
+                        throw new Exception(ResourceKeys.KmlExportNotAllowedError);
                 } else
                     return;
 
@@ -88,7 +88,7 @@ namespace Cylarel.ShapeFileEditor {
                 parameters.Dispatcher = Dispatcher;
 
                 // Save shape template
-                var subResult = await LayerExporter.Export(License, parameters);
+                var subResult = await ShapeExporter.Export(License, parameters);
 
                 // If error occurred display it 
                 CurrentProject.Errors.Clear();
@@ -108,7 +108,7 @@ namespace Cylarel.ShapeFileEditor {
         /// <param name="sender">Source</param>
         /// <param name="e">Event arguments</param>
         private async void OpenFileCommandBinding_OnExecuted(object sender, ExecutedRoutedEventArgs e) {
-            var ofd = new OpenFileDialog { Filter = UiStrings.LibraryFileFilter };
+            var ofd = new OpenFileDialog { Filter = Messages.XML_FILES_FILTER };
 
             var result = ofd.ShowDialog();
             if (result == true) {
@@ -130,7 +130,7 @@ namespace Cylarel.ShapeFileEditor {
             if (!(e.Parameter is ShapeTemplateLibrary shapeTemplateLibrary) || shapeTemplateLibrary.IsEmbeddedResource)
                 return;
 
-            await ApplyTemplateLibraryAsync(shapeTemplateLibrary);
+            await SaveShapeTemplateLibraryAsync(shapeTemplateLibrary, false);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace Cylarel.ShapeFileEditor {
                 // open libraries unchanged and reports through HandleLoadError.
                 libraries.Add(library);
             } catch (Exception ex) {
-                HandleLoadError(UiStrings.LibraryLoadError, ex);
+                HandleLoadError(ResourceKeys.LoadLibrariesErrorTitle, ex);
             }
         }
         #endregion
@@ -170,12 +170,12 @@ namespace Cylarel.ShapeFileEditor {
         public async Task<bool> VerifyActiveLocalStoreAsync() {
             if (!String.IsNullOrEmpty(license.ActivationKey)) {
                 var parameters = new ValidationParameters {
-                    ValidationIntervalType = ValidationIntervalType.Day,
+                    ValidationIntervalType = ValidationIntervalType.Daily,
                     RepeatCount = 2,
                     NumberOfFailureAllowed = 4,
                     FailureAction = FailureAction.SuspendedMode,
-                    ExpirationRule = UiStrings.ValidationExpirationRule,
-                    ExpirationValue = UiStrings.ValidationExpirationValue
+                    ExpirationRule = ResourceKeys.ValidationExpirationRule,
+                    ExpirationValue = ResourceKeys.ValidationExpirationValue
                 };
 
                 BusyIndicator.BusyContent = Messages.LocalizedString23;
@@ -186,22 +186,22 @@ namespace Cylarel.ShapeFileEditor {
                     // Suspension is checked before the result's exception, so a suspended account
                     // shows only the suspension message.
                     if (licenseState.IsSuspended) {
-                        MessageBox.Show(UiStrings.AccountSuspendedMessage);
+                        MessageBox.Show(ResourceKeys.AccountSuspendedMessage);
                     } else if (result.Exception != null) {
-                        HandleLoadError(UiStrings.ActivationErrorMessage, result.Exception);
+                        HandleLoadError(ResourceKeys.ActivationErrorMessage, result.Exception);
                     }
 
                     // Every return path clears the busy state and resets its text, including the
                     // catch, so the indicator never stays up after validation.
                     if (result.IsValid) {
-                        var customerInfo = license.GetCustomValue(UiStrings.CustomerInfoKey);
+                        var customerInfo = license.GetCustomValue(Constants.CUSTOMER_INFO);
                         // Customer info is fetched only when none is stored. An empty reply is not
                         // saved, so the fetch is tried again on the next validation.
                         if (String.IsNullOrEmpty(customerInfo)) {
                             // If no customer info was set then try to retrieve it
                             customerInfo = await AwsClient.GetCustomerInfoAsync();
                             if (!String.IsNullOrEmpty(customerInfo)) {
-                                license.SetCustomValue(UiStrings.CustomerInfoKey, customerInfo);
+                                license.SetCustomValue(Constants.CUSTOMER_INFO, customerInfo);
                             }
                         }
                         BusyIndicator.IsBusy = false;
@@ -216,7 +216,7 @@ namespace Cylarel.ShapeFileEditor {
                     BusyIndicator.IsBusy = false;
                     BusyIndicator.BusyContent = Messages.LocalizedString12;
 
-                    HandleLoadError(UiStrings.ValidationErrorMessage, e);
+                    HandleLoadError(ResourceKeys.ValidationErrorMessage, e);
                     return false;
                 }
             } else {
@@ -228,6 +228,8 @@ namespace Cylarel.ShapeFileEditor {
 
         #region Helper types
         private sealed partial class CommandContext {
+            public CollectionChangeRecord commandParam;
+
             /// <summary>
             /// Inclusive: the point at the command's index matches too. Points on another
             /// MapObjectPart, or objects that are not ShapeDataControlPoint, never match.
@@ -330,7 +332,7 @@ namespace Cylarel.ShapeFileEditor {
                 // canvas is cleared and the source disposed before the map is re-added to
                 // ContentGrid, because a WPF element can have only one parent and adding it while
                 // it is still attached throws.
-                printDialog.PrintVisual(source.RootVisual, UiStrings.PrintDocumentTitle);
+                printDialog.PrintVisual(source.RootVisual, ResourceKeys.PrintDocumentTitle);
                 canvas.Children.RemoveAll();
                 source.Dispose();
 

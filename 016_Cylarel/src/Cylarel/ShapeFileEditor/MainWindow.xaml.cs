@@ -28,7 +28,7 @@ namespace Cylarel.ShapeFileEditor
     {
         public const string LOGGER_NAME = "ShapeFileEditor";
         private static readonly string StartupTitle;
-        private License license;
+        private Licensing.License license;
         private ILicenseState licenseState;
         private ILicenseProperties licenseProperties;
         private AwsHelper awsClient;
@@ -130,8 +130,8 @@ namespace Cylarel.ShapeFileEditor
             {
                 SyncShapeCenterAndRotate(shapeControlPoint.MapObject);
                 var controlPoint = new ShapeSizeControlPoint(shapeControlPoint.MapObject,
-                    new SolidColorBrush(AppStyleSettings.BasePointSettings.RegularColor),
-                    new SolidColorBrush(AppStyleSettings.BasePointSettings.SelectedColor))
+                    new SolidColorBrush(AppSettings.BasePointSettings.RegularColor),
+                    new SolidColorBrush(AppSettings.BasePointSettings.SelectedColor))
                 {
                     IsSelected = shapeControlPoint.IsSelected
                 };
@@ -146,8 +146,8 @@ namespace Cylarel.ShapeFileEditor
 
             SyncShapeSizeHandle(shapeControlPoint.MapObject);
             var rotateControlPoint = new ShapeRotateControlPoint(shapeControlPoint.MapObject,
-                new SolidColorBrush(AppStyleSettings.BasePointSettings.RegularColor),
-                new SolidColorBrush(AppStyleSettings.BasePointSettings.SelectedColor))
+                new SolidColorBrush(AppSettings.BasePointSettings.RegularColor),
+                new SolidColorBrush(AppSettings.BasePointSettings.SelectedColor))
             {
                 IsSelected = shapeControlPoint.IsSelected
             };
@@ -157,8 +157,8 @@ namespace Cylarel.ShapeFileEditor
 
 
             var centerControlPoint = new ShapeCenterControlPoint(shapeControlPoint.MapObject,
-                new SolidColorBrush(AppStyleSettings.BasePointSettings.RegularColor),
-                new SolidColorBrush(AppStyleSettings.BasePointSettings.SelectedColor))
+                new SolidColorBrush(AppSettings.BasePointSettings.RegularColor),
+                new SolidColorBrush(AppSettings.BasePointSettings.SelectedColor))
             {
                 IsSelected = shapeControlPoint.IsSelected
             };
@@ -240,7 +240,7 @@ namespace Cylarel.ShapeFileEditor
                         // contiguous. Example: inserting at 2 among 0,1,2,3 turns 2,3 into 3,4.
                         // Siblings are matched by the runtime type of the root object, not by the
                         // root object itself.
-                        var items = VisualizationLayer.Items.Where(shO => shO is ShapeDataControlPoint ci && ci.RootObject.GetType() == param.Point.RootObject.GetType())
+                        var items = VisualizationLayer.Items.Where(shO => shO is ShapeDataControlPoint ci && ci.MapObjectPart.GetType() == param.Point.MapObjectPart.GetType())
                                 .Select(shO => shO as ShapeDataControlPoint).ToArray();
                         for (int i = 0; i < items.Length; i++)
                         {
@@ -263,7 +263,7 @@ namespace Cylarel.ShapeFileEditor
                         // Points after the removed index shift down by one so that indexes stay
                         // contiguous. Example: removing 1 from 0,1,2,3 turns 2,3 into 1,2. The
                         // removed point keeps its index, so the strict comparison leaves it alone.
-                        var items = VisualizationLayer.Items.Where(shO => shO is ShapeDataControlPoint ci && ci.RootObject.GetType() == param.Point.RootObject.GetType())
+                        var items = VisualizationLayer.Items.Where(shO => shO is ShapeDataControlPoint ci && ci.MapObjectPart.GetType() == param.Point.MapObjectPart.GetType())
                                 .Select(shO => shO as ShapeDataControlPoint).ToArray();
                         for (int i = 0; i < items.Length; i++)
                         {

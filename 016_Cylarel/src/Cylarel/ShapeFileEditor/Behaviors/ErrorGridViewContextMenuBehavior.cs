@@ -25,6 +25,22 @@ namespace Cylarel.ShapeFileEditor.Behaviors
         private readonly FrameworkElement contextMenu;
 
         /// <summary>
+        /// Attaches the context menu to the grid; on opening it selects the clicked row.
+        /// </summary>
+        private ErrorGridViewContextMenuBehavior(RadGridView gridView, FrameworkElement contextMenu)
+        {
+            this.gridView = gridView;
+            this.contextMenu = contextMenu;
+
+            var menu = contextMenu as RadContextMenu;
+            if (menu != null)
+            {
+                RadContextMenu.SetContextMenu(gridView, menu);
+                menu.Opened += this.ContextMenu_Opened;
+            }
+        }
+
+        /// <summary>
         /// The set context menu.
         /// </summary>
         /// <param name="d">

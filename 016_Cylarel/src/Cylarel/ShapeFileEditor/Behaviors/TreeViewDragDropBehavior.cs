@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Xml.Linq;
 using Telerik.Windows.Controls;
 using Telerik.Windows.DragDrop;
+using GiveFeedbackEventArgs = Telerik.Windows.DragDrop.GiveFeedbackEventArgs;
 
 namespace Cylarel.ShapeFileEditor.Behaviors
 {

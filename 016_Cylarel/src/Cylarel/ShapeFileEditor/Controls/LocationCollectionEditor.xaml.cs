@@ -16,6 +16,11 @@ namespace Cylarel.ShapeFileEditor.Controls
     /// </summary>
     public partial class LocationCollectionEditor : UserControl
     {
+        public LocationCollectionEditor()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// The change callback does nothing, so swapping the collection does not reset the
         /// navigator or the selected index.

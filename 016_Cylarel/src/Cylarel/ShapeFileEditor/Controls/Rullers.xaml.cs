@@ -15,6 +15,11 @@ namespace Cylarel.ShapeFileEditor.Controls
     /// </summary>
     public partial class Rullers : UserControl, ILayer
     {
+        public Rullers()
+        {
+            InitializeComponent();
+        }
+
         public static readonly DependencyProperty MapControlProperty;
         public static readonly DependencyProperty ShowRullersProperty;
         public static readonly DependencyProperty SnappingEnabledProperty;

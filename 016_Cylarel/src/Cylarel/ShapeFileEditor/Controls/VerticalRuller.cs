@@ -21,6 +21,20 @@ namespace Cylarel.ShapeFileEditor.Controls
 
         private Pen tickPen2;
 
+        /// <summary>
+        /// initialization logic.
+        /// </summary>
+        public VerticalRuller()
+        {
+            this.InitializeComponent();
+            // Latitude limits used for clamping come from Web Mercator.
+            this.mapRef = SpatialReferences.WebMercator;
+            this.tickPen = new Pen(Brushes.Black, 1);
+            this.tickPen.Freeze();
+            this.tickPen2 = new Pen(Brushes.Black, 0.3);
+            this.tickPen2.Freeze();
+        }
+
         protected override void OnRender(DrawingContext e)
         {
             base.OnRender(e);

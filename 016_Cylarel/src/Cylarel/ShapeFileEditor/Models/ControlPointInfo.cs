@@ -152,5 +152,14 @@ namespace Cylarel.ShapeFileEditor.Models
         protected ControlPointInfo()
         {
         }
+
+        /// <summary>
+        /// Moves the <see cref="ControlPoint"/> to the dragged location; points that change their
+        /// map object override this.
+        /// </summary>
+        internal virtual void Move(Location location)
+        {
+            this.Location = location;
+        }
     }
 }

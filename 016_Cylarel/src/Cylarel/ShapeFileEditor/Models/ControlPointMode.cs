@@ -1,12 +1,14 @@
 namespace Cylarel.ShapeFileEditor.Models
 {
     /// <summary>
-    /// Which change a shape's control points apply to: turning the shape or resizing it.
+    /// Which change a shape's control points apply to: turning the shape, resizing it or moving it.
     /// </summary>
     public enum MapObjectControlMode
     {
         Rotate,
-        Size
+        Size,
+        Location,
+        Position
     }
 
     public interface IControlPointMode

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Map;
+using Cylarel.ShapeFileEditor.Localization;
 
 namespace Cylarel.ShapeFileEditor.Models
 {
@@ -17,6 +18,16 @@ namespace Cylarel.ShapeFileEditor.Models
         /// </summary>
         private ObservableCollection<ExtendedPropertyDefinition> propertyDefinitions;
         private string[] types;
+
+        /// <summary>
+        /// Starts with one definition per property of the given set.
+        /// </summary>
+        public ExtendedPropertySetEditModel(ExtendedPropertySet propertySet)
+        {
+            this.propertyDefinitions = new ObservableCollection<ExtendedPropertyDefinition>();
+            this.Types = new[] { ApplicationStrings.String, typeof(double).FullName, typeof(int).FullName, typeof(bool).FullName, ApplicationStrings.DateTime };
+            this.PropertySet = propertySet;
+        }
 
         /// <summary>
         /// Provides access to the underlying collection of property definitions.

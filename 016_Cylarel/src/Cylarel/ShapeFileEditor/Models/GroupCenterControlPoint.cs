@@ -8,6 +8,19 @@ namespace Cylarel.ShapeFileEditor.Models
     /// </summary>
     public class GroupCenterControlPoint : GroupSecondaryControlPoint
     {
+        public GroupCenterControlPoint(GroupLocationControlPoint locationPoint, System.Windows.Media.SolidColorBrush color, System.Windows.Media.SolidColorBrush selectedColor)
+            : base(locationPoint, color, selectedColor)
+        {
+        }
+
+        /// <summary>
+        /// 让点的位置同步组合对象的中心
+        /// </summary>
+        internal override void UpdateLocation()
+        {
+            Location = Group.GeoBounds.Center;
+        }
+
         /// <summary>
         /// 把点移动到位置e
         /// </summary>

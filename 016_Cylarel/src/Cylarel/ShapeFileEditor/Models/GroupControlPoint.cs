@@ -87,7 +87,7 @@ namespace Cylarel.ShapeFileEditor.Models
         /// </summary>
         protected virtual void Group_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "SelectedPoints" || e.PropertyName == "Bounds")
+            if (e.PropertyName == "Location" || e.PropertyName == "GeoSize")
             {
                 this.UpdateLocation();
             }

@@ -12,6 +12,18 @@ namespace Cylarel.ShapeFileEditor.Models
         private MapObjectControlMode _mode;
 
         /// <summary>
+        /// 新的空组合，从Size模式开始
+        /// </summary>
+        public GroupLocationControlPoint(System.Windows.Media.SolidColorBrush color, System.Windows.Media.SolidColorBrush selectedColor)
+        {
+            RegularFill = color;
+            SelectedFill = selectedColor;
+            IsSelected = false;
+            Mode = MapObjectControlMode.Size;
+            Group = new ShapeGroup();
+        }
+
+        /// <summary>
         /// 工作模式
         /// </summary>
         public MapObjectControlMode Mode

@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using Cylarel.MapShapeData.Common;
 using Telerik.Windows.Controls.Map;
 using System.Windows.Controls;
+using System.Windows.Media;
 using Cylarel.ShapeFileEditor;
 using Cylarel.ShapeFileEditor.Models;
 
@@ -10,6 +11,12 @@ namespace Cylarel.ShapeFileEditor.Models
     public class GroupRotateControlPoint : GroupSecondaryControlPoint
     {
         private GroupCenterControlPoint _centerPoint;
+
+        public GroupRotateControlPoint(GroupLocationControlPoint locationPoint, GroupCenterControlPoint centerPoint, SolidColorBrush color, SolidColorBrush selectedColor)
+            : base(locationPoint, color, selectedColor)
+        {
+            GroupCenter = centerPoint;
+        }
 
         /// <summary>
         /// GroupRotateControlPoint参考的GroupCenterControlPoint
@@ -34,7 +41,7 @@ namespace Cylarel.ShapeFileEditor.Models
                 // The angle is measured at the group center, from the old handle position to the
                 // new one, and is added to the current rotation rather than replacing it.
                 double rotation = ShapeTransforms.GetAngleBetween(e, oldLocation, GroupCenter.Location);
-                Group.AddRotation(rotation);
+                Group.Rotate(rotation);
             }
         }
         /// <summary>

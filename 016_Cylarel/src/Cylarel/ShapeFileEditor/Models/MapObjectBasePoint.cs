@@ -16,6 +16,17 @@ namespace Cylarel.ShapeFileEditor.Models
         public ExtendedDataProvider MapObject { get; internal set; }
 
         /// <summary>
+        /// Attaches the control point to its map object; the point starts unselected.
+        /// </summary>
+        protected MapObjectBasePoint(ExtendedDataProvider mapObject, System.Windows.Media.SolidColorBrush regularFill, System.Windows.Media.SolidColorBrush selectedFill)
+        {
+            this.MapObject = mapObject;
+            this.RegularFill = regularFill;
+            this.SelectedFill = selectedFill;
+            this.IsSelected = false;
+        }
+
+        /// <summary>
         /// Detaches the control point from its <see cref="MapObject"/> and frees the resources.
         /// </summary>
         internal void ReleaseMapObject()

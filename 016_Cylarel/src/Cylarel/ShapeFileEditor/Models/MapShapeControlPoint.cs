@@ -10,6 +10,11 @@ namespace Cylarel.ShapeFileEditor.Models
         private MapObjectControlMode _mode;
         private bool _isDragging;
 
+        public MapShapeControlPoint(ExtendedDataProvider mapObject, SolidColorBrush color, SolidColorBrush selectedColor)
+            : base(mapObject, color, selectedColor)
+        {
+        }
+
         /// <summary>
         /// 工作模式
         /// </summary>

@@ -10,6 +10,11 @@ namespace Cylarel.ShapeFileEditor.Models
     /// </summary>
     public class ShapeCenterControlPoint : MapObjectPropertyChangedPoint
     {
+        public ShapeCenterControlPoint(ExtendedDataProvider mapObject, System.Windows.Media.SolidColorBrush color, System.Windows.Media.SolidColorBrush selectedColor)
+            : base(mapObject, color, selectedColor)
+        {
+        }
+
         /// <summary>
         /// 把点移动到位置e
         /// </summary>

@@ -38,6 +38,18 @@ namespace Cylarel.ShapeFileEditor.Models
         private string _propertyName; //被附着的属性名称
 
         /// <summary>
+        /// 附着到source的propertyName属性；MapObject由调用者设置
+        /// </summary>
+        public ShapeDataControlPoint(INotifyPropertyChanged source, string propertyName, System.Windows.Media.SolidColorBrush color, System.Windows.Media.SolidColorBrush selectedColor)
+            : base(null, color, selectedColor)
+        {
+            MapObjectPart = source;
+            PropertyName = propertyName;
+            PropertyInfo = source.GetType().GetProperty(propertyName);
+            AddPropertyChangedHandler();
+        }
+
+        /// <summary>
         /// 用示顶点在LocationCollection中的位置索引
         /// </summary>
         public int Index

@@ -7,6 +7,30 @@ namespace Cylarel.ShapeFileEditor.Models
 
     public partial class ShapeGroup : Telerik.Windows.Controls.ViewModelBase
     {
+        /// <summary>
+        /// The name under which a change of GeoSize is announced.
+        /// </summary>
+        internal const string GeoSizePropertyName = "GeoSize";
+
+        private Location location;
+
+        /// <summary>
+        /// A new group has no children, an empty location and an empty size.
+        /// </summary>
+        public ShapeGroup()
+        {
+            this.children = new ObservableCollection<ExtendedDataProvider>();
+            this.location = Location.Empty;
+            this.geoSize = Size.Empty;
+        }
+
+        /// <summary>
+        /// Handles that follow the bounds move only while the group holds shapes.
+        /// </summary>
+        internal bool NeedGeometryLogic
+        {
+            get { return this.children != null && this.children.Count > 0; }
+        }
 
         /// <summary>
         /// The group's bounds cover all of its children; Location is the northwest corner and

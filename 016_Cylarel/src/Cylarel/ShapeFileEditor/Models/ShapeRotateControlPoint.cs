@@ -4,12 +4,19 @@ using Telerik.Windows.Controls.Map;
 
 namespace Cylarel.ShapeFileEditor.Models
 {
+    using MapShapeData = Telerik.Windows.Controls.Map.MapShapeData;
+
     /// <summary>
     /// Control point that rotates a shape about the center of its geographic bounds as it is
     /// dragged.
     /// </summary>
     public class ShapeRotateControlPoint : MapObjectPropertyChangedPoint
     {
+        public ShapeRotateControlPoint(ExtendedDataProvider mapObject, System.Windows.Media.SolidColorBrush color, System.Windows.Media.SolidColorBrush selectedColor)
+            : base(mapObject, color, selectedColor)
+        {
+        }
+
         bool _isManualChange;
 
         internal override void Move( Location location )

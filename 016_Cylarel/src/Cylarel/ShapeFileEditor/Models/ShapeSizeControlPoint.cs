@@ -5,12 +5,19 @@ using Telerik.Windows.Controls.Map;
 
 namespace Cylarel.ShapeFileEditor.Models
 {
+    using MapShapeData = Telerik.Windows.Controls.Map.MapShapeData;
+
     /// <summary>
     /// Control point at a shape's southeast corner; dragging it rescales the shape's data while the
     /// northwest anchor at MapObject.Location stays fixed.
     /// </summary>
     public class ShapeSizeControlPoint : MapObjectPropertyChangedPoint
     {
+        public ShapeSizeControlPoint(ExtendedDataProvider mapObject, System.Windows.Media.SolidColorBrush color, System.Windows.Media.SolidColorBrush selectedColor)
+            : base(mapObject, color, selectedColor)
+        {
+        }
+
         private bool _isManualChange;
         
         internal override void Move( Location location )

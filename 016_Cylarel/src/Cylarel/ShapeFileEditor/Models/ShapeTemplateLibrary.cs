@@ -16,7 +16,6 @@ using System.Windows.Threading;
 using System.Xml;
 using System.Xml.Linq;
 using Telerik.Windows.Controls.Map;
-using Telerik.Windows.Controls.Primitives;
 using Telerik.Windows.Controls;
 using Cylarel.MapShapeData.Load;
 using Cylarel.Licensing;
@@ -70,6 +69,16 @@ namespace Cylarel.ShapeFileEditor.Models
         private Uri uri;
 
         private ILicenseState licenseState;
+
+        /// <summary>
+        /// An empty library; loading follows the state of the given license.
+        /// </summary>
+        public ShapeTemplateLibrary(License license)
+        {
+            this.licenseState = license.GetLicenseState(true);
+            this.items = new ShapeLibraryItemsCollection();
+            this.items.CollectionChanged += this.Items_CollectionChanged;
+        }
 
         /// <summary>
         /// Identifies whether we are loading Application Resource

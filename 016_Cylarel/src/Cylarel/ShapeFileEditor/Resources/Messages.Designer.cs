@@ -175,5 +175,23 @@ namespace Cylarel.ShapeFileEditor.Resources {
                 return ResourceManager.GetString(ResourceKeys.rk, resourceCulture);
             }
         }
+        
+        internal static string ControlPointSettings_1 {
+            get {
+                return ResourceManager.GetString("ControlPointSettings_1", resourceCulture);
+            }
+        }
+        
+        internal static string EvaluationWindow_Message3 {
+            get {
+                return ResourceManager.GetString("EvaluationWindow_Message3", resourceCulture);
+            }
+        }
+        
+        internal static string XML_FILES_FILTER {
+            get {
+                return ResourceManager.GetString("XML_FILES_FILTER", resourceCulture);
+            }
+        }
     }
 }

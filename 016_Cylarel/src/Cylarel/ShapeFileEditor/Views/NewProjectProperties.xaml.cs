@@ -13,6 +13,13 @@ namespace Cylarel.ShapeFileEditor.Views
 {
     public partial class NewProjectProperties : UserControl, INotifyPropertyChanged
     {
+        public NewProjectProperties()
+        {
+            InitializeComponent();
+            this.ProviderComboBox.ItemsSource = this.GetProviders();
+            this.ProviderComboBox.SelectedIndex = 0;
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         MainWindow _mainWindow;

@@ -9,6 +9,11 @@ namespace Cylarel.ShapeFileEditor.Windows
     /// </summary>
     public partial class EditGeometryGroupWindow : Window
     {
+        public EditGeometryGroupWindow()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Where newly added or inserted members are placed; an empty location leaves them where
         /// they are.

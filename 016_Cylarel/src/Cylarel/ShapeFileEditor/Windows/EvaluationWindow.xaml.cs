@@ -33,6 +33,12 @@ namespace Cylarel.ShapeFileEditor.Windows
 
         public bool IsAwsCalled { get { return this.isAwsCalled; } }
 
+        public EvaluationWindow(License license)
+        {
+            InitializeComponent();
+            this.lic = license;
+        }
+
 
         private async void button1_Click(object sender, RoutedEventArgs e)
         {

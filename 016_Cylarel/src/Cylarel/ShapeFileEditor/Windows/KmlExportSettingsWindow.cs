@@ -18,6 +18,11 @@ namespace Cylarel.ShapeFileEditor.Windows
 {
 	public partial class KmlExportSettingsWindow : Window
 	{
+		public KmlExportSettingsWindow()
+		{
+			InitializeComponent();
+		}
+
 		private void OkButton_Click(object sender, System.Windows.RoutedEventArgs e)
 		{
 			// Closes the modal window, and ShowDialog returns true.

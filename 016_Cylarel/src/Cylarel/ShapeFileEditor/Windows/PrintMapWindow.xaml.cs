@@ -12,6 +12,17 @@ namespace Cylarel.ShapeFileEditor.Windows
     /// </summary>
     public partial class PrintMapWindow : Window, INotifyPropertyChanged
     {
+        /// <summary>
+        /// The first mode previews the map, the second prints it.
+        /// </summary>
+        public PrintMapWindow()
+        {
+            InitializeComponent();
+            PrintModes = new List<string> { "Предварительный просмотр", "Печать" };
+            PrintModeBox.ItemsSource = PrintModes;
+            PrintMode = PrintModes[0];
+        }
+
 
         #region Fields (4)
 

@@ -7,6 +7,11 @@ namespace Cylarel.ShapeFileEditor.Windows
     /// </summary>
     public partial class SettingsWindow : Window
     {
+        public SettingsWindow()
+        {
+            InitializeComponent();
+        }
+
         internal Telerik.Windows.Controls.RadBusyIndicator BusyIndicator
         {
             get { return this.busyIndicator; }            

@@ -22,6 +22,11 @@ namespace Cylarel.ShapeFileEditor.Windows
 {
 	public partial class ShapeFileExportSettingsWindow : Window
 	{
+		public ShapeFileExportSettingsWindow()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Built once by the static constructor and shared by every instance of this window.
 		/// </summary>
