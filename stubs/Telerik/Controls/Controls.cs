@@ -199,8 +199,6 @@ namespace Telerik.Windows.Controls
             get { return GetValue(SourceProperty); }
             set { SetValue(SourceProperty, value); }
         }
-
-        public int PageSize { get; set; }
     }
 
     /// <summary>A context menu that can tell which element it was opened on.</summary>

@@ -62,7 +62,5 @@ namespace Telerik.Windows.Controls
         {
             get { return propertyDefinitions; }
         }
-
-        public bool AutoGeneratePropertyDefinitions { get; set; }
     }
 }

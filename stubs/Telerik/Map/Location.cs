@@ -151,11 +151,6 @@ namespace Telerik.Windows.Controls.Map
             get { return new Size(east - west, north - south); }
         }
 
-        public bool IsEmpty
-        {
-            get { return double.IsNaN(north) || double.IsNaN(west); }
-        }
-
         /// <summary>The map the rectangle is measured on.</summary>
         public RadMap MapControl
         {
@@ -177,15 +172,6 @@ namespace Telerik.Windows.Controls.Map
 
     public class LocationCollection : ObservableCollection<Location>
     {
-        public LocationCollection()
-        {
-        }
-
-        public LocationCollection(IEnumerable<Location> locations)
-            : base(locations)
-        {
-        }
-
         /// <summary>Reads pairs "latitude,longitude" separated by spaces.</summary>
         public static LocationCollection Parse(string source)
         {

@@ -68,18 +68,6 @@ namespace Telerik.Windows.Controls.Map
             get { return zoomLevelGridList; }
         }
 
-        public MapShapeFill ShapeFill
-        {
-            get { return (MapShapeFill)GetValue(ShapeFillProperty); }
-            set { SetValue(ShapeFillProperty, value); }
-        }
-
-        public MapShapeDataVirtualizationSource VirtualizationSource
-        {
-            get { return (MapShapeDataVirtualizationSource)GetValue(VirtualizationSourceProperty); }
-            set { SetValue(VirtualizationSourceProperty, value); }
-        }
-
         /// <summary>The smallest area that holds the items, grown to at least minSize around its centre.</summary>
         public static LocationRect GetBestView(IEnumerable itemsSource, IMapPropertyAccessor accessor, Size minSize)
         {
@@ -442,9 +430,8 @@ namespace Telerik.Windows.Controls.Map
 
 namespace Telerik.Windows.Data
 {
+    /// <summary>A data field an accessor is asked for.</summary>
     public enum DataMember
     {
-        Latitude,
-        Longitude
     }
 }

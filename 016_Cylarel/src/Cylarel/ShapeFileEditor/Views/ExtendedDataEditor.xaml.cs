@@ -29,6 +29,8 @@ namespace Cylarel.ShapeFileEditor.Views
         public ExtendedDataEditor()
         {
             this.InitializeComponent();
+            // The pane's DataContext is the layer: its attributes make the columns.
+            this.SetBinding(PropertySetProperty, new Binding("PropertySet"));
         }
 
         /// <summary>
