@@ -46,7 +46,7 @@ internal class LicenseKeyProvider : ILicenseKeyProvider {
                             var parameters = new ValidationParameters();
                             // The library checks online at most once a week, with up to four
                             // failed checks allowed.
-                            parameters.ValidationIntervalType = ValidationIntervalType.OnceInAWeek;
+                            parameters.ValidationIntervalType = ValidationIntervalType.Weekly;
                             parameters.NumberOfFailureAllowed = 4;
                             System.Exception ex;
                             bool validated = license.ValidateProductOnline(() => true,

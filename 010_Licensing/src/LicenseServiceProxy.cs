@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.Reflection;
+using UnlockKeyParams = Cylarel.Licensing.Operations.UnlockKeyParams;
 
 /// <summary>
 /// Every call reaches one instance of a type found at run time by reflection. The count, order and
