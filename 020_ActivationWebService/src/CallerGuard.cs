@@ -99,4 +99,115 @@ internal static class CallerGuard {
       Step7Verified = true;
     }
   }
+
+  // The License Manager's guards: each method of its LicensedAssemblyLoader and LicenseProcessor
+  // calls its own part, which expects that method as its caller and checks on every call.
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart073() { VerifyCaller("ResolveAssembly"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart074() { VerifyCaller("get_PayloadAssembly"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart075() { VerifyCaller("FindType"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart076() { VerifyCaller("LoadAssemblies"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart078() { VerifyCaller("BuildLicenseEmail"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart079() { VerifyCaller("CreateLicenseXml"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart080() { VerifyCaller("RegisterVersion"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart081() { VerifyCaller("ValidateEncryptionSettings"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart082() { VerifyCaller("GenerateLicenseDocument"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart083() { VerifyCaller("GenerateVersionDocument"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart084() { VerifyCaller("EncryptPayload"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart085() { VerifyCaller("ComputeUserToken"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart086() { VerifyCaller("IsEncryptionConfigured"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart087() { VerifyCaller("EncodeWithSettings"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart088() { VerifyCaller("BuildPurchaseKey"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart089() { VerifyCaller("BuildLicenseReport"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart090() { VerifyCaller("GetLicenseTypeName"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart091() { VerifyCaller("ArchiveVersion"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart092() { VerifyCaller("GetPurchaseLicenseText"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart093() { VerifyCaller("ListLicenseMessages"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart094() { VerifyCaller("GetUnlockKeyParams"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart095() { VerifyCaller("GetPurchaseSummary"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart096() { VerifyCaller("GenerateValidationCode"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart097() { VerifyCaller("UpdatePurchaseStatus"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart098() { VerifyCaller("CreateVersionElement"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart099() { VerifyCaller("SendLicenseEmail"); }
+
+  [System.Runtime.CompilerServices.MethodImplAttribute(
+      System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  internal static void EnsurePart100() { VerifyCaller("GetVersionCode"); }
 }

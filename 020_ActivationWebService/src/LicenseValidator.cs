@@ -8,6 +8,19 @@ internal class LicenseValidator {
 
   private Cylarel.Licensing.ILicenseProperties licenseProperties;
 
+  /// <summary>
+  /// Builds the license from the key provider that the tool hands in. Building fails, and so no
+  /// validator exists, when no license can be built.
+  /// </summary>
+  public LicenseValidator(Cylarel.Licensing.ILicenseKeyProvider keyProvider) {
+    license = new Cylarel.Licensing.License(keyProvider);
+    license.LicensedAssembly = license.GetType().Assembly;
+    license.SetCallingAssembly(typeof(LicenseValidator).Assembly, new byte[0]);
+    // Properties and state are read only after the licensed and calling assemblies are set.
+    licenseProperties = license.GetLicenseProperties();
+    licenseState = license.GetLicenseState(true);
+  }
+
   public bool CanProcess {
     get {
       if (!licenseState.IsValid ||
@@ -20,8 +33,9 @@ internal class LicenseValidator {
           global::ActivationClientFactory.InitializeAwsClient(StringResources.ActivationServiceUrl, timeOut, timeOut);
       try {
         var vp = new Cylarel.Licensing.ValidationParameters();
+        // Checks online at most once a week, with up to four failed checks allowed.
         vp.ValidationIntervalType =
-            Cylarel.Licensing.ValidationIntervalType.Interval;
+            Cylarel.Licensing.ValidationIntervalType.Weekly;
         vp.NumberOfFailureAllowed = 4;
         bool valid = license.ValidateProductOnline(l, webClient.ValidateProduct, vp,
                                                    out System.Exception webError);

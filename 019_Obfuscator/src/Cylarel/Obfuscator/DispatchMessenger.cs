@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Threading;
+using Cylarel.Licensing.Common;
 
 namespace Cylarel.Obfuscator {
 	/// <summary>
