@@ -11,6 +11,7 @@ using System.Management;
 using System.Security.Principal;
 using System.Web;
 using Cylarel.TreeView.Licensing;
+using ResourceLoader = Cylarel.Licensing.ResourceLoader;
 
 namespace Cylarel.TreeView
 {

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Reflection;
 using Cylarel.TreeView.Licensing;
+using ResourceLoader = Cylarel.Licensing.ResourceLoader;
 using System.Security.Cryptography;
 
 namespace Cylarel.TreeView

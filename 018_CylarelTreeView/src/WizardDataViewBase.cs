@@ -105,8 +105,9 @@ namespace Cylarel.TreeView
 		public virtual void ShowView(XmlElement axElement, Boolean abFromRefresh, ViewDirection aeViewDirection)
 		{
 			// The direction is not used here; derived views that treat back and forward
-			// differently override this.
-			base.ShowView (axElement, abFromRefresh);
+			// differently override this. Views that override only ShowView(axElement,
+			// abFromRefresh) are shown through it.
+			ShowView (axElement, abFromRefresh);
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 namespace Cylarel.TreeView
 {
+    using System.Collections;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
@@ -23,6 +24,8 @@ namespace Cylarel.TreeView
 		/// view description
 		/// </summary>
 		protected XmlElement mxViewData;
+
+		protected ArrayList m_ToolbarButtons;
 
 		private IContainer components;
 
@@ -153,6 +156,23 @@ namespace Cylarel.TreeView
         public void AddChildView (IXmlDataView aoDataView, XmlElement axElement)
         {
             m_hstChildView [axElement.Name] = new DataViewDef (aoDataView);
+        }
+
+        /// <summary>
+        /// No ToolBar buttons unless a view fills m_ToolbarButtons or overrides these.
+        /// </summary>
+        public virtual ArrayList ToolbarButtons
+        {
+            get { return m_ToolbarButtons; }
+        }
+
+        public virtual ImageList ToolbarImageList
+        {
+            get { return null; }
+        }
+
+        public virtual void Toolbar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+        {
         }
 
 		#endregion Methods

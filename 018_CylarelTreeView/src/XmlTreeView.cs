@@ -11,6 +11,7 @@ using System.IO;
 using System.Xml.Serialization;
 
 using Cylarel.TreeView.Licensing;
+using ResourceLoader = Cylarel.Licensing.ResourceLoader;
 
 namespace Cylarel.TreeView {
     /// <summary>
@@ -38,6 +39,15 @@ namespace Cylarel.TreeView {
         ToolStrip m_tsFormToolStrip = null;
         Panel m_pnlViewPanel = null;
         MenuStrip m_msFormMenuStrip = null;
+
+        /// <summary>
+        /// The host's ToolBar and MainMenu, for views that give ToolBar buttons and a ContextMenu.
+        /// They are null until the host assigns them, like the strips above. The menu items are
+        /// keyed like m_hstMenuItems.
+        /// </summary>
+        ToolBar mtbrFormToolbar = null;
+        MainMenu m_mnuFormMenu = null;
+        Dictionary<string, MenuItem> m_hstFormMenuItems = new Dictionary<string, MenuItem>();
 
         /// <summary>
         /// Maps a view type's full name to the menu item that receives that view's menu entries.
@@ -231,6 +241,11 @@ namespace Cylarel.TreeView {
                 // when the selection moves.
                 if (loView != null)
                     SelectedNode.ContextMenuStrip = loView.ContextMenuStrip;
+
+                // A view's ContextMenu is merged into the tree's own.
+                ContextMenu.MenuItems.Clear();
+                if (loView != null && ((Control)loView).ContextMenu != null)
+                    ContextMenu.MergeMenu(((Control)loView).ContextMenu);
             }
         }
     
@@ -327,6 +342,50 @@ namespace Cylarel.TreeView {
                     }
                 }
             }
+
+            if (mtbrFormToolbar != null) {
+                // The view's images leave the end of the toolbar's list, and its buttons' image
+                // indexes go back by the offset ShowView added.
+                int lnOffset = 0;
+                if (moCurrentView.ToolbarImageList != null) {
+                    ImageList loImages = mtbrFormToolbar.ImageList;
+                    int lnCount = loImages.Images.Count;
+                    for (int i = 0; i < moCurrentView.ToolbarImageList.Images.Count; i++)
+                        loImages.Images.RemoveAt(lnCount - i - 1);
+                    lnOffset = loImages.Images.Count;
+                }
+                if (moCurrentView.ToolbarButtons != null) {
+                    foreach (ToolBarButton loButton in moCurrentView.ToolbarButtons) {
+                        if (mtbrFormToolbar.Buttons.Contains(loButton)) {
+                            mtbrFormToolbar.Buttons.Remove(loButton);
+                            loButton.ImageIndex -= lnOffset;
+                        }
+                    }
+                }
+            }
+
+            ContextMenu loViewMenu = ((Control)moCurrentView).ContextMenu;
+            MenuItem loFormMenuItem = GetFormMenuItem();
+            if (m_mnuFormMenu != null && loViewMenu != null && loFormMenuItem != null) {
+                // MergeMenu added copies of the view's items, so they are found by their text.
+                List<MenuItem> loMenuItems = new List<MenuItem>();
+                foreach (MenuItem loMenuItem in loFormMenuItem.MenuItems)
+                    foreach (MenuItem loViewMenuItem in loViewMenu.MenuItems)
+                        if (loMenuItem.Text == loViewMenuItem.Text)
+                            loMenuItems.Add(loMenuItem);
+                foreach (MenuItem loMenuItem in loMenuItems)
+                    loFormMenuItem.MenuItems.Remove(loMenuItem);
+            }
+        }
+
+        /// <summary>
+        /// The MainMenu item registered for the current view's type, else the "DefaultMenuItem" one.
+        /// </summary>
+        private MenuItem GetFormMenuItem() {
+            MenuItem loItem = null;
+            if (!m_hstFormMenuItems.TryGetValue(moCurrentView.GetType().FullName, out loItem))
+                m_hstFormMenuItems.TryGetValue("DefaultMenuItem", out loItem);
+            return loItem;
         }
 
         /// <summary>
@@ -423,6 +482,29 @@ namespace Cylarel.TreeView {
                                     loDropDownItem.DropDown.Items.AddRange(loStripItems);
                                 }
                             }
+                        }
+
+                        if (mtbrFormToolbar != null) {
+                            // The view's images are appended to the toolbar's, so its buttons'
+                            // image indexes move by the count before the append.
+                            int lnOffset = 0;
+                            if (moCurrentView.ToolbarImageList != null) {
+                                lnOffset = mtbrFormToolbar.ImageList.Images.Count;
+                                foreach (Image loImage in moCurrentView.ToolbarImageList.Images)
+                                    mtbrFormToolbar.ImageList.Images.Add(loImage);
+                            }
+                            if (moCurrentView.ToolbarButtons != null) {
+                                foreach (ToolBarButton loButton in moCurrentView.ToolbarButtons) {
+                                    mtbrFormToolbar.Buttons.Add(loButton);
+                                    loButton.ImageIndex += lnOffset;
+                                }
+                            }
+                        }
+
+                        ContextMenu loViewMenu = ((Control)moCurrentView).ContextMenu;
+                        MenuItem loFormMenuItem = GetFormMenuItem();
+                        if (m_mnuFormMenu != null && loViewMenu != null && loFormMenuItem != null) {
+                            loFormMenuItem.MergeMenu(loViewMenu);
                         }
 
                         ((UserControl)moCurrentView).Dock = DockStyle.Fill;
@@ -1092,6 +1174,44 @@ namespace Cylarel.TreeView {
         /// </summary>
         public void RegisterMenuItem(string asViewClass, ToolStripItem amiMenuItem) {
             m_hstMenuItems[asViewClass] = amiMenuItem;
+        }
+
+        [Category("Behavior")]
+        [Description("Specifies ToolBar where view toolbar buttons will be shown.")]
+        public ToolBar Toolbar {
+            get {
+                return mtbrFormToolbar;
+            }
+            set {
+                mtbrFormToolbar = value;
+            }
+        }
+
+        [Category("Behavior")]
+        [Description("Specifies Main Menu that would contain items from the view context menu.")]
+        public MainMenu FormMenu {
+            get {
+                return m_mnuFormMenu;
+            }
+            set {
+                m_mnuFormMenu = value;
+            }
+        }
+
+        /// <summary>
+        /// The MainMenu item that takes the ContextMenu items of views of the class; the name
+        /// "DefaultMenuItem" registers the item for every other view.
+        /// </summary>
+        public void RegisterMenuItem(string asViewClass, MenuItem amiMenuItem) {
+            m_hstFormMenuItems[asViewClass] = amiMenuItem;
+        }
+
+        /// <summary>
+        /// The host's ToolBar click handler calls this; the current view handles its buttons.
+        /// </summary>
+        public void Toolbar_ButtonClick(object sender, ToolBarButtonClickEventArgs e) {
+            if (moCurrentView != null)
+                moCurrentView.Toolbar_ButtonClick(sender, e);
         }
 
         [Description("Specifies Default tool strip item that is used when view doesn't have menu item assigned to it.")]

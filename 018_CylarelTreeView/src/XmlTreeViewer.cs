@@ -138,6 +138,34 @@ namespace Cylarel.TreeView
     }
     #endregion
 
+    #region ToolBar and main menu
+    [Description("Specifies ToolBar where view toolbar buttons will be shown.")]
+    [Category("Behavior")]
+    public ToolBar Toolbar
+    {
+      get { return m_XmlTreeView.Toolbar; }
+      set { m_XmlTreeView.Toolbar = value; }
+    }
+
+    [Category("Behavior")]
+    [Description("Specifies Main Menu that would contain items from the view context menu.")]
+    public MainMenu FormMenu
+    {
+      get { return m_XmlTreeView.FormMenu; }
+      set { m_XmlTreeView.FormMenu = value; }
+    }
+
+    public void RegisterMenuItem(string asViewClass, MenuItem amiMenuItem)
+    {
+      m_XmlTreeView.RegisterMenuItem(asViewClass, amiMenuItem);
+    }
+
+    public void Toolbar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+    {
+      m_XmlTreeView.Toolbar_ButtonClick(sender, e);
+    }
+    #endregion
+
     #region Constructor
 
     /// <summary>

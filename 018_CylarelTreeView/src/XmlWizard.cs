@@ -10,6 +10,12 @@ namespace Cylarel.TreeView
 	using System.Reflection;
 	using System.IO;
 	using Cylarel.TreeView.Licensing;
+	using ResourceLoader = Cylarel.Licensing.ResourceLoader;
+
+	/// <summary>
+	/// Raised by XmlWizard.CancelEvent when the wizard is cancelled.
+	/// </summary>
+	public delegate void CancelEventHandler(object sender, EventArgs e);
 
 	/// <summary>
 	/// A wizard control.

@@ -35,7 +35,7 @@ namespace Cylarel.Licensing
             {
                 try
                 {
-                    license = new License(context, type, (ILicenseKeyProvider)instance);
+                    license = CreateLicense(context, type, (ILicenseKeyProvider)instance);
                 }
                 catch (Exception e)
                 {
@@ -58,6 +58,15 @@ namespace Cylarel.Licensing
                     throw new LicenseException(type, instance, AppConstants.ERROR_CONTEXT_INV);
             }
             return license;
+        }
+
+        /// <summary>
+        /// Builds the license of a key provider. A licensed library whose components read their
+        /// license as its own License type builds that type here.
+        /// </summary>
+        protected virtual License CreateLicense(System.ComponentModel.LicenseContext context, Type type, ILicenseKeyProvider keyProvider)
+        {
+            return new License(context, type, keyProvider);
         }
 
         /// <summary>
