@@ -19,7 +19,7 @@ namespace Cylarel.Chart
 		public static readonly RoutedEvent ChartsChangedEvent = EventManager.RegisterRoutedEvent(
 			"ChartsChanged",
 			RoutingStrategy.Bubble,
-            typeof(RoutedPropertyChangedEventHandler<Charts>),
+            typeof(RoutedPropertyChangedEventHandler<Layouts.Charts>),
 			typeof(ChartLayout));
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Cylarel.Chart
 		/// <summary>
 		/// Gets or sets the Charts property.
 		/// </summary>
-        public Charts Charts
+        public Layouts.Charts Charts
 		{
 			get 
             {
@@ -72,7 +72,7 @@ namespace Cylarel.Chart
 		/// <summary>
         /// Occurs when the Charts property value changes.
 		/// </summary>
-        public event RoutedPropertyChangedEventHandler<Charts> ChartsChanged
+        public event RoutedPropertyChangedEventHandler<Layouts.Charts> ChartsChanged
 		{
 			add { AddHandler(ChartsChangedEvent, value); }
 			remove { RemoveHandler(ChartsChangedEvent, value); }
@@ -86,7 +86,7 @@ namespace Cylarel.Chart
 		private static void ChartsDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
 			ChartLayout source = (ChartLayout)d;
-            source.OnChartsChanged((Charts)e.OldValue, (Charts)e.NewValue);
+            source.OnChartsChanged((Layouts.Charts)e.OldValue, (Layouts.Charts)e.NewValue);
 		}
 
 		/// <summary>
@@ -94,11 +94,11 @@ namespace Cylarel.Chart
 		/// </summary>
         /// <param name="oldCharts">Old value.</param>
         /// <param name="newCharts">New value.</param>
-        protected virtual void OnChartsChanged(Charts oldCharts, Charts newCharts)
+        protected virtual void OnChartsChanged(Layouts.Charts oldCharts, Layouts.Charts newCharts)
 		{
             // The event bubbles, so containers of this panel can handle ChartsChanged. It is
             // raised even when the new value is null.
-            RoutedPropertyChangedEventArgs<Charts> e = new RoutedPropertyChangedEventArgs<Charts>(oldCharts, newCharts);
+            RoutedPropertyChangedEventArgs<Layouts.Charts> e = new RoutedPropertyChangedEventArgs<Layouts.Charts>(oldCharts, newCharts);
 			e.RoutedEvent = ChartsChangedEvent;
 
             // A null value leaves the preview and the tree as they were.
@@ -421,7 +421,9 @@ namespace Cylarel.Chart
             Image oImage = new Image();
             if (!string.IsNullOrEmpty(asImageUri))
             {
-                oImage.Source = new BitmapImage(new Uri(asImageUri, UriKind.RelativeOrAbsolute));
+                // The icons are embedded in this assembly, where a relative pack URI would not
+                // look; GetImage finds them as CreateMenuItem does.
+                oImage.Source = ResourceLoader.GetImage(asImageUri);
                 oImage.Height = 24;
             }
             return oImage;

@@ -64,17 +64,17 @@ namespace Cylarel.Chart
             if (r == nMaxRGB)
             {
                // Red is the maximum: the hue lies between magenta and yellow. For example, r=255,
-               // g=0, b=128 gives H = 128/255*60 ≈ 30, matching the sign convention used in the
-               // blue and green branches below.
-               H = (b - g) / nDeltaRGB;
+               // g=0, b=128 gives H = -128/255*60 ≈ -30, wrapped to 330 below, the hue that
+               // ConvertHsvToRgb turns back into this colour.
+               H = (g - b) / nDeltaRGB;
             }
             else if (b == nMaxRGB)
             {
-               H = 2 + (g - r) / nDeltaRGB;
+               H = 4 + (r - g) / nDeltaRGB;
             }
             else if (g == nMaxRGB)
             {
-               H = 4 + (r - b) / nDeltaRGB;
+               H = 2 + (b - r) / nDeltaRGB;
             }
             H *= 60;
 

@@ -1,7 +1,6 @@
 using System;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Regions;
-using Cylarel.Chart.ValueTransformation;
 using System.Windows.Media.Media3D;
 using Cylarel.Chart.Licensing;
 

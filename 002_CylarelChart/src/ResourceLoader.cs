@@ -142,6 +142,14 @@ namespace Cylarel.Chart
             return fs;
         }
 
+        /// <summary>
+        /// Looks in the file system first, then in the embedded resources.
+        /// </summary>
+        public static Stream GetFileStream(string asFileName)
+        {
+            return GetFileStream(asFileName, true);
+        }
+
         public static bool IsNumeric(string asStr)
         {
             bool b;
@@ -288,6 +296,59 @@ namespace Cylarel.Chart
         {
             ColorConverter oColorTypeConverter = new ColorConverter();
             return oColorTypeConverter.ConvertToString(aoColor); 
+        }
+
+        /// <summary>
+        /// GDI+ forms of GetColor and ColorToString for the WinForms views and the older Style.
+        /// </summary>
+        public static System.Drawing.Color GetColor(string asColor, System.Drawing.Color aoDefaultColor)
+        {
+            Color lo = GetColor(asColor, Color.FromArgb(aoDefaultColor.A, aoDefaultColor.R, aoDefaultColor.G, aoDefaultColor.B));
+            return System.Drawing.Color.FromArgb(lo.A, lo.R, lo.G, lo.B);
+        }
+
+        public static string ColorToString(System.Drawing.Color aoColor)
+        {
+            return ColorToString(Color.FromArgb(aoColor.A, aoColor.R, aoColor.G, aoColor.B));
+        }
+
+        /// <summary>
+        /// Reads a font from the Name, Size, Bold, Italic, Strikeout and Underline attributes;
+        /// missing ones give Arial, 10 and a regular style. A null element gives null.
+        /// </summary>
+        public static System.Drawing.Font GetFont(XmlElement axFont)
+        {
+            if (axFont == null)
+                return null;
+
+            string lsName = axFont.HasAttribute("Name") ? axFont.GetAttribute("Name") : "Arial";
+            float lfSize = (float)GetDouble(axFont.GetAttribute("Size"), 10);
+            System.Drawing.FontStyle leStyle = System.Drawing.FontStyle.Regular;
+            if (axFont.GetAttribute("Bold") == bool.TrueString)
+                leStyle |= System.Drawing.FontStyle.Bold;
+            if (axFont.GetAttribute("Italic") == bool.TrueString)
+                leStyle |= System.Drawing.FontStyle.Italic;
+            if (axFont.GetAttribute("Strikeout") == bool.TrueString)
+                leStyle |= System.Drawing.FontStyle.Strikeout;
+            if (axFont.GetAttribute("Underline") == bool.TrueString)
+                leStyle |= System.Drawing.FontStyle.Underline;
+            return new System.Drawing.Font(lsName, lfSize, leStyle);
+        }
+
+        /// <summary>
+        /// Writes the font as the "Font" child of axParent, in the form GetFont reads.
+        /// </summary>
+        public static void SetFont(XmlElement axParent, System.Drawing.Font aoFont)
+        {
+            XmlElement lxFont = (XmlElement)axParent.SelectSingleNode("Font");
+            if (lxFont == null)
+                lxFont = (XmlElement)axParent.AppendChild(axParent.OwnerDocument.CreateElement("Font"));
+            lxFont.SetAttribute("Name", aoFont.Name);
+            lxFont.SetAttribute("Size", aoFont.Size.ToString(new CultureInfo("en-US")));
+            lxFont.SetAttribute("Bold", aoFont.Bold.ToString());
+            lxFont.SetAttribute("Italic", aoFont.Italic.ToString());
+            lxFont.SetAttribute("Strikeout", aoFont.Strikeout.ToString());
+            lxFont.SetAttribute("Underline", aoFont.Underline.ToString());
         }
 
         public static BitmapImage GetImage(string asImageName)

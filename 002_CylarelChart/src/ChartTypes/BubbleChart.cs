@@ -7,7 +7,6 @@ using Cylarel.Chart;
 using Cylarel.Chart.Licensing;
 using Cylarel.Chart.Regions;
 using Cylarel.Chart.Layouts;
-using Cylarel.Chart.Regions.Effects;
 
 namespace Cylarel.Chart.ChartTypes
 {

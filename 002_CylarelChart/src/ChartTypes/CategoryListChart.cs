@@ -4,14 +4,10 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using Cylarel.Chart.Charts;
-using Cylarel.Chart.Drawing;
 using Cylarel.Chart.Data;
-using Cylarel.Chart.Export;
 using Cylarel.Chart.Layouts;
-using Series = Cylarel.Chart.Layouts.Series;
 using Cylarel.Chart.Licensing;
 using Cylarel.Chart.Regions;
-using Cylarel.Chart.UI;
 using Border = Cylarel.Chart.Layouts.Border;
 
 using System.Windows;

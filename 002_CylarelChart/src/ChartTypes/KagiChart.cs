@@ -5,7 +5,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls;
 
-using Cylarel.Chart.Events;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Licensing;
 using Cylarel.Chart.Regions;

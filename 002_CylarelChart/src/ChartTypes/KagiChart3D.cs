@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
-using Cylarel.Chart.ChartExceptions;
 using Cylarel.Chart.Data;
 using Cylarel.Chart.Drawing3D;
 using Cylarel.Chart.Layouts;

@@ -1,5 +1,4 @@
 using System;
-using Cylarel.Chart.Core;
 using Cylarel.Chart.Layouts;
 using System.Windows.Media.Media3D;
 using Cylarel.Chart.Licensing;

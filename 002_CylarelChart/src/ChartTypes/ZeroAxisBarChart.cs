@@ -11,7 +11,6 @@ using Cylarel.Chart;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Regions;
 using Cylarel.Chart.Licensing;
-using Cylarel.Chart.Rendering.WPF;
 
 namespace Cylarel.Chart.ChartTypes
 {
@@ -27,7 +26,7 @@ namespace Cylarel.Chart.ChartTypes
 		List<ElementRegion>	m_oElementRegions	= new List<ElementRegion>();
 		List<LabelRegion>	m_oElementLabels	= new List<LabelRegion>();
 
-		public ZeroAxisBarChart(License aoLicense, Chart aoChart, Layer aoLayer) : base(aoLicense, aoChart, aoLayer)
+		public ZeroAxisBarChart(License aoLicense, Layouts.Chart aoChart, Layer aoLayer) : base(aoLicense, aoChart, aoLayer)
 		{ }
 
 		#region regions

@@ -3,8 +3,6 @@ using Cylarel.Chart.Licensing;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Regions;
 using System.Windows.Media.Media3D;
-using Cylarel.Chart.Sdk24.Shared;
-using Cylarel.Chart.Misc;
 
 namespace Cylarel.Chart.ChartTypes
 {

@@ -7,8 +7,8 @@ using System.Collections;
 using System.ComponentModel;
 using Cylarel.Chart.Licensing;
 using Cylarel.Chart.Layouts;
-using Cylarel.Chart.serializer;
 using Cylarel.Chart.Regions;
+using License = Cylarel.Chart.Licensing.License;
 
 namespace Cylarel.Chart.Charts
 {

@@ -12,6 +12,14 @@ namespace Cylarel.Chart.Data
 		/// <summary>
 		/// The series are organized by rows and categories are organized by columns.
 		/// </summary>
-		CategoryInRow
+		CategoryInRow,
+		/// <summary>
+		/// Name the demo uses for <see cref="CategoryInColumn"/>.
+		/// </summary>
+		SeriesPerColumn = CategoryInColumn,
+		/// <summary>
+		/// Name the demo uses for <see cref="CategoryInColumn"/>.
+		/// </summary>
+		Column = CategoryInColumn
 	}
 }

@@ -73,7 +73,7 @@ namespace Cylarel.Chart.Drawing3D
             }
 
             double angle;
-			var normal = (m_eNormalOrientation == NormalOrientation.Upward ? new Vector3D (0.0, 1.0, 0.0) : new Vector3D(0.0, -1.0, 0.0));
+			var normal = (m_eNormalOrientation == NormalOrientation.Outside ? new Vector3D (0.0, 1.0, 0.0) : new Vector3D(0.0, -1.0, 0.0));
             // The inner ring is mapped to a smaller circle in texture space, so inner 1 and outer
             // 4 give 0.125 against 0.5 for the outer edge.
             double texScale = m_dInnerRadius / m_dOuterRadius / 2.0;

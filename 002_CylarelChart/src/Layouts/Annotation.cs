@@ -41,9 +41,9 @@ namespace Cylarel.Chart.Layouts{
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode){
 			base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
 
-			// Append changes only the attributes that are present and keeps the current values for
+			// Overload changes only the attributes that are present and keeps the current values for
 			// the rest.
-			if(aeXmlLoadMode == XmlLoadMode.Append){
+			if(aeXmlLoadMode == XmlLoadMode.Overload){
 				if(axLayoutElement.HasAttribute("Text"))
 					m_sText = axLayoutElement.GetAttribute("Text");
 
@@ -58,7 +58,7 @@ namespace Cylarel.Chart.Layouts{
 					TextAlignment.Center;
 			}
 
-			// The Location child element is read even in Append mode, so a layout can change only
+			// The Location child element is read even in Overload mode, so a layout can change only
 			// the position. Its own Cylarel.Chart.LoadMode attribute, when present, replaces the
 			// parent's mode for the child alone.
 			XmlElement loLocation = (XmlElement)axLayoutElement.SelectSingleNode(m_oLocation.XmlElementName);

@@ -89,7 +89,7 @@ namespace Cylarel.Chart.Layouts
 
 			Annotation loAnnotation;
 			// XML elements are matched to existing annotations by position. Example: with 1
-			// annotation in Merge mode and 3 Annotation elements, only the first element is
+			// annotation in Overload mode and 3 Annotation elements, only the first element is
 			// applied.
 			foreach(XmlElement loAnnotationElement in loList)
 			{

@@ -96,7 +96,7 @@ namespace Cylarel.Chart.Layouts
       public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
       {
          // Get the base values...
-         if (aeXmlLoadMode == XmlLoadMode.DefaultNoOverride)
+         if (aeXmlLoadMode == XmlLoadMode.Overload)
          {
             if (axLayoutElement.HasAttribute("Name")) { m_sName = axLayoutElement.GetAttribute("Name"); }
             if (axLayoutElement.HasAttribute("Bottom")) { m_sBottom = axLayoutElement.GetAttribute("Bottom"); }
@@ -105,7 +105,7 @@ namespace Cylarel.Chart.Layouts
          else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.OverrideAttributes)
          {
             // Override modes reset each attribute that is absent from the element to null, while
-            // DefaultNoOverride keeps the current value, so loading a partial layout in Override
+            // Overload keeps the current value, so loading a partial layout in Override
             // mode clears Name, Bottom and Top that it does not mention.
             m_sName = axLayoutElement.HasAttribute("Name") ? axLayoutElement.GetAttribute("Name") : null;
             m_sBottom = axLayoutElement.HasAttribute("Bottom") ? axLayoutElement.GetAttribute("Bottom") : null;

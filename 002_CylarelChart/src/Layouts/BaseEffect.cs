@@ -1,6 +1,4 @@
 using System.Windows;
-using Cylarel.Chart.Grids;
-using Cylarel.Chart.Utility;
 
 namespace Cylarel.Chart.Layouts
 {

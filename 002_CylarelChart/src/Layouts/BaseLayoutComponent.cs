@@ -38,6 +38,10 @@ namespace Cylarel.Chart.Layouts {
         /// </summary>
         protected bool m_bIncludeToXml = true;
         /// <summary>
+        /// Set while a component builds its children; one flag shared by all components.
+        /// </summary>
+        protected static bool m_bInitMode;
+        /// <summary>
         /// Regions start empty. PassRegionsToChild may replace the parent later.
         /// </summary>
         public BaseLayoutComponent(ChartControl aoChartControl, BaseLayoutComponent aoParent) {
@@ -54,6 +58,14 @@ namespace Cylarel.Chart.Layouts {
             }
             set {
                 m_bIncludeToXml = value;
+            }
+        }
+        /// <summary>
+        /// Number of regions this component is linked to.
+        /// </summary>
+        public virtual int RegionsCount {
+            get {
+                return m_Regions.Count;
             }
         }
         /// <summary>

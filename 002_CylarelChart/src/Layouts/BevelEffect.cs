@@ -88,7 +88,7 @@ namespace Cylarel.Chart.Layouts
 		public override void SetLayoutProperties( XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode )
 		{
 			//these must exists or the default will not be set
-			if ( aeXmlLoadMode == XmlLoadMode.Load )
+			if ( aeXmlLoadMode == XmlLoadMode.Overload )
 			{
 				// Load mode changes only the attributes that are present, and absent ones keep
 				// their current values. Any other mode leaves the effect untouched.
@@ -115,7 +115,7 @@ namespace Cylarel.Chart.Layouts
 				// 0 rather than the default named on the property.
 				m_Effect.BevelWidth = ResourceLoader.GetDouble( axLayoutElement.GetAttribute( "BevelWidth" ), 0 );
 				// A missing EdgeProfile falls back to enum value 0, Linear. An unknown name makes
-				// Enum.Parse throw ArgumentException, in this mode and in Load mode.
+				// Enum.Parse throw ArgumentException, in this mode and in Overload mode.
 				m_Effect.EdgeProfile = (EdgeProfile)((axLayoutElement.HasAttribute( "EdgeProfile" ) ) ? (EdgeProfile)Enum.Parse( typeof( EdgeProfile ), axLayoutElement.GetAttribute( "EdgeProfile" )) : 0);
 				m_Effect.LightAngle = ResourceLoader.GetDouble( axLayoutElement.GetAttribute( "LightAngle" ), 0 );
 				m_Effect.Relief = ResourceLoader.GetDouble( axLayoutElement.GetAttribute( "Relief" ), 0 );

@@ -44,9 +44,9 @@ namespace Cylarel.Chart.Layouts
         
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            // Merge changes only the attributes that are present. Override and OverrideAttributes
+            // Overload changes only the attributes that are present. Override and OverrideAttributes
             // reset the index to 0 and the image when they are missing.
-            if (aeXmlLoadMode == XmlLoadMode.Merge)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("Index"))
                 {
@@ -192,7 +192,7 @@ namespace Cylarel.Chart.Layouts
         
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            if (aeXmlLoadMode == XmlLoadMode.Merge)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("Width"))
                 {

@@ -172,10 +172,10 @@ namespace Cylarel.Chart.Layouts
         /// <param name="aeXmlLoadMode"></param>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            // AutoDetect only changes values whose attribute is present and keeps the current
+            // Overload only changes values whose attribute is present and keeps the current
             // value for the rest; Override and OverrideAttributes reset every value that is
             // missing.
-            if (aeXmlLoadMode == XmlLoadMode.AutoDetect)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("Type"))
                     m_eType = (BrushType)Enum.Parse(typeof(BrushType), axLayoutElement.GetAttribute("Type"));
@@ -208,7 +208,7 @@ namespace Cylarel.Chart.Layouts
             }
 
             // Stops are replaced only when the element has at least one GradientStop child;
-            // otherwise AutoDetect and OverrideAttributes keep the current stops.
+            // otherwise Overload and OverrideAttributes keep the current stops.
             if (axLayoutElement.SelectSingleNode("GradientStop") != null)
             {
                 XmlNodeList loXmlElems = axLayoutElement.SelectNodes("GradientStop");

@@ -43,7 +43,7 @@ namespace Cylarel.Chart.Layouts
 
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            if (aeXmlLoadMode == XmlLoadMode.All)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("MinRadius"))
                 {

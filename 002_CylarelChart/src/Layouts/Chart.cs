@@ -57,7 +57,7 @@ namespace Cylarel.Chart.Layouts
 				m_sName = axLayoutElement.GetAttribute("Name");
 			}
 
-			if (aeXmlLoadMode == XmlLoadMode.Default)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("RadiusX"))
 				{

@@ -201,5 +201,22 @@ namespace Cylarel.Chart.Layouts
 		/// A 3D column chart with no uniform axes to outline the plot area
 		/// </summary>
 		ZeroAxisColumn3D							= 48,
+		/// <summary>
+		/// Names the demo uses for the stacked types above.
+		/// </summary>
+		StackedArea									= AreaStacked,
+		StackedBar									= BarStacked,
+		StackedBar3D								= Bar3DStacked,
+		/// <summary>
+		/// Further types the demo names; no chart type of this library draws them.
+		/// </summary>
+		Spline										= 49,
+		SplineArea									= 50,
+		Stacked										= 51,
+		ScatterXY									= 52,
+		DateTimeSeries								= 53,
+		DateTimeArea								= 54,
+		Frieze										= 55,
+		Pie3DWithStrip								= 56,
 	}
 }

@@ -13,7 +13,14 @@ namespace Cylarel.Chart.Layouts
 	/// </summary>
 	public class Charts : BaseLayoutComponent, IEnumerable<Chart>
 	{
+		/// <summary>
+		/// Colour and font the older Style elements start from.
+		/// </summary>
+		public static readonly System.Drawing.Color	TransparentColor	= System.Drawing.Color.Transparent;
+		public static readonly System.Drawing.Font	DefaultFont			= new System.Drawing.Font( "Arial", 10 );
+
 		private ControlLayout					m_ControlLayout;
+		private ComponentLayout					m_ComponentLayout;
 		private List<Chart>						m_ChartList;
 
 		public
@@ -22,6 +29,7 @@ namespace Cylarel.Chart.Layouts
 			base( aoChartControl, aoParent )
 		{
 			m_ControlLayout						= new ControlLayout( aoChartControl, this );
+			m_ComponentLayout					= new ComponentLayout( aoChartControl, this );
 			m_ChartList							= new List<Chart>();
 
 			AddChart();
@@ -31,6 +39,7 @@ namespace Cylarel.Chart.Layouts
 			SetDefaults()
 		{
 			m_ControlLayout.SetDefaults();
+			m_ComponentLayout.SetDefaults();
 
 			foreach ( Chart loChart in m_ChartList )
 			{
@@ -78,6 +87,16 @@ namespace Cylarel.Chart.Layouts
 				}
 
 				m_ControlLayout.SetLayoutProperties( loControlLayoutElement, loMode );
+			}
+
+			// The older component layout (frame, titles and footers) is read the same way.
+			XmlElement loComponentLayoutElement		= (XmlElement)axLayoutElement.SelectSingleNode( m_ComponentLayout.XmlElementName );
+			if ( loComponentLayoutElement != null )
+			{
+				loMode								= loComponentLayoutElement.HasAttribute( ChartControl.XmlLoadModeAttribute )
+													? (XmlLoadMode)Enum.Parse( typeof( XmlLoadMode ), loComponentLayoutElement.GetAttribute( ChartControl.XmlLoadModeAttribute ) )
+													: aeXmlLoadMode;
+				m_ComponentLayout.SetLayoutProperties( loComponentLayoutElement, loMode );
 			}
 
 			// Set Chart Layout Configurations
@@ -141,6 +160,7 @@ namespace Cylarel.Chart.Layouts
 			if ( loElement != null )
 			{
 				m_ControlLayout.AppendLayoutElement( loElement );
+				m_ComponentLayout.AppendLayoutElement( loElement );
 
 				foreach ( Chart loChart in m_ChartList )
 				{
@@ -171,6 +191,7 @@ namespace Cylarel.Chart.Layouts
 			base.Dispose();
 
 			m_ControlLayout.Dispose();
+			m_ComponentLayout.Dispose();
 
 			foreach ( Chart loChart in m_ChartList )
 			{
@@ -202,6 +223,15 @@ namespace Cylarel.Chart.Layouts
 			get
 			{
 				return m_ControlLayout;
+			}
+		}
+
+		public ComponentLayout
+			ComponentLayout
+		{
+			get
+			{
+				return m_ComponentLayout;
 			}
 		}
 

@@ -49,7 +49,7 @@ namespace Cylarel.Chart.Layouts
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			if (aeXmlLoadMode == XmlLoadMode.Default)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("SweepAngleStart"))
 				{

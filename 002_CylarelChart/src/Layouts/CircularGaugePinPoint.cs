@@ -49,9 +49,9 @@ namespace Cylarel.Chart.Layouts
 
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            // In All mode the radius changes only when the attribute is present; Override modes
+            // In Overload mode the radius changes only when the attribute is present; Override modes
             // reset a missing one to 20.
-            if (aeXmlLoadMode == XmlLoadMode.All)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("Radius"))
                 {

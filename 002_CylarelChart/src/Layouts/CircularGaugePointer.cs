@@ -41,7 +41,7 @@ namespace Cylarel.Chart.Layouts
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			if (aeXmlLoadMode == XmlLoadMode.Append)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("Type"))
 				{

@@ -38,7 +38,7 @@ namespace Cylarel.Chart.Layouts
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			if (aeXmlLoadMode == XmlLoadMode.Default)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("MaxWidth"))
 					m_dMaxWidth = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("MaxWidth"), 0.8);

@@ -36,7 +36,7 @@ namespace Cylarel.Chart.Layouts
         /// Frame, Titles and Footers are written as child elements only when the base call returned
         /// an element. On null, nothing at all is written.
         /// </summary>
-        public override System.Xml.XmlElement AppendLayoutElement(System.Xml.XmlElement xeParent)
+        public override System.Xml.XmlElement AppendLayoutElement(System.Xml.XmlNode xeParent)
         {
             System.Xml.XmlElement element = base.AppendLayoutElement(xeParent);
             if (element != null)
@@ -52,7 +52,7 @@ namespace Cylarel.Chart.Layouts
         /// A region already registered is ignored. A new one is registered here and passed on to
         /// the frame, titles and footers, so no child gets it twice.
         /// </summary>
-        public override void AddRegion(Cylarel.Chart.Regions.IChartRegion oRegion)
+        internal override void AddRegion(Cylarel.Chart.Regions.BaseChartRegion oRegion)
         {
             if (!base.m_Regions.ContainsKey(oRegion))
             {
@@ -99,13 +99,13 @@ namespace Cylarel.Chart.Layouts
         }
 
         /// <summary>
-        /// Init changes only the attributes that are present. Override and OverrideAttributes read
+        /// Overload changes only the attributes that are present. Override and OverrideAttributes read
         /// all three with fallbacks 2, 6 and None. Enum.Parse throws on an unknown or miscased
         /// alignment name.
         /// </summary>
         public override void SetLayoutProperties(System.Xml.XmlElement xeElement, XmlLoadMode eMode)
         {
-            if (eMode == XmlLoadMode.Init)
+            if (eMode == XmlLoadMode.Overload)
             {
                 if (xeElement.HasAttribute("BorderSize"))
                 {
@@ -132,7 +132,7 @@ namespace Cylarel.Chart.Layouts
             // Each child uses its own LoadMode attribute when it has one, otherwise the parent's
             // mode. vMode is assigned again before each use, so one child's mode never carries
             // over to the next.
-            XmlLoadMode vMode = XmlLoadMode.Init;
+            XmlLoadMode vMode = XmlLoadMode.Overload;
             System.Xml.XmlElement element = (System.Xml.XmlElement) xeElement.SelectSingleNode(this.m_oFrame.XmlElementName);
             if (element != null)
             {
@@ -181,7 +181,7 @@ namespace Cylarel.Chart.Layouts
             {
                 this.m_nBorderSize = value;
                 // Every assignment triggers a chart update, even when the value is unchanged.
-                base.UpdateChart(false);
+                base.UpdateChart();
             }
         }
 
@@ -194,7 +194,7 @@ namespace Cylarel.Chart.Layouts
             set
             {
                 this.m_nShadowShift = value;
-                base.UpdateChart(false);
+                base.UpdateChart();
             }
         }
 
@@ -207,7 +207,7 @@ namespace Cylarel.Chart.Layouts
             set
             {
                 this.m_eChartVerticalAlignment = value;
-                base.UpdateChart(false);
+                base.UpdateChart();
             }
         }
 

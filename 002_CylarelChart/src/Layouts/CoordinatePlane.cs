@@ -75,9 +75,9 @@ namespace Cylarel.Chart.Layouts
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
 			// Loading sets each Base value and its matching plain value to the same number, so
-			// after a load Height equals BaseHeight and Width equals BaseWidth. In All mode absent
+			// after a load Height equals BaseHeight and Width equals BaseWidth. In Overload mode absent
 			// attributes keep their current values.
-			if (aeXmlLoadMode == XmlLoadMode.All)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("Height"))
 					m_fBaseHeight = m_fHeight = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("Height"), 3.0);

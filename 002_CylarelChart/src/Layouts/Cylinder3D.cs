@@ -66,7 +66,7 @@ namespace Cylarel.Chart.Layouts
         /// </remarks>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            if (aeXmlLoadMode == XmlLoadMode.Append)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("MaxRadius"))
                 {

@@ -87,11 +87,11 @@ namespace Cylarel.Chart.Layouts {
 			axLayoutElement.SetAttribute("Format", m_sFormat);
 		}
 
-		public override void SetLayoutProperties(XmlElement axLayoutElement, Cylarel.Chart.XmlLoadMode aeXmlLoadMode) {
+		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode) {
 			base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
 
-			if (aeXmlLoadMode == Cylarel.Chart.XmlLoadMode.Normal) {
-				// Normal mode changes only the attributes that are present. A bool is true only
+			if (aeXmlLoadMode == XmlLoadMode.Overload) {
+				// Overload mode changes only the attributes that are present. A bool is true only
 				// for the exact text "True", which is what bool.ToString() writes in
 				// GetLayoutProperties.
 				if (axLayoutElement.HasAttribute("Show")) m_bShow = axLayoutElement.GetAttribute("Show") == "True";

@@ -129,7 +129,7 @@ namespace Cylarel.Chart.Layouts
 		{
 			Layout oLayout;
 
-			if (aeXmlLoadMode == XmlLoadMode.Default)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("Name"))
 				{

@@ -61,9 +61,9 @@ namespace Cylarel.Chart.Layouts
 		/// <param name="aeXmlLoadMode">Indicates how the layout element should be loaded</param>
 		public override void SetLayoutProperties(System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			// Inherit keeps current values for attributes that are absent; the override modes fall
+			// Overload keeps current values for attributes that are absent; the override modes fall
 			// back to 50 and 0 instead.
-			if (aeXmlLoadMode == XmlLoadMode.Inherit)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("InnerRadius"))
 				{

@@ -65,8 +65,8 @@ namespace Cylarel.Chart.Layouts
 
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-			// In All mode only attributes that are present change the current values.
-			if (aeXmlLoadMode == XmlLoadMode.All)
+			// In Overload mode only attributes that are present change the current values.
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("ShowShadow"))
                 {

@@ -77,7 +77,7 @@ namespace Cylarel.Chart.Layouts
 		/// In the <see cref="XmlLoadMode.Override"/> and <see cref="XmlLoadMode.OverrideAttributes"/> modes all layout properties are set. 
 		/// Missing attributes get their default values.
 		/// 
-		/// In the <see cref="XmlLoadMode.DesignStyleInitialize"/> mode only the layout properties which exist in the layout element are set.
+		/// In the <see cref="XmlLoadMode.Overload"/> mode only the layout properties which exist in the layout element are set.
 		/// </remarks>
 		/// <param name="axLayoutElement"></param>
 		/// <param name="aeXmlLoadMode"></param>
@@ -87,7 +87,7 @@ namespace Cylarel.Chart.Layouts
 			
 			switch (aeXmlLoadMode)
 			{
-				case XmlLoadMode.DesignStyleInitialize:
+				case XmlLoadMode.Overload:
 				
 					// Format strings are taken as they are, with no parsing, so an empty attribute
 					// sets an empty format rather than the default.

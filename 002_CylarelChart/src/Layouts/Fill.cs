@@ -159,7 +159,7 @@ namespace Cylarel.Chart.Layouts
         /// <param name="aeXmlLoadMode">Xml Load Mode</param>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            if (aeXmlLoadMode == XmlLoadMode.UpdateAttributes)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("ShowBorder"))
                 {

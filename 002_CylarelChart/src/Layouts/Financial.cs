@@ -69,7 +69,7 @@ namespace Cylarel.Chart.Layouts
 		/// In the <see cref="XmlLoadMode.Override"/> and <see cref="XmlLoadMode.OverrideAttributes"/> modes all layout properties are set. 
 		/// Missing or invalid attributes get their default values.
 		/// 
-		/// In the <see cref="XmlLoadMode.DesignStyleInitialize"/> mode only the layout properties which exist in the layout element are set.
+		/// In the <see cref="XmlLoadMode.Overload"/> mode only the layout properties which exist in the layout element are set.
 		/// </remarks>
 		/// <param name="axLayoutElement"></param>
 		/// <param name="aeXmlLoadMode"></param>
@@ -78,7 +78,7 @@ namespace Cylarel.Chart.Layouts
 			// Any load mode other than the three handled cases leaves every index unchanged.
 			switch (aeXmlLoadMode)
 			{
-				case XmlLoadMode.DesignStyleInitialize:
+				case XmlLoadMode.Overload:
 				
 					// Only attributes that are present overwrite the current value, so a design
 					// style can change one index and keep the others. A present but unparsable

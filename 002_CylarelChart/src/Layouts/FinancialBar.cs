@@ -80,7 +80,7 @@ namespace Cylarel.Chart.Layouts
 		/// In the <see cref="XmlLoadMode.Override"/> and <see cref="XmlLoadMode.OverrideAttributes"/> modes all layout properties are set. 
 		/// Missing or invalid attributes get their default values.
 		/// 
-		/// In the <see cref="XmlLoadMode.DesignStyleInitialize"/> mode only the layout properties which exist in the layout element are set.
+		/// In the <see cref="XmlLoadMode.Overload"/> mode only the layout properties which exist in the layout element are set.
 		/// </remarks>
 		/// <param name="axLayoutElement"></param>
 		/// <param name="aeXmlLoadMode"></param>
@@ -92,7 +92,7 @@ namespace Cylarel.Chart.Layouts
 			
 			switch (aeXmlLoadMode)
 			{
-				case XmlLoadMode.DesignStyleInitialize:
+				case XmlLoadMode.Overload:
 				
 					// An unparsable colour or width falls back to green or 2 rather than keeping
 					// the current value.

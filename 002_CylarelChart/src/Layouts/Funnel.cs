@@ -90,9 +90,9 @@ namespace Cylarel.Chart.Layouts
         /// </param>
         public override void SetLayoutProperties( XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode )
         {
-            // In Merge mode only attributes present in the XML change their property; absent
+            // In Overload mode only attributes present in the XML change their property; absent
             // attributes leave the current values untouched.
-            if ( aeXmlLoadMode == XmlLoadMode.Merge )
+            if ( aeXmlLoadMode == XmlLoadMode.Overload )
             {
                 if (axLayoutElement.HasAttribute("Type"))
                 {

@@ -5,8 +5,6 @@ namespace Cylarel.Chart.Layouts {
 	using System.Windows.Media;
 
 	using Cylarel.Chart;
-	using Cylarel.Chart.Boxes;
-	using Cylarel.Chart.Coordinates;
 	using Cylarel.Chart.Regions;
 
 	/// <summary>
@@ -105,7 +103,7 @@ namespace Cylarel.Chart.Layouts {
 		/// <param name="aeXmlLoadMode">The <see cref="XmlLoadMode"/> to use when loading the operation.</param>
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode) {
 			// Simple get, "at random"
-			if (aeXmlLoadMode == XmlLoadMode.Get) {
+			if (aeXmlLoadMode == XmlLoadMode.Overload) {
 				// Get changes only the fields whose attribute is present. Every other field keeps
 				// its current value.
 				if (axLayoutElement.HasAttribute("CategoryMajor"))

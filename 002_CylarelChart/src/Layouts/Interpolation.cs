@@ -51,7 +51,7 @@ namespace Cylarel.Chart.Layouts
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			if (aeXmlLoadMode == XmlLoadMode.Default)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("Color"))
 					m_Color = ResourceLoader.GetColor(axLayoutElement.GetAttribute("Color"), Colors.Transparent);

@@ -9,11 +9,11 @@ namespace Cylarel.Chart.Layouts
         #region IComparer<Interpolation> Members
 
         /// <summary>
-        /// Orders ascending by Position, using Position's own CompareTo.
+        /// Orders ascending by Offset, using Offset's own CompareTo.
         /// </summary>
         public int Compare(Interpolation x, Interpolation y)
         {
-            return x.Position.CompareTo(y.Position);
+            return x.Offset.CompareTo(y.Offset);
         }
 
         #endregion

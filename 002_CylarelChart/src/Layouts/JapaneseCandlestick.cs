@@ -4,10 +4,7 @@ using System.Web;
 using System.Windows.Media;
 using System.Windows;
 
-using Cylarel.Chart.Axes;
-using Cylarel.Chart.Drawing;
 using Cylarel.Chart.Regions;
-using Cylarel.Chart.Series;
 
 namespace Cylarel.Chart.Layouts
 {
@@ -141,9 +138,9 @@ namespace Cylarel.Chart.Layouts
         {
             base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
 
-            // Replace only touches the shadow settings whose attributes are present; the other
+            // Overload only touches the shadow settings whose attributes are present; the other
             // modes below reset a missing attribute to its fallback instead.
-            if (aeXmlLoadMode == XmlLoadMode.Replace)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("ShadowColor"))
                     m_ShadowColor = ResourceLoader.GetColor(axLayoutElement.GetAttribute("ShadowColor"), Colors.Green);

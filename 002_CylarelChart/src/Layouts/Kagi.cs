@@ -55,7 +55,7 @@ namespace Cylarel.Chart.Layouts
 		{
 			base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
 
-			if (aeXmlLoadMode == XmlLoadMode.Default)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("ThickColor"))
 					m_ThickColor = ResourceLoader.GetColor(axLayoutElement.GetAttribute("ThickColor"), Colors.Red);

@@ -64,8 +64,8 @@ namespace Cylarel.Chart.Layouts
         {
             base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
 
-			// In All mode only attributes that are present change the current values.
-			if (aeXmlLoadMode == XmlLoadMode.All)
+			// In Overload mode only attributes that are present change the current values.
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("Rotation"))
 				{

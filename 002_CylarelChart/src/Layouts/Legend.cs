@@ -64,9 +64,9 @@ namespace Cylarel.Chart.Layouts
 		{
 			base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
 
-			// Default mode changes only the attributes present, so an empty element leaves current
+			// Overload mode changes only the attributes present, so an empty element leaves current
 			// values untouched.
-			if (aeXmlLoadMode == XmlLoadMode.Default)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("Placement"))
 					m_eLegendPlacement = (LegendPlacement)Enum.Parse(typeof(LegendPlacement), axLayoutElement.GetAttribute("Placement"));

@@ -63,9 +63,9 @@ namespace Cylarel.Chart.Layouts
 		/// <param name="aeXmlLoadMode">Indicates how the layout element should be loaded</param>
 		public override void SetLayoutProperties(System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			// Inherit only changes the color or direction whose attribute is present in the
+			// Overload only changes the color or direction whose attribute is present in the
 			// element.
-			if (aeXmlLoadMode == XmlLoadMode.Inherit)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("Color"))
 				{

@@ -103,7 +103,7 @@ namespace Cylarel.Chart.Layouts
 
 			Lighting loLighting;
 			// XML elements are matched to existing light sources by position. Example: with 2
-			// light sources in Merge mode and 3 Lighting elements, the first two update the
+			// light sources in Overload mode and 3 Lighting elements, the first two update the
 			// existing ones and the third is skipped.
 			foreach(XmlElement loLightingElement in loList)
 			{

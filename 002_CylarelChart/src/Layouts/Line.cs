@@ -40,7 +40,7 @@ namespace Cylarel.Chart.Layouts
 			// Base attributes and child elements load first, then the tension in the same mode.
 			base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
 
-			if (aeXmlLoadMode == XmlLoadMode.Default)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("SplineTension"))
 				{

@@ -63,9 +63,9 @@ namespace Cylarel.Chart.Layouts
 		/// </summary>
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			// Init only overwrites values whose attributes are present, so fields keep their
+			// Overload only overwrites values whose attributes are present, so fields keep their
 			// defaults when attributes are absent.
-			if (aeXmlLoadMode == XmlLoadMode.Init)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				// If the value cannot be parsed, the fallback is NaN, which is the same as unset.
 				if (axLayoutElement.HasAttribute("Thickness"))

@@ -54,9 +54,9 @@ namespace Cylarel.Chart.Layouts
 
 		public override void SetLayoutProperties(System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			// Default mode changes only the values whose attributes are present. Missing
+			// Overload mode changes only the values whose attributes are present. Missing
 			// attributes leave the current values in place.
-			if(aeXmlLoadMode == XmlLoadMode.Default)
+			if(aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				// Enum.Parse throws when the attribute text is not a LocationType member name.
 				if(axLayoutElement.HasAttribute("LocationType"))

@@ -72,9 +72,9 @@ namespace Cylarel.Chart.Layouts
             // Set the layout properties from the XML element attributes
             switch (aeXmlLoadMode)
             {
-            // Default mode changes only the attributes that are present, so absent ones keep their
+            // Overload mode changes only the attributes that are present, so absent ones keep their
             // current values.
-            case XmlLoadMode.Default:
+            case XmlLoadMode.Overload:
                 if (axLayoutElement.HasAttribute("UseEmissive"))
                 {
                     m_bUseEmissive = (axLayoutElement.GetAttribute("UseEmissive") == bool.TrueString);

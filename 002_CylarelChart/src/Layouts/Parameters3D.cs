@@ -18,7 +18,7 @@ namespace Cylarel.Chart.Layouts
 		private double m_fDepth = 0.3;
 		private double m_fDistance = 0.06;
 		private double m_fTextExtrusion = 0.01;
-		private ElementShapeType m_eShapeType = ElementShapeType.ChevronFlat;
+		private ElementShapeType m_eShapeType = ElementShapeType.Box;
 		private LightingList m_LightingList;
 		private Transformation m_Transformation;
 		private CoordinatePlane m_CoordinatePlane;
@@ -47,7 +47,7 @@ namespace Cylarel.Chart.Layouts
 		public override void SetDefaults()
 		{
 			m_bClustered = false;
-			m_eShapeType = ElementShapeType.ChevronFlat;
+			m_eShapeType = ElementShapeType.Box;
 			m_iPolyhedronEdges = 6;
 			m_fDepth = 0.3;
 			m_fDistance = 0.06;
@@ -86,7 +86,7 @@ namespace Cylarel.Chart.Layouts
 		/// <param name="aeXmlLoadMode">Indicates how the layout element should be loaded</param>
 		public override void SetLayoutProperties(System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			if (aeXmlLoadMode == XmlLoadMode.Inherit)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("Clustered"))
 				{
@@ -123,8 +123,8 @@ namespace Cylarel.Chart.Layouts
 			{
 				m_bClustered = axLayoutElement.GetAttribute("Clustered") == bool.TrueString;
 				// Unlike the other settings, ShapeType is checked for presence here so a missing
-				// attribute gives ChevronFlat instead of an Enum.Parse failure.
-				m_eShapeType = axLayoutElement.HasAttribute("ShapeType") ? (ElementShapeType)Enum.Parse(typeof(ElementShapeType), axLayoutElement.GetAttribute("ShapeType")) : ElementShapeType.ChevronFlat;
+				// attribute gives Box instead of an Enum.Parse failure.
+				m_eShapeType = axLayoutElement.HasAttribute("ShapeType") ? (ElementShapeType)Enum.Parse(typeof(ElementShapeType), axLayoutElement.GetAttribute("ShapeType")) : ElementShapeType.Box;
 				m_iPolyhedronEdges = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("PolyhedronEdges"), 6);
 				m_fDepth = (float)ResourceLoader.GetDouble(axLayoutElement.GetAttribute("Depth"), 0.3f);
 				m_fDepth = (m_fDepth <= 0) ? 0.001f : m_fDepth;

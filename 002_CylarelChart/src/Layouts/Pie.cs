@@ -20,7 +20,7 @@ namespace Cylarel.Chart.Layouts {
 		}
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode) {
 			switch (aeXmlLoadMode) {
-				case XmlLoadMode.InitialLoad:
+				case XmlLoadMode.Overload:
 					// Read through GetInteger, so only whole degrees come back from XML even
 					// though the field is a double.
 					if (axLayoutElement.HasAttribute("MinAngle"))
@@ -30,7 +30,7 @@ namespace Cylarel.Chart.Layouts {
 				case XmlLoadMode.Override:
 				case XmlLoadMode.OverrideAttributes:
 					// In override modes the value is always replaced, even when the attribute is
-					// absent, while InitialLoad keeps the current value.
+					// absent, while Overload keeps the current value.
 					m_dMinAngle = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("MinAngle"), 0);
 					break;
 

@@ -85,7 +85,7 @@ namespace Cylarel.Chart.Layouts
         {
             // The base reads MaxRadius under the same load mode before MinAngle is read.
             base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
-            if (aeXmlLoadMode == XmlLoadMode.Append)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("MinAngle"))
                 {

@@ -71,9 +71,9 @@ namespace Cylarel.Chart.Layouts
         /// <param name="aeXmlLoadMode">Xml Load Mode</param>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            // UpdateAttributes changes MinHeight only when the attribute is present; the Override
+            // Overload changes MinHeight only when the attribute is present; the Override
             // modes always read it.
-            if (aeXmlLoadMode == XmlLoadMode.UpdateAttributes)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("MinHeight"))
                 {

@@ -86,7 +86,7 @@ namespace Cylarel.Chart.Layouts {
         }
         
         public override void SetLayoutProperties(global::System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode) {
-            if ((aeXmlLoadMode == XmlLoadMode.Default)) {
+            if ((aeXmlLoadMode == XmlLoadMode.Overload)) {
                 if (axLayoutElement.HasAttribute("FontSize")) {
                     this.m_dFontSize = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("FontSize"), 10d);
                 }

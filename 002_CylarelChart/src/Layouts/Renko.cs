@@ -65,7 +65,7 @@ namespace Cylarel.Chart.Layouts
 		{
 			// All mode keeps the current value when the attribute is absent. Override and
 			// OverrideAttributes always read it, so a missing BoxSize falls back to 1.0.
-			if (aeXmlLoadMode == XmlLoadMode.All)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("BoxSize"))
 					m_fBoxSize = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("BoxSize"), 1.0);

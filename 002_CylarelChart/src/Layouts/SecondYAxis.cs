@@ -194,10 +194,10 @@ namespace Cylarel.Chart.Layouts
         /// <param name="axLayoutElement">XmlElement containing the settings.</param>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            // Merge changes only the attributes that are present. The Override modes reset every
+            // Overload changes only the attributes that are present. The Override modes reset every
             // attribute, and a missing one falls back to its default: black, width 2, tick length
             // 10.
-            if (aeXmlLoadMode == XmlLoadMode.Merge)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
 				if (axLayoutElement.HasAttribute("AxisColor"))
 				{
@@ -445,7 +445,7 @@ namespace Cylarel.Chart.Layouts
                 m_dMin = Double.NaN;
             }
 
-            if (aeXmlLoadMode == XmlLoadMode.Merge)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("Max"))
                 {
@@ -730,9 +730,9 @@ namespace Cylarel.Chart.Layouts
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
             base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
-            // Merge keeps the current MinHeight when the attribute is missing. Override resets it
+            // Overload keeps the current MinHeight when the attribute is missing. Override resets it
             // to 0.
-            if (aeXmlLoadMode == XmlLoadMode.Merge)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("MinHeight"))
                 {

@@ -87,10 +87,10 @@ namespace Cylarel.Chart.Layouts
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			// Append changes only the attributes present on the element. Override and
+			// Overload changes only the attributes present on the element. Override and
 			// OverrideAttributes reset each missing attribute: Rectangle for ShapeType and 0 for
 			// the radii. Delete and any other mode leave every field unchanged.
-			if (aeXmlLoadMode == XmlLoadMode.Append)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("ShapeType"))
 				{

@@ -64,9 +64,9 @@ namespace Cylarel.Chart.Layouts
 		/// <param name="aeXmlLoadMode">Indicates how the layout element should be loaded</param>
 		public override void SetLayoutProperties(System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			// Inherit only overwrites settings whose attribute is present, keeping the current
+			// Overload only overwrites settings whose attribute is present, keeping the current
 			// values for the rest.
-			if (aeXmlLoadMode == XmlLoadMode.Inherit)
+			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("LineWidth"))
 				{

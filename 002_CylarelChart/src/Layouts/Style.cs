@@ -5,8 +5,6 @@ using System.Xml;
 using System.Windows.Forms;
 
 using Cylarel.Chart.Regions;
-using Cylarel.Chart.Design;
-using Geom=Cylarel.Chart.Geometry;
 
 namespace Cylarel.Chart.Layouts
 {
@@ -58,9 +56,9 @@ namespace Cylarel.Chart.Layouts
         public override void  SetLayoutProperties(XmlElement e, XmlLoadMode loadMode)
         {
             XmlElement fontEl;
-            // In Set mode only the values present in the XML change. Anything absent keeps its
+            // In Overload mode only the values present in the XML change. Anything absent keeps its
             // current value.
-            if (loadMode == XmlLoadMode.Set)
+            if (loadMode == XmlLoadMode.Overload)
             {
                 if (e.HasAttribute("Color")) 
                 {
@@ -105,7 +103,7 @@ namespace Cylarel.Chart.Layouts
         /// </summary>
         /// <param name="parent">The parent XmlElement which will contain the appended element.</param>
         /// <returns>The layout XmlElement.</returns>
-        public override XmlElement AppendLayoutElement ( XmlElement parent)
+        public override XmlElement AppendLayoutElement ( XmlNode parent)
         {
             XmlElement le = base.AppendLayoutElement(parent);
             if (le != null && m_Fill != null)
@@ -121,7 +119,7 @@ namespace Cylarel.Chart.Layouts
         /// to move or to modify the size of the chart element
         /// </summary>
         /// <param name="cr">The element chart region.</param>
-        public override void AddRegion(IChartRegion cr)
+        internal override void AddRegion(BaseChartRegion cr)
         {
             // Regions are deduplicated before being forwarded to the fill, so the fill never
             // receives a region twice.
@@ -160,7 +158,7 @@ namespace Cylarel.Chart.Layouts
 				m_Color = value ;
 				// Each setter redraws the chart at once. Setting several properties in a row
 				// triggers one update per property.
-				UpdateChart(false);
+				UpdateChart();
 			}
 		}
 
@@ -181,7 +179,7 @@ namespace Cylarel.Chart.Layouts
 			set
 			{
                 m_Font = value;
-				UpdateChart(false);
+				UpdateChart();
 			}
 		}
         public override int RegionsCount

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using Cylarel.Chart;
-using Cylarel.Chart.Design;
 using Cylarel.Chart.Regions;
 
 namespace Cylarel.Chart.Layouts
@@ -54,7 +53,7 @@ namespace Cylarel.Chart.Layouts
         /// </summary>
         /// <param name="parent">The parent XmlElement which will contain the appended element.</param>
         /// <returns>The layout XmlElement.</returns>
-        public override XmlElement AppendLayoutElement ( XmlElement parent)
+        public override XmlElement AppendLayoutElement ( XmlNode parent)
         {
             XmlElement le = base.AppendLayoutElement(parent);
             if (le != null && m_Style != null)
@@ -69,7 +68,7 @@ namespace Cylarel.Chart.Layouts
         /// to move or to modify the size of the chart element
         /// </summary>
         /// <param name="cr"></param>
-        public override void AddRegion(IChartRegion cr)
+        internal override void AddRegion(BaseChartRegion cr)
         {
             // A region is registered only once. A duplicate is ignored here and is never passed on
             // to the style.

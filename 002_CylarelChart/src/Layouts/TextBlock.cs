@@ -113,7 +113,7 @@ namespace Cylarel.Chart.Layouts
             // The style and shape children are loaded before this element's own attributes.
             base.SetLayoutProperties(axLayoutElement, aeXmlLoadMode);
 
-            if (aeXmlLoadMode == XmlLoadMode.UpdateAttributes)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("TextAlignment"))
                 {

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.Windows.Forms;
 using Cylarel.Chart;
-using Cylarel.Chart.DataAccess;
 
 #endregion
 
@@ -57,14 +56,14 @@ namespace Cylarel.Chart.Layouts
             el.SetAttribute("Align", m_TextAlign.ToString());
 		}
         /// <summary>
-        /// Normalize keeps current values for absent attributes; Override and OverrideAttributes
+        /// Overload keeps current values for absent attributes; Override and OverrideAttributes
         /// reset them, so a missing "Text" becomes an empty string and a missing "Align" becomes
         /// Center. An "Align" value that is not a TextAlign name makes Enum.Parse throw.
         /// </summary>
         public override void SetLayoutProperties(XmlElement el, XmlLoadMode mode)
         {
             base.SetLayoutProperties(el, mode);
-            if (mode == XmlLoadMode.Normalize)
+            if (mode == XmlLoadMode.Overload)
             {
                 if (el.HasAttribute("Text"))
                     m_Text = el.GetAttribute("Text");
@@ -98,7 +97,7 @@ namespace Cylarel.Chart.Layouts
                 m_Text = value;
                 // Each assignment redraws the chart, so setting Text and Align together triggers
                 // two updates.
-                UpdateChart(false);
+                UpdateChart();
             }
         }
         public TextAlign Align
@@ -110,7 +109,7 @@ namespace Cylarel.Chart.Layouts
             set
             {
                 m_TextAlign = value;
-                UpdateChart(false);
+                UpdateChart();
             }
         }
     }

@@ -19,6 +19,8 @@ namespace Cylarel.Chart.Layouts
         /// </summary>
         double m_dLocation = 0;
 
+        TitlesDocking m_eDocking;
+
         /// <summary>
         /// Titles collection.
         /// </summary>
@@ -103,7 +105,7 @@ namespace Cylarel.Chart.Layouts
         /// <param name="aeXmlLoadMode">Xml Load Mode</param>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            if (aeXmlLoadMode == XmlLoadMode.UpdateAttributes)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("Location"))
                 {
@@ -114,7 +116,7 @@ namespace Cylarel.Chart.Layouts
             }
             else
             {
-                // In every mode except UpdateAttributes, Location is always read. Only Override
+                // In every mode except Overload, Location is always read. Only Override
                 // also throws away the current titles; the other modes merge into the existing
                 // ones.
                 this.m_dLocation = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("Location"), 0);
@@ -230,6 +232,23 @@ namespace Cylarel.Chart.Layouts
                 this.m_dLocation = value;
                 this.UpdateChart();
                 this.OnPropertyChanged("Location");
+            }
+        }
+
+        /// <summary>
+        /// Get or Set how the titles are placed.
+        /// </summary>
+        public TitlesDocking Docking
+        {
+            get
+            {
+                return this.m_eDocking;
+            }
+            set
+            {
+                this.m_eDocking = value;
+                this.UpdateChart();
+                this.OnPropertyChanged("Docking");
             }
         }
 

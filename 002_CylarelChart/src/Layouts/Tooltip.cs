@@ -28,7 +28,7 @@ namespace Cylarel.Chart.Layouts {
         }
         
         public override void SetLayoutProperties(global::System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode) {
-            if ((aeXmlLoadMode == XmlLoadMode.Default)) {
+            if ((aeXmlLoadMode == XmlLoadMode.Overload)) {
                 if (axLayoutElement.HasAttribute("Format")) {
                     this.m_sFormat = axLayoutElement.GetAttribute("Format");
                 }

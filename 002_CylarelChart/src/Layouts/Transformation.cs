@@ -126,9 +126,9 @@ namespace Cylarel.Chart.Layouts
         /// <param name="aeXmlLoadMode">Xml Load Mode</param>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            // In UpdateAttributes mode only the vectors present in the element are replaced, and
+            // In Overload mode only the vectors present in the element are replaced, and
             // the rest keep their current values.
-            if (aeXmlLoadMode == XmlLoadMode.UpdateAttributes)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (ResourceLoader.HasVector(axLayoutElement, "Rotation"))
                 {

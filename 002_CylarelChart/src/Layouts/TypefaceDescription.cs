@@ -114,9 +114,9 @@ namespace Cylarel.Chart.Layouts
         /// </remarks>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            // Append changes only the attributes present in the element; absent attributes keep
+            // Overload changes only the attributes present in the element; absent attributes keep
             // their current values.
-            if (aeXmlLoadMode == XmlLoadMode.Append)
+            if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("FontFamily"))
                 {

@@ -1,4 +1,4 @@
-namespace Cylarel.Chart.Layouts
+namespace Cylarel.Chart
 {
 	/// <summary>
 	/// Defines the way a XML should be loaded.

@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 
 using Res = Cylarel.Chart.Resources.Messages;
+using TextBlock = System.Windows.Controls.TextBlock;
 
 namespace Cylarel.Chart.Regions {
     internal class AnnotationRegion : ShapedRegion {

@@ -3,6 +3,7 @@ using Cylarel.Chart.Licensing;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Media.Effects;
+using License = Cylarel.Chart.Licensing.License;
 
 namespace Cylarel.Chart.Regions
 {

@@ -6,6 +6,7 @@ using System.Windows.Media;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Resources;
 using Cylarel.Chart.Licensing;
+using Grid = System.Windows.Controls.Grid;
 
 
 namespace Cylarel.Chart.Regions

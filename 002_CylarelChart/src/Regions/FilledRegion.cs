@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Cylarel.Chart.Layouts;
-using Cylarel.Chart.DataViews;
 
 namespace Cylarel.Chart.Regions
 {

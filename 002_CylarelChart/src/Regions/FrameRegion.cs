@@ -5,14 +5,9 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using System.Resources;
 using System.Windows;
-using Cylarel.Chart.Common;
 using Cylarel.Chart.Licensing;
-using Cylarel.Chart.ComponentModel;
-using Cylarel.Chart.Core;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Resources;
-using Cylarel.Chart.Serialization;
-using Cylarel.Chart.Design;
 using TextBlock = Cylarel.Chart.Layouts.TextBlock;
 using License = Cylarel.Chart.Licensing.License;
 namespace Cylarel.Chart.Regions
@@ -23,7 +18,7 @@ namespace Cylarel.Chart.Regions
 	/// </summary>
 	internal sealed class FrameRegion : BaseChartRegion
 	{
-		private Charts m_Charts;
+		private Layouts.Charts m_Charts;
 		private ControlLayout m_ControlLayout;
 		private ChartRegionDecorator m_oDecorator;
 		static FrameRegion()
@@ -36,7 +31,7 @@ namespace Cylarel.Chart.Regions
 		/// aoCharts must hold at least one chart; the first chart is used by the decorator and
 		/// every text region.
 		/// </summary>
-		public FrameRegion(License aoLicense,Charts aoCharts)				
+		public FrameRegion(License aoLicense,Layouts.Charts aoCharts)				
 			: base( aoLicense,null)
 		{
 			m_Charts = aoCharts;

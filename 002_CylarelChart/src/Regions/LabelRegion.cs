@@ -4,10 +4,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Cylarel.Chart.Core;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Licensing;
 using Cylarel.Chart.Resources;
+using Label = Cylarel.Chart.Layouts.Label;
+using TextBlock = System.Windows.Controls.TextBlock;
 
 #endregion
 

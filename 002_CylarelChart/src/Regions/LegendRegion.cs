@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 
 using Cylarel.Chart.Layouts;
+using Grid = System.Windows.Controls.Grid;
 
 namespace Cylarel.Chart.Regions
 {

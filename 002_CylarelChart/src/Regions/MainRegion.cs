@@ -13,9 +13,9 @@ namespace Cylarel.Chart.Regions
     {
         private Graphics m_ParentGraphics;
         private FrameRegion m_FrameRegion;
-        private Charts m_Charts;
+        private Layouts.Charts m_Charts;
 
-        public MainRegion(License aoLicense, Charts aoCharts, Size aoSize) :
+        public MainRegion(License aoLicense, Layouts.Charts aoCharts, Size aoSize) :
             base(aoLicense, aoCharts[0], aoSize)
         {
             m_Charts = aoCharts;

@@ -1,0 +1,10 @@
+namespace Cylarel.Chart.Layouts
+{
+	/// <summary>
+	/// How a list of titles is placed; only relative docking uses the titles' Location.
+	/// </summary>
+	public enum TitlesDocking
+	{
+		Relative
+	}
+}
