@@ -1191,7 +1191,7 @@ namespace Cylarel.Chart
 					ChartType oType = (xLayout.HasAttribute("Type"))?
 						(ChartType)Enum.Parse(typeof(ChartType),xLayout.GetAttribute("Type")):
 						ChartType.Area;
-					if (Cylarel.Chart.Layouts.Layout.Is3DChart(oType))
+					if (Cylarel.Chart.Layouts.Layout.TypeIs3D(oType))
 					{
 						xLayout.SetAttribute("Type",Enum.GetName(typeof(ChartType),
 							Cylarel.Chart.Layouts.Layout.Get2DChart(oType)));

@@ -33,7 +33,7 @@ namespace Cylarel.Chart.Layouts
 			{ ChartType.ZeroAxisColumn, ChartType.ZeroAxisColumn3D }
 		};
 
-		private ChartType		m_eType = ChartType.Column;
+		private ChartType		m_eType = ChartType.Area;
 		private Point			m_Location = new Point(0, 0);
 		private Size			m_Size = new Size(100, 100);
 		private DimensionList	m_Categories;
@@ -73,7 +73,7 @@ namespace Cylarel.Chart.Layouts
 
 		public override void SetDefaults()
 		{
-			m_eType = ChartType.Column;
+			m_eType = ChartType.Area;
 			m_Location = new Point(0, 0);
 			m_Size = new Size(100, 100);
 			base.SetDefaults();
@@ -97,7 +97,7 @@ namespace Cylarel.Chart.Layouts
 		/// <summary>
 		/// The type is read before the children, since new categories and series take it. Overload
 		/// changes only the attributes that are present; the override modes reset the missing ones
-		/// to Column at 0,0 with size 100,100.
+		/// to Area (as the toolbar reads a missing type) at 0,0 with size 100,100.
 		/// </summary>
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
@@ -110,7 +110,7 @@ namespace Cylarel.Chart.Layouts
 				}
 				else if (lbAll)
 				{
-					SetType(ChartType.Column);
+					SetType(ChartType.Area);
 				}
 				if (lbAll || axLayoutElement.HasAttribute("X"))
 					m_Location.X = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("X"), 0);
