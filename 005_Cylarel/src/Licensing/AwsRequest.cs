@@ -14,6 +14,17 @@ namespace Cylarel.Licensing {
         public const string LicenseExists = "LicenseExists";
         public const string ValidateProduct = "ValidateProduct";
 
+        /// <summary>
+        /// A request of the activation service for one product (see AwsHelper), dated now.
+        /// </summary>
+        internal AwsRequest(string method, string id, object data, int licenseTypeId) {
+            Method = method;
+            Id = id;
+            Data = data;
+            LicenseTypeId = licenseTypeId;
+            RequestDate = DateTime.Now;
+        }
+
         [DataMember]
         public object Data { get; private set; }
 

@@ -14,5 +14,8 @@ namespace Cylarel.Licensing
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ThrowExeption = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SuspendedMode = 2,
     }
 }
