@@ -93,19 +93,18 @@ internal static class ResourceKeys
 
     // Logging and culture.
     internal const string CommonLoggerCategory = "ShapeFileEditor";
-    internal const string ApplicationLogLevel = "ShapeFileEditor";
     internal const string LocalizationCurrentCulture = "en-US";
     internal const string LocalizationCurrentUICulture = "en-US";
 
-    // Editions, as the edition attributes name them.
+    // Editions, as the edition attributes name them. The Personal edition's name appears nowhere in the code: not in the repository.
+    internal static readonly string SecondEditionName;
+    internal static readonly string PersonalEdition;
     internal const string FirstEditionName = "EE";
     internal const string FirstEditionDescription = "Standard Edition";
-    internal const string SecondEditionName = "SE";
     internal const string SecondEditionDescription = "Personal Edition";
     internal const string ThirdEditionName = "PE";
     internal const string ThirdEditionDescription = "Professional Edition";
     internal const string StandardEdition = "EE";
-    internal const string PersonalEdition = "SE";
     internal const string ProfessionalEdition = "PE";
     internal const string KmlExportEdition = "PE";
 
@@ -302,6 +301,6 @@ internal static class ResourceKeys
     internal static readonly string zf;
     internal static readonly string zj;
 
-    // Scrambled: the title the licensing service is told (MainWindow.StartupTitle); not in the repository.
+    // Scrambled: the activation service address MainWindow hands to AwsHelper (MainWindow.StartupTitle); not in the repository.
     internal static readonly string hh;
 }

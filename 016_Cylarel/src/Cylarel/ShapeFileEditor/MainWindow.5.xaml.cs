@@ -97,7 +97,7 @@ namespace Cylarel.ShapeFileEditor
         {
             try
             {
-                logger.Write(ResourceKeys.ApplicationLogLevel, logLevel, message);
+                logger.Write(ResourceKeys.CommonLoggerCategory, logLevel, message);
             }
             catch (Exception e)
             {
