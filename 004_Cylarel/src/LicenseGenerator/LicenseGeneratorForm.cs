@@ -311,7 +311,7 @@ namespace Cylarel.LicenseGenerator
             // 
             // m_ProductXmlTreeViewer
             // 
-            this.m_ProductXmlTreeViewer.DefaultMenuItem = this.miAction;
+            this.m_ProductXmlTreeViewer.RegisterMenuItem("DefaultMenuItem", this.miAction);
             this.m_ProductXmlTreeViewer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_ProductXmlTreeViewer.FormMenu = this.mnuMain;
             this.m_ProductXmlTreeViewer.Location = new System.Drawing.Point(0, 0);
@@ -339,7 +339,7 @@ namespace Cylarel.LicenseGenerator
             // 
             // m_CustomerXmlTreeViewer
             // 
-            this.m_CustomerXmlTreeViewer.DefaultMenuItem = this.miAction;
+            this.m_CustomerXmlTreeViewer.RegisterMenuItem("DefaultMenuItem", this.miAction);
             this.m_CustomerXmlTreeViewer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_CustomerXmlTreeViewer.FormMenu = this.mnuMain;
             this.m_CustomerXmlTreeViewer.Location = new System.Drawing.Point(0, 0);
@@ -365,7 +365,7 @@ namespace Cylarel.LicenseGenerator
             // 
             // m_EMailTreeViewer
             // 
-            this.m_EMailTreeViewer.DefaultMenuItem = this.miAction;
+            this.m_EMailTreeViewer.RegisterMenuItem("DefaultMenuItem", this.miAction);
             this.m_EMailTreeViewer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_EMailTreeViewer.FormMenu = this.mnuMain;
             this.m_EMailTreeViewer.Location = new System.Drawing.Point(0, 0);
@@ -467,10 +467,10 @@ namespace Cylarel.LicenseGenerator
                 {
                     m_CustomerXmlTreeViewer.TreeView.SelectNode(m_CurrentCustomerNode);
                 }
-                else
+                else if (m_CustomerXmlTreeViewer.TreeView.Nodes.Count > 0)
                 {
-                    // When no customer node was stored, the first root node is selected. The
-                    // customer tree needs at least one node here.
+                    // When no customer node was stored, the first root node, if there is one, is
+                    // selected. GetCustomerTree leaves the customer list empty.
                     m_CustomerXmlTreeViewer.TreeView.SelectNode(m_CustomerXmlTreeViewer.TreeView.Nodes[0]);
                 }
             }
@@ -870,6 +870,63 @@ namespace Cylarel.LicenseGenerator
             {
                 return "Cylarel.Licensing.License.lic";
             }
+        }
+
+        // The other settings of the licence provider take the values the licensed programs give
+        // them: no bypass, the user's key store and protected storage, no embedded licence.
+        public bool BypassExpirationCheck
+        {
+            get { return false; }
+        }
+
+        public bool UseMachineKeyStore
+        {
+            get { return false; }
+        }
+
+        public bool EmbeddedOnly
+        {
+            get { return false; }
+        }
+
+        public bool BypassSignatureForEmbedded
+        {
+            get { return false; }
+        }
+
+        public int ServiceIndex
+        {
+            get { return 1; }
+        }
+
+        public int ProtectedStorage
+        {
+            get { return 0; }
+        }
+
+        public System.Reflection.Assembly EmbeddedLicenseAssembly
+        {
+            get { return null; }
+        }
+
+        public bool UseMachineProtectedStorage
+        {
+            get { return false; }
+        }
+
+        public string BaseContainerName
+        {
+            get { return string.Empty; }
+        }
+
+        public bool DoLoadLicense
+        {
+            get { return true; }
+        }
+
+        public int MaxContainersNumber
+        {
+            get { return 20; }
         }
 
         #endregion

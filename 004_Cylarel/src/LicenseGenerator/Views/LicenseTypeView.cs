@@ -1,6 +1,5 @@
 using System;
 using Cylarel.Licensing;
-using Cylarel.Licensing.Src;
 using Cylarel.LicenseGenerator.Forms;
 using System.Data.OleDb;
 using System.Configuration;
