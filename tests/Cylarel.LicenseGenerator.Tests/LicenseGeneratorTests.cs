@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Xml;
+using System.Xml.Xsl;
 using Cylarel.LicenseGenerator.Forms;
 using Cylarel.LicenseGenerator.Views;
 using Cylarel.TreeView;
@@ -46,11 +47,25 @@ namespace Cylarel.LicenseGenerator.Tests
 		}
 
 		[Fact]
-		public void StructureFiles_NameViewClassesThatExist()
+		public void DataFiles_NameViewClassesThatExistAndSummarizeTheWizardAsRtf()
 		{
 			foreach (string lsFile in new[] { "LayoutStructure.xml", "EMailsTreeStructure.xml", "ProductWizardStructure.xml" })
 				foreach (XmlElement loNode in Resource(lsFile).SelectNodes("//TreeNode"))
 					Assert.NotNull(Type.GetType(loNode.GetAttribute("ViewClass")));
+
+			// FinishView's transform of the wizard's data, which the summary box takes as RTF.
+			XslTransform loXslt = new XslTransform();
+			using (Stream loStream = typeof(LicenseGeneratorForm).Assembly.GetManifestResourceStream("Cylarel.LicenseGenerator.ProductWizard.Summary.xslt"))
+				loXslt.Load(new XmlTextReader(loStream), null, null);
+			XmlDocument loData = Resource("ProductWizardData.xml");
+			((XmlElement)loData.SelectSingleNode("//Product")).SetAttribute("Name", "Chart");
+			StringWriter loRtf = new StringWriter();
+			loXslt.Transform(loData, null, loRtf, null);
+			using (RichTextBox loSummary = new RichTextBox())
+			{
+				loSummary.Rtf = loRtf.ToString();
+				Assert.Contains("Product: Chart", loSummary.Text);
+			}
 		}
 
 		[Fact]
