@@ -193,6 +193,12 @@ namespace Cylarel.Licensing.LicenseManager.ActivationWebService
         
         private object[] results;
 
+        public DeactivateProductCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState)
+        {
+            this.results = results;
+        }
+
         /// <summary>
         /// Gets the result of the operation.
         /// </summary>

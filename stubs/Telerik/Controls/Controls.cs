@@ -139,10 +139,8 @@ namespace Telerik.Windows.Controls
             control.Text = e.NewValue == null ? string.Empty : ((double)e.NewValue).ToString(CultureInfo.CurrentCulture);
             control.ValueChanged?.Invoke(control, new RadRangeBaseValueChangedEventArgs((double?)e.OldValue, (double?)e.NewValue));
         }
-    }
 
-    public class RadRoutedEventArgs : RoutedEventArgs
-    {
+        public bool IsInteger { get; set; }
     }
 
     public class RadTileView : ItemsControl
@@ -266,6 +264,15 @@ namespace Telerik.Windows.Controls
 
                 return owner;
             }
+        }
+
+        /// <summary>Raised, as Telerik's, with RadRoutedEventArgs when the item is clicked.</summary>
+        public new event Telerik.Windows.RadRoutedEventHandler Click;
+
+        protected override void OnClick()
+        {
+            base.OnClick();
+            Click?.Invoke(this, new Telerik.Windows.RadRoutedEventArgs(MenuItem.ClickEvent, this));
         }
     }
 }

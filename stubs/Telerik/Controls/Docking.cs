@@ -6,6 +6,7 @@ using Telerik.Windows.Controls.Docking;
 
 namespace Telerik.Windows.Controls
 {
+    [System.Windows.Markup.ContentProperty("Items")]
     public class RadDocking : ContentControl
     {
         public static readonly DependencyProperty FloatingSizeProperty =
@@ -20,11 +21,76 @@ namespace Telerik.Windows.Controls
         {
             element.SetValue(FloatingSizeProperty, value);
         }
+
+        // Members the License Manager (011) uses: split containers as items, a document host.
+        public static readonly DependencyProperty UseDocumentBehaviourProperty =
+            DependencyProperty.RegisterAttached("UseDocumentBehaviour", typeof(bool), typeof(RadDocking), new PropertyMetadata(false));
+
+        private readonly System.Collections.ObjectModel.ObservableCollection<object> items = new System.Collections.ObjectModel.ObservableCollection<object>();
+        private object documentHost;
+
+        public RadDocking()
+        {
+            items.CollectionChanged += (sender, e) => Arrange();
+        }
+
+        public System.Collections.ObjectModel.ObservableCollection<object> Items
+        {
+            get { return items; }
+        }
+
+        public bool HasDocumentHost { get; set; }
+
+        public object DocumentHost
+        {
+            get { return documentHost; }
+            set
+            {
+                documentHost = value;
+                Arrange();
+            }
+        }
+
+        public static bool GetUseDocumentBehaviour(DependencyObject element)
+        {
+            return (bool)element.GetValue(UseDocumentBehaviourProperty);
+        }
+
+        public static void SetUseDocumentBehaviour(DependencyObject element, bool value)
+        {
+            element.SetValue(UseDocumentBehaviourProperty, value);
+        }
+
+        /// <summary>Lays the split containers out side by side, the document host filling the rest.</summary>
+        private void Arrange()
+        {
+            var panel = new DockPanel();
+            foreach (object item in items)
+            {
+                var element = item as UIElement;
+                if (element != null)
+                {
+                    (LogicalTreeHelper.GetParent(element) as Panel)?.Children.Remove(element);
+                    panel.Children.Add(element);
+                }
+            }
+
+            var host = documentHost as UIElement;
+            if (host != null)
+            {
+                (LogicalTreeHelper.GetParent(host) as Panel)?.Children.Remove(host);
+                panel.Children.Add(host);
+            }
+
+            Content = panel;
+        }
     }
 
     public class RadSplitContainer : ItemsControl
     {
         public Orientation Orientation { get; set; }
+
+        public DockState InitialPosition { get; set; }
     }
 
     public class RadPaneGroup : TabControl
@@ -51,11 +117,15 @@ namespace Telerik.Windows.Controls
         {
             ((RadPane)d).Visibility = (bool)e.NewValue ? Visibility.Collapsed : Visibility.Visible;
         }
+
+        public bool CanUserClose { get; set; }
     }
 
     public class RadDocumentPane : RadPane
     {
         public string Title { get; set; }
+
+        public bool CanMaximize { get; set; }
     }
 }
 
@@ -72,5 +142,18 @@ namespace Telerik.Windows.Controls.Docking
         {
             return element.ParentOfType<ToolWindow>() ?? Window.GetWindow(element) as ToolWindow;
         }
+    }
+}
+
+namespace Telerik.Windows.Controls.Docking
+{
+    public enum DockState
+    {
+        DockedLeft,
+        DockedRight,
+        DockedTop,
+        DockedBottom,
+        FloatingDockable,
+        FloatingOnly
     }
 }

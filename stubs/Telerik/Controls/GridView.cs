@@ -82,6 +82,46 @@ namespace Telerik.Windows.Controls
 {
     public class RadGridView : GridViewDataControl
     {
+        // Members the License Manager (011) uses: selection, read-only and layout settings.
+        private readonly ObservableCollection<object> selectedItems = new ObservableCollection<object>();
+        private object selectedItem;
+
+        public event System.EventHandler<SelectionChangeEventArgs> SelectionChanged;
+
+        public ObservableCollection<object> SelectedItems
+        {
+            get { return selectedItems; }
+        }
+
+        /// <summary>The item selected last; setting it selects that item alone.</summary>
+        public object SelectedItem
+        {
+            get { return selectedItem; }
+            set
+            {
+                var removed = new System.Collections.Generic.List<object>(selectedItems);
+                selectedItems.Clear();
+                if (value != null)
+                {
+                    selectedItems.Add(value);
+                }
+
+                selectedItem = value;
+                SelectionChanged?.Invoke(this, new SelectionChangeEventArgs(removed, new System.Collections.Generic.List<object>(selectedItems)));
+            }
+        }
+
+        public bool IsReadOnly { get; set; }
+
+        public SelectionMode SelectionMode { get; set; }
+
+        public bool ShowGroupPanel { get; set; }
+
+        public Visibility RowIndicatorVisibility { get; set; }
+
+        public GridLength ColumnWidth { get; set; }
+
+        public GroupRenderMode GroupRenderMode { get; set; }
     }
 
     public class GridViewColumn : DependencyObject, INotifyPropertyChanged
@@ -116,6 +156,8 @@ namespace Telerik.Windows.Controls
         {
             PropertyChanged?.Invoke(this, args);
         }
+
+        public DataTemplate CellTemplate { get; set; }
     }
 
     public class GridViewDataColumn : GridViewColumn
@@ -123,5 +165,32 @@ namespace Telerik.Windows.Controls
         public Binding DataMemberBinding { get; set; }
 
         public DataTemplate CellEditTemplate { get; set; }
+
+        public bool IsFilterable { get; set; }
+
+        public TextAlignment TextAlignment { get; set; }
+    }
+}
+
+namespace Telerik.Windows.Controls
+{
+    public enum GroupRenderMode
+    {
+        Nested,
+        Flat
+    }
+
+    /// <summary>The items a selection change removed and added.</summary>
+    public class SelectionChangeEventArgs : System.EventArgs
+    {
+        public SelectionChangeEventArgs(System.Collections.Generic.IList<object> removedItems, System.Collections.Generic.IList<object> addedItems)
+        {
+            RemovedItems = removedItems;
+            AddedItems = addedItems;
+        }
+
+        public System.Collections.Generic.IList<object> RemovedItems { get; private set; }
+
+        public System.Collections.Generic.IList<object> AddedItems { get; private set; }
     }
 }

@@ -101,6 +101,28 @@ namespace Telerik.Windows.Controls
             var added = e.NewValue == null ? new List<object>() : new List<object> { e.NewValue };
             tree.SelectionChanged?.Invoke(tree, new SelectionChangedEventArgs(Selector.SelectionChangedEvent, removed, added));
         }
+
+        // Members the License Manager (011) uses: load on demand and option (check box) elements.
+        public event Telerik.Windows.RadRoutedEventHandler LoadOnDemand;
+
+        public event Telerik.Windows.RadRoutedEventHandler Checked;
+
+        public event Telerik.Windows.RadRoutedEventHandler Unchecked;
+
+        public bool IsLoadOnDemandEnabled { get; set; }
+
+        public bool IsOptionElementsEnabled { get; set; }
+
+        /// <summary>Asks the handlers to load the children of an item as it expands.</summary>
+        internal void OnLoadOnDemand(RadTreeViewItem item)
+        {
+            LoadOnDemand?.Invoke(this, new Telerik.Windows.RadRoutedEventArgs(null, item));
+        }
+
+        internal void OnCheckedChanged(RadTreeViewItem item, bool isChecked)
+        {
+            (isChecked ? Checked : Unchecked)?.Invoke(this, new Telerik.Windows.RadRoutedEventArgs(null, item));
+        }
     }
 
     public class RadTreeViewItem : HeaderedItemsControl
