@@ -517,6 +517,294 @@ namespace Cylarel.Licensing.LicenseManager.Resources
                 return ResourceMgr.GetString("copylicense_cancelText", resourceCulture);
             }
         }
+        
+        internal static string AWSProductValidationError {
+            get {
+                return ResourceMgr.GetString("AWSProductValidationError", resourceCulture);
+            }
+        }
+        
+        internal static string AWSQueryValuesError {
+            get {
+                return ResourceMgr.GetString("AWSQueryValuesError", resourceCulture);
+            }
+        }
+        
+        internal static string ApplicationInitializationError {
+            get {
+                return ResourceMgr.GetString("ApplicationInitializationError", resourceCulture);
+            }
+        }
+        
+        internal static string CommonLicenses {
+            get {
+                return ResourceMgr.GetString("CommonLicenses", resourceCulture);
+            }
+        }
+        
+        internal static string ConditionFileFilter {
+            get {
+                return ResourceMgr.GetString("ConditionFileFilter", resourceCulture);
+            }
+        }
+        
+        internal static string Customer {
+            get {
+                return ResourceMgr.GetString("Customer", resourceCulture);
+            }
+        }
+        
+        internal static string DataCacheAccessLayerLocation {
+            get {
+                return ResourceMgr.GetString("DataCacheAccessLayerLocation", resourceCulture);
+            }
+        }
+        
+        internal static string DataCacheLoadFailed {
+            get {
+                return ResourceMgr.GetString("DataCacheLoadFailed", resourceCulture);
+            }
+        }
+        
+        internal static string DataServiceLoginError {
+            get {
+                return ResourceMgr.GetString("DataServiceLoginError", resourceCulture);
+            }
+        }
+        
+        internal static string DataServiceSaveChangesError {
+            get {
+                return ResourceMgr.GetString("DataServiceSaveChangesError", resourceCulture);
+            }
+        }
+        
+        internal static string EroareLaImport {
+            get {
+                return ResourceMgr.GetString("EroareLaImport", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorLoadEmailConfig {
+            get {
+                return ResourceMgr.GetString("ErrorLoadEmailConfig", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorOpenFavorite {
+            get {
+                return ResourceMgr.GetString("ErrorOpenFavorite", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorOpenSearchCondition {
+            get {
+                return ResourceMgr.GetString("ErrorOpenSearchCondition", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorSaveSearchFavorite {
+            get {
+                return ResourceMgr.GetString("ErrorSaveSearchFavorite", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorUpdateData {
+            get {
+                return ResourceMgr.GetString("ErrorUpdateData", resourceCulture);
+            }
+        }
+        
+        internal static string Error_Count_Overuse {
+            get {
+                return ResourceMgr.GetString("Error_Count_Overuse", resourceCulture);
+            }
+        }
+        
+        internal static string Error_DecodeFile {
+            get {
+                return ResourceMgr.GetString("Error_DecodeFile", resourceCulture);
+            }
+        }
+        
+        internal static string Error_LoadObject {
+            get {
+                return ResourceMgr.GetString("Error_LoadObject", resourceCulture);
+            }
+        }
+        
+        internal static string Error_VersionLetter {
+            get {
+                return ResourceMgr.GetString("Error_VersionLetter", resourceCulture);
+            }
+        }
+        
+        internal static string Error_VersionLetterDelete {
+            get {
+                return ResourceMgr.GetString("Error_VersionLetterDelete", resourceCulture);
+            }
+        }
+        
+        internal static string EvaluationAwsCallError {
+            get {
+                return ResourceMgr.GetString("EvaluationAwsCallError", resourceCulture);
+            }
+        }
+        
+        internal static string HttpNamespaceAclSet {
+            get {
+                return ResourceMgr.GetString("HttpNamespaceAclSet", resourceCulture);
+            }
+        }
+        
+        internal static string MainWindowResetSaveChangesError {
+            get {
+                return ResourceMgr.GetString("MainWindowResetSaveChangesError", resourceCulture);
+            }
+        }
+        
+        internal static string OpenSearchFavorite {
+            get {
+                return ResourceMgr.GetString("OpenSearchFavorite", resourceCulture);
+            }
+        }
+        
+        internal static string Purchase {
+            get {
+                return ResourceMgr.GetString("Purchase", resourceCulture);
+            }
+        }
+        
+        internal static string RemoteDataServiceLogoutError {
+            get {
+                return ResourceMgr.GetString("RemoteDataServiceLogoutError", resourceCulture);
+            }
+        }
+        
+        internal static string RemoteServiceLoginError {
+            get {
+                return ResourceMgr.GetString("RemoteServiceLoginError", resourceCulture);
+            }
+        }
+        
+        internal static string SaveSearchFavorite {
+            get {
+                return ResourceMgr.GetString("SaveSearchFavorite", resourceCulture);
+            }
+        }
+        
+        internal static string ShowEncryptionKeyError {
+            get {
+                return ResourceMgr.GetString("ShowEncryptionKeyError", resourceCulture);
+            }
+        }
+        
+        internal static string ex_customer_detailview_error {
+            get {
+                return ResourceMgr.GetString("ex_customer_detailview_error", resourceCulture);
+            }
+        }
+        
+        internal static string ex_customer_detailview_loaddata {
+            get {
+                return ResourceMgr.GetString("ex_customer_detailview_loaddata", resourceCulture);
+            }
+        }
+        
+        internal static string ex_customer_detailview_loadlicensetype1 {
+            get {
+                return ResourceMgr.GetString("ex_customer_detailview_loadlicensetype1", resourceCulture);
+            }
+        }
+        
+        internal static string ex_customer_detailview_loadlicensetype2 {
+            get {
+                return ResourceMgr.GetString("ex_customer_detailview_loadlicensetype2", resourceCulture);
+            }
+        }
+        
+        internal static string ex_customer_detailview_submitchnages {
+            get {
+                return ResourceMgr.GetString("ex_customer_detailview_submitchnages", resourceCulture);
+            }
+        }
+        
+        internal static string m_codeTitle {
+            get {
+                return ResourceMgr.GetString("m_codeTitle", resourceCulture);
+            }
+        }
+        
+        internal static string m_csLabel {
+            get {
+                return ResourceMgr.GetString("m_csLabel", resourceCulture);
+            }
+        }
+        
+        internal static string m_defaultLicenseTypeName {
+            get {
+                return ResourceMgr.GetString("m_defaultLicenseTypeName", resourceCulture);
+            }
+        }
+        
+        internal static string m_defaultProductName {
+            get {
+                return ResourceMgr.GetString("m_defaultProductName", resourceCulture);
+            }
+        }
+        
+        internal static string m_errorIntGenCode {
+            get {
+                return ResourceMgr.GetString("m_errorIntGenCode", resourceCulture);
+            }
+        }
+        
+        internal static string m_mgCLabel {
+            get {
+                return ResourceMgr.GetString("m_mgCLabel", resourceCulture);
+            }
+        }
+        
+        internal static string m_objLicenseTypeClass {
+            get {
+                return ResourceMgr.GetString("m_objLicenseTypeClass", resourceCulture);
+            }
+        }
+        
+        internal static string m_objProductClass {
+            get {
+                return ResourceMgr.GetString("m_objProductClass", resourceCulture);
+            }
+        }
+        
+        internal static string m_objVersionClass {
+            get {
+                return ResourceMgr.GetString("m_objVersionClass", resourceCulture);
+            }
+        }
+        
+        internal static string m_replaceCaption {
+            get {
+                return ResourceMgr.GetString("m_replaceCaption", resourceCulture);
+            }
+        }
+        
+        internal static string m_vbLabel {
+            get {
+                return ResourceMgr.GetString("m_vbLabel", resourceCulture);
+            }
+        }
+        
+        internal static string msgOperationErrorCode {
+            get {
+                return ResourceMgr.GetString("msgOperationErrorCode", resourceCulture);
+            }
+        }
+        
+        internal static string query_error {
+            get {
+                return ResourceMgr.GetString("query_error", resourceCulture);
+            }
+        }
     }
 }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Collections.ObjectModel;
+using Telerik.Windows;
 using Telerik.Windows.Controls;
 using Cylarel.Licensing.Common;
 using Cylarel.Licensing.Common.DataModel;

@@ -8,7 +8,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
     /// <summary>
     /// Interaction logic for EMailTabView.xaml.
     /// </summary>
-    public partial class EMailTabView
+    public partial class EMailTabView : ChildView
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="EMailTabView"/> class.

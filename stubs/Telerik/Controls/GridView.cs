@@ -63,6 +63,16 @@ namespace Telerik.Windows.Controls.GridView
                 control.items.Add(item);
             }
         }
+
+        // Members the License Manager (011) uses: the busy state of a grid bound to a data source.
+        public static readonly DependencyProperty IsBusyProperty =
+            DependencyProperty.Register("IsBusy", typeof(bool), typeof(GridViewDataControl), new PropertyMetadata(false));
+
+        public bool IsBusy
+        {
+            get { return (bool)GetValue(IsBusyProperty); }
+            set { SetValue(IsBusyProperty, value); }
+        }
     }
 
     public class GridViewRow : ContentControl
@@ -192,5 +202,14 @@ namespace Telerik.Windows.Controls
         public System.Collections.Generic.IList<object> RemovedItems { get; private set; }
 
         public System.Collections.Generic.IList<object> AddedItems { get; private set; }
+    }
+}
+
+namespace Telerik.Windows.Controls
+{
+    /// <summary>The items source of the data controls, as the License Manager (011) binds it.</summary>
+    public abstract class DataControl : Control
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = GridViewDataControl.ItemsSourceProperty;
     }
 }
