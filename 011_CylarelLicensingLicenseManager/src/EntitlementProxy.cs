@@ -13,6 +13,16 @@ internal class EntitlementProxy
     private System.Type _type;
     private System.Object m_oInvoker;
 
+    /// <summary>
+    /// The engine's entitlement checker of the licensed assembly, made for the licence state; its
+    /// type name is in the hidden string table.
+    /// </summary>
+    internal EntitlementProxy(Cylarel.Licensing.ILicenseState licenseState, Cylarel.Licensing.Common.IMessenger messenger)
+    {
+        _type = LicensedAssemblyLoader.FindType(ObfuscatedStringTable.EntitlementTypeName);
+        m_oInvoker = Activator.CreateInstance(_type, licenseState, messenger);
+    }
+
     internal bool IsActivated
     {
         // NoInlining keeps each accessor and method as its own stack frame, so the JIT cannot fold

@@ -5,6 +5,8 @@
 /// </summary>
 internal static class ObfuscatedStringTable
 {
+    internal static readonly string EntitlementTypeName;
+    internal static readonly string LicenseProcessorTypeName;
     internal static readonly string OperationTypeName;
     internal static readonly string PasswordSaveContext;
     internal static readonly string RolesAddLinkProperty;

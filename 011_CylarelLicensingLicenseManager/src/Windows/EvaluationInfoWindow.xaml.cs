@@ -35,6 +35,12 @@ namespace Cylarel.Licensing.LicenseManager.Windows
 			this.InitializeComponent();
 		}
 
+		public EvaluationInfoWindow(License license)
+			: this()
+		{
+			_license = license;
+		}
+
         /// <summary>
 		/// Retrieves unlock key
 		/// </summary>

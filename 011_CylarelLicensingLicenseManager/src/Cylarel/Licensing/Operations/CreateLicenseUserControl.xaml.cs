@@ -23,6 +23,16 @@ namespace Cylarel.Licensing.Operations
 		private object m_oInvoker;
 
 		/// <summary>
+		/// The engine's licence processor of the licensed assembly, made for the licence; its type
+		/// name is in the hidden string table.
+		/// </summary>
+		internal LicenseProcessor(License license, IMessenger messenger)
+		{
+			invokerType = global::LicensedAssemblyLoader.FindType(global::ObfuscatedStringTable.LicenseProcessorTypeName);
+			m_oInvoker = Activator.CreateInstance(invokerType, license, messenger);
+		}
+
+		/// <summary>
 		/// NoInlining keeps each wrapper a separate frame on the call stack. Every method here
 		/// carries it, so add it to any new one.
 		/// </summary>
