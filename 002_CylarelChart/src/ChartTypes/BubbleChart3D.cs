@@ -20,7 +20,7 @@ namespace Cylarel.Chart.ChartTypes
 		{
 			if(m_oLayer.SeriesList.Count>0)
 			{
-				double lnTextWidth=(m_Chart.Layout.Parameters3D.TextExtrusion)?0:11;
+				double lnTextWidth=(m_Chart.Layout.Parameters3D.TextExtrusion != 0)?0:11;
 
 				double lnDistance=m_Chart.Layout.Parameters3D.Distance;
 				double lnBoxThickness=m_Chart.Layout.Parameters3D.CoordinatePlane.BoxHeight;
@@ -65,7 +65,7 @@ namespace Cylarel.Chart.ChartTypes
 				for(i=0;i<m_oLayer.SeriesList.Count;i++)
 				{
 					oSeries=(Dimension)GetSeriesByIndex(i);
-					System.Windows.Media.Brush oPen = oSeries.Fill;
+					System.Windows.Media.Brush oPen = ChartRegionDecorator.GetBrush(oSeries.Fill.Brush);
 					if(!m_Chart.Layout.Parameters3D.Clustered  && !Cylarel.Chart.Layouts.Layout.TypeIsStackedChart(m_oLayer.ChartType))
 					{
 						lnSeriesWidth=(m_Chart.Layout.Parameters3D.Depth)/m_oLayer.SeriesList.Count;

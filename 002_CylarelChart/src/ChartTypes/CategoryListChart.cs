@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using Cylarel.Chart.Charts;
 using Cylarel.Chart.Data;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Licensing;

@@ -6,6 +6,7 @@ using Cylarel.Chart.Drawing3D;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Licensing;
 using Cylarel.Chart.Regions;
+using Cylinder3D = Cylarel.Chart.Drawing3D.Cylinder3D;
 
 
 namespace Cylarel.Chart.ChartTypes
@@ -604,8 +605,8 @@ namespace Cylarel.Chart.ChartTypes
             if (Layout.TypeHasIndividualShape(m_oLayer.ChartType))
             {
                 var optType = loSeries.ShapeDefinition.ShapeType;
-                // An Individual series shape means each category supplies its own marker shape.
-                if (optType == ShapeType.Individual)
+                // A series without a shape of its own (None) takes each category's marker shape.
+                if (optType == ShapeType.None)
                     loShape = loCategory.ShapeDefinition;
                 else
                     loShape = loSeries.ShapeDefinition;

@@ -48,7 +48,7 @@ namespace Cylarel.Chart.ChartTypes
         {
             if (m_oLayer.SeriesList.Count > 0)
             {
-                float llExtrusion = m_Chart.Layout.Parameters3D.TextExtrusion;
+                float llExtrusion = (float)m_Chart.Layout.Parameters3D.TextExtrusion;
                 double ldbDistance = m_Chart.Layout.Parameters3D.Distance;
                 double ldbBoxWidth = m_Chart.Layout.Parameters3D.CoordinatePlane.BoxHeight;
                 double ldbChartWidth = m_Chart.Layout.Parameters3D.CoordinatePlane.Width;

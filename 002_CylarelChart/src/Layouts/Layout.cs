@@ -416,20 +416,33 @@ namespace Cylarel.Chart.Layouts
 		/// </summary>
 		public static void LoadTheme(string asThemeFile, XmlElement axTarget)
 		{
-			Stream loStream = ResourceLoader.GetFileStream(asThemeFile, true);
-			if (loStream != null)
+			XmlElement loTheme = ReadTheme(asThemeFile);
+			if (loTheme != null)
 			{
-				XmlDocument loTheme = new XmlDocument();
-				try
-				{
-					loTheme.Load(loStream);
-				}
-				finally
-				{
-					loStream.Close();
-				}
-				CopyTheme(loTheme.DocumentElement, axTarget);
+				CopyTheme(loTheme, axTarget);
 			}
+		}
+
+		/// <summary>
+		/// The root element of a theme file (or embedded resource); null when it cannot be found.
+		/// </summary>
+		internal static XmlElement ReadTheme(string asThemeFile)
+		{
+			Stream loStream = ResourceLoader.GetFileStream(asThemeFile, true);
+			if (loStream == null)
+			{
+				return null;
+			}
+			XmlDocument loTheme = new XmlDocument();
+			try
+			{
+				loTheme.Load(loStream);
+			}
+			finally
+			{
+				loStream.Close();
+			}
+			return loTheme.DocumentElement;
 		}
 
 		/// <summary>

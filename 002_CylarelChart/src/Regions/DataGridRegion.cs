@@ -7,6 +7,7 @@ using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Resources;
 using Cylarel.Chart.Licensing;
 using Grid = System.Windows.Controls.Grid;
+using Border = System.Windows.Controls.Border;
 
 
 namespace Cylarel.Chart.Regions

@@ -290,6 +290,15 @@ namespace Cylarel.Licensing
 		}
 
 		/// <summary>
+		/// Decrypts a text, such as an unlock key, with the key of the license.
+		/// </summary>
+		public string Decrypt(string asEncrypted)
+		{
+			bool bDecrypted;
+			return m_Proxy.Decrypt(asEncrypted, m_KeyProvider.LicenseKey, m_KeyProvider.ServiceIndex, out bDecrypted);
+		}
+
+		/// <summary>
 		/// Decrypts the customer information stored in the license.
 		/// </summary>
 		public XmlDocument DecryptCustomerInfo(string asEncrypted)
