@@ -148,6 +148,11 @@ namespace Cylarel.Chart
 			m_RegionsToInvalidate.Clear();
 			foreach (BaseChartRegion loRegion in loRegions)
 			{
+				// A region an earlier update replaced is left alone.
+				if (loRegion.IsDisposed)
+				{
+					continue;
+				}
 				loRegion.IsUpdated = false;
 				loRegion.IsArranged = false;
 				loRegion.UpdateRegion();
@@ -193,15 +198,21 @@ namespace Cylarel.Chart
 		}
 
 		/// <summary>
-		/// The control as it is drawn now, at 96 dpi.
+		/// The control as it is drawn now, at 96 dpi. It is painted through a brush, so its place in
+		/// the window does not shift it in the picture.
 		/// </summary>
 		public BitmapSource Image
 		{
 			get
 			{
-				RenderTargetBitmap loBitmap = new RenderTargetBitmap(Math.Max(1, (int)Math.Ceiling(ActualWidth)),
-					Math.Max(1, (int)Math.Ceiling(ActualHeight)), 96, 96, PixelFormats.Pbgra32);
-				loBitmap.Render(this);
+				Size loSize = new Size(Math.Max(1, Math.Ceiling(ActualWidth)), Math.Max(1, Math.Ceiling(ActualHeight)));
+				DrawingVisual loVisual = new DrawingVisual();
+				using (DrawingContext loContext = loVisual.RenderOpen())
+				{
+					loContext.DrawRectangle(new VisualBrush(this), null, new Rect(loSize));
+				}
+				RenderTargetBitmap loBitmap = new RenderTargetBitmap((int)loSize.Width, (int)loSize.Height, 96, 96, PixelFormats.Pbgra32);
+				loBitmap.Render(loVisual);
 				return loBitmap;
 			}
 		}

@@ -79,13 +79,13 @@ namespace Cylarel.Chart.Regions
 		}
 
 		/// <summary>
-		/// Keeps the arrange size for ArrangeElements, lets the canvas place the children at their
-		/// Left and Top, then places them by the layout.
+		/// Keeps the arrange size for ArrangeElements and places the children by the layout. The
+		/// children are placed there and in the regions' own overrides only, each with the
+		/// rectangle it is given, not by the canvas at its Left and Top.
 		/// </summary>
 		protected override Size ArrangeOverride(Size arrangeSize)
 		{
 			m_Size = arrangeSize;
-			base.ArrangeOverride(arrangeSize);
 			ArrangeElements();
 			return arrangeSize;
 		}
@@ -100,6 +100,11 @@ namespace Cylarel.Chart.Regions
 		{
 			get { return m_bIsArranged; }
 			set { m_bIsArranged = value; }
+		}
+
+		internal bool IsDisposed
+		{
+			get { return m_bDisposed; }
 		}
 		#endregion
 

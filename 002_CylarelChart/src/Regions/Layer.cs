@@ -11,9 +11,9 @@ namespace Cylarel.Chart.Regions
 {
 	/// <summary>
 	/// The series of one chart type on one value axis, with the data, the value scale and the
-	/// ticks GraphRegion draws them by. Its categories and series are copies of the layout's
-	/// (Original is the layout's dimension) whose totals count only this layer's values; its data
-	/// keeps the chart's indexes, with the values of other layers' series left empty.
+	/// ticks GraphRegion draws them by. Its categories are the layout's, its series those of the
+	/// layout's it was given; its data keeps the chart's indexes, with the values of other layers'
+	/// series left empty, and its totals count only its own values.
 	/// </summary>
 	public class Layer
 	{
@@ -30,6 +30,12 @@ namespace Cylarel.Chart.Regions
 		private DimensionList m_Categories;
 		private DimensionList m_SeriesList;
 		private ChartData m_Data;
+		/// <summary>
+		/// Sums of the layer's absolute values by category and by series index, and of all of them.
+		/// </summary>
+		private double[] m_daCategoryTotals = new double[0];
+		private double[] m_daSeriesTotals = new double[0];
+		private double m_dTotal;
 		/// <summary>
 		/// Value at the bottom of the axis below CalculatedMin: zero or negative.
 		/// </summary>
@@ -48,7 +54,7 @@ namespace Cylarel.Chart.Regions
 			m_Chart = aoChart;
 			m_bShowSecondYAxis = abShowSecondYAxis;
 			m_ScaleAndGrid = aoScaleAndGrid;
-			m_Categories = new DimensionList(DimensionDirection.Category, aoChart.Layout.Categories);
+			m_Categories = aoChart.Layout.Categories;
 			m_SeriesList = new DimensionList(DimensionDirection.Series, aoChart.Layout.SeriesList);
 			m_Data = new ChartData(null, null);
 		}
@@ -56,13 +62,12 @@ namespace Cylarel.Chart.Regions
 		#region Data
 		public void AddSeries(Dimension aoSeries)
 		{
-			m_SeriesList.AddDimension(CreateCopy(aoSeries, DimensionDirection.Series));
+			m_SeriesList.AddDimension(aoSeries);
 		}
 
 		/// <summary>
 		/// Takes the layer's values from the chart (as shares of their category for the 100%
-		/// types), counts the totals of the categories and series over them and works out the
-		/// value scale.
+		/// types), counts their totals and works out the value scale.
 		/// </summary>
 		public void PrepareData()
 		{
@@ -107,30 +112,21 @@ namespace Cylarel.Chart.Regions
 			}
 			m_Data.LoadData(new ArrayDataSource(ldaData, DataOrientation.CategoryInColumn));
 
-			m_Categories.Clear();
-			foreach (Dimension loCategory in m_Chart.Layout.Categories)
+			m_daCategoryTotals = new double[liCategories];
+			m_daSeriesTotals = new double[liSeries];
+			m_dTotal = 0;
+			for (int i = 0; i < liCategories; i++)
 			{
-				if (loCategory.Index < liCategories)
+				for (int j = 0; j < liSeries; j++)
 				{
-					m_Categories.AddDimension(CreateCopy(loCategory, DimensionDirection.Category));
+					double ldValue = double.IsNaN(ldaData[i, j]) ? 0 : Math.Abs(ldaData[i, j]);
+					m_daCategoryTotals[i] += ldValue;
+					m_daSeriesTotals[j] += ldValue;
+					m_dTotal += ldValue;
 				}
 			}
-			m_Categories.Calculate(m_Data);
-			m_SeriesList.Calculate(m_Data);
 
-			CalculateScale();
-		}
-
-		/// <summary>
-		/// A copy of a layout dimension for this layer: same name, index and title, drawn with the
-		/// original's fill.
-		/// </summary>
-		private static Dimension CreateCopy(Dimension aoDimension, DimensionDirection aeDirection)
-		{
-			Dimension loCopy = new Dimension(null, null, aoDimension.Name, aeDirection, aoDimension.Index, null);
-			loCopy.Original = aoDimension;
-			loCopy.Title = aoDimension.Title;
-			return loCopy;
+			CalculateScale(ldaData);
 		}
 
 		private static bool IsPercentChart(ChartType aeChartType)
@@ -148,32 +144,29 @@ namespace Cylarel.Chart.Regions
 		/// <summary>
 		/// The scale runs from LowScale + CalculatedMin to CalculatedMax: the set Max and Min (a
 		/// negative Min as the NegativeMin), or the values' range rounded out to whole major units,
-		/// zero included. Stacked types stack their values per category.
+		/// zero included. Stacked types stack each category's positive and negative values.
 		/// </summary>
-		private void CalculateScale()
+		private void CalculateScale(double[,] adaData)
 		{
 			Scale loScale = m_ScaleAndGrid.Scale;
+			bool lbStacked = Layout.TypeIsStackedChart(m_eChartType);
 			double ldMax = 0;
 			double ldMin = 0;
-			foreach (Dimension loCategory in m_Categories)
+			for (int i = 0; i < adaData.GetLength(0); i++)
 			{
-				if (Layout.TypeIsStackedChart(m_eChartType))
+				double ldPositive = 0;
+				double ldNegative = 0;
+				for (int j = 0; j < adaData.GetLength(1); j++)
 				{
-					ldMax = Math.Max(ldMax, loCategory.HightScale);
-					ldMin = Math.Min(ldMin, loCategory.LowScale);
-				}
-				else
-				{
-					foreach (Dimension loSeries in m_SeriesList)
+					double ldValue = adaData[i, j];
+					if (!double.IsNaN(ldValue))
 					{
-						double ldValue = m_Data[loCategory.Index, loSeries.Index];
-						if (!double.IsNaN(ldValue))
-						{
-							ldMax = Math.Max(ldMax, ldValue);
-							ldMin = Math.Min(ldMin, ldValue);
-						}
+						ldPositive = lbStacked ? ldPositive + Math.Max(0, ldValue) : Math.Max(ldPositive, ldValue);
+						ldNegative = lbStacked ? ldNegative + Math.Min(0, ldValue) : Math.Min(ldNegative, ldValue);
 					}
 				}
+				ldMax = Math.Max(ldMax, ldPositive);
+				ldMin = Math.Min(ldMin, ldNegative);
 			}
 
 			double ldBottom = loScale.MinPresent ? loScale.CalculatedMin : (loScale.NegativeMinPresent ? loScale.NegativeMin : ldMin);
@@ -237,16 +230,21 @@ namespace Cylarel.Chart.Regions
 			switch (m_Chart.Layout.Element.ElementPercentageMode)
 			{
 				case ElementPercentageMode.Category:
-					ldTotal = aoCategory.Total;
+					ldTotal = GetTotal(m_daCategoryTotals, aoCategory.Index);
 					break;
 				case ElementPercentageMode.Series:
-					ldTotal = aoSeries.Total;
+					ldTotal = GetTotal(m_daSeriesTotals, aoSeries.Index);
 					break;
 				default:
-					ldTotal = m_Categories.Total;
+					ldTotal = m_dTotal;
 					break;
 			}
 			return (ldTotal == 0) ? 0 : adValue * 100 / ldTotal;
+		}
+
+		private static double GetTotal(double[] adaTotals, int aiIndex)
+		{
+			return (aiIndex < adaTotals.Length) ? adaTotals[aiIndex] : 0;
 		}
 
 		/// <summary>
