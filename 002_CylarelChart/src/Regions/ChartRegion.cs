@@ -68,8 +68,8 @@ namespace Cylarel.Chart.Regions
 		}
 
 		/// <summary>
-		/// Places the legend at its side of the area inside the chart's border and shadow (or
-		/// where it floats), the graph in what is left, and the data grid under the graph's plot,
+		/// Places the fill, the legend at its side of the area inside the chart's border and shadow
+		/// (or where it floats), the graph in what is left, and the data grid under the graph's plot,
 		/// its value columns under the plot's width.
 		/// </summary>
 		internal override void ArrangeElements()
@@ -79,6 +79,11 @@ namespace Cylarel.Chart.Regions
 			{
 				return;
 			}
+			// The chart's fill spans the region, rounded by the chart's radii.
+			m_oDecorator.Fill = m_Chart.Fill;
+			m_oDecorator.ShapeParameters = new RectangleParameters(new Rect(m_Size), m_Chart.RadiusX, m_Chart.RadiusY);
+			PlaceRegion(m_oDecorator, new Rect(m_Size));
+
 			Fill loFill = m_Chart.Fill;
 			Rect loInner = new Rect(0, 0, m_Size.Width, m_Size.Height);
 			if (loFill.ShowShadow)
@@ -167,22 +172,6 @@ namespace Cylarel.Chart.Regions
 			aoRegion.Arrange(aoRect);
 			Canvas.SetLeft(aoRegion, aoRect.X);
 			Canvas.SetTop(aoRegion, aoRect.Y);
-		}
-
-		/// <summary>
-		/// The chart's fill spans the region, rounded by the chart's radii.
-		/// </summary>
-		protected override Size ArrangeOverride(Size arrangeSize)
-		{
-			m_oDecorator.Fill = m_Chart.Fill;
-			m_oDecorator.ShapeParameters = new RectangleParameters(new Rect(arrangeSize), m_Chart.RadiusX, m_Chart.RadiusY);
-			m_oDecorator.Width = arrangeSize.Width;
-			m_oDecorator.Height = arrangeSize.Height;
-			m_oDecorator.InvalidateVisual();
-			m_oDecorator.Arrange(new Rect(arrangeSize));
-			Canvas.SetLeft(m_oDecorator, 0);
-			Canvas.SetTop(m_oDecorator, 0);
-			return base.ArrangeOverride(arrangeSize);
 		}
 
 		public Layouts.Chart Chart
