@@ -828,6 +828,30 @@ namespace Cylarel.Licensing.LicenseManager
             }
         }
 
+        public string BaseContainerName
+        {
+            get
+            {
+                return string.Empty;
+            }
+        }
+
+        public bool DoLoadLicense
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public int MaxContainersNumber
+        {
+            get
+            {
+                return 20;
+            }
+        }
+
         #endregion
     }
 }

@@ -130,6 +130,43 @@ namespace Cylarel.Licensing.LicenseManager.Views
         }
 
         /// <summary>
+        /// Adds a labelled text box bound to the column of the view's row, below the fields added before.
+        /// </summary>
+        protected TextBox AddBoundField(string asLabel, string asColumn)
+        {
+            Label loLabel = new Label();
+            loLabel.Text = asLabel;
+            loLabel.Height = 18;
+            loLabel.Dock = DockStyle.Top;
+            TextBox loText = new TextBox();
+            loText.Dock = DockStyle.Top;
+            loText.DataBindings.Add(new Binding("Text", m_BindingSource, asColumn, true));
+            Controls.Add(loLabel);
+            loLabel.BringToFront();
+            Controls.Add(loText);
+            loText.BringToFront();
+            return loText;
+        }
+
+        /// <summary>
+        /// Adds a command to the view's menu, tool bar and context menu; the tree merges the first two
+        /// into the form's while the view is shown.
+        /// </summary>
+        protected void AddCommand(string asText, Image aoImage, System.EventHandler aoHandler)
+        {
+            if (FormMenuStrip == null)
+            {
+                FormMenuStrip = new MenuStrip();
+                FormMenuStrip.Items.Add(new ToolStripMenuItem("Container"));
+                FormToolStrip = new ToolStrip();
+                ContextMenuStrip = new ContextMenuStrip();
+            }
+            ((ToolStripMenuItem)FormMenuStrip.Items[0]).DropDownItems.Add(asText, aoImage, aoHandler);
+            FormToolStrip.Items.Add(asText, aoImage, aoHandler).DisplayStyle = ToolStripItemDisplayStyle.Image;
+            ContextMenuStrip.Items.Add(asText, aoImage, aoHandler);
+        }
+
+        /// <summary>
         /// Adds a child node under this view's node for every row related to the current row, as the
         /// tree does when it builds a node.
         /// </summary>

@@ -118,7 +118,7 @@ namespace Cylarel.Licensing.LicenseManager.Forms
 
                 // A key value that is blank or only whitespace is not used for encryption.
                 if (sCryptoKey.Trim() != string.Empty)
-                    Licensing.CryptoHelper.EncryptFile(m_iCryptoService, sCryptoKey, txtFileToEncrypt.Text.Trim(), txtSaveEncrypted.Text.Trim());
+                    CryptoHelper.EncryptFile(m_iCryptoService, sCryptoKey, txtFileToEncrypt.Text.Trim(), txtSaveEncrypted.Text.Trim());
             }
         }
 

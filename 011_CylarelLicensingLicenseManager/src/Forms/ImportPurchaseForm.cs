@@ -70,7 +70,13 @@ namespace Cylarel.Licensing.LicenseManager.Forms
                         // the class does not implement IStringImporter.
                         IStringImporter oImporter = (IStringImporter)Activator.CreateInstance(
                                 oImporterType);
-                        m_xImportedData = oImporter.Import(txtSaleInfo.Text);
+                        // The importers give the Customer with its Purchase inside; the views read
+                        // the Purchase with its Customer inside.
+                        System.Xml.Linq.XElement xCustomer = oImporter.Import(txtSaleInfo.Text);
+                        System.Xml.Linq.XElement xPurchase = xCustomer.Element("Purchase");
+                        xPurchase.Remove();
+                        xPurchase.Add(xCustomer);
+                        m_xImportedData = (XmlElement)new XmlDocument().ReadNode(xPurchase.CreateReader());
                     }
                 }
             }

@@ -1034,8 +1034,6 @@ namespace Cylarel.Licensing.LicenseManager.Views
             this.nameDataGridViewTextBoxColumn,
             this.CustomValue});
             this.dgvCustomValue.ContextMenuStrip = this.cmsCustomValue;
-            this.dgvCustomValue.DataMember = "LicenseTypeCustomValues";
-            this.dgvCustomValue.DataSource = this.m_BindingSource;
             resources.ApplyResources(this.dgvCustomValue, "dgvCustomValue");
             this.dgvCustomValue.Name = "dgvCustomValue";
             // 
@@ -1219,6 +1217,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
             ((System.ComponentModel.ISupportInitialize)(this.dgvCustomValue)).EndInit();
             this.cmsCustomValue.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.m_dsDesignTime)).EndInit();
+            // The grid binds to the relation once m_BindingSource and its DataSet have ended their
+            // initialisation: Mono's DataGridView binds at once, where .NET waits for its EndInit.
+            this.dgvCustomValue.DataMember = "LicenseTypeCustomValues";
+            this.dgvCustomValue.DataSource = this.m_BindingSource;
             this.pnlValue.ResumeLayout(false);
             this.pnlValue.PerformLayout();
             this.cmsMain.ResumeLayout(false);

@@ -8,6 +8,7 @@ using System.Resources;
 
 using Cylarel.Licensing;
 using Cylarel.TreeView;
+using License = Cylarel.Licensing.License;
 
 namespace Cylarel.LicenseGenerator.Wizards.ProductWizard
 {

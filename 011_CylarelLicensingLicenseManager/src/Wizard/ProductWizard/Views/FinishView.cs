@@ -45,7 +45,7 @@ namespace Cylarel.Licensing.LicenseManager.Wizard.ProductWizard.Views
 				
 				// Runs before the transform, so the summary is built from the document after these
 				// changes.
-				moXmlWizard.ApplyChanges(moXmlWizard.XmlDocument.DocumentElement,XsltActions.Add);
+				moXmlWizard.ApplyChanges(moXmlWizard.WizardData.OwnerDocument.DocumentElement, 1);
 
 				// generate the summary
 				System.Xml.Xsl.XslCompiledTransform loTransform = new System.Xml.Xsl.XslCompiledTransform();
