@@ -20,5 +20,28 @@ namespace Cylarel.Licensing.DataServiceClient
         {
             get { return this.list; }
         }
+
+        /// <summary>
+        /// Clears the conditions, the licence rules and the customers found, and sets how many
+        /// customers the search returns at most.
+        /// </summary>
+        public void Clear(int top)
+        {
+            foreach (System.Reflection.PropertyInfo property in typeof(CustomerSearchCondition).GetProperties())
+            {
+                if (property.CanWrite && property.Name != "TopRecords" && !property.PropertyType.IsValueType)
+                {
+                    property.SetValue(this, null, null);
+                }
+                else if (property.CanWrite && System.Nullable.GetUnderlyingType(property.PropertyType) != null)
+                {
+                    property.SetValue(this, null, null);
+                }
+            }
+
+            this.LicenseRules.Clear();
+            this.list.Clear();
+            this.TopRecords = top;
+        }
     }
 }

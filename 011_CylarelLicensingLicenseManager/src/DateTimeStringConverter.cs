@@ -1,7 +1,7 @@
 using System;
+using Cylarel.Licensing.LicenseManager.Resources;
 using System.Windows.Data;
 using System.Globalization;
-using Cylarel.Licensing.LicenseManager.Localization;
 
 namespace Cylarel.Licensing.LicenseManager
 {

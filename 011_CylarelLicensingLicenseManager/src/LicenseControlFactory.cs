@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Cylarel.Licensing;
-using Cylarel.Licensing.Common.Tool;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
 using Microsoft.Win32;
 using Telerik.Windows.Controls;
@@ -35,7 +34,7 @@ internal static class LicenseControlFactory
     internal static void AddCustomValue(LicenseType licenseType, RadComboBox comboBox, MainWindow mainWindow)
     {
         Cylarel.Licensing.DataServiceClient.DataEntities.Version version = licenseType.Version;
-        string newValue = mainWindow.Processor2.egk(version.CryptoProvider);
+        string newValue = mainWindow.Processor2.GetLicenseTypeName(version.CryptoProvider);
         string nameFormat = ObfuscatedStringTable.cxd;
         string lsNewName = ObfuscatedStringTable.cxe;
         int li = 1;
@@ -75,7 +74,7 @@ internal static class LicenseControlFactory
                     // The purchase is added to the data context before any rule is set. Every
                     // SetRule call also receives LocalData.
                     Purchase purchase = mainWindow.LocalData.AddSaleToCustomer(customer, licenseType, mainWindow.ServiceUser);
-                    mainWindow.Processor2.egr(mainWindow.LocalData, purchase, false);
+                    mainWindow.Processor2.UpdatePurchaseStatus(mainWindow.LocalData, purchase, false);
                     mainWindow.LocalData.AddSaleToDataContext(customer, licenseType, purchase);
                     // Each purchase gets its own key. The other five rules are copied from the
                     // bundle's template purchase, so all purchases in the bundle share them.
@@ -518,7 +517,7 @@ internal static class LicenseControlFactory
                 (
                 double
                 )
-                  NumberConverter
+                  Cylarel.Licensing.ResourceLoader
                     .GetInteger(
                       controlParams[
                       1],
@@ -541,7 +540,7 @@ internal static class LicenseControlFactory
                 (
                 double
                 )
-                  NumberConverter
+                  Cylarel.Licensing.ResourceLoader
                     .GetInteger(
                       controlParams[
                       2],
@@ -569,7 +568,7 @@ internal static class LicenseControlFactory
                 (
                 double
                 )
-                  NumberConverter
+                  Cylarel.Licensing.ResourceLoader
                     .GetInteger(
                       controlParams[
                       3],
@@ -843,7 +842,7 @@ internal static class LicenseControlFactory
         if (
           mainWindow
             .DataOperations
-            .ehc(
+            .ValidateEntitlementStrict(
               mainWindow
                 .LocalData,
               ObfuscatedStringTable

@@ -21,7 +21,6 @@ namespace Cylarel.Licensing.LicenseManager {
     using System.IO;
     using System.Data.Services.Client;
     using Cylarel.Licensing.Operations;
-    using Cylarel.Licensing.LicenseManager.Helpers;
     using Cylarel.Licensing.DataExchange;
     using System.Security.Principal;
     using System.Net;

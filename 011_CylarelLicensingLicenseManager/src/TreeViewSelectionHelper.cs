@@ -11,6 +11,12 @@ class TreeViewSelectionHelper
     RadTreeView _treeView;
     Stack<object> _itemsStack;
 
+    internal TreeViewSelectionHelper(RadTreeView treeView)
+    {
+        _treeView = treeView;
+        _itemsStack = new Stack<object>();
+    }
+
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal void SelectItemWhenReady(Object item)
     {

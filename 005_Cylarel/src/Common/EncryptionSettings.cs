@@ -37,6 +37,8 @@ namespace Cylarel.Licensing.Common
         public string References { get; set; }
         public int CryptoProvider { get; set; }
         public string CryptoKeyName { get; set; }
+        public string CryptoKey { get; set; }
+        public string CryptoProviderName { get; set; }
         public string RsaXmlKey { get; set; }
 
         /// <summary>

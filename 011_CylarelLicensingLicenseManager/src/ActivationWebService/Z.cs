@@ -1,5 +1,6 @@
 using Cylarel.Licensing.DataServiceClient;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
+using Cylarel.Licensing.LicenseManager;
 using Cylarel.Licensing.LicenseManager.ActivationWebService;
 using Cylarel.Licensing.LicenseManager.Views;
 using Cylarel.Licensing.LicenseManager.Windows;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
-using Cylarel.Licensing.LicenseManager.Managers;
 using System.Globalization;
 using System.Reflection;
 using System.Windows.Data;

@@ -38,7 +38,7 @@ namespace Cylarel.Licensing.LicenseManager.Editors
             if (_validationParameters == null)
                 _validationParameters = new ValidationParameters
                                             {
-                                                ValidationIntervalType = ValidationIntervalType.Month,
+                                                ValidationIntervalType = ValidationIntervalType.Monthly,
                                                 NumberOfFailureAllowed = 2,
                                                 RepeatCount = 3
                                             };

@@ -39,5 +39,28 @@ namespace Cylarel.Licensing.LicenseManager.Properties
 				resourceCulture = value;
 			}
 		}
+		internal static string CryptoKeyName
+		{
+			get
+			{
+				return Manager.GetString("CryptoKeyName", resourceCulture);
+			}
+		}
+
+		internal static string CryptoProviderName
+		{
+			get
+			{
+				return Manager.GetString("CryptoProviderName", resourceCulture);
+			}
+		}
+
+		internal static string DefaultCryptoKeyName
+		{
+			get
+			{
+				return Manager.GetString("DefaultCryptoKeyName", resourceCulture);
+			}
+		}
 	}
 }

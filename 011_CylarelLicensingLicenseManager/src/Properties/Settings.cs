@@ -186,10 +186,10 @@ namespace Cylarel.Licensing.LicenseManager.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
-        public string SearchCustomers {
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
+        public int SearchCustomers {
             get {
-                return ((string)(this["SearchCustomers"]));
+                return ((int)(this["SearchCustomers"]));
             }
             set {
                 this["SearchCustomers"] = value;

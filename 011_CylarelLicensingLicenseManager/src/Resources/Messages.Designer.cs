@@ -805,6 +805,18 @@ namespace Cylarel.Licensing.LicenseManager.Resources
                 return ResourceMgr.GetString("query_error", resourceCulture);
             }
         }
+        
+        internal static string save_error {
+            get {
+                return ResourceMgr.GetString("save_error", resourceCulture);
+            }
+        }
+        
+        internal static string short_date {
+            get {
+                return ResourceMgr.GetString("short_date", resourceCulture);
+            }
+        }
     }
 }
 

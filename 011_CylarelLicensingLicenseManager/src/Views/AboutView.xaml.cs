@@ -35,16 +35,16 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     CopyrightText.Text = copyright.Copyright;
                 }
 
-                ClearKeysButton.IsEnabled = !MainWindow.ActivationState.IsEvaluation;
-                DeactivateButton.IsEnabled = !MainWindow.ActivationState.IsEvaluation;
+                ClearKeysButton.IsEnabled = !MainWindow.LicenseStatus.IsEvaluation;
+                DeactivateButton.IsEnabled = !MainWindow.LicenseStatus.IsEvaluation;
                 try
                 {
                     // An empty value leaves the customer line blank; decryption or parse errors
                     // are reported, and UpdateView still runs.
-                    string customerInfo = MainWindow.CurrentProduct.GetCustomValue(Constants.CustomKey_CustomerInfo);
+                    string customerInfo = MainWindow.License.GetCustomValue(Constants.CustomKey_CustomerInfo);
                     if (!string.IsNullOrEmpty(customerInfo))
                     {
-                        XmlDocument xmlDocument = MainWindow.CurrentProduct.DecryptCustomerInfo(customerInfo);
+                        XmlDocument xmlDocument = MainWindow.License.DecryptCustomerInfo(customerInfo);
                         var customerFirstName = xmlDocument.DocumentElement.GetAttribute(CustomerInfo.XmlAttribute_FirstName);
                         var customerLastName = xmlDocument.DocumentElement.GetAttribute(CustomerInfo.XmlAttribute_LastName);
                         var customerCompany = xmlDocument.DocumentElement.GetAttribute(CustomerInfo.XmlAttribute_Company);
@@ -67,9 +67,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
         private void ResetButton_Clicked(object sender, RoutedEventArgs e)
         {
             // With no current product, the click does nothing.
-            if (MainWindow.CurrentProduct != null)
+            if (MainWindow.License != null)
             {
-                MainWindow.CurrentProduct.ClearUnlockKeys();
+                MainWindow.License.ClearUnlockKeys();
                 MessageBox.Show(Messages.ResourceText63, Messages.ResourceText48, MessageBoxButton.OK, MessageBoxImage.Information);
                 // The application closes right after clearing the keys, so this view is never
                 // refreshed.
@@ -84,9 +84,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
         {
             // Removes the stored activation data before switching to evaluation, then requires a
             // new activation.
-            MainWindow.CurrentProduct.RemoveCustomValue("ActivationData");
-            MainWindow.CurrentProduct.SwitchToEvaluation("Deactivated", "The product has been deactivated.");
-            MainWindow.CurrentProduct.ForceActivation();
+            MainWindow.License.RemoveCustomValue("ActivationData");
+            MainWindow.License.SwitchToEvaluation("Deactivated", "The product has been deactivated.");
+            MainWindow.License.ForceActivation();
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             try
             {
                 client.DeactivateProductCompleted += new EventHandler<Cylarel.Licensing.LicenseManager.ActivationWebService.DeactivateProductCompletedEventArgs>(ActivationClient_DeactivateProductCompleted);
-                client.DeactivateProductAsync(MainWindow.CurrentProduct.ProductID, MainWindow.CurrentProduct.ActivationKey);
+                client.DeactivateProductAsync(MainWindow.License.ProductID, MainWindow.License.ActivationKey);
             }
             catch (Exception exception)
             {
@@ -140,15 +140,15 @@ namespace Cylarel.Licensing.LicenseManager.Views
         {
             // A stored unlock key takes precedence: evaluation details are shown only when no key
             // is set.
-            if (!string.IsNullOrEmpty(MainWindow.CurrentProduct.UnlockKey))
+            if (!string.IsNullOrEmpty(MainWindow.License.UnlockKey))
             {
-                UnlockKeyText.Text = MainWindow.CurrentProduct.UnlockKey;
+                UnlockKeyText.Text = MainWindow.License.UnlockKey;
             }
-            else if (MainWindow.ActivationState.IsEvaluation)
+            else if (MainWindow.LicenseStatus.IsEvaluation)
             {
                 // TotalDays is fractional, and without an expiry date the current time is shown in
                 // its place.
-                UnlockKeyText.Text = string.Format(Messages.ResourceText36, MainWindow.EvaluationState.EvaluationTimeLeft.TotalDays, MainWindow.EvaluationState.ExpiryDate.HasValue ? MainWindow.EvaluationState.ExpiryDate.Value : DateTime.Now);
+                UnlockKeyText.Text = string.Format(Messages.ResourceText36, MainWindow.LicenseProperties2.EvaluationTimeLeft.TotalDays, MainWindow.LicenseProperties2.ExpiryDate.HasValue ? MainWindow.LicenseProperties2.ExpiryDate.Value : DateTime.Now);
                 ClearKeysButton.IsEnabled = false;
                 DeactivateButton.IsEnabled = false;
                 EvaluationText.Text = Constants.AboutView_Text_LicenseeEvaluation;
@@ -158,8 +158,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 UnlockKeyText.Text = string.Empty;
             }
 
-            EvaluationText.DataContext = MainWindow.EvaluationState;
-            StatusGrid.DataContext = MainWindow.ActivationState;
+            EvaluationText.DataContext = MainWindow.LicenseProperties2;
+            StatusGrid.DataContext = MainWindow.LicenseStatus;
         }
     }
 }

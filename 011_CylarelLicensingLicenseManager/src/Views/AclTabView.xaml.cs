@@ -27,8 +27,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
         /// </summary>
         internal void LoadData()
         {
-            var roleList = MainWindow.ServiceContext.RoleList;
-            var userList = MainWindow.ServiceContext.UserList;
+            var roleList = MainWindow.LocalData.RoleList;
+            var userList = MainWindow.LocalData.UserList;
         }
 
         internal override void SetupBindings()
@@ -38,7 +38,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // The tree shows the context's user list directly. Adding to or removing from that
                 // list is what makes a user appear in or leave the tree.
-                AclTree.ItemsSource = MainWindow.ServiceContext.UserList;
+                AclTree.ItemsSource = MainWindow.LocalData.UserList;
             }
             catch (Exception ex)
             {
@@ -80,8 +80,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 user.PasswordFormat = 1;
                 // The insert is only queued in the context and goes to the service with the next
                 // SaveChanges. The second line makes the user show in the tree.
-                MainWindow.ServiceContext.AddToUserName(user);
-                MainWindow.ServiceContext.UserList.Add(user);
+                MainWindow.LocalData.AddToUserName(user);
+                MainWindow.LocalData.UserList.Add(user);
                 // Forces layout so the tree has a row for the new user before NavigateToItem looks
                 // for it.
                 AclTree.UpdateLayout();
@@ -91,7 +91,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void AclUpdateCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = MainWindow != null && MainWindow.ServiceContext != null;
+            e.CanExecute = MainWindow != null && MainWindow.LocalData != null;
         }
 
         private void ChangeUserPassExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -115,7 +115,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // This must run before the salt is replaced below, because the hash is computed
                 // with the user's current salt.
-                string oldHash = MainWindow.PasswordHasher.HashPassword(window.OldPassword, user, MainWindow.Settings.DataServiceValidationKey);
+                string oldHash = MainWindow.Processor2.ComputeUserToken(window.OldPassword, user, MainWindow.AppSettings.DataServiceValidationKey);
                 accepted = oldHash == user.Password;
             }
 
@@ -142,15 +142,15 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // The salt is set before hashing because HashPassword receives the user.
                 user.Salt = Utilities.CreateSalt(5);
-                user.Password = MainWindow.PasswordHasher.HashPassword(window.NewPassword, user, MainWindow.Settings.DataServiceValidationKey);
+                user.Password = MainWindow.Processor2.ComputeUserToken(window.NewPassword, user, MainWindow.AppSettings.DataServiceValidationKey);
             }
 
             try
             {
-                MainWindow.ServiceContext.UpdateObject(user);
+                MainWindow.LocalData.UpdateObject(user);
                 // This sends every pending change in the context, including queued user adds,
                 // deletes and role links.
-                MainWindow.ServiceContext.SaveChanges();
+                MainWindow.LocalData.SaveChanges();
             }
             catch (Exception ex)
             {
@@ -160,7 +160,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void ChangeUserPassCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = MainWindow != null && MainWindow.ServiceContext != null && CurrentSelection != null;
+            e.CanExecute = MainWindow != null && MainWindow.LocalData != null && CurrentSelection != null;
         }
 
         private void AclDeleteExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -197,13 +197,13 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 // users, deleting index 2 leaves a count of 2, so index 1 is shown. Deleting the
                 // only user gives -1 and no selection. The delete is only queued until
                 // SaveChanges.
-                int index = MainWindow.ServiceContext.UserList.IndexOf(user);
-                MainWindow.ServiceContext.UserList.Remove(user);
-                MainWindow.ServiceContext.DeleteObject(user);
-                if (index >= MainWindow.ServiceContext.UserList.Count)
+                int index = MainWindow.LocalData.UserList.IndexOf(user);
+                MainWindow.LocalData.UserList.Remove(user);
+                MainWindow.LocalData.DeleteObject(user);
+                if (index >= MainWindow.LocalData.UserList.Count)
                     index--;
                 if (index >= 0)
-                    nextItem = MainWindow.ServiceContext.UserList[index];
+                    nextItem = MainWindow.LocalData.UserList[index];
             }
             ShowItem(nextItem);
         }

@@ -112,7 +112,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 {
                     indexComboBox.IsEnabled = true;
                     // The version's provider is the fallback passed with the entry's text.
-                    cryptoSettings.CryptoProvider = NumberConverter.GetInteger(SelectedCryptoProvider.CustomValue, version.CryptoProvider);
+                    cryptoSettings.CryptoProvider = ResourceLoader.GetInteger(SelectedCryptoProvider.CustomValue, version.CryptoProvider);
                 }
                 else
                 {
@@ -138,7 +138,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                             ? version.CryptoProvider
                             : cryptoSettings.CryptoProvider;
 
-            string cryptoKey = MainWindow.CryptoService.GenerateKey(keyId);
+            string cryptoKey = MainWindow.Processor2.GetLicenseTypeName(keyId);
             // Relies on a selected key name, because the generate button is enabled only while one
             // is selected.
             SelectedCryptoKeyName.CustomValue = cryptoKey;
@@ -151,7 +151,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             int keyId = SelectedCryptoProvider == null || indexComboBox.SelectedIndex < 0
                             ? version.CryptoProvider
                             : cryptoSettings.CryptoProvider;
-            var text = MainWindow.CryptoService.GenerateKey(keyId);
+            var text = MainWindow.Processor2.GetLicenseTypeName(keyId);
             var cryptoKeyName = getNextNameAndCreateCustomValue(Strings.CryptoKeyName, text).Name;
             cryptoSettings.CryptoKeyName = cryptoKeyName;
         }
@@ -182,7 +182,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             result.CustomValue = secret;
             // Adding the entry to the license type puts it into CustomValues, so the next name
             // search counts it.
-            MainWindow.DataManager.AddCustomValueToLicenseType(SelectedLicenseType, result);
+            MainWindow.LocalData.AddCustomValueToLicenseType(SelectedLicenseType, result);
 
             return result;
         }

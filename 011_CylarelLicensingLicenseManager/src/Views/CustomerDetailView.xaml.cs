@@ -8,6 +8,7 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
 
+using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.DataServices;
 using Telerik.Windows.Data;
 
@@ -140,11 +141,11 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 try
                 {
-                    _dataSource.DataServiceContext = MainWindow.LocalContext as DataServiceContext;
+                    _dataSource.DataServiceContext = MainWindow.LocalData as DataServiceContext;
                     // The page size is taken from the TopSales setting.
-                    _dataSource.PageSize = MainWindow.Settings.TopSales;
+                    _dataSource.PageSize = MainWindow.AppSettings.TopSales;
 
-                    EmailConfigCombo.ItemsSource = MainWindow.LocalContext.EmailList;
+                    EmailConfigCombo.ItemsSource = MainWindow.LocalData.EmailList;
                 }
                 catch (Exception ex)
                 {
@@ -218,7 +219,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 			if (purchase != null)
 			{
 				IsLoading = true;
-				MainWindow.LicenseGenerator.RefreshLicenseType(MainWindow.LocalContext, purchase, true);
+				MainWindow.Processor2.UpdatePurchaseStatus(MainWindow.LocalData, purchase, true);
 				IsLoading = false;
 			}
 		}
@@ -258,11 +259,11 @@ namespace Cylarel.Licensing.LicenseManager.Views
 					{
 						if (purchase.Customer == null)
 						{
-							MainWindow.LocalContext.LoadProperty(purchase, "Customer");
+							MainWindow.LocalData.LoadProperty(purchase, "Customer");
 
-                            MainWindow.LocalContext.ResolvePurchaseParents(purchase);
+                            MainWindow.LocalData.ResolvePurchaseParents(purchase);
 
-                            purchase.ReadActivationCount(MainWindow.LocalContext);
+                            purchase.ReadActivationCount(MainWindow.LocalData);
 						}
 					}
 
@@ -383,9 +384,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
 			Customer customer = this.DataContext as Customer;
 
-			Purchase sale = MainWindow.LocalContext.AddSaleToCustomer(customer, licenseType, MainWindow.LocalSettings);
+			Purchase sale = MainWindow.LocalData.AddSaleToCustomer(customer, licenseType, MainWindow.ServiceUser);
 
-			MainWindow.LicenseGenerator.RefreshLicenseType(MainWindow.LocalContext, sale, false);
+			MainWindow.Processor2.UpdatePurchaseStatus(MainWindow.LocalData, sale, false);
 
 			// The customer is passed by ref, and the dialog may replace it. The submit uses the
 			// returned instance.
@@ -429,35 +430,35 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
 				// Child rows are deleted explicitly only for sales that are new in the local
 				// context.
-				if (MainWindow.LocalContext.IsNew(sale))
+				if (MainWindow.LocalData.IsNew(sale))
 				{
 					foreach (LicenseRule rule in sale.LicenseRule)
 					{
-						MainWindow.LocalContext.DeleteObject(rule);
+						MainWindow.LocalData.DeleteObject(rule);
 					}
 					sale.LicenseRule.Clear();
 
 					foreach (LicenseCustomValue cv in sale.LicenseCustomValue)
 					{
-						MainWindow.LocalContext.DeleteObject(cv);
+						MainWindow.LocalData.DeleteObject(cv);
 					}
 					sale.LicenseCustomValue.Clear();
 
 					foreach (Activations activation in sale.Activations)
 					{
-						MainWindow.LocalContext.DeleteObject(activation);
+						MainWindow.LocalData.DeleteObject(activation);
 					}
 					sale.Activations.Clear();
 				}
 
 				#endregion Delete related objects
 
-				MainWindow.LocalContext.DeleteObject(sale);
+				MainWindow.LocalData.DeleteObject(sale);
 
 			}
 
 			// Save changes
-			MainWindow.SaveChanges();
+			MainWindow.SaveAllChanges();
 
 			// SaveChanges runs first. The submit and reload then refresh the grid for this
 			// customer.
@@ -522,12 +523,12 @@ namespace Cylarel.Licensing.LicenseManager.Views
 				// operation expects.
 				object[] parameters = new object[]
 				{
-					MainWindow.LicenseGenerator,
+					MainWindow.Processor2,
 					emailConfig,
 					licenseType,
 					customer,
 					purchaseList,
-					MainWindow.Settings.EMailSendTimeout
+					MainWindow.AppSettings.EMailSendTimeout
 				};
 				OperationInvoker.InvokeOperation("SendCustomerNotifyEMail", parameters, new OperationCallback(SendMailCompleted));
 			}
@@ -548,8 +549,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
 		private void SynchronizeSalesCommandExecuted(object sender, ExecutedRoutedEventArgs e)
 		{
 			SyncParameters parameters = new SyncParameters();
-			parameters.LocalContext = MainWindow.LocalContext;
-			parameters.RemoteContext = MainWindow.RemoteContext;
+			parameters.LocalContext = MainWindow.LocalData;
+			parameters.RemoteContext = MainWindow.RemoteData;
 
 			if (parameters.LocalContext != null && parameters.RemoteContext != null)
 			{
@@ -568,7 +569,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 		{
 			foreach (Purchase sale in PurchaseGrid.SelectedItems)
 			{
-				MainWindow.LicenseGenerator.RefreshLicenseType(parameters.LocalContext, sale, true);
+				MainWindow.Processor2.UpdatePurchaseStatus(parameters.LocalContext, sale, true);
 				Purchase localPurchase = sale.Clone();
 				localCustomer.Purchase.Add(localPurchase);
 			}
@@ -592,7 +593,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 							// The remote purchase gets the local license type before the refresh,
 							// so both sides are generated against the same type.
 							remotePurchase.LicenseType = sale.LicenseType;
-							MainWindow.LicenseGenerator.RefreshLicenseType(parameters.RemoteContext, remotePurchase, true);
+							MainWindow.Processor2.UpdatePurchaseStatus(parameters.RemoteContext, remotePurchase, true);
 							Purchase remoteCopy = remotePurchase.Clone();
 							remoteCustomer.Purchase.Add(remoteCopy);
 						}
@@ -637,8 +638,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
 		{
             // Needs a configured remote data service URI and a security grant, besides a customer.
             e.CanExecute = this.DataContext != null &&
-                    MainWindow != null && MainWindow.Security != null &&
-                    MainWindow.Security.IsMethodAllowed && !String.IsNullOrWhiteSpace(Properties.Settings.Default.RemoteDataServiceUri);
+                    MainWindow != null && MainWindow.LicenseStatus != null &&
+                    MainWindow.LicenseStatus.IsMethodAllowed && !String.IsNullOrWhiteSpace(Properties.Settings.Default.RemoteDataServiceUri);
 		}
 
 		#endregion Base handlers
@@ -647,7 +648,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
 		private void AddPurchaseCommandExecuted(object sender, ExecutedRoutedEventArgs e)
 		{
-			Customer customer = MainWindow.LocalContext.CreateCustomer();
+			Customer customer = MainWindow.LocalData.CreateCustomer();
 			Purchase selPurchase = PurchaseGrid.SelectedItem as Purchase;
 
 			bool? dialogResult = LicenseControlFactory.ShowSaleDialog(ref customer, null, selPurchase, MainWindow, false, true, this.DataContext as Customer);
@@ -691,7 +692,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 			// Every selected sale is upgraded from the license type of SelectedItem alone, and its
 			// formats decide which rules are carried over.
 			LicenseType fromLicenseType = ((Purchase)PurchaseGrid.SelectedItem).LicenseType;
-			LicenseType selectedLicenseType = MainWindow.LocalContext.GetLicenseTypeForUpgrade(fromLicenseType.Version.Product, fromLicenseType);
+			LicenseType selectedLicenseType = MainWindow.LocalData.GetLicenseTypeForUpgrade(fromLicenseType.Version.Product, fromLicenseType);
 
 			SelectLicenseTypeWindow selectLiceneType = new SelectLicenseTypeWindow();
 			selectLiceneType.Title = Messages.ResourceText66 + "]" + Messages.ResourceText74;
@@ -724,10 +725,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     {
                         // Both license types are fully loaded unless they are new. A failure is
                         // reported, and the upgrade goes on with what is loaded.
-                        if (!MainWindow.LocalContext.IsNew(fromLicenseType))
+                        if (!MainWindow.LocalData.IsNew(fromLicenseType))
                         {
-                            MainWindow.LocalContext.LoadContextObjectList(fromLicenseType);
-                            MainWindow.LocalContext.ResolveLicenseTypeParents(fromLicenseType);
+                            MainWindow.LocalData.LoadContextObjectList(fromLicenseType);
+                            MainWindow.LocalData.ResolveLicenseTypeParents(fromLicenseType);
                         }
                     }
                     catch (Exception logException)
@@ -736,10 +737,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     }
                     try
                     {
-                        if (!MainWindow.LocalContext.IsNew(selectedLicenseType))
+                        if (!MainWindow.LocalData.IsNew(selectedLicenseType))
                         {
-                            MainWindow.LocalContext.LoadContextObjectList(selectedLicenseType);
-                            MainWindow.LocalContext.ResolveLicenseTypeParents(selectedLicenseType);
+                            MainWindow.LocalData.LoadContextObjectList(selectedLicenseType);
+                            MainWindow.LocalData.ResolveLicenseTypeParents(selectedLicenseType);
                         }
                     }
                     catch (Exception logException)
@@ -749,9 +750,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                     foreach (Purchase purchase in upgradeTo.SaleList)
                     {
-                        Purchase newPurchase = MainWindow.LocalContext.AddSaleToCustomer(customer, selectedLicenseType, MainWindow.LocalSettings);
-                        MainWindow.LicenseGenerator.RefreshLicenseType(MainWindow.LocalContext, newPurchase, false);
-                        MainWindow.LocalContext.AddSaleToDataContext(customer, selectedLicenseType, newPurchase);
+                        Purchase newPurchase = MainWindow.LocalData.AddSaleToCustomer(customer, selectedLicenseType, MainWindow.ServiceUser);
+                        MainWindow.Processor2.UpdatePurchaseStatus(MainWindow.LocalData, newPurchase, false);
+                        MainWindow.LocalData.AddSaleToDataContext(customer, selectedLicenseType, newPurchase);
 
                         foreach (LicenseFormat format in fromLicenseType.LicenseFormat)
                         {
@@ -761,7 +762,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                             // new type's own default.
                             if (!String.IsNullOrEmpty(oldValue) && oldValue != format.DefaultValue)
                             {
-                                newPurchase.SetRule(format.Attribute, oldValue, MainWindow.LocalContext);
+                                newPurchase.SetRule(format.Attribute, oldValue, MainWindow.LocalData);
                             }
                         }
 
@@ -782,21 +783,21 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         // rules and custom values.
                         if (isKeyBased)
                         {
-                            string ruleValue = MainWindow.LicenseGenerator.getKeyForPurchase(selectedLicenseType, newPurchase);
-                            newPurchase.SetRule(LicenseRule.CUSTOM_KEY_RULE, ruleValue, MainWindow.LocalContext);
+                            string ruleValue = MainWindow.Processor2.GetPurchaseLicenseText(selectedLicenseType, newPurchase);
+                            newPurchase.SetRule(LicenseRule.CUSTOM_KEY_RULE, ruleValue, MainWindow.LocalData);
                         }
                     }
 
                     // The new sales are saved before the old ones are removed. The removals are
                     // only submitted by the SubmitAndReload below.
-                    MainWindow.SaveChanges();
+                    MainWindow.SaveAllChanges();
 
                     if (upgradeTo.DeleteOldLicense)
                     {
                         foreach (Purchase purchase in upgradeTo.SaleList)
                         {
                             customer.Purchase.Remove(purchase);
-                            MainWindow.LocalContext.DeleteObject(purchase);
+                            MainWindow.LocalData.DeleteObject(purchase);
                         }
                     }
 
@@ -824,7 +825,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 					salesList.Add(sale);
 				}
 
-				XmlDocument document = MainWindow.LicenseGenerator.CreateXmlForCustomizationScript(licenseType, customer, salesList);
+				XmlDocument document = MainWindow.Processor2.CreateLicenseXml(licenseType, customer, salesList);
 
 				StringBuilder sb = new StringBuilder();
 				// One attribute per line with two-space indentation, for reading in the text
@@ -869,7 +870,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 						purchaseList.Add(purchase);
 					}
 
-					string text = MainWindow.LicenseGenerator.GenerateCustomerNofityEMailContent(emailConfig, licenseType, customer, purchaseList);
+					string text = MainWindow.Processor2.BuildLicenseEmail(emailConfig, licenseType, customer, purchaseList);
 
 					// A null result shows no window.
 					if (text != null)

@@ -12,10 +12,8 @@ using Telerik.Windows.Controls.DataServices;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
-using Telerik.Windows.Input;
 using System.Windows.Threading;
 using Cylarel.Licensing.Common;
-using Telerik.Windows.Controls.Input;
 
 namespace Cylarel.Licensing.LicenseManager.Views
 {

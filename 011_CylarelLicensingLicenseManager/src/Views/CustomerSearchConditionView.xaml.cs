@@ -23,8 +23,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 try
                 {
-                    this.productComboBox.ItemsSource = MainWindow.DataContext.Products;
-                    this.userComboBox.ItemsSource = MainWindow.DataContext.UserList;
+                    this.productComboBox.ItemsSource = MainWindow.LocalData.Products;
+                    this.userComboBox.ItemsSource = MainWindow.LocalData.UserList;
                 }
                 catch (Exception er)
                 {

@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using Telerik.Windows;
 using Telerik.Windows.Controls;
 using Cylarel.Licensing.Common;
-using Cylarel.Licensing.Common.DataModel;
 using Cylarel.Licensing.DataServiceClient;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
 using Cylarel.Licensing.LicenseManager.Resources;
@@ -20,7 +19,6 @@ using Cylarel.Logger;
 using Cylarel.Licensing.LicenseManager.GuiSettings;
 using System.Windows.Automation;
 using Cylarel.Licensing.LicenseManager.Windows;
-using Cylarel.Licensing.DataServiceClient.WCFDataService;
 
 namespace Cylarel.Licensing.LicenseManager.Views
 {
@@ -509,7 +507,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 RadTreeViewItem rtvi = this.TreeView.ContainerFromItemRecursive(search);
                 rtvi.IsExpanded = true;
 
-                this.Navigator.SearchCalled(customerList[0]);
+                this.Navigator.SelectItemWhenReady(customerList[0]);
             }
         }
 
@@ -551,9 +549,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 Customer customer = o as Customer;
                 if (customer != null)
                 {
-                    // Only a stop-list entry for this customer with Value true excludes it.
-                    // Entries with Value false have no effect.
-                    EmailStopList es = this.MainWindow.LocalData.EmailStopList.Where(stop => stop.CustomerID == customer.CustomerID && stop.Value == true).FirstOrDefault();
+                    // A stop-list entry for this customer excludes it.
+                    EmailStopList es = this.MainWindow.LocalData.EmailStopList.Where(stop => stop.CustomerID == customer.CustomerID).FirstOrDefault();
                     if (es == null)
                     {
                         CustomerPurchases cp = new CustomerPurchases();
@@ -578,7 +575,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                                         // none loaded yet.
                                         if (p.LicenseRule.Count == 0)
                                         {
-                                            this.MainWindow.Processor2.LoadPurchaseRules(this.MainWindow.LocalData, p, true);
+                                            this.MainWindow.Processor2.UpdatePurchaseStatus(this.MainWindow.LocalData, p, true);
                                         }
 
                                         cp.PurchaseList.Add(p);
@@ -613,7 +610,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 int i = 0;
                 foreach (CustomerPurchases cp in sendList)
                 {
-                    this.MainWindow.Processor2.SendEmailWithPasswords(config, null, cp.Customer, cp.PurchaseList, this.MainWindow.AppSettings.EMailSendTimeout);
+                    this.MainWindow.Processor2.SendLicenseEmail(config, null, cp.Customer, cp.PurchaseList, this.MainWindow.AppSettings.EMailSendTimeout);
 
                     i++;
 

@@ -59,7 +59,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 try 
                 {
-                    countryComboBox.ItemsSource = MainWindow.DataService.CountryList;
+                    countryComboBox.ItemsSource = MainWindow.LocalData.CountryList;
                 }
                 catch (Exception exp)
                 {
@@ -92,7 +92,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // Regions are fetched only when the collection is empty. A country with no regions is
             // queried on every selection.
             if (addedCountry.CountryRegion.Count == 0)
-                MainWindow.DataService.LoadProperty(addedCountry, "CountryRegion");
+                MainWindow.LocalData.LoadProperty(addedCountry, "CountryRegion");
             // bind region's ComboBox to current country's regions
             ICollectionView countryRegionsView = CollectionViewSource.GetDefaultView(addedCountry.CountryRegion);
 

@@ -63,7 +63,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         {
             var email = this.DataContext as EMailConfig;
 
-            this.MainWindow.DataAdapter.AddAttachmentToEMail(email);
+            this.MainWindow.LocalData.AddAttachmentToEMail(email);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 email.Attachments.Remove(attachment);
 
                 // Delete the attachment
-                this.MainWindow.DataAdapter.DeleteObject(attachment);
+                this.MainWindow.LocalData.DeleteObject(attachment);
             }
         }
 

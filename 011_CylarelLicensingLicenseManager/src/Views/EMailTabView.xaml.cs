@@ -11,7 +11,6 @@ using System.Xml.Linq;
 using Cylarel.Licensing.Common;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
 using Cylarel.Licensing.LicenseManager.Resources;
-using Cylarel.Licensing.LicenseManager.ViewModels;
 using Telerik.Windows.Controls;
 using System.Windows.Controls;
 
@@ -49,7 +48,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
             try
             {
-                this.EmailTree.ItemsSource = this.MainWindow.DataAdapter.EmailList;
+                this.EmailTree.ItemsSource = this.MainWindow.LocalData.EmailList;
             }
             catch (Exception ex)
             {
@@ -84,9 +83,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
         /// </summary>
         private void AddEMailConfigCommandHandler(object sender, ExecutedRoutedEventArgs e)
         {
-            EMailConfig newEMailConfig = this.MainWindow.DataAdapter.AddEMailConfig();
+            EMailConfig newEMailConfig = this.MainWindow.LocalData.AddEMailConfig();
             newEMailConfig.Name = LicenseManager.Resources.Labels.NewEmailConfig;
-            this.MainWindow.DataAdapter.EmailList.Add(newEMailConfig);
+            this.MainWindow.LocalData.EmailList.Add(newEMailConfig);
             this.EmailTree.UpdateLayout();
             this.NavigateToItem(newEMailConfig);
         }
@@ -96,7 +95,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         /// </summary>
         private void CanExecuteAddEMailConfigCommandHandler(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.DataAdapter != null)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null)
             {
                 e.CanExecute = true;
             }
@@ -136,11 +135,11 @@ namespace Cylarel.Licensing.LicenseManager.Views
         private void CanExecuteCopyEMailConfigCommandHandler(object sender, CanExecuteRoutedEventArgs e)
         {
             if (this.MainWindow != null
-                && this.MainWindow.ServiceConnection != null
+                && this.MainWindow.LocalData != null
                 && this.EmailTree != null
                 && this.EmailTree.SelectedItem != null)
             {
-                e.CanExecute = !this.MainWindow.DataService.IsEvaluation;
+                e.CanExecute = !this.MainWindow.LicenseStatus.IsEvaluation;
             }
             else
             {
@@ -195,17 +194,17 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         {
                             // The index is read before removal so the neighbour can be found
                             // afterwards.
-                            int currentIndex = MainWindow.DataAdapter.EmailList.IndexOf(email);
-                            MainWindow.DataAdapter.EmailList.Remove(email);
-                            MainWindow.DataAdapter.DeleteObject(email);
-                            if (currentIndex >= MainWindow.DataAdapter.EmailList.Count)
+                            int currentIndex = MainWindow.LocalData.EmailList.IndexOf(email);
+                            MainWindow.LocalData.EmailList.Remove(email);
+                            MainWindow.LocalData.DeleteObject(email);
+                            if (currentIndex >= MainWindow.LocalData.EmailList.Count)
                             {
                                 currentIndex--;
                             }
 
                             if (currentIndex >= 0)
                             {
-                                nextObject = MainWindow.DataAdapter.EmailList[currentIndex];
+                                nextObject = MainWindow.LocalData.EmailList[currentIndex];
                             }
                         }
                         ShowItem(nextObject);
@@ -240,7 +239,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 {
                     // Created through the adapter first so attachments can be linked to it. It
                     // joins EmailList only once they are populated.
-                    EMailConfig email = this.MainWindow.DataAdapter.AddEMailConfig();
+                    EMailConfig email = this.MainWindow.LocalData.AddEMailConfig();
                     email.CopyFromXml(license);
                     // Replaces the copied name: a pasted name "Support" becomes the NewEmailConfig
                     // label followed by "Support". With no name attribute, the label alone is
@@ -249,10 +248,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                     foreach (var el in license.Elements(Labels.AttachmentElementName))
                     {
-                        var attachment = this.MainWindow.DataAdapter.AddAttachmentToEMail(email);
+                        var attachment = this.MainWindow.LocalData.AddAttachmentToEMail(email);
                         attachment.CopyFromXml(el);
                     }
-                    this.MainWindow.DataAdapter.EmailList.Add(email);
+                    this.MainWindow.LocalData.EmailList.Add(email);
                     this.EmailTree.UpdateLayout();
                     this.NavigateToItem(email);
                 }
@@ -268,10 +267,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
         private void CanExecutePasteEMailConfigCommandHandler(object sender, CanExecuteRoutedEventArgs e)
         {
             if (this.MainWindow != null
-                && this.MainWindow.DataService != null
+                && this.MainWindow.LicenseStatus != null
                 && this.EmailTree != null)
             {
-                e.CanExecute = !this.MainWindow.DataService.IsEvaluation;
+                e.CanExecute = !this.MainWindow.LicenseStatus.IsEvaluation;
             }
             else
             {

@@ -168,7 +168,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         }
                         else
                         {
-                            OwnerWindow.Message("Data string {0}: cannot create type, checking if this is assembly", name);
+                            OwnerWindow.Message("Data string {0}: cannot create type, checking if this is assembly", new object[] { name });
                         }
 
                     }
@@ -220,7 +220,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         private FrameworkElementFactory NumericField(string[] records, bool readOnly)
         {
             // Parts after the name are minimum, maximum and step, each read through
-            // NumberConverter.GetInteger. Missing parts give 0, Int32.MaxValue and 1, so
+            // ResourceLoader.GetInteger. Missing parts give 0, Int32.MaxValue and 1, so
             // "Numeric;1;10" allows 1 to 10 in steps of 1. Values are always whole numbers.
             FrameworkElementFactory factory = new FrameworkElementFactory(typeof(RadNumericUpDown));
             factory.SetValue(FrameworkElement.HeightProperty, 20.0);
@@ -230,7 +230,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
             if (records.Length > 1)
             {
-                factory.SetValue(RadNumericUpDown.MinimumProperty, (double)NumberConverter.GetInteger(records[1], 0));
+                factory.SetValue(RadNumericUpDown.MinimumProperty, (double)ResourceLoader.GetInteger(records[1], 0));
             }
             else
             {
@@ -238,7 +238,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             }
             if (records.Length > 2)
             {
-                factory.SetValue(RadNumericUpDown.MaximumProperty, (double) NumberConverter.GetInteger( records[2], Int32.MaxValue));
+                factory.SetValue(RadNumericUpDown.MaximumProperty, (double) ResourceLoader.GetInteger( records[2], Int32.MaxValue));
             }
             else
             {
@@ -247,7 +247,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
             if (records.Length > 3)
             {
-                factory.SetValue(RadNumericUpDown.SmallChangeProperty, (double) NumberConverter.GetInteger( records[3], 1));
+                factory.SetValue(RadNumericUpDown.SmallChangeProperty, (double) ResourceLoader.GetInteger( records[3], 1));
             }
             else
             {

@@ -6,7 +6,6 @@ using Cylarel.Licensing.CommonUI;
 using Cylarel.Licensing.DataServiceClient;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
 using Cylarel.Licensing.LicenseManager.Properties;
-using Cylarel.Licensing.LicenseManager.ViewModels;
 using Cylarel.Licensing.LicenseManager.Windows;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -53,7 +52,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             LicenseType licenseType = DataContext as LicenseType;
             string rowDefinitionHeight = GetRowsDefinition();
 
-            var currentItem = MainWindow.GuiSettings.LicenseTypeViewSettings
+            var currentItem = MainWindow.GuiConfig2.LicenseTypeViewSettings
                                            .Where(l => l.LicenseID == licenseType.LicenseID)
                                            .FirstOrDefault();
             if (currentItem == null)
@@ -62,7 +61,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 {
                     LicenseID = licenseType.LicenseID
                 };
-                MainWindow.GuiSettings.LicenseTypeViewSettings.Add(currentItem);
+                MainWindow.GuiConfig2.LicenseTypeViewSettings.Add(currentItem);
             }
             // The string comes from GetRowsDefinition. With the XAML rows unchanged it is
             // "Auto,*".
@@ -108,12 +107,12 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 }
                 else if (licenseRuleRadio.IsChecked.GetValueOrDefault(false))
                 {
-                    LicenseRuleCollection rules = MainWindow.LicenseRules;
+                    LicenseRuleCollection rules = MainWindow.Rules;
                     // The rule is looked up by the attribute "FirstName".
                     LicenseRuleDefinition rule = rules.Where(l => l.Attribute == "FirstName").FirstOrDefault();
                     LicenseRuleDefinition clonedRule = rule.Clone();
                     // The typed value is set on the object returned by Clone, not on the entry
-                    // held in MainWindow.LicenseRules.
+                    // held in MainWindow.Rules.
                     clonedRule.DefaultValue = ruleValueTextBox.Text;
 
                     condition.LicenseRules.Add(clonedRule);
@@ -164,7 +163,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             LicenseType currentLicenseType = DataContext as LicenseType;
             if (currentLicenseType != null)
             {
-                var lictenseTypeSettings = MainWindow.GuiSettings.LicenseTypeViewSettings
+                var lictenseTypeSettings = MainWindow.GuiConfig2.LicenseTypeViewSettings
                                            .Where(l => l.LicenseID == currentLicenseType.LicenseID)
                                            .FirstOrDefault();
                 if (lictenseTypeSettings != null)

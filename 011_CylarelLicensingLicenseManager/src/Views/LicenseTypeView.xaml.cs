@@ -46,9 +46,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
             this.IssuedKeyPanel.MainWindow = this.MainWindow;
 
-            SetValue(IsCustomValueAllowedProperty, this.MainWindow.Features.IsCustomValuesAllowed);
+            SetValue(IsCustomValueAllowedProperty, this.MainWindow.LicenseStatus.IsMethodAllowed);
 
-            this.RuleGrid.ItemsSource = this.MainWindow.DefaultRules;
+            this.RuleGrid.ItemsSource = this.MainWindow.Rules;
         }
 
         /// <summary>
@@ -64,9 +64,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
             LicenseFormat format = sender as LicenseFormat;
             if (cs != null || format != null)
             {
-                if (!this.MainWindow.GeneratorService.ApplyingChanges)
+                if (!this.MainWindow.LocalData.ApplyingChanges)
                 {
-                    this.MainWindow.GeneratorService.UpdateObject(sender);
+                    this.MainWindow.LocalData.UpdateObject(sender);
                 }
             }
         }
@@ -84,11 +84,11 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 try
                 {
-                    if (!MainWindow.GeneratorService.IsNew(licenseType))
+                    if (!MainWindow.LocalData.IsNew(licenseType))
                     {
                         this.IsLoading = true;                        
 
-                        this.MainWindow.GeneratorService.LoadContextObjectList(licenseType);
+                        this.MainWindow.LocalData.LoadContextObjectList(licenseType);
 
                         foreach (var customValue in licenseType.CustomValues)
                         {
@@ -112,7 +112,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                 // DefaultRules is shared across all license types, so every flag is reset before
                 // the flags for this type are set.
-                foreach (LicenseRuleDefinition ld in this.MainWindow.DefaultRules)
+                foreach (LicenseRuleDefinition ld in this.MainWindow.Rules)
                 {
                     ld.IsIncluded = false;
                 }
@@ -124,11 +124,11 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                 foreach (LicenseFormat format in licenseType.LicenseFormat)
                 {
-                    if (this.MainWindow.Features.IsLicenseRuleDefined(format.Attribute))
+                    if (this.MainWindow.Rules.Any(l => l.Attribute == format.Attribute))
                     {
                         // Any attribute the features define must have an entry in DefaultRules, or
                         // First throws.
-                        LicenseRuleDefinition loDefinition = this.MainWindow.DefaultRules.First(l => l.Attribute == format.Attribute);
+                        LicenseRuleDefinition loDefinition = this.MainWindow.Rules.First(l => l.Attribute == format.Attribute);
                         loDefinition.IsIncluded = true;
                     }
                     else
@@ -140,7 +140,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 foreach (LicenseFormat format in lstToRemove)
                 {
                     format.PropertyChanged -= DataPropertyChanged;
-                    this.MainWindow.GeneratorService.DeleteObject(format);
+                    this.MainWindow.LocalData.DeleteObject(format);
                     licenseType.LicenseFormat.Remove(format);
                 }
 
@@ -179,14 +179,14 @@ namespace Cylarel.Licensing.LicenseManager.Views
         {
             LicenseType licenseType = this.DataContext as LicenseType;
             if (licenseType != null
-                && this.MainWindow.Features.IsFeatureAvailable(this.MainWindow.GeneratorService, "CreateSaleEnterpriseInfo", false))
+                && this.MainWindow.DataOperations.ValidateEntitlementStrict(this.MainWindow.LocalData, "CreateSaleEnterpriseInfo", false))
             {
-                Customer customer = this.MainWindow.GeneratorService.CreateCustomer();
-                Purchase purchase = this.MainWindow.GeneratorService.AddSaleToCustomer(customer, licenseType, this.MainWindow.CurrentUser);
+                Customer customer = this.MainWindow.LocalData.CreateCustomer();
+                Purchase purchase = this.MainWindow.LocalData.AddSaleToCustomer(customer, licenseType, this.MainWindow.ServiceUser);
                 // Keys are generated before the dialog opens, so the dialog shows them.
                 // ShowPurchase runs only when the dialog reports a save, and it uses the customer
                 // the dialog returns by ref.
-                this.MainWindow.KeyGenerator.GenerateKeys(this.MainWindow.GeneratorService, purchase, false);
+                this.MainWindow.Processor2.UpdatePurchaseStatus(this.MainWindow.LocalData, purchase, false);
 
                 bool loResult = LicenseControlFactory.ShowSaleDialog(ref customer, licenseType, purchase, this.MainWindow, false, false, null);
                 if (loResult)
@@ -200,7 +200,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         {
             LicenseType licenseType = this.DataContext as LicenseType;
             if (licenseType != null
-                && this.MainWindow.Features.IsFeatureAvailable(this.MainWindow.GeneratorService, "ImportSaleEnterpriseInfo", false))
+                && this.MainWindow.DataOperations.ValidateEntitlementStrict(this.MainWindow.LocalData, "ImportSaleEnterpriseInfo", false))
             {
                 ImportSaleWindow importWindow = new ImportSaleWindow();
                 importWindow.Title = Messages.ResourceText45;
@@ -209,14 +209,14 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 bool? loResult = importWindow.ShowDialog();
                 if (loResult == true && importWindow.ImportedData != null)
                 {
-                    Customer customer = this.MainWindow.GeneratorService.CreateCustomer();
+                    Customer customer = this.MainWindow.LocalData.CreateCustomer();
                     // The root element fills the customer and its "Purchase" child fills the
                     // purchase. Keys are generated after both copies, so they use the imported
                     // data.
                     importWindow.ImportedData.CopyFromXml(customer, null, null, null, false);
-                    Purchase purchase = this.MainWindow.GeneratorService.AddSaleToCustomer(customer, licenseType, this.MainWindow.CurrentUser);
+                    Purchase purchase = this.MainWindow.LocalData.AddSaleToCustomer(customer, licenseType, this.MainWindow.ServiceUser);
                     importWindow.ImportedData.Element("Purchase").CopyFromXml(purchase, null, null, null, false);
-                    this.MainWindow.KeyGenerator.GenerateKeys(this.MainWindow.GeneratorService, purchase, false);
+                    this.MainWindow.Processor2.UpdatePurchaseStatus(this.MainWindow.LocalData, purchase, false);
 
                     bool lbSaved = LicenseControlFactory.ShowSaleDialog(ref customer, licenseType, purchase, this.MainWindow, false, false, null);
                     if (lbSaved)
@@ -265,7 +265,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 // collection the grid's selection comes from.
                 foreach (LicenseFormat format in FormatGrid.SelectedItems)
                 {
-                    LicenseRuleDefinition loDefinition = this.MainWindow.DefaultRules.First(l => l.Attribute == format.Attribute);
+                    LicenseRuleDefinition loDefinition = this.MainWindow.Rules.First(l => l.Attribute == format.Attribute);
                     loDefinition.IsIncluded = false;
                     toRemove.Add(format);
                 }
@@ -279,7 +279,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     format.PropertyChanged -= DataPropertyChanged;
                     lType.LicenseFormat.Remove(format);
 
-                    this.MainWindow.GeneratorService.DeleteObject(format);
+                    this.MainWindow.LocalData.DeleteObject(format);
                 }
                 
 
@@ -304,9 +304,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                 foreach (LicenseRuleDefinition definition in RuleGrid.SelectedItems)
                 {
-                    if (this.MainWindow.Features.IsLicenseRuleDefined(definition.Attribute))
+                    if (this.MainWindow.Rules.Any(l => l.Attribute == definition.Attribute))
                     {
-                        LicenseFormat format = this.MainWindow.GeneratorService.AddLicenseFormatToLicenseType(lType);
+                        LicenseFormat format = this.MainWindow.LocalData.AddLicenseFormatToLicenseType(lType);
                         definition.CopyToFormat(format);
                         definition.IsIncluded = true;
 
@@ -340,7 +340,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             LicenseType licenseType = this.DataContext as LicenseType;
             if (licenseType != null)
             {
-                if (this.MainWindow.Features.IsCustomValuesAllowed
+                if (this.MainWindow.LicenseStatus.IsMethodAllowed
                     && this.CustomValueGrid.SelectedItems.Count == 1)
                 {
                     CustomValueWindow valueWindow = new CustomValueWindow();
@@ -356,7 +356,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     if (loResult == true && !string.IsNullOrEmpty(newCustomValue.Name))
                     {
                         Utilities.CopyProperties(newCustomValue, customValue);
-                        this.MainWindow.GeneratorService.UpdateObject(customValue);
+                        this.MainWindow.LocalData.UpdateObject(customValue);
                     }
                 }
             }
@@ -386,17 +386,17 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     }
 
                     lCustomValue.Name = lsNewName;
-                    this.MainWindow.GeneratorService.AddCustomValueToLicenseType(licenseType, lCustomValue);
+                    this.MainWindow.LocalData.AddCustomValueToLicenseType(licenseType, lCustomValue);
                 }
                 else
                 {
                     String lsMessage = String.Format(Messages.ResourceText21, lCustomValue.Name);
-                    this.MainWindow.ShowError(lsMessage);
+                    this.MainWindow.Message(lsMessage);
                 }
             }
             else
             {
-                this.MainWindow.GeneratorService.AddCustomValueToLicenseType(licenseType, lCustomValue);
+                this.MainWindow.LocalData.AddCustomValueToLicenseType(licenseType, lCustomValue);
             }
 
             ICollectionView loView = CollectionViewSource.GetDefaultView(licenseType.CustomValues);
@@ -408,7 +408,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             LicenseType licenseType = this.DataContext as LicenseType;
             if (licenseType != null)
             {
-                if (this.MainWindow.Features.IsCustomValuesAllowed)
+                if (this.MainWindow.LicenseStatus.IsMethodAllowed)
                 {
                     CustomValueWindow valueWindow = new CustomValueWindow();
                     valueWindow.Owner = this.MainWindow;
@@ -457,14 +457,14 @@ namespace Cylarel.Licensing.LicenseManager.Views
             foreach (CustomValues customValue in toRemove)
             {
                 licenseType.CustomValues.Remove(customValue);
-                this.MainWindow.GeneratorService.DeleteObject(customValue);
+                this.MainWindow.LocalData.DeleteObject(customValue);
             }
 
             // Removal is saved right away, unlike other edits on this view, which wait for
             // ApplyChanges. SaveChanges is skipped when nothing was removed.
             if (toRemove.Count > 0)
             {
-                this.MainWindow.GeneratorService.SaveChanges();
+                this.MainWindow.LocalData.SaveChanges();
             }
 
             ICollectionView loView = CollectionViewSource.GetDefaultView(licenseType.CustomValues);
@@ -476,7 +476,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             LicenseType licenseType = this.DataContext as LicenseType;
             if (licenseType != null)
             {
-                if (this.MainWindow.Features.IsCustomValuesAllowed)
+                if (this.MainWindow.LicenseStatus.IsMethodAllowed)
                 {
                     this.RemoveCustomValues(licenseType, this.CustomValueGrid.SelectedItems, true);
                 }
@@ -489,7 +489,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             IDataObject clipboardObj = Clipboard.GetDataObject();
 
             if (licenseType != null
-                && this.MainWindow.Features.IsCustomValuesAllowed
+                && this.MainWindow.LicenseStatus.IsMethodAllowed
                 && clipboardObj != null)
             {
                 try
@@ -555,7 +555,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         {
             LicenseType licenseType = this.DataContext as LicenseType;
             if (licenseType != null
-                && this.MainWindow.Features.IsCustomValuesAllowed)
+                && this.MainWindow.LicenseStatus.IsMethodAllowed)
             {
                 CopyCustomValues(this.CustomValueGrid.SelectedItems);
                 this.CustomValueGrid.SelectedItems.Clear();
@@ -566,7 +566,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         {
             LicenseType licenseType = this.DataContext as LicenseType;
             if (licenseType != null
-                && this.MainWindow.Features.IsCustomValuesAllowed)
+                && this.MainWindow.LicenseStatus.IsMethodAllowed)
             {
                 CopyCustomValues(this.CustomValueGrid.SelectedItems);
                 // The copy is made before removal, while the selection still holds the items. A

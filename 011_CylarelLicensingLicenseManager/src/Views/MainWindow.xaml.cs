@@ -1,6 +1,5 @@
 using Cylarel.Licensing.CommonUI;
 using Cylarel.Licensing.DataExchange;
-using Cylarel.Licensing.DataExchange.v8;
 using Cylarel.Licensing.DataServiceClient;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
 using Cylarel.Licensing.LicenseManager.GuiSettings;
@@ -27,6 +26,11 @@ namespace Cylarel.Licensing.LicenseManager.Views
         /// Currently displayed data view.
         /// </summary>
         private DataViewBase m_currentDataView;
+
+        /// <summary>
+        /// Icon of the view.
+        /// </summary>
+        public System.Windows.Media.ImageSource IconImage { get; set; }
 
         /// <summary>
         /// Helper that selects items in the tree view.

@@ -107,7 +107,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // Any failure to read Products is passed to HandleGetObjectException, and the tree
                 // stays without items.
-                this.ProductTree.ItemsSource = this.MainWindow.DataServiceContext.Products;
+                this.ProductTree.ItemsSource = this.MainWindow.LocalData.Products;
             }
             catch (Exception exp)
             {
@@ -171,18 +171,18 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 {
                     //if we have property set, load that not the entire
                     noConnectionMessage = Messages.m_objProductClass;
-                    int amount = this.MainWindow.PermissionService.GetMaxItemCount("MaxProductVersions");
+                    int amount = this.MainWindow.DataOperations.GetQuota("MaxProductVersions");
                     if (amount == -1)
                     {
                         //load the property directly
-                        this.MainWindow.DataServiceContext.LoadProperty(product, "Version");
+                        this.MainWindow.LocalData.LoadProperty(product, "Version");
                     }
                     else
                     {
                         // A limit of -1 means no limit, and the whole Version property is loaded.
                         // Any other value loads at most that many versions, e.g. 3 loads the first
                         // three of a product with five.
-                        product.Version.Load(this.MainWindow.DataServiceContext.Version.Where(a => a.Product.ProductID == product.ProductID).Take(amount));
+                        product.Version.Load(this.MainWindow.LocalData.Version.Where(a => a.Product.ProductID == product.ProductID).Take(amount));
                     }
                     // The back-reference is set on every loaded version because the delete, update
                     // and paste code read version.Product to find the parent.
@@ -198,15 +198,15 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     if (version != null)
                     {
                         noConnectionMessage = Messages.m_objVersionClass;
-                        int amount = this.MainWindow.PermissionService.GetMaxItemCount("MaxVersionLicenses");
+                        int amount = this.MainWindow.DataOperations.GetQuota("MaxVersionLicenses");
                         if (amount == -1)
                         {
                             //load the property directly
-                            this.MainWindow.DataServiceContext.LoadProperty(version, "LicenseType");
+                            this.MainWindow.LocalData.LoadProperty(version, "LicenseType");
                         }
                         else
                         {
-                            version.LicenseType.Load(this.MainWindow.DataServiceContext.LicenseType.Where(a => a.Version.VersionID == version.VersionID).Take(amount));
+                            version.LicenseType.Load(this.MainWindow.LocalData.LicenseType.Where(a => a.Version.VersionID == version.VersionID).Take(amount));
                         }
 
                         // The back-reference is needed for the same reason: deleting a license
@@ -238,11 +238,11 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 this.OnMainTreeViewLoadOnDemandHandler(this.ProductTree, re);
             }
             //
-            LicenseType licenseType = this.MainWindow.DataServiceContext.AddLicenseTypeToVersion(version);
+            LicenseType licenseType = this.MainWindow.LocalData.AddLicenseTypeToVersion(version);
             licenseType.Name = Messages.m_defaultLicenseTypeName;
             try
             {
-                this.MainWindow.DataServiceContext.SaveChanges();
+                this.MainWindow.LocalData.SaveChanges();
             }
             catch (Exception exp)
             {
@@ -258,7 +258,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void AddLicenseTypeCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.DataServiceContext != null)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null)
             {
                 // WPF queries CanExecute again whenever focus or input changes, so this check can
                 // load a version's license types from the service just because the command was
@@ -273,7 +273,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 }
 
                 e.CanExecute = (version != null
-                    && this.MainWindow.PermissionService.CheckSystemAction(this.MainWindow.DataServiceContext, SystemAction.actionAddLicenseType, false));
+                    && this.MainWindow.DataOperations.ValidateEntitlementStrict(this.MainWindow.LocalData, SystemAction.actionAddLicenseType, false));
             }
             else
             {
@@ -291,7 +291,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void CreateSaleCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.DataServiceContext != null)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null)
             {
                 LicenseType licenseType = this.ProductTree.SelectedItem as LicenseType;
                 //check, whether the sub elements are loaded - if someone right clicks on an element
@@ -302,7 +302,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 }
 
                 e.CanExecute = (licenseType != null
-                    && this.MainWindow.PermissionService.CheckSystemAction(this.MainWindow.DataServiceContext, SystemAction.actionAddSale, false));
+                    && this.MainWindow.DataOperations.ValidateEntitlementStrict(this.MainWindow.LocalData, SystemAction.actionAddSale, false));
             }
             else
             {
@@ -315,23 +315,23 @@ namespace Cylarel.Licensing.LicenseManager.Views
         /// </summary>
         private void OnNewProductCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            if (this.MainWindow.PermissionService.CheckSystemAction(this.MainWindow.DataServiceContext, SystemAction.actionAddProduct))
+            if (this.MainWindow.DataOperations.ValidateEntitlement(this.MainWindow.LocalData, SystemAction.actionAddProduct))
             {
-                int productID = this.MainWindow.DataServiceContext.GetNextID("ProductID");
+                int productID = this.MainWindow.LocalData.GetNextID("ProductID");
                 Product newProduct = Product.CreateProduct(productID, Messages.m_defaultProductName);
-                this.MainWindow.DataServiceContext.AddToProduct(newProduct);
+                this.MainWindow.LocalData.AddToProduct(newProduct);
 
                 // Products is the tree's ItemsSource, set in SetupBindings. Adding to it makes the
                 // node appear, separately from AddToProduct registering it with the context.
-                this.MainWindow.DataServiceContext.Products.Add(newProduct);
+                this.MainWindow.LocalData.Products.Add(newProduct);
 
                 try
                 {
-                    this.MainWindow.DataServiceContext.SaveChanges();
+                    this.MainWindow.LocalData.SaveChanges();
 
-                    if (this.MainWindow.SystemInfo.IsEvaluation)
+                    if (this.MainWindow.LicenseStatus.IsEvaluation)
                     {
-                        this.MainWindow.CustomValueStore.SetCustomValue(CustomValueDefinition.ProductStore, "");
+                        this.MainWindow.License.SetCustomValue(CustomValueDefinition.ProductStore, "");
                     }
 
                     //force the treeview to layout
@@ -348,9 +348,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void OnNewProductCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.DataServiceContext != null)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null)
             {
-                e.CanExecute = this.MainWindow.PermissionService.CheckSystemAction(this.MainWindow.DataServiceContext, SystemAction.actionAddProduct, false);
+                e.CanExecute = this.MainWindow.DataOperations.ValidateEntitlementStrict(this.MainWindow.LocalData, SystemAction.actionAddProduct, false);
             }
             else
             {
@@ -378,14 +378,14 @@ namespace Cylarel.Licensing.LicenseManager.Views
             System.Version newVersion = new System.Version(nextMajor, 0, 0, 0);
 
             //the selected product is the product
-            Cylarel.Licensing.DataServiceClient.DataEntities.Version ver1 = this.MainWindow.DataServiceContext.AddVersionToProduct(product, newVersion, 2, 2, false, string.Empty);
+            Cylarel.Licensing.DataServiceClient.DataEntities.Version ver1 = this.MainWindow.LocalData.AddVersionToProduct(product, newVersion, 2, 2, false, string.Empty);
             // Keys are generated before SaveChanges so that they go out in the same save as the
             // new version.
-            this.MainWindow.LicenseOperations.GenerateAssemblyKeys(ver1);
+            this.MainWindow.Processor2.RegisterVersion(ver1);
 
             try
             {
-                this.MainWindow.DataServiceContext.SaveChanges();
+                this.MainWindow.LocalData.SaveChanges();
             }
             catch (Exception exp)
             {
@@ -394,9 +394,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
             // Evaluation mode writes ProductStore after creating a product, adding a version,
             // updating a version and importing. Keep these four places in step.
-            if (this.MainWindow.SystemInfo.IsEvaluation)
+            if (this.MainWindow.LicenseStatus.IsEvaluation)
             {
-                this.MainWindow.CustomValueStore.SetCustomValue(CustomValueDefinition.ProductStore, "");
+                this.MainWindow.License.SetCustomValue(CustomValueDefinition.ProductStore, "");
             }
 
             //force the treeview to layout
@@ -408,7 +408,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void AddSiblingCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.DataServiceContext != null)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null)
             {
                 Product product = this.ProductTree.SelectedItem as Product;
                 //check, whether the sub elements are loaded - if someone right clicks on an element
@@ -419,7 +419,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 }
 
                 e.CanExecute = (product != null
-                    && this.MainWindow.PermissionService.CheckSystemAction(this.MainWindow.DataServiceContext, SystemAction.actionAddVersion, false));
+                    && this.MainWindow.DataOperations.ValidateEntitlementStrict(this.MainWindow.LocalData, SystemAction.actionAddVersion, false));
             }
             else
             {
@@ -463,7 +463,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // Each type's related lists are loaded first because CopyLicenseType writes out
                 // its LicenseFormat and CustomValues collections.
-                this.MainWindow.DataServiceContext.LoadContextObjectList(t);
+                this.MainWindow.LocalData.LoadContextObjectList(t);
                 XElement lt = this.CopyLicenseType(t);
                 //
                 root.Add(lt);
@@ -474,10 +474,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void CopySelectedXmlToClipboardCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.DataServiceContext != null && this.MainWindow.SystemInfo != null)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null && this.MainWindow.LicenseStatus != null)
             {
                 Version version = this.ProductTree.SelectedItem as Version;
-                e.CanExecute = (!this.MainWindow.SystemInfo.IsEvaluation && version != null);
+                e.CanExecute = (!this.MainWindow.LicenseStatus.IsEvaluation && version != null);
             }
             else
             {
@@ -504,10 +504,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
         private void CopySelectedContentToClipboardCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             //get the version
-            if (this.MainWindow != null && this.MainWindow.SystemInfo != null)
+            if (this.MainWindow != null && this.MainWindow.LicenseStatus != null)
             {
                 Cylarel.Licensing.DataServiceClient.DataEntities.Version version = this.ProductTree.SelectedItem as Cylarel.Licensing.DataServiceClient.DataEntities.Version;
-                e.CanExecute = (!this.MainWindow.SystemInfo.IsEvaluation && version != null);
+                e.CanExecute = (!this.MainWindow.LicenseStatus.IsEvaluation && version != null);
             }
             else
             {
@@ -528,10 +528,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void CopySelectedLicenseTypeToClipboardCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.SystemInfo != null)
+            if (this.MainWindow != null && this.MainWindow.LicenseStatus != null)
             {
                 LicenseType licenseType = this.ProductTree.SelectedItem as LicenseType;
-                e.CanExecute = (!this.MainWindow.SystemInfo.IsEvaluation && licenseType != null);
+                e.CanExecute = (!this.MainWindow.LicenseStatus.IsEvaluation && licenseType != null);
             }
             else
             {
@@ -573,7 +573,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 fs.Close();
                 // The whole file is passed to CreateProtectedFile as one Base64 string.
                 string base64 = Convert.ToBase64String(content, 0, (int)fileInfo.Length);
-                XmlDocument protectedDoc = this.MainWindow.LicenseOperations.CreateProtectedFile(version, base64, true);
+                XmlDocument protectedDoc = this.MainWindow.Processor2.GenerateVersionDocument(version, base64, true);
                 //format the xml
                 StringBuilder sb = new StringBuilder();
                 StringWriter sw = new StringWriter(sb);
@@ -597,10 +597,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void ProtectFileCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.SystemInfo != null)
+            if (this.MainWindow != null && this.MainWindow.LicenseStatus != null)
             {
                 Version version = this.ProductTree.SelectedItem as Version;
-                e.CanExecute = (!this.MainWindow.SystemInfo.IsEvaluation && version != null);
+                e.CanExecute = (!this.MainWindow.LicenseStatus.IsEvaluation && version != null);
             }
             else
             {
@@ -678,26 +678,26 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         {
                             // The index is captured before the deletion. Once the item is gone
                             // from the list, the same index names the item that followed it.
-                            int index = this.MainWindow.DataServiceContext.Products.IndexOf(product);
-                            this.MainWindow.DataServiceContext.DeleteProduct(product);
+                            int index = this.MainWindow.LocalData.Products.IndexOf(product);
+                            this.MainWindow.LocalData.DeleteProduct(product);
 
                             // When the deleted product was last, step back one. Example: delete
                             // index 2 of 3, the count becomes 2, the index becomes 1. With no
                             // products left the index is -1, and ShowItem receives null.
-                            if (index >= this.MainWindow.DataServiceContext.Products.Count)
+                            if (index >= this.MainWindow.LocalData.Products.Count)
                             {
                                 index--;
                             }
                             if (index >= 0)
                             {
-                                parent = this.MainWindow.DataServiceContext.Products[index];
+                                parent = this.MainWindow.LocalData.Products[index];
                             }
                         }
                         else if (version != null)
                         {
                             product = version.Product;
                             int index = product.Version.IndexOf(version);
-                            this.MainWindow.DataServiceContext.DeleteVersion(product, version, true);
+                            this.MainWindow.LocalData.DeleteVersion(product, version, true);
 
                             // The same rule applies to versions, but an emptied product falls back
                             // to the product itself.
@@ -723,7 +723,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                             version.LicenseType.Remove(licenseType);
                             // DataServiceContext.DeleteObject only marks the entity. The delete
                             // request is sent by the next SaveChanges.
-                            this.MainWindow.DataServiceContext.DeleteObject(obj2);
+                            this.MainWindow.LocalData.DeleteObject(obj2);
                             if (index >= version.LicenseType.Count)
                             {
                                 index--;
@@ -789,7 +789,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             if (this.MainWindow != null && this.ProductTree != null)
             {
                 LicenseType licenseType = this.ProductTree.SelectedItem as LicenseType;
-                e.CanExecute = (licenseType != null && this.MainWindow.SystemInfo.IsMethodAllowed);
+                e.CanExecute = (licenseType != null && this.MainWindow.LicenseStatus.IsMethodAllowed);
             }
             else
             {
@@ -819,7 +819,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             if (this.MainWindow != null && this.ProductTree != null)
             {
                 LicenseType licenseType = this.ProductTree.SelectedItem as LicenseType;
-                e.CanExecute = (licenseType != null && this.MainWindow.SystemInfo.IsMethodAllowed);
+                e.CanExecute = (licenseType != null && this.MainWindow.LicenseStatus.IsMethodAllowed);
             }
             else
             {
@@ -876,7 +876,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         }
                     }
                     // All pasted license types go out in one SaveChanges.
-                    this.MainWindow.DataServiceContext.SaveChanges();
+                    this.MainWindow.LocalData.SaveChanges();
                     //force the treeview to layout
                     this.ProductTree.UpdateLayout();
                     //expand the node of the version
@@ -896,8 +896,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
         private void CopyFromClipboardCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             //get the license type
-            if (this.MainWindow != null && this.MainWindow.DataServiceContext != null
-                && this.MainWindow.SystemInfo != null && !this.MainWindow.SystemInfo.IsEvaluation)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null
+                && this.MainWindow.LicenseStatus != null && !this.MainWindow.LicenseStatus.IsEvaluation)
             {
                 Cylarel.Licensing.DataServiceClient.DataEntities.Version version = this.ProductTree.SelectedItem as Cylarel.Licensing.DataServiceClient.DataEntities.Version;
                 //check, whether the sub elements are loaded - if someone right clicks on an element
@@ -909,7 +909,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 //first get the clipboard
                 IDataObject iData = Clipboard.GetDataObject();
 
-                if (version != null && this.MainWindow.PermissionService.CheckSystemAction(this.MainWindow.DataServiceContext, SystemAction.actionAddLicenseType, false) && iData != null)
+                if (version != null && this.MainWindow.DataOperations.ValidateEntitlementStrict(this.MainWindow.LocalData, SystemAction.actionAddLicenseType, false) && iData != null)
                 {
                     string text = (string)iData.GetData(typeof(string));
                     try
@@ -959,10 +959,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
             if (MessageBox.Show(title, Messages.ResourceText48, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
             {
-                this.MainWindow.LicenseOperations.GenerateAssemblyKeys(version);
-                if (this.MainWindow.SystemInfo.IsEvaluation)
+                this.MainWindow.Processor2.RegisterVersion(version);
+                if (this.MainWindow.LicenseStatus.IsEvaluation)
                 {
-                    this.MainWindow.CustomValueStore.SetCustomValue(CustomValueDefinition.ProductStore, "");
+                    this.MainWindow.License.SetCustomValue(CustomValueDefinition.ProductStore, "");
                 }
             }
         }
@@ -997,10 +997,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // A cancelled dialog or an empty value ends the command without a query.
             if (result.HasValue && result.GetValueOrDefault() && !string.IsNullOrEmpty(rw.Value))
             {
-                int customerId = NumberConverter.GetInteger(rw.Value, -1);
+                int customerId = ResourceLoader.GetInteger(rw.Value, -1);
 
                 //get the customer with that id
-                var query = from c in this.MainWindow.DataServiceContext.Customer where c.CustomerID == customerId select c;
+                var query = from c in this.MainWindow.LocalData.Customer where c.CustomerID == customerId select c;
                 //now get the customer
                 Customer customer = query.FirstOrDefault<Customer>();
 
@@ -1067,17 +1067,17 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     CodeLanguage language = (CodeLanguage)Enum.Parse(typeof(CodeLanguage), (string)e.Parameter);
                     switch (language)
                     {
-                        case (CodeLanguage.Csharp):
+                        case (CodeLanguage.CSharp):
                             codeLanguage = Messages.m_csLabel;
                             break;
-                        case (CodeLanguage.VbNet):
+                        case (CodeLanguage.VisualBasic):
                             codeLanguage = Messages.m_vbLabel;
                             break;
-                        case (CodeLanguage.Managed_CPP):
+                        case (CodeLanguage.CPP):
                             codeLanguage = Messages.m_mgCLabel;
                             break;
                     }
-                    code = this.MainWindow.LicenseOperations.CreateCode(version, language);
+                    code = this.MainWindow.Processor2.GenerateValidationCode(version, language);
                 }
                 catch (Exception exp)
                 {
@@ -1153,7 +1153,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             if (result.HasValue && result.GetValueOrDefault() && (!string.IsNullOrEmpty(w.EnteredText)))
             {
                 //now the unlock key
-                UnlockKeyParams param = this.MainWindow.LicenseOperations.GenerateUnlockKeyParams(w.EnteredText, version);
+                Cylarel.Licensing.Operations.UnlockKeyParams param = this.MainWindow.Processor2.GetUnlockKeyParams(w.EnteredText, version);
                 UnlockKeyParamsWindow u = new UnlockKeyParamsWindow();
                 u.UnlockKey = w.EnteredText;
                 u.DataContext = param;
@@ -1187,7 +1187,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         /// </summary>
         private void ImportProductCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            if (this.MainWindow.PermissionService.CheckSystemAction(this.MainWindow.DataServiceContext, SystemAction.actionImportProduct))
+            if (this.MainWindow.DataOperations.ValidateEntitlement(this.MainWindow.LocalData, SystemAction.actionImportProduct))
             {
                 OpenFileDialog dialog = new OpenFileDialog();
                 dialog.Title = "Import product";
@@ -1202,32 +1202,32 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         {
                             StringReader sr = new StringReader((string)opResult.Data);
                             XElement productElement = XElement.Load(sr);
-                            int productID = this.MainWindow.DataServiceContext.GetNextID("ProductID");
+                            int productID = this.MainWindow.LocalData.GetNextID("ProductID");
                             Product product = Product.CreateProduct(productID, productElement.Attribute("Name").Value);
                             product.Company = productElement.Attribute("Company").Value;
-                            this.MainWindow.DataServiceContext.AddToProduct(product);
+                            this.MainWindow.LocalData.AddToProduct(product);
 
                             //create the version
                             XElement versionElement = productElement.Element("Version");
                             System.Version versionNumber = new System.Version(
-                                NumberConverter.GetInteger(versionElement.Attribute("Major").Value, 1),
-                                NumberConverter.GetInteger(versionElement.Attribute("Minor").Value, 0),
-                                NumberConverter.GetInteger(versionElement.Attribute("Build").Value, 0),
-                                NumberConverter.GetInteger(versionElement.Attribute("Revision").Value, 0));
+                                ResourceLoader.GetInteger(versionElement.Attribute("Major").Value, 1),
+                                ResourceLoader.GetInteger(versionElement.Attribute("Minor").Value, 0),
+                                ResourceLoader.GetInteger(versionElement.Attribute("Build").Value, 0),
+                                ResourceLoader.GetInteger(versionElement.Attribute("Revision").Value, 0));
                             // IsCompatible is true only for the exact text "True"
                             // (bool.TrueString). "true" in lower case gives false.
-                            Version version = this.MainWindow.DataServiceContext.AddVersionToProduct(product, versionNumber, 2, 2,
+                            Version version = this.MainWindow.LocalData.AddVersionToProduct(product, versionNumber, 2, 2,
                                 versionElement.Attribute("IsCompatible").Value == bool.TrueString,
                                 versionElement.Attribute("Description").Value);
                             version.AssemblyPublicKey = versionElement.Attribute("AssemblyPublicKey").Value;
-                            this.MainWindow.LicenseOperations.GenerateAssemblyKeys(version);
+                            this.MainWindow.Processor2.RegisterVersion(version);
 
-                            this.MainWindow.DataServiceContext.Products.Add(product);
-                            this.MainWindow.DataServiceContext.SaveChanges();
+                            this.MainWindow.LocalData.Products.Add(product);
+                            this.MainWindow.LocalData.SaveChanges();
 
-                            if (this.MainWindow.SystemInfo.IsEvaluation)
+                            if (this.MainWindow.LicenseStatus.IsEvaluation)
                             {
-                                this.MainWindow.CustomValueStore.SetCustomValue(CustomValueDefinition.ProductStore, "");
+                                this.MainWindow.License.SetCustomValue(CustomValueDefinition.ProductStore, "");
                             }
 
                             //force the treeview to layout
@@ -1262,9 +1262,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void ImportProductCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.DataServiceContext != null)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null)
             {
-                e.CanExecute = this.MainWindow.PermissionService.CheckSystemAction(this.MainWindow.DataServiceContext, SystemAction.actionImportProduct, false);
+                e.CanExecute = this.MainWindow.DataOperations.ValidateEntitlementStrict(this.MainWindow.LocalData, SystemAction.actionImportProduct, false);
             }
             else
             {
@@ -1282,7 +1282,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void ImportSaleCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.DataServiceContext != null)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null)
             {
                 LicenseType licenseType = this.ProductTree.SelectedItem as LicenseType;
                 //check, whether the sub elements are loaded - if someone right clicks on an element
@@ -1293,7 +1293,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 }
 
                 e.CanExecute = (licenseType != null
-                    && this.MainWindow.PermissionService.CheckSystemAction(this.MainWindow.DataServiceContext, SystemAction.actionImportSale, false));
+                    && this.MainWindow.DataOperations.ValidateEntitlementStrict(this.MainWindow.LocalData, SystemAction.actionImportSale, false));
             }
             else
             {
@@ -1339,10 +1339,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
         private void CopyXmlToClipboardCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            if (this.MainWindow != null && this.MainWindow.SystemInfo != null)
+            if (this.MainWindow != null && this.MainWindow.LicenseStatus != null)
             {
                 Cylarel.Licensing.DataServiceClient.DataEntities.Version version = this.ProductTree.SelectedItem as Cylarel.Licensing.DataServiceClient.DataEntities.Version;
-                e.CanExecute = (!this.MainWindow.SystemInfo.IsEvaluation && version != null);
+                e.CanExecute = (!this.MainWindow.LicenseStatus.IsEvaluation && version != null);
             }
             else
             {
@@ -1356,20 +1356,20 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
             this.ApplyChanges(true);
             //
-            MessageBoxResult result = this.MainWindow.SaveData(true);
+            MessageBoxResult result = this.MainWindow.ConfirmSaveChanges(true);
             // ApplyChanges runs first so the detail pane's pending edits are included in SaveData.
             // Cancel keeps the project open.
             if (result != MessageBoxResult.Cancel)
             {
                 this.ClearActiveView();
-                this.MainWindow.CloseProject();
+                this.MainWindow.RefreshData();
             }
         }
 
         private void SaveCommandCanExecuteHandler(object sender, CanExecuteRoutedEventArgs e)
         {
             //get the system dataservicecontext
-            if (this.MainWindow != null && this.MainWindow.DataServiceContext != null)
+            if (this.MainWindow != null && this.MainWindow.LocalData != null)
             {
                 e.CanExecute = true;
             }
@@ -1401,7 +1401,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         this.OnMainTreeViewLoadOnDemandHandler(this.ProductTree, re);
                     }
                     //
-                    LicenseType licenseType = this.MainWindow.DataServiceContext.AddLicenseTypeToVersion(version);
+                    LicenseType licenseType = this.MainWindow.LocalData.AddLicenseTypeToVersion(version);
                     //
                     //then copy the selected lt-xml element to it
                     selItem.CopyFromXml(licenseType, null, null, null, false);
@@ -1413,13 +1413,13 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         // values come from the LicenseRuleDefinition whose Attribute matches. A
                         // template format with no matching rule, or a FormatType the edition
                         // doesn't allow, is skipped without notice.
-                        if (this.MainWindow.PermissionService.IsEditionAllowed(xmlFormat.Attribute("FormatType").Value))
+                        if (this.MainWindow.DataOperations.HasFeature(xmlFormat.Attribute("FormatType").Value))
                         {
-                            LicenseRuleDefinition ruleDef = this.MainWindow.LicenseRuleCollection.Where(l => l.Attribute == xmlFormat.Attribute("Attribute").Value).FirstOrDefault();
+                            LicenseRuleDefinition ruleDef = this.MainWindow.Rules.Where(l => l.Attribute == xmlFormat.Attribute("Attribute").Value).FirstOrDefault();
                             if (ruleDef != null)
                             {
                                 //add the item
-                                LicenseFormat licenseFormat = this.MainWindow.DataServiceContext.AddLicenseFormatToLicenseType(licenseType);
+                                LicenseFormat licenseFormat = this.MainWindow.LocalData.AddLicenseFormatToLicenseType(licenseType);
                                 //set its format
                                 ruleDef.CopyToFormat(licenseFormat);
                             }
@@ -1431,16 +1431,16 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     {
                         // Custom values are added only when IsMethodAllowed is set. Otherwise the
                         // template's CustomValues elements are skipped entirely.
-                        if (this.MainWindow.PermissionService.IsMethodAllowed)
+                        if (this.MainWindow.LicenseStatus.IsMethodAllowed)
                         {
-                            CustomValues customValue = this.MainWindow.DataServiceContext.AddCustomValueToLicenseType(licenseType, xmlCustomValue.Attribute("Key").Value);
+                            CustomValues customValue = this.MainWindow.LocalData.AddCustomValueToLicenseType(licenseType, xmlCustomValue.Attribute("Key").Value);
                             //now set its content
                             xmlCustomValue.CopyFromXml(customValue, null, null, null, false);
                         }
                     }
 
 
-                    this.MainWindow.DataServiceContext.SaveChanges();
+                    this.MainWindow.LocalData.SaveChanges();
                     //force the treeview to layout
                     this.ProductTree.UpdateLayout();
                     //expand the node of the version
@@ -1514,7 +1514,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         /// </summary>
         private LicenseType AddLicenseTypeFromXml(XElement element, Cylarel.Licensing.DataServiceClient.DataEntities.Version version)
         {
-            LicenseType lt = this.MainWindow.DataServiceContext.AddLicenseTypeToVersion(version);
+            LicenseType lt = this.MainWindow.LocalData.AddLicenseTypeToVersion(version);
 
             element.CopyFromXml(lt, null, null, null, false);
 
@@ -1522,10 +1522,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // Every LicenseFormat element must carry FormatType, or .Value throws. Formats
                 // whose FormatType the edition doesn't allow are dropped silently.
-                if (this.MainWindow.PermissionService.IsEditionAllowed(xmlFormat.Attribute("FormatType").Value))
+                if (this.MainWindow.DataOperations.HasFeature(xmlFormat.Attribute("FormatType").Value))
                 {
                     //add the item
-                    LicenseFormat licenseFormat = this.MainWindow.DataServiceContext.AddLicenseFormatToLicenseType(lt);
+                    LicenseFormat licenseFormat = this.MainWindow.LocalData.AddLicenseFormatToLicenseType(lt);
                     //now set the value
                     xmlFormat.CopyFromXml(licenseFormat, null, null, null, false);
                 }
@@ -1535,9 +1535,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // Every CustomValues element must carry Key. Custom values are skipped entirely
                 // unless IsMethodAllowed is set.
-                if (this.MainWindow.PermissionService.IsMethodAllowed)
+                if (this.MainWindow.LicenseStatus.IsMethodAllowed)
                 {
-                    CustomValues customValues = this.MainWindow.DataServiceContext.AddCustomValueToLicenseType(lt, xmlCustomVals.Attribute("Key").Value);
+                    CustomValues customValues = this.MainWindow.LocalData.AddCustomValueToLicenseType(lt, xmlCustomVals.Attribute("Key").Value);
                     //now set the value
                     xmlCustomVals.CopyFromXml(customValues, null, null, null, false);
                 }

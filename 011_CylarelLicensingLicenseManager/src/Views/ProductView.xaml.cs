@@ -17,7 +17,6 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
     using System.Windows.Controls;
 
-    using Cylarel.Licensing.LicenseManager.ViewModels;
 
     #endregion
 

@@ -46,7 +46,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // The dependency property follows the master setting. It is also set on load,
                 // because MainWindow may be null when the window changes.
-                SetValue(IsCustomValueAllowedProperty, MainWindow.Settings.IsMaster);
+                SetValue(IsCustomValueAllowedProperty, MainWindow.AppSettings.IsMaster);
             }
         }
 
@@ -54,7 +54,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         {
             if (MainWindow != null)
             {
-                SetValue(IsCustomValueAllowedProperty, MainWindow.Settings.IsMaster);
+                SetValue(IsCustomValueAllowedProperty, MainWindow.AppSettings.IsMaster);
             }
         }
 
@@ -74,9 +74,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
             var purchase = e.NewValue as Purchase;
             // Pending edits of the previous purchase are saved before the new one is shown. The
             // save is skipped when the new purchase has not been stored yet.
-            if (MainWindow.dataService.IsDirty && purchase != null && !MainWindow.dataService.IsNew(purchase))
+            if (MainWindow.LocalData.IsDirty && purchase != null && !MainWindow.LocalData.IsNew(purchase))
             {
-                MainWindow.dataService.SaveChanges();
+                MainWindow.LocalData.SaveChanges();
             }
 
             ClearSubscriptionEndDateButton.IsEnabled = purchase != null;
@@ -97,7 +97,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 
                 if (purchase.LicenseType == null)
                 {
-                    MainWindow.dataService.ResolvePurchaseParents(purchase);
+                    MainWindow.LocalData.ResolvePurchaseParents(purchase);
                 }
 
                 // Checked again because resolving the parents may still leave LicenseType null. In
@@ -108,8 +108,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     // values are never replaced here.
                     if (purchase.LicenseRule.Count == 0)
                     {
-                        MainWindow.licenseManager.GeneratePurchaseRules(
-                            MainWindow.dataService,
+                        MainWindow.Processor2.UpdatePurchaseStatus(
+                            MainWindow.LocalData,
                             purchase,
                             true);
                     }
@@ -170,9 +170,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // modified, already-stored entities outside loading and UI binding.
             if (e.PropertyName != Literals.PROPERTYNAME_ISDIRTY && context != null)
             {
-                var descriptior = MainWindow.dataService.GetEntityDescriptor(sender);
+                var descriptior = MainWindow.LocalData.GetEntityDescriptor(sender);
                 if (descriptior != null && descriptior.State != System.Data.Services.Client.EntityStates.Unchanged
-                    && !MainWindow.dataService.IsNew(sender) && !IsLoading && !context.BindingUI)
+                    && !MainWindow.LocalData.IsNew(sender) && !IsLoading && !context.BindingUI)
                 {
                     // apply changes asynchronously
                     Dispatcher.BeginInvoke((Action)delegate()
@@ -184,13 +184,13 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         {
                             // A rule is marked for update only when the data service is not
                             // already applying changes. Custom values are always marked.
-                            if (!MainWindow.dataService.ApplyingChanges)
-                                MainWindow.dataService.UpdateObject(sender);
+                            if (!MainWindow.LocalData.ApplyingChanges)
+                                MainWindow.LocalData.UpdateObject(sender);
                         }
                         // for custom values
                         else if (customValue != null)
                         {
-                            MainWindow.dataService.UpdateObject(sender);
+                            MainWindow.LocalData.UpdateObject(sender);
                         }                            
                     });
                 }                
@@ -204,7 +204,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                 var sale = DataContext as Purchase;
 
-                var licensee = MainWindow.licenseManager.GetPurchaseLicensee(sale.LicenseType, sale);
+                var licensee = MainWindow.Processor2.GetPurchaseLicenseText(sale.LicenseType, sale);
                 var rule = sale.GetRuleByAttribute(Literals.LICENSEE);
                 rule.RuleValue = licensee;
             }
@@ -237,7 +237,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         private void DownloadPackageCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             var sale = DataContext as Purchase;
-            string package = MainWindow.licenseManager.CreatePackage(sale);
+            string package = MainWindow.Processor2.GetPurchaseSummary(sale);
             if (!string.IsNullOrEmpty(package))
             {
                 var version = sale.LicenseType.Version;
@@ -305,18 +305,18 @@ namespace Cylarel.Licensing.LicenseManager.Views
             if (cstmVals.Count() > 0)
             {
                 string msg = string.Format(Messages.ResourceText21, customValue.Name);
-                MainWindow.ShowMessage(msg);
+                MainWindow.Message(msg);
             }
             else
             {
-                MainWindow.dataService.AddCustomValueToSale(sale, customValue);
+                MainWindow.LocalData.AddCustomValueToSale(sale, customValue);
             }
         }
 
         private void AddCustomValueCommand_Executed(object sender, RoutedEventArgs e)
         {
             var sale = DataContext as Purchase;
-            if (sale != null && MainWindow.Settings.IsMaster)
+            if (sale != null && MainWindow.AppSettings.IsMaster)
             {
                 var dlgCV = new CustomValueWindow
                 {
@@ -364,14 +364,14 @@ namespace Cylarel.Licensing.LicenseManager.Views
             foreach (var r in toRemove)
             {
                 sale.LicenseCustomValue.Remove(r);
-                MainWindow.dataService.DeleteObject(r);
+                MainWindow.LocalData.DeleteObject(r);
             }
         }
 
         private void DeleteCustomValueCommand_Executed(object sender, System.Windows.RoutedEventArgs e)
         {
             var sale = DataContext as Purchase;
-            if (sale != null && MainWindow.Settings.IsMaster)
+            if (sale != null && MainWindow.AppSettings.IsMaster)
             {
                 DeleteCustomValuesItem(sale, CustomValuesGrid.SelectedItems, true);
             }
@@ -380,7 +380,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         private void EditCustomValueCommand_Executed(object sender, RoutedEventArgs e)
         {
             var sale = DataContext as Purchase;
-            if (sale != null && MainWindow.Settings.IsMaster)
+            if (sale != null && MainWindow.AppSettings.IsMaster)
             {
                 if (CustomValuesGrid.SelectedItems.Count == 1)
                 {
@@ -400,7 +400,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         // Values are copied back only on OK with a non-empty name, then the item
                         // is marked for update.
                         Utilities.CopyProperties(customValue, item);
-                        MainWindow.dataService.UpdateObject(item);
+                        MainWindow.LocalData.UpdateObject(item);
                     }
                 }
             }
@@ -418,7 +418,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // The license type is read from the data service by LicenseID rather than from
                 // sale.LicenseType.
-                var license = MainWindow.dataService.LicenseType.Where(l => l.LicenseID == sale.LicenseID).FirstOrDefault();
+                var license = MainWindow.LocalData.LicenseType.Where(l => l.LicenseID == sale.LicenseID).FirstOrDefault();
                 if (sale != null && license != null)
                 {
                     var messageForm = new RequestTextWindow()
@@ -434,7 +434,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     {
                         // A key is computed only when the user entered some text. Otherwise null
                         // is returned and callers do nothing.
-                        result = MainWindow.licenseManager.EvaluateAKAlgorythm(MainWindow.dataService, license, sale, messageForm.EnteredText);
+                        result = MainWindow.Processor2.BuildLicenseReport(MainWindow.LocalData, license, sale, messageForm.EnteredText);
                     }
                 }
             }
@@ -481,7 +481,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     string activationKey = GetActivationKey();
                     if (!string.IsNullOrEmpty(activationKey))
                     {
-                        var newActivation = MainWindow.dataService.AddActivationToSale(sale, activationKey);
+                        var newActivation = MainWindow.LocalData.AddActivationToSale(sale, activationKey);
                         PopulateActivationByKey(newActivation, activationKey);
                     }
                 }
@@ -525,9 +525,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     sale.Activations.Remove(r);
                     // Unsaved activations are only dropped from the collection. Stored ones are
                     // also deleted through the data service.
-                    if (!MainWindow.dataService.IsNew(r))
+                    if (!MainWindow.LocalData.IsNew(r))
                     {
-                        MainWindow.dataService.DeleteObject(r);
+                        MainWindow.LocalData.DeleteObject(r);
                     }
                 }
                 // The count is recalculated once after all removals, including when none were

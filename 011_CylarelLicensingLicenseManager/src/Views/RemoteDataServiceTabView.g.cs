@@ -70,14 +70,14 @@ namespace Cylarel.Licensing.LicenseManager.Views {
         private bool IsPrefixAppendedToEmailAlias {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                Cylarel.Licensing.DataServiceClient.DataEntities.DynamicAWSSettings setting = MainWindow.goc.DynamicAWSSettings.Where(s => (s.SettingName == "AppendPrefixToEMailAlias")).FirstOrDefault();
+                Cylarel.Licensing.DataServiceClient.DataEntities.DynamicAWSSettings setting = MainWindow.RemoteData.DynamicAWSSettings.Where(s => (s.SettingName == "AppendPrefixToEMailAlias")).FirstOrDefault();
                 if ((setting == null)) {
                     setting = Cylarel.Licensing.DataServiceClient.DataEntities.DynamicAWSSettings.CreateDynamicAWSSettings("AppendPrefixToEMailAlias");
                     setting.SettingType = typeof(bool).Name;
                     setting.SettingValue = bool.TrueString;
-                    MainWindow.goc.AddToDynamicAWSSettings(setting);
+                    MainWindow.RemoteData.AddToDynamicAWSSettings(setting);
                     try {
-                        this.MainWindow.goc.SaveChanges();
+                        this.MainWindow.RemoteData.SaveChanges();
                     }
                     catch (System.Exception e) {
                         this.MainWindow.HandleException("Add AppendPrefixToEMailAlias", e);
@@ -110,17 +110,17 @@ namespace Cylarel.Licensing.LicenseManager.Views {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
                 return (((this.MainWindow != null) 
-                            && ((this.MainWindow.gok != null) 
-                                && (this.MainWindow.gok.gkw && (string.IsNullOrWhiteSpace(Cylarel.Licensing.LicenseManager.Properties.Settings.Default.RemoteDataServiceUri) == false)))));
+                            && ((this.MainWindow.DataOperations != null) 
+                                && (this.MainWindow.LicenseStatus.IsMethodAllowed && (string.IsNullOrWhiteSpace(Cylarel.Licensing.LicenseManager.Properties.Settings.Default.RemoteDataServiceUri) == false)))));
             }
         }
         
         internal override void SetupBindings() {
             base.SetupBindings();
             try {
-                this.LocalProductTree.ItemsSource = this.MainWindow.goa.Products;
-                this.LocalEmailTree.ItemsSource = this.MainWindow.goa.EmailList;
-                this.LocalUserTree.ItemsSource = this.MainWindow.goa.UserList;
+                this.LocalProductTree.ItemsSource = this.MainWindow.LocalData.Products;
+                this.LocalEmailTree.ItemsSource = this.MainWindow.LocalData.EmailList;
+                this.LocalUserTree.ItemsSource = this.MainWindow.LocalData.UserList;
             }
             catch (System.Exception exc) {
                 this.MainWindow.HandleGetObjectException(exc, "SetupBindings");
@@ -155,18 +155,18 @@ namespace Cylarel.Licensing.LicenseManager.Views {
                 string tag = (tree.Tag as string);
                 Cylarel.Licensing.DataServiceClient.DataEntities.CylarelLicensingEntities context = null;
                 if ((tag == global::ObfuscatedStringTable.djw)) {
-                    context = MainWindow.goa;
+                    context = MainWindow.LocalData;
                 }
                 else {
                     if ((tag == global::ObfuscatedStringTable.djx)) {
-                        context = MainWindow.goc;
+                        context = MainWindow.RemoteData;
                     }
                 }
                 if ((context != null)) {
                     Cylarel.Licensing.DataServiceClient.DataEntities.Product product = (treeItem.Item as Cylarel.Licensing.DataServiceClient.DataEntities.Product);
                     if ((product != null)) {
                         operation = global::ObfuscatedStringTable.djy;
-                        int maxVersions = MainWindow.gok.ehd(global::ObfuscatedStringTable.djz);
+                        int maxVersions = MainWindow.DataOperations.GetQuota(global::ObfuscatedStringTable.djz);
                         if ((maxVersions == -1)) {
                             context.LoadProperty(product, global::ObfuscatedStringTable.dka);
                         }
@@ -183,7 +183,7 @@ namespace Cylarel.Licensing.LicenseManager.Views {
                         Cylarel.Licensing.DataServiceClient.DataEntities.Version version = (treeItem.Item as Cylarel.Licensing.DataServiceClient.DataEntities.Version);
                         if ((version != null)) {
                             operation = global::ObfuscatedStringTable.dkc;
-                            int maxLicenseTypes = MainWindow.gok.ehd(global::ObfuscatedStringTable.dkd);
+                            int maxLicenseTypes = MainWindow.DataOperations.GetQuota(global::ObfuscatedStringTable.dkd);
                             if ((maxLicenseTypes == -1)) {
                                 context.LoadProperty(version, global::ObfuscatedStringTable.dke);
                             }
@@ -212,7 +212,7 @@ namespace Cylarel.Licensing.LicenseManager.Views {
             while (retry) {
                 try {
                     context.Clear();
-                    int maxProducts = MainWindow.gok.ehd(global::ObfuscatedStringTable.dkg);
+                    int maxProducts = MainWindow.DataOperations.GetQuota(global::ObfuscatedStringTable.dkg);
                     if ((maxProducts == -1)) {
                         System.Linq.IOrderedQueryable<Cylarel.Licensing.DataServiceClient.DataEntities.Product> products = context.Product.Select(p => p).OrderBy(p => p.Name);
                         context.Products.Load(products);
@@ -223,7 +223,7 @@ namespace Cylarel.Licensing.LicenseManager.Views {
                     }
                     object emailList = context.EmailList;
                     object userList = context.UserList;
-                    global::ServiceHelpers.SynchronizeLastID(MainWindow.goa, MainWindow.goc, MainWindow);
+                    global::ServiceHelpers.SynchronizeLastID(MainWindow.LocalData, MainWindow.RemoteData, MainWindow);
                     retry = false;
                 }
                 catch (System.Exception exc) {
@@ -235,13 +235,13 @@ namespace Cylarel.Licensing.LicenseManager.Views {
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope", Justification="Silverlight related")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ReloadLocalContext() {
-            this.ReloadContext(MainWindow.goa);
+            this.ReloadContext(MainWindow.LocalData);
         }
         
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope", Justification="Silverlight related")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ReloadRemoteContext() {
-            this.ReloadContext(MainWindow.goc);
+            this.ReloadContext(MainWindow.RemoteData);
         }
         
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope", Justification="Silverlight related")]
@@ -285,10 +285,10 @@ namespace Cylarel.Licensing.LicenseManager.Views {
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Reliability", "CA2000:DisposeObjectsBeforeLosingScope", Justification="Silverlight related")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ConnectRemoteExecuted(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            if ((MainWindow.goc != null)) {
-                this.RemoteProductTree.ItemsSource = this.MainWindow.goc.Products;
-                this.RemoteEmailTree.ItemsSource = this.MainWindow.goc.EmailList;
-                this.RemoteUserTree.ItemsSource = this.MainWindow.goc.UserList;
+            if ((MainWindow.RemoteData != null)) {
+                this.RemoteProductTree.ItemsSource = this.MainWindow.RemoteData.Products;
+                this.RemoteEmailTree.ItemsSource = this.MainWindow.RemoteData.EmailList;
+                this.RemoteUserTree.ItemsSource = this.MainWindow.RemoteData.UserList;
                 global::LicenseControlFactory.ShowWaitCursor(MainWindow);
                 this.ReloadRemoteContext();
                 this.UpdatePrefixButton();
@@ -350,19 +350,19 @@ namespace Cylarel.Licensing.LicenseManager.Views {
                     if ((System.Windows.MessageBox.Show(message, Cylarel.Licensing.LicenseManager.Resources.Messages.ResourceText48, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)) {
                         object nextItem = null;
                         if ((product != null)) {
-                            int index = MainWindow.goc.Products.IndexOf(product);
-                            MainWindow.goc.DeleteProduct(product);
-                            if ((index >= MainWindow.goc.Products.Count)) {
+                            int index = MainWindow.RemoteData.Products.IndexOf(product);
+                            MainWindow.RemoteData.DeleteProduct(product);
+                            if ((index >= MainWindow.RemoteData.Products.Count)) {
                                 index--;
                             }
                             if ((index >= 0)) {
-                                nextItem = MainWindow.goc.Products[index];
+                                nextItem = MainWindow.RemoteData.Products[index];
                             }
                         }
                         else if ((version != null)) {
                             product = version.Product;
                             int index = product.Version.IndexOf(version);
-                            MainWindow.goc.DeleteVersion(product, version, true);
+                            MainWindow.RemoteData.DeleteVersion(product, version, true);
                             if ((index >= product.Version.Count)) {
                                 index--;
                             }
@@ -377,7 +377,7 @@ namespace Cylarel.Licensing.LicenseManager.Views {
                             version = licenseType.Version;
                             int index = version.LicenseType.IndexOf(licenseType);
                             version.LicenseType.Remove(licenseType);
-                            MainWindow.goc.DeleteObject(selection);
+                            MainWindow.RemoteData.DeleteObject(selection);
                             if ((index >= version.LicenseType.Count)) {
                                 index--;
                             }
@@ -389,30 +389,30 @@ namespace Cylarel.Licensing.LicenseManager.Views {
                             }
                         }
                         else if ((emailConfig != null)) {
-                            int index = MainWindow.goc.EmailList.IndexOf(emailConfig);
-                            MainWindow.goc.EmailList.Remove(emailConfig);
-                            MainWindow.goc.DeleteObject(emailConfig);
-                            if ((index >= MainWindow.goc.EmailList.Count)) {
+                            int index = MainWindow.RemoteData.EmailList.IndexOf(emailConfig);
+                            MainWindow.RemoteData.EmailList.Remove(emailConfig);
+                            MainWindow.RemoteData.DeleteObject(emailConfig);
+                            if ((index >= MainWindow.RemoteData.EmailList.Count)) {
                                 index--;
                             }
                             if ((index >= 0)) {
-                                nextItem = MainWindow.goc.EmailList[index];
+                                nextItem = MainWindow.RemoteData.EmailList[index];
                             }
                         }
                         else if ((userName != null)) {
-                            int index = MainWindow.goc.UserList.IndexOf(userName);
-                            MainWindow.goc.UserList.Remove(userName);
-                            MainWindow.goc.DeleteObject(userName);
-                            if ((index >= MainWindow.goc.UserList.Count)) {
+                            int index = MainWindow.RemoteData.UserList.IndexOf(userName);
+                            MainWindow.RemoteData.UserList.Remove(userName);
+                            MainWindow.RemoteData.DeleteObject(userName);
+                            if ((index >= MainWindow.RemoteData.UserList.Count)) {
                                 index--;
                             }
                             if ((index >= 0)) {
-                                nextItem = MainWindow.goc.UserList[index];
+                                nextItem = MainWindow.RemoteData.UserList[index];
                             }
                         }
                         this.ShowItem(nextItem);
                         try {
-                            MainWindow.goc.SaveChanges();
+                            MainWindow.RemoteData.SaveChanges();
                         }
                         catch (System.Exception exc) {
                             MainWindow.HandleException(global::ObfuscatedStringTable.dlc, exc);
@@ -426,11 +426,11 @@ namespace Cylarel.Licensing.LicenseManager.Views {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void TogglePrefixExecuted(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
             bool appendPrefix = this.IsPrefixAppendedToEmailAlias;
-            Cylarel.Licensing.DataServiceClient.DataEntities.DynamicAWSSettings setting = MainWindow.goc.DynamicAWSSettings.Where(s => (s.SettingName == "AppendPrefixToEMailAlias")).FirstOrDefault();
+            Cylarel.Licensing.DataServiceClient.DataEntities.DynamicAWSSettings setting = MainWindow.RemoteData.DynamicAWSSettings.Where(s => (s.SettingName == "AppendPrefixToEMailAlias")).FirstOrDefault();
             setting.SettingValue = (!appendPrefix).ToString();
-            MainWindow.goc.UpdateObject(setting);
+            MainWindow.RemoteData.UpdateObject(setting);
             try {
-                MainWindow.goc.SaveChanges();
+                MainWindow.RemoteData.SaveChanges();
             }
             catch (System.Exception exc) {
                 MainWindow.HandleException("Update AppendPrefixToEMailAlias", exc);
@@ -447,11 +447,11 @@ namespace Cylarel.Licensing.LicenseManager.Views {
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification="Silverlight related")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyToLocalExecuted(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            MessageBoxResult answer = this.MainWindow.ena(false);
+            MessageBoxResult answer = this.MainWindow.ConfirmSaveChanges(false);
             if ((answer == MessageBoxResult.Yes)) {
                 global::LicenseControlFactory.ShowWaitCursor(MainWindow);
-                this.TransferObject(MainWindow.goc, MainWindow.goa, this.TreeView, this.CurrentSelection);
-                global::ServiceHelpers.SynchronizeLastID(MainWindow.goa, MainWindow.goc, MainWindow);
+                this.TransferObject(MainWindow.RemoteData, MainWindow.LocalData, this.TreeView, this.CurrentSelection);
+                global::ServiceHelpers.SynchronizeLastID(MainWindow.LocalData, MainWindow.RemoteData, MainWindow);
                 this.ReloadLocalContext();
                 global::LicenseControlFactory.HideWaitCursor(MainWindow);
             }
@@ -468,11 +468,11 @@ namespace Cylarel.Licensing.LicenseManager.Views {
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification="Silverlight related")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyToRemoteExecuted(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
-            MessageBoxResult answer = this.MainWindow.ena(false);
+            MessageBoxResult answer = this.MainWindow.ConfirmSaveChanges(false);
             if ((answer == MessageBoxResult.Yes)) {
                 global::LicenseControlFactory.ShowWaitCursor(MainWindow);
-                this.TransferObject(MainWindow.goa, MainWindow.goc, this.CurrentTree, this.CurrentItem);
-                global::ServiceHelpers.SynchronizeLastID(MainWindow.goa, MainWindow.goc, MainWindow);
+                this.TransferObject(MainWindow.LocalData, MainWindow.RemoteData, this.CurrentTree, this.CurrentItem);
+                global::ServiceHelpers.SynchronizeLastID(MainWindow.LocalData, MainWindow.RemoteData, MainWindow);
                 this.ReloadRemoteContext();
                 global::LicenseControlFactory.HideWaitCursor(MainWindow);
             }
@@ -490,8 +490,8 @@ namespace Cylarel.Licensing.LicenseManager.Views {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SynchronizePurchasesExecuted(object sender, System.Windows.Input.ExecutedRoutedEventArgs e) {
             Cylarel.Licensing.LicenseManager.DataSync.SyncParameters parameters = new Cylarel.Licensing.LicenseManager.DataSync.SyncParameters {
-                LocalContext = this.MainWindow.goa,
-                RemoteContext = this.MainWindow.goc
+                LocalContext = this.MainWindow.LocalData,
+                RemoteContext = this.MainWindow.RemoteData
             };
             if (((parameters.LocalContext != null) 
                         && (parameters.RemoteContext != null))) {
@@ -524,7 +524,7 @@ namespace Cylarel.Licensing.LicenseManager.Views {
                                         && (p.PurchaseDate <= ((System.DateTime)(endDate.Value))))))));
                 foreach (Cylarel.Licensing.DataServiceClient.DataEntities.Purchase purchase in purchases) {
                     purchase.LicenseType = licenseType;
-                    MainWindow.gog.egr(context, purchase, true);
+                    MainWindow.Processor2.UpdatePurchaseStatus(context, purchase, true);
                     Cylarel.Licensing.DataServiceClient.DataEntities.Purchase purchaseCopy = purchase.Clone();
                     customerCopy.Purchase.Add(purchaseCopy);
                 }

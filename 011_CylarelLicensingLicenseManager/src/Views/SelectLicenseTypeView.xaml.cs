@@ -1,6 +1,5 @@
 using System.Data.Services.Client;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
-using Cylarel.Licensing.DataServiceClient.Model;
 using Telerik.Windows.Controls;
 using System.Windows.Controls;
 using System;

@@ -3,11 +3,9 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Cylarel.Licensing.DataServiceClient.Model;
 using Cylarel.Licensing.CommonUI;
 using Telerik.Windows.Controls;
 using System.Security.Cryptography;
-using Cylarel.Licensing.CommonUI.ViewModel;
 
 namespace Cylarel.Licensing.LicenseManager.Views
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows;
-using Cylarel.Licensing.CommonUI.Views;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
 using Cylarel.Licensing.LicenseManager.Windows;
 
@@ -34,7 +33,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 {
                     user.Roles.Add(role);
                     // The link is only queued in the context until the next SaveChanges.
-                    MainWindow.ServiceContext.AddLink(user, ObfuscatedStringTable.RolesAddLinkProperty, role);
+                    MainWindow.LocalData.AddLink(user, ObfuscatedStringTable.RolesAddLinkProperty, role);
                 }
             }
         }
@@ -53,7 +52,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             foreach (Roles role in selectedRoles)
             {
                 user.Roles.Remove(role);
-                MainWindow.ServiceContext.DeleteLink(user, ObfuscatedStringTable.RolesDeleteLinkProperty, role);
+                MainWindow.LocalData.DeleteLink(user, ObfuscatedStringTable.RolesDeleteLinkProperty, role);
             }
         }
     }

@@ -48,13 +48,13 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     Version version = this.DataContext as Version;
                     foreach (VersionLetter vl in version.VersionLetter)
                     {
-                        AppSession.DataServiceContext.UpdateObject(vl);
+                        MainWindow.LocalData.UpdateObject(vl);
                     }
                 }
             }
             catch (Exception ex)
             {
-                AppSession.HandleException(Messages.Error_VersionLetter, ex);
+                MainWindow.HandleException(Messages.Error_VersionLetter, ex);
             }
         }
 
@@ -90,7 +90,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 try
                 {
                     int usedLicences;
-                    int nonOveruseLimiDefinition = AppSession.LicenseService.GetAllowedUsedLicencesCount(version, out usedLicences);
+                    int nonOveruseLimiDefinition = MainWindow.Processor2.GetVersionCode(version, out usedLicences);
 
                     // Values below zero mean no limit applies and nothing is shown. Otherwise
                     // usedLicences comes from the out parameter.
@@ -98,12 +98,12 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     {
                         var message = string.Format(Messages.ResourceText27, nonOveruseLimiDefinition, usedLicences);
 
-                        AppSession.ShowMessage(message);
+                        MainWindow.Message(message);
                     }
                 }
                 catch (Exception ex)
                 {
-                    AppSession.HandleException(Messages.Error_Count_Overuse, ex);
+                    MainWindow.HandleException(Messages.Error_Count_Overuse, ex);
                 }
             }
         }
@@ -117,16 +117,16 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 try
                 {
                     // A version not yet saved has nothing on the server to load.
-                    if (!AppSession.DataServiceContext.IsNew(version))
+                    if (!MainWindow.LocalData.IsNew(version))
                     {
                         this.IsLoading = true;
                         // Loads Product only when it is absent, which avoids an extra request.
                         if (version.Product == null)
                         {
-                            AppSession.DataServiceContext.LoadProperty(version, "Product");
+                            MainWindow.LocalData.LoadProperty(version, "Product");
                         }
 
-                        AppSession.DataServiceContext.LoadContextObjectList(version);
+                        MainWindow.LocalData.LoadContextObjectList(version);
 
                         foreach (VersionLetter vl in version.VersionLetter)
                         {
@@ -141,7 +141,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 }
                 catch(Exception ex)
                 {
-                    AppSession.HandleException(Messages.Error_LoadObject, ex);
+                    MainWindow.HandleException(Messages.Error_LoadObject, ex);
                 }
             }
         }
@@ -160,7 +160,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                     if (result == MessageBoxResult.Yes)
                     {
-                        MainCommands.GenerateCryptoKeysCommand.Execute(null, AppSession.MainWindow);
+                        MainCommands.GenerateCryptoKeysCommand.Execute(null, MainWindow);
                     }
                     else
                     {
@@ -190,7 +190,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 vl.EMailID = vl.EMailConfig.EMailID;
                 // Records the relationship in the data service context so it is sent on save, not
                 // only held in memory.
-                AppSession.DataServiceContext.SetLink(vl, "EMailConfig", vl.EMailConfig);
+                MainWindow.LocalData.SetLink(vl, "EMailConfig", vl.EMailConfig);
             }
 
             // Any change to any letter makes ApplyChanges mark every letter of the version as
@@ -232,12 +232,12 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     }
                     else
                     {
-                        AppSession.Message(Messages.ResourceText57);
+                        MainWindow.Message(Messages.ResourceText57);
                     }
                 }
                 catch (Exception ex)
                 {
-                    AppSession.HandleException(Messages.Error_DecodeFile, ex);
+                    MainWindow.HandleException(Messages.Error_DecodeFile, ex);
                 }
             }
         }
@@ -260,7 +260,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 // The edit template builds a new combo box each time a cell is edited, so the
                 // e-mail list is assigned on every load.
-                cb.ItemsSource = AppSession.DataServiceContext.EmailList;
+                cb.ItemsSource = MainWindow.LocalData.EmailList;
             }
 
             // Focusing the editor lets it take keyboard input right away.
@@ -275,7 +275,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             {
                 VersionLetter versionLetter = new VersionLetter();
                 // The ID is requested by the type name "VersionLetter".
-                int ID = AppSession.DataServiceContext.GetNextID(versionLetter.GetType().Name);
+                int ID = MainWindow.LocalData.GetNextID(versionLetter.GetType().Name);
 
                 versionLetter.LetterID = ID;
                 versionLetter.Version = version;
@@ -289,13 +289,13 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                 // Called after the letter is in version.VersionLetter, so both the in-memory
                 // collection and the context hold it.
-                AppSession.DataServiceContext.AddVersionLetterToContext(version, versionLetter);
+                MainWindow.LocalData.AddVersionLetterToContext(version, versionLetter);
 
-                AppSession.DataServiceContext.UpdateObject(version);
+                MainWindow.LocalData.UpdateObject(version);
             }
             catch (Exception ex)
             {
-                AppSession.HandleException(Messages.Error_VersionLetter, ex);
+                MainWindow.HandleException(Messages.Error_VersionLetter, ex);
             }
         }
 
@@ -308,7 +308,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void EditILKPSettings_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            MainCommands.EditILKPSettingsCommand.Execute(null, AppSession.MainWindow);
+            MainCommands.EditILKPSettingsCommand.Execute(null, MainWindow);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -327,21 +327,21 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                 version.VersionLetter.Remove(versionLetter);
 
-                var link = AppSession.DataServiceContext.GetLinkDescriptor(version, "VersionLetter", versionLetter);
+                var link = MainWindow.LocalData.GetLinkDescriptor(version, "VersionLetter", versionLetter);
                 // A link still in the Added state was never saved, so no DeleteLink is issued for
                 // it.
                 if (link.State != EntityStates.Added)
                 {
-                    AppSession.DataServiceContext.DeleteLink(version, "Product", versionLetter);
+                    MainWindow.LocalData.DeleteLink(version, "Product", versionLetter);
                 }
 
-                AppSession.DataServiceContext.DeleteObject(versionLetter);
+                MainWindow.LocalData.DeleteObject(versionLetter);
 
-                AppSession.DataServiceContext.UpdateObject(version);
+                MainWindow.LocalData.UpdateObject(version);
             }
             catch (Exception ex)
             {
-                AppSession.HandleException(Messages.Error_VersionLetterDelete, ex);
+                MainWindow.HandleException(Messages.Error_VersionLetterDelete, ex);
             }
         }
 
@@ -385,10 +385,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 switch (lang)
                 {
                     case CodeLanguage.CSharp:
-                    case CodeLanguage.Cpp:
+                    case CodeLanguage.CPP:
                         text += " 0x" + b.ToString("X2");
                         break;
-                    case CodeLanguage.VB:
+                    case CodeLanguage.VisualBasic:
                         text += " &H" + b.ToString("X2");
                         break;
                 }
@@ -402,10 +402,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
                     switch (lang)
                     {
                         case CodeLanguage.CSharp:
-                        case CodeLanguage.Cpp:
+                        case CodeLanguage.CPP:
                             text += ",";
                             break;
-                        case CodeLanguage.VB:
+                        case CodeLanguage.VisualBasic:
                             text += " _";
                             break;
                     }
@@ -419,10 +419,10 @@ namespace Cylarel.Licensing.LicenseManager.Views
             switch (lang)
             {
                 case CodeLanguage.CSharp:
-                case CodeLanguage.Cpp:
+                case CodeLanguage.CPP:
                     text = "{" + text + " };";
                     break;
-                case CodeLanguage.VB:
+                case CodeLanguage.VisualBasic:
                     text = "{ " + text + " }";
                     break;
             }
@@ -470,7 +470,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 }
                 catch (Exception ex)
                 {
-                    AppSession.HandleException(Messages.Error_DecodeFile, ex);
+                    MainWindow.HandleException(Messages.Error_DecodeFile, ex);
                 }
             }
         }
@@ -487,7 +487,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
         private void btnExportPublicKeyVB_Click(object sender, RadRoutedEventArgs e)
         {
             this.generateKeyDropDown.IsOpen = false;
-            this.ExportPublicKey(CodeLanguage.VB);
+            this.ExportPublicKey(CodeLanguage.VisualBasic);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

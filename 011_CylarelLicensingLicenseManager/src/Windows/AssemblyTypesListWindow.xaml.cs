@@ -30,7 +30,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                     var t = value.GetTypes();
                     // Matching is by interface full name, so abstract classes are included.
                     // GetTypes throws if any type in the assembly cannot be loaded.
-                    var e = t.Where(type => type.IsClass && type.GetInterface(typeof(INamedEntity).FullName) != null);
+                    var e = t.Where(type => type.IsClass && type.GetInterface(typeof(Cylarel.Licensing.DataExchange.IStringImporter).FullName) != null);
                     types = e.ToList();
                 }
                 typesGridView.ItemsSource = types;

@@ -23,6 +23,16 @@ namespace Cylarel.Licensing.LicenseManager.Windows
         private MainWindow handler;
 
         /// <summary>
+        /// Clears the protected storage of a licence file of the version.
+        /// </summary>
+        public ClearProtectedStorageWindow(Version version)
+        {
+            InitializeComponent();
+            this.version = version;
+            this.isfile = true;
+        }
+
+        /// <summary>
         /// Casts Owner lazily and caches it; stays null while Owner is unset or is not a
         /// MainWindow, so call it only once the dialog has an owner.
         /// </summary>
@@ -111,7 +121,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                 // runs after them.
                 try
                 {
-                    var result = DomainProcessor.ExecuteOperation("ClearProtectedSection", this.FilePathTextBox.Text.Trim(), custom.ToString());
+                    var result = DomainProcessor.ExecuteOperation("ClearProtectedSection", new object[] { this.FilePathTextBox.Text.Trim(), custom.ToString() });
                     if (result.Code == OperationProcessingCode.Success)
                     {
                         // On success Data holds a bool, and each value shows its own message.

@@ -18,6 +18,33 @@ namespace Cylarel.Licensing.LicenseManager.Windows
         private DatabaseProvider initialProvider;
         private Dictionary<string, string[]> connectionParts;
 
+        /// <summary>
+        /// Shows the provider and the parts of the connection string (data source, initial
+        /// catalog, database file, integrated security or user and password) for editing.
+        /// </summary>
+        public DatabaseConnectionWindow(DatabaseProvider provider, string connectionString)
+        {
+            InitializeComponent();
+            initialProvider = provider;
+            connectionParts = ParseConnectionString(connectionString ?? string.Empty);
+            ProviderComboBox.ItemsSource = Enum.GetValues(typeof(DatabaseProvider));
+            ProviderComboBox.SelectedItem = provider;
+            ServerBox.Text = GetPart("DATA SOURCE");
+            DatabaseBox.Text = GetPart("INITIAL CATALOG");
+            FilePathBox.Text = GetPart("ATTACHDBFILENAME");
+            UserNameBox.Text = GetPart("USER ID");
+            PasswordInput.Password = GetPart("PASSWORD");
+            bool integrated = connectionParts.ContainsKey("INTEGRATED SECURITY") || UserNameBox.Text.Length == 0;
+            WindowsAuthRadio.IsChecked = integrated;
+            SqlAuthRadio.IsChecked = !integrated;
+        }
+
+        private string GetPart(string key)
+        {
+            string[] pair;
+            return connectionParts.TryGetValue(key, out pair) ? pair[1].Trim() : string.Empty;
+        }
+
         public DatabaseProvider DatabaseProvider => (DatabaseProvider)ProviderComboBox.SelectedItem;
         /// <summary>
         /// Rebuilt from the current fields on every read.

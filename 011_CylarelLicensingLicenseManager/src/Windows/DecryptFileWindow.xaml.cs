@@ -89,7 +89,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                     var xmlK = (keyF != null) ? keyF.CustomValue : null;
                     if (!string.IsNullOrEmpty(xmlK))
                     {
-                      this.settings.RsaXmlKey = this.OwnerMainWindow.Processor2.DecryptPair(this.SelectedLicenseType.Version, "Values").ToString();
+                      this.settings.RsaXmlKey = this.OwnerMainWindow.Processor2.CreateVersionElement(this.SelectedLicenseType.Version, "Values").ToString();
 
                         // The busy state is cleared only in OperationResult, once the operation
                         // calls back.

@@ -107,9 +107,9 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                                         var language = (CodeLanguage)value.Value;
                                         if (language == CodeLanguage.CSharp)
                                             encryptionSettings.LoaderFile = Path.Combine(Path.GetDirectoryName(encryptionSettings.EncryptedFile), Path.GetFileNameWithoutExtension(encryptionSettings.FileToEncrypt) + MessageResources.extCtl);
-                                        else if (language == CodeLanguage.VbNet)
+                                        else if (language == CodeLanguage.VisualBasic)
                                             encryptionSettings.LoaderFile = Path.Combine(Path.GetDirectoryName(encryptionSettings.EncryptedFile), Path.GetFileNameWithoutExtension(encryptionSettings.FileToEncrypt) + MessageResources.extVtl);
-                                        else if (language == CodeLanguage.CPlusPlus)
+                                        else if (language == CodeLanguage.CPP)
                                             encryptionSettings.LoaderFile = Path.Combine(Path.GetDirectoryName(encryptionSettings.EncryptedFile), Path.GetFileNameWithoutExtension(encryptionSettings.FileToEncrypt) + MessageResources.extCpptl);
                                     }
                             }
@@ -130,10 +130,10 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                     case CodeLanguage.CSharp:
                         sfd.Filter = MessageResources.csSource;
                         break;
-                    case CodeLanguage.VbNet:
+                    case CodeLanguage.VisualBasic:
                         sfd.Filter = MessageResources.vbSource;
                         break;
-                    case CodeLanguage.CPlusPlus:
+                    case CodeLanguage.CPP:
                         sfd.Filter = MessageResources.cppSource;
                         break;
                 }
@@ -167,18 +167,18 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                     if (!string.IsNullOrEmpty(cryptoKey))
                     {
                         // The key is refreshed from the license version before every run.
-                        encryptionSettings.RsaXmlKey = OwnerMainWindow.CryptoProcessor.GetDataToEncrypt(licenseType.Version, MessageResources.XmlKey).ToString();
+                        encryptionSettings.RsaXmlKey = OwnerMainWindow.Processor2.CreateVersionElement(licenseType.Version, MessageResources.XmlKey).ToString();
                         // Stays on until EncryptionProcessCompleted, which every path through the
                         // callbacks reaches.
                         BusyIndicator.IsBusy = true;
 
-                        DomainProcessor.BeginExecuteOperation("EncryptFile", new object[] { OwnerMainWindow.CryptoProcessor, encryptionSettings }, EncryptFileCallback);
+                        DomainProcessor.BeginExecuteOperation("EncryptFile", new object[] { OwnerMainWindow.Processor2, encryptionSettings }, EncryptFileCallback);
                     }
                 }
                 else
                 {
                     string msg = string.Format(Cylarel.Licensing.LicenseManager.Resources.Messages.ResourceText38, filePath);
-                    OwnerMainWindow.ShowError(msg);
+                    OwnerMainWindow.Message(msg);
                 }
             }
         }
@@ -258,7 +258,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                 // A negative provider is replaced by the license version's provider before saving.
                 if (encryptionSettings.CryptoProvider < 0)
                     encryptionSettings.CryptoProvider = License.Version.CryptoProvider;
-                encryptionSettings.RsaXmlKey = OwnerMainWindow.CryptoProcessor.GetDataToEncrypt(licenseType.Version, MessageResources.XmlKey).ToString();
+                encryptionSettings.RsaXmlKey = OwnerMainWindow.Processor2.CreateVersionElement(licenseType.Version, MessageResources.XmlKey).ToString();
                 encryptionSettings.ProjectFile = sfd.FileName;
                 try
                 {

@@ -10,7 +10,6 @@ using System.Windows.Media.Animation;
 using Cylarel.Licensing.Common;
 using Cylarel.Licensing.LicenseManager.Resources;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
-using Cylarel.Licensing.LicenseManager.DataSource;
 using Microsoft.Win32;
 using System.IO;
 
@@ -118,11 +117,11 @@ namespace Cylarel.Licensing.LicenseManager.Windows
 
                     // The public key comes from the license's version and is stored on the
                     // settings passed to the operation, in both RSA and AES mode.
-                    _options.RsaXmlKey = OwnerMainWindow.Facade.GetVariantValue(version, VariantNames.PublicKey).ToString();
-                    string operation = IsAdvancedMode ? Operations.RsaEncryptFile : Operations.AesEncryptFile;
+                    _options.RsaXmlKey = OwnerMainWindow.Processor2.CreateVersionElement(version, VariantNames.PublicKey).ToString();
+                    string operation = IsAdvancedMode ? "RsaEncryptFile" : "AesEncryptFile";
                     // Arguments are positional: facade, source text, settings, then UTF-8 as the
                     // text encoding.
-                    OperationInvoker.InvokeOperation(operation, new object[] { OwnerMainWindow.Facade, sourceTextBox.Text, _options, Encoding.UTF8 },
+                    OperationInvoker.InvokeOperation(operation, new object[] { OwnerMainWindow.Processor2, sourceTextBox.Text, _options, Encoding.UTF8 },
                         (status) => {
                             // ProcessResult goes through the Dispatcher so that it updates the
                             // controls on the UI thread.

@@ -3,9 +3,7 @@ using Cylarel.Licensing.LicenseManager.Resources;
 using System.Windows;
 using System.Windows.Controls;
 using Cylarel.Licensing.Common;
-using Cylarel.Licensing.DataServiceClient.DataServices;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
-using Cylarel.Licensing.LicenseManager.Classes;
 using Cylarel.Licensing.DataServiceClient;
 
 namespace Cylarel.Licensing.LicenseManager.Windows

@@ -6,10 +6,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Cylarel.Licensing.Common;
-using Cylarel.Licensing.DataServiceClient.DataServices;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
 using System.Xml.Linq;
-using Cylarel.Licensing.LicenseManager.Classes;
 using Telerik.Windows.Controls;
 
 namespace Cylarel.Licensing.LicenseManager.Windows

@@ -1,6 +1,6 @@
 using System;
+using Cylarel.Licensing.LicenseManager.Resources;
 using System.Windows;
-using Cylarel.Licensing.LicenseManager.Localization;
 using Cylarel.Licensing.Common;
 using Cylarel.Licensing.UserDataEditor;
 using Cylarel.Licensing.DataServiceClient.DataEntities;
@@ -44,7 +44,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
             var count = (int)copiesNumericUpDown.Value.Value;
             // Main comes from Owner, so this window has to be owned by a MainWindow before
             // Generate is clicked.
-            var keys = Main.Processor2.GenerateKeyData ( count, SelectedLicenseType, BundleCustomer, BundlePurchase );
+            var keys = Main.Processor2.ListLicenseMessages ( count, SelectedLicenseType, BundleCustomer, BundlePurchase );
 
             var sb = new StringBuilder ();
             // Each key is followed by CRLF, which is the line ending KeyLines strips when reading

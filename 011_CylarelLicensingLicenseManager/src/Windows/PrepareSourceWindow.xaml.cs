@@ -445,7 +445,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
 
 				EncryptionSettings.References = m_itemPrimaryReferencesRootElement.OuterXml;
 				EncryptionSettings.ProjectFile = selectedFilePath;
-				EncryptionSettings.RsaXmlKey = MainWindow.Processor2.GetPrivateKey(EncryptWindow.SelectedLicense.Version, ManagedCSharpOwner.dummyPassword).ToString();
+				EncryptionSettings.RsaXmlKey = MainWindow.Processor2.CreateVersionElement(EncryptWindow.SelectedLicense.Version, ManagedCSharpOwner.dummyPassword).ToString();
 				
 				try
 				{
@@ -648,8 +648,8 @@ namespace Cylarel.Licensing.LicenseManager.Windows
 						dlg.Filter = ManagedCSharpWML.Vb_Filter;
 						break;
 
-					// A language value not listed here leaves the filter empty.
-					case CodeLanguage.Unknown:
+					// Any other language lists all files.
+					default:
 						dlg.Filter = "All Files (*.*)|*.*";
 						break;
 				}

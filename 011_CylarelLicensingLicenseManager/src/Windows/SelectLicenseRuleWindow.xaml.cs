@@ -23,7 +23,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             // Lists every definition, including the license-count rule. Callers filter that out.
-            this.rulesGrid.ItemsSource = OwnerMainWindow.RuleDefinitions;
+            this.rulesGrid.ItemsSource = OwnerMainWindow.Rules;
 
         }
 

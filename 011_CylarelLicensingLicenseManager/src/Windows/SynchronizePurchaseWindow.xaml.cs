@@ -44,6 +44,18 @@ namespace Cylarel.Licensing.LicenseManager.Windows
         }
 
         /// <summary>
+        /// Compares the local customers and their sales with the remote ones that the parameters
+        /// collected.
+        /// </summary>
+        public SynchronizePurchaseWindow(SyncParameters parameters)
+            : this()
+        {
+            localRoots = parameters.LocalList;
+            remoteRoots = parameters.RemoteList;
+            roots = new ObservableCollection<SyncNode>();
+        }
+
+        /// <summary>
         /// Comparison runs on a thread-pool thread through BeginInvoke; OnCompareComplete is its
         /// callback.
         /// </summary>

@@ -141,6 +141,36 @@ namespace Telerik.Windows.Controls
         }
 
         public bool IsInteger { get; set; }
+
+        // Members the License Manager (011) sets through element factories: each property keeps
+        // the CLR property of the same name in step.
+        public static readonly DependencyProperty MinimumProperty =
+            DependencyProperty.Register("Minimum", typeof(double), typeof(RadNumericUpDown), new PropertyMetadata(0.0, (d, e) => ((RadNumericUpDown)d).Minimum = (double)e.NewValue));
+
+        public static readonly DependencyProperty MaximumProperty =
+            DependencyProperty.Register("Maximum", typeof(double), typeof(RadNumericUpDown), new PropertyMetadata(100.0, (d, e) => ((RadNumericUpDown)d).Maximum = (double)e.NewValue));
+
+        public static readonly DependencyProperty IsIntegerProperty =
+            DependencyProperty.Register("IsInteger", typeof(bool), typeof(RadNumericUpDown), new PropertyMetadata(false, (d, e) => ((RadNumericUpDown)d).IsInteger = (bool)e.NewValue));
+
+        public static readonly DependencyProperty SmallChangeProperty =
+            DependencyProperty.Register("SmallChange", typeof(double), typeof(RadNumericUpDown), new PropertyMetadata(1.0));
+
+        /// <summary>The text shown while the value is null.</summary>
+        public static readonly DependencyProperty NullValueProperty =
+            DependencyProperty.Register("NullValue", typeof(string), typeof(RadNumericUpDown), new PropertyMetadata(string.Empty));
+
+        public double SmallChange
+        {
+            get { return (double)GetValue(SmallChangeProperty); }
+            set { SetValue(SmallChangeProperty, value); }
+        }
+
+        public string NullValue
+        {
+            get { return (string)GetValue(NullValueProperty); }
+            set { SetValue(NullValueProperty, value); }
+        }
     }
 
     public class RadTileView : ItemsControl
@@ -196,6 +226,14 @@ namespace Telerik.Windows.Controls
         {
             get { return GetValue(SourceProperty); }
             set { SetValue(SourceProperty, value); }
+        }
+
+        public int PageIndex { get; set; }
+
+        public bool MoveToFirstPage()
+        {
+            PageIndex = 0;
+            return true;
         }
     }
 

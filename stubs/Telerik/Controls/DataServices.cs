@@ -73,6 +73,9 @@ namespace Telerik.Windows.Controls.DataServices
         {
             IsErrorHandled = true;
         }
+
+        /// <summary>The entities the query returned.</summary>
+        public System.Collections.IEnumerable Entities { get; internal set; }
     }
 
     public class DataServiceSubmittedChangesEventArgs : LoadedDataEventArgs
@@ -173,7 +176,7 @@ namespace Telerik.Windows.Controls
                 task.Result.ForEach(data.Add);
             }
 
-            LoadedData?.Invoke(this, new LoadedDataEventArgs(task.Exception == null ? null : task.Exception.InnerException, false));
+            LoadedData?.Invoke(this, new LoadedDataEventArgs(task.Exception == null ? null : task.Exception.InnerException, false) { Entities = task.Exception == null ? task.Result : null });
         }
     }
 }

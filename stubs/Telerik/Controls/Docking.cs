@@ -84,6 +84,63 @@ namespace Telerik.Windows.Controls
 
             Content = panel;
         }
+
+        /// <summary>Writes which panes (by name) are hidden and pinned.</summary>
+        public void SaveLayout(System.IO.Stream destination)
+        {
+            var root = new System.Xml.Linq.XElement("RadDocking");
+            foreach (RadPane pane in Panes)
+            {
+                root.Add(new System.Xml.Linq.XElement("RadPane", new System.Xml.Linq.XAttribute("Name", pane.Name),
+                    new System.Xml.Linq.XAttribute("IsHidden", pane.IsHidden), new System.Xml.Linq.XAttribute("IsPinned", pane.IsPinned)));
+            }
+
+            root.Save(destination);
+        }
+
+        /// <summary>Gives the named panes the hidden and pinned states a saved layout holds.</summary>
+        public void LoadLayout(System.IO.Stream source)
+        {
+            System.Xml.Linq.XElement root = System.Xml.Linq.XElement.Load(source);
+            foreach (RadPane pane in Panes)
+            {
+                foreach (System.Xml.Linq.XElement saved in root.Elements("RadPane"))
+                {
+                    if ((string)saved.Attribute("Name") == pane.Name)
+                    {
+                        pane.IsHidden = (bool)saved.Attribute("IsHidden");
+                        pane.IsPinned = (bool)saved.Attribute("IsPinned");
+                    }
+                }
+            }
+        }
+
+        private System.Collections.Generic.IEnumerable<RadPane> Panes
+        {
+            get
+            {
+                var found = new System.Collections.Generic.List<RadPane>();
+                var pending = new System.Collections.Generic.Stack<object>(items);
+                while (pending.Count > 0)
+                {
+                    object item = pending.Pop();
+                    if (item is RadPane)
+                    {
+                        found.Add((RadPane)item);
+                    }
+
+                    if (item is ItemsControl)
+                    {
+                        foreach (object child in ((ItemsControl)item).Items)
+                        {
+                            pending.Push(child);
+                        }
+                    }
+                }
+
+                return found;
+            }
+        }
     }
 
     public class RadSplitContainer : ItemsControl

@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using Telerik.Windows.Controls.GridView;
+using Telerik.Windows.Data;
 
 namespace Telerik.Windows.Controls.GridView
 {
@@ -16,7 +17,7 @@ namespace Telerik.Windows.Controls.GridView
         public static readonly DependencyProperty ItemsSourceProperty =
             DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(GridViewDataControl), new PropertyMetadata(null, OnItemsSourceChanged));
 
-        private readonly ObservableCollection<object> items = new ObservableCollection<object>();
+        private readonly DataItemCollection items = new DataItemCollection();
         private readonly ObservableCollection<GridViewColumn> columns = new ObservableCollection<GridViewColumn>();
 
         public GridViewDataControl()
@@ -36,7 +37,7 @@ namespace Telerik.Windows.Controls.GridView
             set { SetValue(ItemsSourceProperty, value); }
         }
 
-        public ObservableCollection<object> Items
+        public DataItemCollection Items
         {
             get { return items; }
         }
@@ -132,6 +133,27 @@ namespace Telerik.Windows.Controls
         public GridLength ColumnWidth { get; set; }
 
         public GroupRenderMode GroupRenderMode { get; set; }
+
+        /// <summary>The item the grid's current row shows.</summary>
+        public object CurrentItem { get; set; }
+
+        /// <summary>Raised when the grid has taken its items anew.</summary>
+        public event System.EventHandler<System.EventArgs> DataLoaded;
+
+        /// <summary>Takes the items of the items source anew.</summary>
+        public void Rebind()
+        {
+            System.Collections.IEnumerable source = ItemsSource;
+            ItemsSource = null;
+            ItemsSource = source;
+            DataLoaded?.Invoke(this, System.EventArgs.Empty);
+        }
+
+        /// <summary>Makes the item current; the grid lays out no rows to scroll.</summary>
+        public void ScrollIntoView(object dataItem)
+        {
+            CurrentItem = dataItem;
+        }
     }
 
     public class GridViewColumn : DependencyObject, INotifyPropertyChanged
@@ -211,5 +233,18 @@ namespace Telerik.Windows.Controls
     public abstract class DataControl : Control
     {
         public static readonly DependencyProperty ItemsSourceProperty = GridViewDataControl.ItemsSourceProperty;
+    }
+}
+
+namespace Telerik.Windows.Data
+{
+    /// <summary>The items of a grid; an edit of an item ends when it is committed.</summary>
+    public class DataItemCollection : ObservableCollection<object>
+    {
+        /// <summary>Ends the edit of the item being edited, keeping its values.</summary>
+        public bool CommitEdit()
+        {
+            return true;
+        }
     }
 }

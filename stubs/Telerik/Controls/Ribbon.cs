@@ -28,6 +28,8 @@ namespace Telerik.Windows.Controls
             get { return (string)GetValue(TextProperty); }
             set { SetValue(TextProperty, value); }
         }
+
+        public System.Windows.Media.ImageSource LargeImage { get; set; }
     }
 
     /// <summary>A button that opens its drop-down content in a popup when clicked.</summary>
@@ -46,6 +48,12 @@ namespace Telerik.Windows.Controls
             popup.PlacementTarget = this;
             popup.IsOpen = true;
             base.OnClick();
+        }
+
+        public bool IsOpen
+        {
+            get { return popup.IsOpen; }
+            set { popup.IsOpen = value; }
         }
     }
 

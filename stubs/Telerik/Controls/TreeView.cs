@@ -123,6 +123,20 @@ namespace Telerik.Windows.Controls
         {
             (isChecked ? Checked : Unchecked)?.Invoke(this, new Telerik.Windows.RadRoutedEventArgs(null, item));
         }
+
+        // The items whose option element (check box) is on, and the items selected together.
+        private readonly System.Collections.ObjectModel.ObservableCollection<object> checkedItems = new System.Collections.ObjectModel.ObservableCollection<object>();
+        private readonly System.Collections.ObjectModel.ObservableCollection<object> selectedItems = new System.Collections.ObjectModel.ObservableCollection<object>();
+
+        public System.Collections.ObjectModel.ObservableCollection<object> CheckedItems
+        {
+            get { return checkedItems; }
+        }
+
+        public System.Collections.ObjectModel.ObservableCollection<object> SelectedItems
+        {
+            get { return selectedItems; }
+        }
     }
 
     public class RadTreeViewItem : HeaderedItemsControl
@@ -192,6 +206,52 @@ namespace Telerik.Windows.Controls
             if (container.treeView != null && (bool)e.NewValue)
             {
                 container.treeView.SelectedItem = container.Item;
+            }
+        }
+
+        // Members the License Manager (011) uses: load on demand as the item expands, its parents,
+        // and its option element (check box) state.
+        private System.Windows.Automation.ToggleState checkState;
+
+        /// <summary>While set, expanding the item asks the tree to load its children.</summary>
+        public bool IsLoadOnDemandEnabled { get; set; }
+
+        public RadTreeViewItem ParentItem
+        {
+            get { return ItemsControlFromItemContainer(this) as RadTreeViewItem; }
+        }
+
+        public RadTreeView ParentTreeView
+        {
+            get { return treeView; }
+        }
+
+        public System.Windows.Automation.ToggleState CheckState
+        {
+            get { return checkState; }
+            set
+            {
+                checkState = value;
+                if (treeView != null)
+                {
+                    bool isChecked = value == System.Windows.Automation.ToggleState.On;
+                    treeView.CheckedItems.Remove(Item);
+                    if (isChecked)
+                    {
+                        treeView.CheckedItems.Add(Item);
+                    }
+
+                    treeView.OnCheckedChanged(this, isChecked);
+                }
+            }
+        }
+
+        protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            if (e.Property == IsExpandedProperty && (bool)e.NewValue && IsLoadOnDemandEnabled && treeView != null)
+            {
+                treeView.OnLoadOnDemand(this);
             }
         }
     }
