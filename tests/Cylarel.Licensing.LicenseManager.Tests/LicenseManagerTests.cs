@@ -33,4 +33,19 @@ public class LicenseManagerTests
         Assert.Contains(result.DifferenceList, d => d.Contains("Comments"));
         Assert.Equal(CompareStatus.DontExist, ComparisonResult.CompareSale(new Purchase { PurchaseID = 8 }, remoteCustomer).CompareStatus);
     }
+
+    [Fact]
+    public void CopiedCustomValuePastesWithoutItsLicense()
+    {
+        // LicenseTypeView copies custom values as XML without LicenseID; paste sets them on a new value.
+        var value = new CustomValues { LicenseID = 3, Name = "Key", CustomValue = "42", CopyWhenUpgrade = true };
+        var element = new System.Xml.Linq.XElement("CustomValue");
+        Cylarel.Licensing.LicenseManager.XElementExtension.CopyFromObject(element, value, null, new System.Collections.Generic.List<string> { "LicenseID" }, null, false, false);
+
+        var pasted = new CustomValues { LicenseID = 9 };
+        Cylarel.Licensing.LicenseManager.XElementExtension.CopyFromXml(element, pasted, null, null, null, false);
+
+        Assert.Null(element.Attribute("LicenseID"));
+        Assert.Equal(new object[] { 9, "Key", "42", true }, new object[] { pasted.LicenseID, pasted.Name, pasted.CustomValue, pasted.CopyWhenUpgrade });
+    }
 }

@@ -96,6 +96,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 		public CustomerDetailView()
 		{
 			this.InitializeComponent();
+			_dataSource = PurchaseDataSource;
 		}
 
 		#endregion Constructor
