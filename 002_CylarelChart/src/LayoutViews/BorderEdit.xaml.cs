@@ -72,6 +72,7 @@ namespace Cylarel.Chart.LayoutViews
                 {
                     this.DataContext = newBorder;
                     SetValue(BorderProperty, newBorder);
+                    m_oBorderBrushDescriptionEdit.BrushDescription = newBorder.Brush;
                 }
             }
             this.RaiseEvent(e);

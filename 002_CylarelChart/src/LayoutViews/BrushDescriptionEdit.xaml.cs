@@ -181,6 +181,16 @@ namespace Cylarel.Chart.LayoutViews
 		}
 
 		/// <summary>
+		/// The colour picked in the solid colour editor goes into the description, except while a
+		/// description is being loaded.
+		/// </summary>
+		private void m_oSolidColor_Changed(object sender, RoutedPropertyChangedEventArgs<Color> e)
+		{
+			if (BrushDescription != null && m_bProcessBrushChange)
+				BrushDescription.Color = e.NewValue;
+		}
+
+		/// <summary>
 		/// The finalizer unsubscribes from the last description stored by the BrushDescription
 		/// setter.
 		/// </summary>

@@ -99,14 +99,16 @@ namespace Cylarel.Chart.LayoutViews
             // RaiseEvent requires RoutedEvent to be set, otherwise WPF throws.
             args.RoutedEvent = CircularGaugeEdit.CircularGaugeChangedEvent;
 
-            // The pointer and pin point editors declared in the XAML inherit this DataContext
-            // unless they set their own. A null gauge leaves the previous DataContext in place,
+            // The pointer and pin point editors declared in the XAML get the gauge's pointer and
+            // pin point. A null gauge leaves the previous DataContext in place,
             // but the event is still raised.
             if (newCircularGauge != null)
                 if (this.DataContext != newCircularGauge)
                 {
                     this.DataContext = newCircularGauge;
                     this.SetValue(CircularGaugeProperty, newCircularGauge);
+                    m_oCircularGaugePointer.CircularGaugePointer = newCircularGauge.Pointer;
+                    m_oCircularGaugePinPointEdit.CircularGaugePinPoint = newCircularGauge.PinPoint;
                 }
 
             // The event bubbles, so ancestors can handle CircularGaugeChanged without holding a

@@ -77,6 +77,7 @@ namespace Cylarel.Chart.LayoutViews
                 {
                     this.DataContext = newCircularGaugePinPoint;
                     SetValue(CircularGaugePinPointProperty, newCircularGaugePinPoint);
+                    m_oFill.Fill = newCircularGaugePinPoint.Fill;
                 }
             }
             this.RaiseEvent(e);

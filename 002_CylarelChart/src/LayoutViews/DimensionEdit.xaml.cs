@@ -70,6 +70,8 @@ namespace Cylarel.Chart.LayoutViews
             {
                 DataContext = newDimension;
                 SetValue(DimensionProperty, newDimension);
+                m_oShapeDefinitionEdit.ShapeDefinition = newDimension.ShapeDefinition;
+                m_oFillEdit.Fill = newDimension.Fill;
 
                 // The list depends on the Dimension's ChartControl, so it is rebuilt for each new
                 // Dimension rather than once at construction.

@@ -73,16 +73,26 @@ namespace Cylarel.Chart.LayoutViews {
             RoutedPropertyChangedEventArgs<Lighting> args = new RoutedPropertyChangedEventArgs<Lighting>(oldLighting,
                                                                                                          newLighting);
             args.RoutedEvent = LightingChangedEvent;
-            // Setting DataContext lets the inner Vector3DEdit and its children inherit the new
-            // lighting. A null lighting keeps the previous DataContext.
+            // The inner Vector3DEdit gets the lighting's direction. A null lighting keeps the
+            // previous DataContext.
             if (newLighting != null && DataContext != newLighting) {
                 DataContext = newLighting;
                 SetValue(LightingProperty, newLighting);
+                m_oDirection.Vector3D = newLighting.Direction;
             }
             // The event is raised for every change, including a change to null, and bubbles up
             // from this control.
             RaiseEvent(args);
         }
         #endregion
+
+        /// <summary>
+        /// A direction edited in the Vector3DEdit goes back into the lighting.
+        /// </summary>
+        private void DirectionChanged(object sender, RoutedPropertyChangedEventArgs<Vector3D> e) {
+            if (Lighting != null && Lighting.Direction != e.NewValue) {
+                Lighting.Direction = e.NewValue;
+            }
+        }
     }
 }

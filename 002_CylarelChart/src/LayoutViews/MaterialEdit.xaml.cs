@@ -61,8 +61,9 @@ namespace Cylarel.Chart.LayoutViews
         }
 
         /// <summary>
-        /// Binds the panel, including the two BrushDescriptionEdit children, to the new material
-        /// through DataContext, then raises the event even when the new value is null.
+        /// Binds the panel to the new material through DataContext and hands its emissive and
+        /// specular brushes to the two BrushDescriptionEdit children, then raises the event even
+        /// when the new value is null.
         /// </summary>
         protected virtual void OnMaterialChanged(Material oldMaterial, Material newMaterial)
         {
@@ -76,6 +77,8 @@ namespace Cylarel.Chart.LayoutViews
                 {
                     this.DataContext = newMaterial;
                     SetValue(MaterialProperty, newMaterial);
+                    m_oEmissiveBrush.BrushDescription = newMaterial.EmissiveBrush;
+                    m_oSpecularBrush.BrushDescription = newMaterial.SpecularBrush;
                 }
             }
             this.RaiseEvent(e);

@@ -69,6 +69,7 @@ namespace Cylarel.Chart.LayoutViews
 			{
 				base.DataContext = newPlotArea;
 				SetValue(PlotAreaProperty, newPlotArea);
+				m_oFillEdit.Fill = newPlotArea.Fill;
 			}
 			RaiseEvent(e);
 		}

@@ -102,6 +102,9 @@ namespace Cylarel.Chart.LayoutViews
 				{
 					this.SetValue(RegionStyleProperty, newRegionStyle);
 					this.DataContext = newRegionStyle;
+					m_oTypefaceDescriptionEdit.TypefaceDescription = newRegionStyle.Typeface;
+					m_oTextDecorationDescriptionEdit.TextDecorationDescription = newRegionStyle.TextDecoration;
+					m_oBrushDescriptionEdit.BrushDescription = newRegionStyle.Brush;
 				}
 
 				// A FontSize outside the listed whole numbers (for example 10.5) matches no item.

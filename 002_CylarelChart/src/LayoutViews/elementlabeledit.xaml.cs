@@ -55,14 +55,16 @@ namespace Cylarel.Chart.LayoutViews
 			var args = new RoutedPropertyChangedEventArgs<ElementLabel>(oldElementLabel, newElementLabel);
 			args.RoutedEvent = ElementLabelChangedEvent;
 
-			// The label becomes DataContext so the nested shape definition and region style
-			// editors inherit it through the tree. A null label keeps the old DataContext. Because
+			// The label becomes DataContext, and the nested shape definition and region style
+			// editors get the label's own. A null label keeps the old DataContext. Because
 			// the value already matches, the SetValue call does not trigger the change callback
 			// again.
 			if (newElementLabel != null && DataContext != newElementLabel)
 			{
 				DataContext = newElementLabel;
 				SetValue(ElementLabelProperty, newElementLabel);
+				m_oShapeDefinitionEdit.ShapeDefinition = newElementLabel.ShapeDefinition;
+				m_oRegionStyleEdit.RegionStyle = newElementLabel.Style;
 			}
 
 			RaiseEvent(args);

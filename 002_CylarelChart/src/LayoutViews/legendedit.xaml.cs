@@ -56,12 +56,14 @@ namespace Cylarel.Chart.LayoutViews
 			var args = new RoutedPropertyChangedEventArgs<Legend>(oldLegend, newLegend);
 			args.RoutedEvent = LegendChangedEvent;
 
-			// The legend becomes DataContext so the child location and region style editors
-			// inherit it. A null legend leaves the previous DataContext in place.
+			// The legend becomes DataContext, and the child location and region style editors get
+			// its location and style. A null legend leaves the previous DataContext in place.
 			if (newLegend != null && DataContext != newLegend)
 			{
 				DataContext = newLegend;
 				SetValue(LegendProperty, newLegend);
+				m_oLocationEdit.Location = newLegend.Location;
+				m_oRegionStyleEdit.RegionStyle = newLegend.Style;
 			}
 
 			RaiseEvent(args);
