@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -165,6 +166,63 @@ namespace Cylarel.Chart.ChartTypes
 			Canvas.SetLeft(aoLabel, loPoint.X);
 			Canvas.SetTop(aoLabel, loPoint.Y);
 			aoLabel.RenderTransform = new RotateTransform(adRotation, loSize.Width / 2, loSize.Height / 2);
+		}
+
+		/// <summary>
+		/// The element regions of the categories' values, category by category and series by
+		/// series (the one of category i and series j at i * SeriesList.Count + j), and after all
+		/// of them, so none covers a label, their value labels where the element layout shows
+		/// values.
+		/// </summary>
+		protected void CreateElements(IEnumerable<Dimension> aoCategories, List<ElementRegion> aoRegions, List<LabelRegion> aoLabels)
+		{
+			aoRegions.Clear();
+			aoLabels.Clear();
+			foreach (Dimension loCategory in aoCategories)
+			{
+				foreach (Dimension loSeries in m_Layer.SeriesList)
+				{
+					ElementRegion loRegion = new ElementRegion(m_License, m_Chart, m_Layer, loCategory, loSeries);
+					aoRegions.Add(loRegion);
+					Children.Add(loRegion);
+				}
+			}
+			if (m_Chart.Layout.Element.ShowValues || m_Chart.Layout.Element.ShowPercentages)
+			{
+				foreach (Dimension loCategory in aoCategories)
+				{
+					foreach (Dimension loSeries in m_Layer.SeriesList)
+					{
+						aoLabels.Add(CreateElementLabel(loCategory, loSeries));
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// The label of one element's value, with the tooltip the values' layout prepares for it,
+		/// added to the children.
+		/// </summary>
+		protected LabelRegion CreateElementLabel(Dimension aoCategory, Dimension aoSeries)
+		{
+			double ldValue = m_Layer.Data[aoCategory.Index, aoSeries.Index];
+			LabelRegion loLabel = new LabelRegion(m_License, m_Chart, m_Chart.Layout.Element.ElementLabel);
+			loLabel.Text = m_Layer.CreateElementValue(ldValue, aoCategory, aoSeries);
+			if (!string.IsNullOrEmpty(m_Chart.Layout.Values.Tooltip.Format))
+			{
+				loLabel.TooltipText = m_Chart.Layout.Values.Tooltip.Prepare(aoCategory.Title, aoSeries.Title, ldValue, m_Layer.CalculatePercentage(ldValue, aoCategory, aoSeries));
+			}
+			Children.Add(loLabel);
+			return loLabel;
+		}
+
+		/// <summary>
+		/// Whether the data shows the element's label, read by the original dimensions.
+		/// </summary>
+		protected bool IsLabelShown(Dimension aoCategory, Dimension aoSeries)
+		{
+			return m_Chart.Data.ShowLabel[(aoCategory.Original != null) ? aoCategory.Original.Index : aoCategory.Index,
+				(aoSeries.Original != null) ? aoSeries.Original.Index : aoSeries.Index];
 		}
 
 		/// <summary>

@@ -655,6 +655,65 @@ namespace Cylarel.Chart.ChartTypes
         }
 
         /// <summary>
+        /// Depth of a series' middle: clustered, the series stand one behind another from
+        /// adStartZ, each Depth + Distance further; otherwise all at adStartZ.
+        /// </summary>
+        protected double GetSeriesZ(Dimension aoSeries, double adStartZ)
+        {
+            return adStartZ + (m_Chart.Layout.Parameters3D.Clustered ?
+                (m_Chart.Layout.Parameters3D.Depth + m_Chart.Layout.Parameters3D.Distance) * aoSeries.Index : 0);
+        }
+
+        /// <summary>
+        /// Marks each value of the points (as PrepareLinePoints gives them) at its series' depth:
+        /// with its data point where abShowDataPoints and the data show it, and with its value
+        /// label, beside the point by the line's width and in front of the series, where the
+        /// element layout shows values and the data the label.
+        /// </summary>
+        protected void AddDataPointsAndLabels(Point3D?[,] aoaPoints, double adStartZ, bool abShowDataPoints, double adLineWidth)
+        {
+            double ldRotation = m_Chart.Layout.Element.ElementLabel.Rotation;
+            for (int j = 0; j < m_oLayer.SeriesList.Count; j++)
+            {
+                Dimension loSeries = GetSeriesByIndex(j);
+                double ldZ = GetSeriesZ(loSeries, adStartZ);
+                int liSeries = (loSeries.Original != null) ? loSeries.Original.Index : loSeries.Index;
+                for (int i = 0; i < m_oLayer.Categories.Count; i++)
+                {
+                    Dimension loCategory = m_oLayer.Categories[i];
+                    double ldValue = m_oLayer.Data[loCategory.Index, loSeries.Index];
+                    if (!aoaPoints[i, j].HasValue || Double.IsNaN(ldValue))
+                    {
+                        continue;
+                    }
+                    Point3D loPoint = new Point3D(aoaPoints[i, j].Value.X, aoaPoints[i, j].Value.Y, ldZ);
+                    int liCategory = (loCategory.Original != null) ? loCategory.Original.Index : loCategory.Index;
+                    if (abShowDataPoints && m_Chart.Data.ShowDataPoint[liCategory, liSeries])
+                    {
+                        CreateDataPoint(loPoint, loCategory, loSeries, adLineWidth * 2, adLineWidth);
+                    }
+                    if ((m_Chart.Layout.Element.ShowValues || m_Chart.Layout.Element.ShowPercentages) && m_Chart.Data.ShowLabel[liCategory, liSeries])
+                    {
+                        Text3D loText = new Text3D(new LabelRegion(m_License, m_Chart, m_Chart.Layout.Element.ElementLabel)
+                        {
+                            Text = m_oLayer.CreateElementValue(ldValue, loCategory, loSeries)
+                        });
+                        Size loSize = loText.Size;
+                        Size loRotatedSize = LabelRegion.GetRotatedSize(loSize, ldRotation);
+                        // Turned about its centre; the shift keeps the turned text starting one
+                        // line width right of the point, centred on its height.
+                        Transform3DGroup loTransform = new Transform3DGroup();
+                        loTransform.Children.Add(new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 0, 1), ldRotation),
+                            new Point3D(loSize.Width / 2, loSize.Height / 2, 0)));
+                        loTransform.Children.Add(new TranslateTransform3D(loPoint.X + adLineWidth - (loSize.Width - loRotatedSize.Width) / 2,
+                            loPoint.Y - loSize.Height / 2, ldZ + m_Chart.Layout.Parameters3D.Depth / 2 + 0.0002));
+                        m_ObjectManager.AddObject(loText, m_Chart.Layout.Parameters3D.Material, loTransform);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Clamps a value to the scale with the same rules as PrepareLinePoints, so bars and lines
         /// are limited in the same way.
         /// </summary>

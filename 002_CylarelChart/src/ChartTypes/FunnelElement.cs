@@ -7,6 +7,14 @@ namespace Cylarel.Chart.ChartTypes
     {
         public int Index;
         public double Value;
+        /// <summary>
+        /// The element's band in a funnel or pyramid: its top and height in parts of the
+        /// chart's height, its width at its top and at its bottom in parts of the chart's width.
+        /// </summary>
+        public double Top;
+        public double Height;
+        public double TopWidth;
+        public double BottomWidth;
 
         public FunnelElement(int aiIndex, double adValue)
         {

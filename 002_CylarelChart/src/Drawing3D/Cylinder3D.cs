@@ -73,6 +73,32 @@ namespace Cylarel.Chart.Drawing3D
                 return oResult; 
             }
         }
+
+        /// <summary>
+        /// Adds a flat four-cornered face, its corners counterclockwise as seen from its front,
+        /// with vertices of its own (so it keeps its own normal) and the brush stretched over it.
+        /// </summary>
+        internal static void AddQuad(MeshGeometry3D aoMesh, Point3D aoP1, Point3D aoP2, Point3D aoP3, Point3D aoP4)
+        {
+            int liIndex = aoMesh.Positions.Count;
+            Vector3D loNormal = Vector3D.CrossProduct(aoP2 - aoP1, aoP3 - aoP1);
+            if (loNormal.LengthSquared > 0)
+            {
+                loNormal.Normalize();
+            }
+            Point3D[] loaCorners = { aoP1, aoP2, aoP3, aoP4 };
+            Point[] loaTexture = { new Point(0, 1), new Point(1, 1), new Point(1, 0), new Point(0, 0) };
+            for (int i = 0; i < 4; i++)
+            {
+                aoMesh.Positions.Add(loaCorners[i]);
+                aoMesh.Normals.Add(loNormal);
+                aoMesh.TextureCoordinates.Add(loaTexture[i]);
+            }
+            foreach (int liCorner in new int[] { 0, 1, 2, 0, 2, 3 })
+            {
+                aoMesh.TriangleIndices.Add(liIndex + liCorner);
+            }
+        }
     }
 
     internal class Cylinder3D : Shape3D
