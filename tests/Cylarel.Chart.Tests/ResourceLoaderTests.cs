@@ -6,8 +6,8 @@ using Xunit;
 
 namespace Cylarel.Chart.Tests
 {
-	// Only what loads without WPF: Mono has no WPF, so the layout model and the data sources
-	// (built on WPF types) cannot be loaded here.
+	// Only what loads without WPF: Mono has no WPF, so the layout model (built on WPF types)
+	// cannot be loaded here.
 	public class ResourceLoaderTests
 	{
 		[Theory]
