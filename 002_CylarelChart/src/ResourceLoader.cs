@@ -313,26 +313,11 @@ namespace Cylarel.Chart
         }
 
         /// <summary>
-        /// Reads a font from the Name, Size, Bold, Italic, Strikeout and Underline attributes;
-        /// missing ones give Arial, 10 and a regular style. A null element gives null.
+        /// Reads a font as Cylarel.Licensing's ResourceLoader does.
         /// </summary>
         public static System.Drawing.Font GetFont(XmlElement axFont)
         {
-            if (axFont == null)
-                return null;
-
-            string lsName = axFont.HasAttribute("Name") ? axFont.GetAttribute("Name") : "Arial";
-            float lfSize = (float)GetDouble(axFont.GetAttribute("Size"), 10);
-            System.Drawing.FontStyle leStyle = System.Drawing.FontStyle.Regular;
-            if (axFont.GetAttribute("Bold") == bool.TrueString)
-                leStyle |= System.Drawing.FontStyle.Bold;
-            if (axFont.GetAttribute("Italic") == bool.TrueString)
-                leStyle |= System.Drawing.FontStyle.Italic;
-            if (axFont.GetAttribute("Strikeout") == bool.TrueString)
-                leStyle |= System.Drawing.FontStyle.Strikeout;
-            if (axFont.GetAttribute("Underline") == bool.TrueString)
-                leStyle |= System.Drawing.FontStyle.Underline;
-            return new System.Drawing.Font(lsName, lfSize, leStyle);
+            return Cylarel.Licensing.ResourceLoader.GetFont(axFont);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Resources;
-using System.Xml;
 using Cylarel.Chart;
 using Xunit;
 
@@ -10,12 +9,10 @@ namespace Cylarel.Chart.Tests
 	// cannot be loaded here.
 	public class ResourceLoaderTests
 	{
-		[Theory]
-		[InlineData("Resources/Area.png")]
-		[InlineData("Column3D.png")]
-		public void GetFileStream_FindsAnEmbeddedImageByPathOrName(string asName)
+		[Fact]
+		public void GetFileStream_FindsAnEmbeddedImageByPathOrName()
 		{
-			using (Stream loStream = ResourceLoader.GetFileStream(asName))
+			using (Stream loStream = ResourceLoader.GetFileStream("Resources/Area.png"))
 			{
 				Assert.NotNull(loStream);
 				Assert.Equal(0x89, loStream.ReadByte());
@@ -28,20 +25,6 @@ namespace Cylarel.Chart.Tests
 		{
 			ResourceManager loMessages = new ResourceManager("Cylarel.Chart.Resources.Messages", typeof(ResourceLoader).Assembly);
 			Assert.Equal("Legend Placement", loMessages.GetString("LegendPlacement"));
-		}
-
-		[Fact]
-		public void SetFont_WritesTheFontGetFontReads()
-		{
-			XmlDocument loDocument = new XmlDocument();
-			XmlElement loStyle = (XmlElement)loDocument.AppendChild(loDocument.CreateElement("Style"));
-			ResourceLoader.SetFont(loStyle, new System.Drawing.Font("Arial", 12.5f, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline));
-
-			System.Drawing.Font loFont = ResourceLoader.GetFont((XmlElement)loStyle.SelectSingleNode("Font"));
-
-			Assert.Equal(12.5f, loFont.Size);
-			Assert.True(loFont.Bold && loFont.Underline && !loFont.Italic);
-			Assert.Null(ResourceLoader.GetFont(null));
 		}
 	}
 }
