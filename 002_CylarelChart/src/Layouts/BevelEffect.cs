@@ -90,7 +90,7 @@ namespace Cylarel.Chart.Layouts
 			//these must exists or the default will not be set
 			if ( aeXmlLoadMode == XmlLoadMode.Overload )
 			{
-				// Load mode changes only the attributes that are present, and absent ones keep
+				// Overload mode changes only the attributes that are present, and absent ones keep
 				// their current values. Any other mode leaves the effect untouched.
 				if ( axLayoutElement.HasAttribute( "BevelWidth" ) )
 					m_Effect.BevelWidth = ResourceLoader.GetDouble( axLayoutElement.GetAttribute( "BevelWidth" ), 0 );

@@ -104,7 +104,7 @@ namespace Cylarel.Chart.Layouts {
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode) {
 			// Simple get, "at random"
 			if (aeXmlLoadMode == XmlLoadMode.Overload) {
-				// Get changes only the fields whose attribute is present. Every other field keeps
+				// Overload changes only the fields whose attribute is present. Every other field keeps
 				// its current value.
 				if (axLayoutElement.HasAttribute("CategoryMajor"))
 					m_bCategoryMajor = (axLayoutElement.GetAttribute("CategoryMajor") == bool.TrueString);

@@ -100,7 +100,7 @@ namespace Cylarel.Chart.Layouts
 				return;
 			}
 			// Without a Location element, Override and Delete reset Location to defaults, while
-			// Default and OverrideAttributes leave it as it is.
+			// Overload and OverrideAttributes leave it as it is.
 			if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)
 				m_oLocation.SetDefaults();
 

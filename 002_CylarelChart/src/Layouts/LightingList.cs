@@ -107,7 +107,7 @@ namespace Cylarel.Chart.Layouts
 			// existing ones and the third is skipped.
 			foreach(XmlElement loLightingElement in loList)
 			{
-				// New light sources are only created in Override mode, so Merge and other modes
+				// New light sources are only created in Override mode, so Overload and other modes
 				// never grow the list beyond its current size.
 				if( liLightingIdx >= m_LightingList.Count && aeXmlLoadMode == XmlLoadMode.Override)
 				{

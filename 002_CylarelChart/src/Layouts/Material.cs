@@ -115,7 +115,7 @@ namespace Cylarel.Chart.Layouts
             }
             else
             {
-                // With no child element, only Override and Delete reset the brush. Default and
+                // With no child element, only Override and Delete reset the brush. Overload and
                 // OverrideAttributes leave it unchanged.
                 switch (aeXmlLoadMode)
                 {

@@ -107,7 +107,7 @@ namespace Cylarel.Chart.Layouts {
             }
             // All four parts load the same way. The first direct child named after the part gets
             // its own load mode. A missing child is reset to defaults only under Override and
-            // Delete; Default and OverrideAttributes keep its current settings.
+            // Delete; Overload and OverrideAttributes keep its current settings.
             global::System.Xml.XmlElement loBrushElement = ((global::System.Xml.XmlElement)(axLayoutElement.SelectSingleNode(this.m_Brush.XmlElementName)));
             if ((loBrushElement != null)) {
                 global::Cylarel.Chart.XmlLoadMode leLoadMode;

@@ -63,7 +63,7 @@ namespace Cylarel.Chart.Layouts
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
-			// All mode keeps the current value when the attribute is absent. Override and
+			// Overload mode keeps the current value when the attribute is absent. Override and
 			// OverrideAttributes always read it, so a missing BoxSize falls back to 1.0.
 			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{

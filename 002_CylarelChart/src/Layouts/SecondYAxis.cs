@@ -433,7 +433,7 @@ namespace Cylarel.Chart.Layouts
         /// <param name="axLayoutElement">XmlElement containing the settings.</param>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
-            // A value not marked present is cleared before loading. This way a Merge without the
+            // A value not marked present is cleared before loading. This way an Overload without the
             // attribute does not revive a stale value, while a value set through the API is kept.
             if (!m_bMaxPresent)
             {

@@ -109,7 +109,7 @@ namespace Cylarel.Chart.Layouts
         /// <param name="aeXmlLoadMode">xml load mode</param>
         /// <remarks>
         /// Some components have symbols. If present, they expect the “Default” DrawingResourceDictionary to include
-        /// a DrawingResourceDictionary with x:Key = “Symbols”. If aeXmlLoadMode is not Append and the component has
+        /// a DrawingResourceDictionary with x:Key = “Symbols”. If aeXmlLoadMode is not Overload and the component has
         /// symbols, they are replaced by the component created from the xml layout.
         /// </remarks>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
