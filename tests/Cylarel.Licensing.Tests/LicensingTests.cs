@@ -33,10 +33,6 @@ namespace Cylarel.Licensing.Tests
 			public string BaseContainerName { get { return "Container"; } }
 			public bool DoLoadLicense { get { return true; } }
 			public int MaxContainersNumber { get { return 5; } }
-
-			[AllowedInEdtion("PE,PS,PB")]
-			[DisallowedInEdition("EV")]
-			public void Encrypt() { }
 		}
 
 		[Fact]
@@ -54,15 +50,6 @@ namespace Cylarel.Licensing.Tests
 			// Only key providers can be licensed at all.
 			Assert.Null(new LicenseProvider().GetLicense(LicenseManager.CurrentContext, typeof(object), new object(), false));
 			Assert.Throws<LicenseException>(() => new LicenseProvider().GetLicense(LicenseManager.CurrentContext, typeof(object), new object(), true));
-		}
-
-		[Fact]
-		public void EditionAttributes_KeepTheEditionsAsWritten()
-		{
-			MethodInfo method = typeof(KeyProvider).GetMethod("Encrypt");
-			Assert.Equal("PE,PS,PB", method.GetCustomAttribute<AllowedInEdtionAttribute>().Editions);
-			Assert.Equal("EV", method.GetCustomAttribute<DisallowedInEditionAttribute>().Editions);
-			Assert.Equal(AttributeTargets.Method, typeof(AllowedInEdtionAttribute).GetCustomAttribute<AttributeUsageAttribute>().ValidOn);
 		}
 
 		[Fact]

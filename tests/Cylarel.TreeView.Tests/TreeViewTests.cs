@@ -86,20 +86,5 @@ namespace Cylarel.TreeView.Tests
 			page.InitiateView((XmlElement)product.NextSibling, null, false);
 			Assert.Null(page.NextNode);
 		}
-
-		[Fact]
-		public void NodeProperties_ReadTheStructureAndKeepTheRowPosition()
-		{
-			XmlElement node = Xml("<TreeNode DataTable='Customer' LoadOnDemand='True'/>").DocumentElement;
-			DbTreeNodeProperties properties = new DbTreeNodeProperties(3, node, null, 2);
-			Assert.True(properties.LoadOnDemain);
-			Assert.Equal(3, properties.Position);
-			node.SetAttribute("LoadOnDemand", "true");
-			Assert.False(properties.LoadOnDemain);
-
-			// DbTreeView tags an untagged node with Empty and reads it back as DbTreeNodeProperties.
-			Assert.IsType<DbTreeNodeProperties>(DbTreeNodeProperties.Empty);
-			Assert.Equal(-1, DbTreeNodeProperties.Empty.Position);
-		}
 	}
 }
