@@ -25,8 +25,6 @@ namespace Cylarel.TreeView
 		/// </summary>
 		protected XmlElement mxViewData;
 
-		protected ArrayList m_ToolbarButtons;
-
 		private IContainer components;
 
 		#endregion Protected & private members
@@ -159,11 +157,11 @@ namespace Cylarel.TreeView
         }
 
         /// <summary>
-        /// No ToolBar buttons unless a view fills m_ToolbarButtons or overrides these.
+        /// No ToolBar buttons unless a view overrides these.
         /// </summary>
         public virtual ArrayList ToolbarButtons
         {
-            get { return m_ToolbarButtons; }
+            get { return null; }
         }
 
         public virtual ImageList ToolbarImageList
