@@ -1063,7 +1063,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 try
                 {
                     // Enum.Parse is case-sensitive, so the ribbon's CommandParameter must match a
-                    // CodeLanguage name exactly: "Csharp", "VbNet" or "Managed_CPP".
+                    // CodeLanguage name exactly: "CSharp", "VisualBasic" or "CPP".
                     CodeLanguage language = (CodeLanguage)Enum.Parse(typeof(CodeLanguage), (string)e.Parameter);
                     switch (language)
                     {
