@@ -124,7 +124,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                 foreach (LicenseFormat format in licenseType.LicenseFormat)
                 {
-                    if (this.MainWindow.Rules.Any(l => l.Attribute == format.Attribute))
+                    if (this.MainWindow.DataOperations.HasFeature(format.Attribute))
                     {
                         // Any attribute the features define must have an entry in DefaultRules, or
                         // First throws.
@@ -304,7 +304,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
 
                 foreach (LicenseRuleDefinition definition in RuleGrid.SelectedItems)
                 {
-                    if (this.MainWindow.Rules.Any(l => l.Attribute == definition.Attribute))
+                    if (this.MainWindow.DataOperations.HasFeature(definition.Attribute))
                     {
                         LicenseFormat format = this.MainWindow.LocalData.AddLicenseFormatToLicenseType(lType);
                         definition.CopyToFormat(format);
