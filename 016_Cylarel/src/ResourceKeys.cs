@@ -96,17 +96,17 @@ internal static class ResourceKeys
     internal const string LocalizationCurrentCulture = "en-US";
     internal const string LocalizationCurrentUICulture = "en-US";
 
-    // Editions, as the edition attributes name them. The Personal edition's name appears nowhere in the code: not in the repository.
+    // Editions, as the edition attributes name them ("EE"). The Personal and Professional editions' names appear nowhere in the code: not in the repository.
     internal static readonly string SecondEditionName;
     internal static readonly string PersonalEdition;
     internal const string FirstEditionName = "EE";
     internal const string FirstEditionDescription = "Standard Edition";
     internal const string SecondEditionDescription = "Personal Edition";
-    internal const string ThirdEditionName = "PE";
+    internal static readonly string ThirdEditionName;
     internal const string ThirdEditionDescription = "Professional Edition";
     internal const string StandardEdition = "EE";
-    internal const string ProfessionalEdition = "PE";
-    internal const string KmlExportEdition = "PE";
+    internal static readonly string ProfessionalEdition;
+    internal static readonly string KmlExportEdition;
 
     // Keys of the errors reported through HandleLoadError, and texts.
     internal const string ReadErrorKey = "ReadError";
@@ -127,12 +127,13 @@ internal static class ResourceKeys
     internal const string ShapeElem = "data";
     internal const string ShapeElement = "shape";
 
-    // Members of the edge detector of the encrypted recognition assembly, as EdgeDetectorProxy names them.
-    internal const string EdgesFromImageSourceMember = "GetEdges";
-    internal const string EdgesFromBitmapMember = "GetEdges";
-    internal const string EdgesImageMember = "GetEdgesImage";
-    internal const string EdgesBitmapMember = "GetEdgesBitmap";
-    internal const string RegionToPointsMember = "RegionToPoints";
+    // Members of the edge detector of the encrypted recognition assembly: its own names are not in the
+    // repository; the object members it forwards keep theirs.
+    internal static readonly string EdgesFromImageSourceMember;
+    internal static readonly string EdgesFromBitmapMember;
+    internal static readonly string EdgesImageMember;
+    internal static readonly string EdgesBitmapMember;
+    internal static readonly string RegionToPointsMember;
     internal const string ToStringMember = "ToString";
     internal const string EqualsMember = "Equals";
     internal const string GetHashCodeMember = "GetHashCode";
