@@ -228,11 +228,9 @@ namespace Telerik.Windows.Controls
             set { SetValue(SourceProperty, value); }
         }
 
-        public int PageIndex { get; set; }
-
+        /// <summary>The source loads only its first page (RadDataServiceDataSource.PageSize), so it is there.</summary>
         public bool MoveToFirstPage()
         {
-            PageIndex = 0;
             return true;
         }
     }

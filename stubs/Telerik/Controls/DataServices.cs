@@ -67,11 +67,9 @@ namespace Telerik.Windows.Controls.DataServices
 
         public bool Cancelled { get; private set; }
 
-        public bool IsErrorHandled { get; private set; }
-
+        /// <summary>The data source never rethrows a load error, so there is nothing to mark.</summary>
         public void MarkErrorAsHandled()
         {
-            IsErrorHandled = true;
         }
 
         /// <summary>The entities the query returned.</summary>

@@ -17,11 +17,6 @@ namespace Telerik.Windows.Controls
             return (Size)element.GetValue(FloatingSizeProperty);
         }
 
-        public static void SetFloatingSize(DependencyObject element, Size value)
-        {
-            element.SetValue(FloatingSizeProperty, value);
-        }
-
         // Members the License Manager (011) uses: split containers as items, a document host.
         public static readonly DependencyProperty UseDocumentBehaviourProperty =
             DependencyProperty.RegisterAttached("UseDocumentBehaviour", typeof(bool), typeof(RadDocking), new PropertyMetadata(false));
