@@ -27,19 +27,8 @@ namespace Cylarel.Licensing.DataServiceClient
         /// </summary>
         public void Clear(int top)
         {
-            foreach (System.Reflection.PropertyInfo property in typeof(CustomerSearchCondition).GetProperties())
-            {
-                if (property.CanWrite && property.Name != "TopRecords" && !property.PropertyType.IsValueType)
-                {
-                    property.SetValue(this, null, null);
-                }
-                else if (property.CanWrite && System.Nullable.GetUnderlyingType(property.PropertyType) != null)
-                {
-                    property.SetValue(this, null, null);
-                }
-            }
-
-            this.LicenseRules.Clear();
+            // An element without attributes or rules clears every condition and rule.
+            this.FromXml(new System.Xml.Linq.XElement("CustomerSearchCondition"));
             this.list.Clear();
             this.TopRecords = top;
         }
