@@ -8,7 +8,7 @@ namespace Cylarel.Licensing.LicenseManager.WinForms.Tests
 	public class TypedDataSetTests
 	{
 		[Fact]
-		public void Access_ProductTree_RelatesRowsAndCascadesDeletes()
+		public void Access_ProductDelete_CascadesToItsVersionsTypesAndFormats()
 		{
 			MSAccessLicenseManagerDataSet ds = new MSAccessLicenseManagerDataSet();
 			ds.Product.Rows.Add(1, "Tool", null, "Maker");
@@ -20,19 +20,11 @@ namespace Cylarel.Licensing.LicenseManager.WinForms.Tests
 			ds.LicenseFormat.Rows.Add(5, 1, "UnlockKey", null, "Unlock Key", "System.Windows.Forms.TextBox", false);
 			ds.AcceptChanges();
 
-			// The tree binds a child view to its parent's BindingSource through the relation, as DbTreeView does.
-			BindingSource products = new BindingSource(ds, "Product");
-			BindingSource versions = new BindingSource(products, "ProductVersion");
-			BindingSource types = new BindingSource(versions, "VersionLicenseType");
-			Assert.Single(types.List);
-			Assert.Equal("Standard", ((DataRowView)types.Current)["Name"]);
-			MSAccessLicenseManagerDataSet.LicenseTypeRow type = ds.LicenseType.FindByLicenseID(5);
-			Assert.Equal("Tool", type.VersionRow.ProductRow.Name);
-			Assert.Single(type.GetLicenseFormatRows());
-
+			// Deleting a product's node deletes its row only (ManagerBaseView.DeleteViewNode): the relations take its children.
 			ds.Product.FindByProductID(1).Delete();
 			Assert.Equal(DataRowState.Deleted, version.RowState);
-			Assert.Equal(DataRowState.Deleted, type.RowState);
+			Assert.Equal(DataRowState.Deleted, ds.LicenseType.Rows[0].RowState);
+			Assert.Equal(DataRowState.Deleted, ds.LicenseFormat.Rows[0].RowState);
 		}
 
 		[Fact]

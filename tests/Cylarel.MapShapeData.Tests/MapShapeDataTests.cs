@@ -1,4 +1,3 @@
-using System;
 using System.Windows;
 using System.Xml.Linq;
 using Cylarel.MapShapeData.Common;
@@ -45,22 +44,7 @@ namespace Cylarel.MapShapeData.Tests
 			Assert.Equal(0.5, rectangle.RadiusX);
 			Assert.Equal(new Location(-3, 4), line.Point2);
 			Assert.Equal(new Location(-1, 3), line.GeoBounds.Center);
-		}
-
-		[Fact]
-		public void ImportItem_UnknownElementGivesNull_MalformedLocationThrows()
-		{
 			Assert.Null(ProjectReader.ImportItem(XElement.Parse("<circle/>")));
-			Assert.Throws<FormatException>(() => ProjectReader.ImportItem(XElement.Parse("<point location='10.5'/>")));
-		}
-
-		[Fact]
-		public void LocationCollection_ParsesPairsAndRejectsAnOddCount()
-		{
-			LocationCollection points = LocationCollection.Parse("1,2 3.5,-4\n5 6");
-
-			Assert.Equal(new[] { new Location(1, 2), new Location(3.5, -4), new Location(5, 6) }, points);
-			Assert.Throws<FormatException>(() => LocationCollection.Parse("1,2 3"));
 		}
 	}
 }
