@@ -1,14 +1,15 @@
 namespace Cylarel.ShapeFileEditor.Models
 {
     /// <summary>
-    /// Which change a shape's control points apply to: turning the shape, resizing it or moving it.
+    /// Which change a shape's control points apply to: turning the shape or resizing it. The group
+    /// toggle (Location) and the context menu (Position) name the turning mode otherwise.
     /// </summary>
     public enum MapObjectControlMode
     {
         Rotate,
         Size,
-        Location,
-        Position
+        Location = Rotate,
+        Position = Rotate
     }
 
     public interface IControlPointMode
