@@ -96,7 +96,9 @@ internal static class ResourceKeys
     internal const string LocalizationCurrentCulture = "en-US";
     internal const string LocalizationCurrentUICulture = "en-US";
 
-    // Editions, as the edition attributes name them ("EE"). The Personal and Professional editions' names appear nowhere in the code: not in the repository.
+    // Editions, as the edition attributes name them: "EE" is disallowed the features the others have. The attributes also
+    // allow features in "PE", but which of the Personal and Professional editions that is the code doesn't say: their
+    // names are not in the repository.
     internal static readonly string SecondEditionName;
     internal static readonly string PersonalEdition;
     internal const string FirstEditionName = "EE";
