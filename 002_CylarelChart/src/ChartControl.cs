@@ -30,10 +30,6 @@ namespace Cylarel.Chart
 		/// Attribute of a layout element that tells how to load it (an XmlLoadMode name).
 		/// </summary>
 		public const string XmlLoadModeAttribute = "Cylarel.Chart.LoadMode";
-		/// <summary>
-		/// Embedded resource whose first line holds the license parameters and second the key.
-		/// </summary>
-		internal static readonly string m_sParameters = "Parameters.txt";
 
 		public static readonly RoutedEvent DrillDownEvent = EventManager.RegisterRoutedEvent(
 			"DrillDown", RoutingStrategy.Bubble, typeof(DrillDownEventHandler), typeof(ChartControl));
@@ -341,31 +337,12 @@ namespace Cylarel.Chart
 
 		public string LicenseParameters
 		{
-			get { return ReadParameter(0); }
+			get { return License.ReadParameter(0); }
 		}
 
 		public string LicenseKey
 		{
-			get { return ReadParameter(1); }
-		}
-
-		/// <summary>
-		/// A line of the embedded parameters; empty without them.
-		/// </summary>
-		private static string ReadParameter(int aiLine)
-		{
-			string lsLine = "";
-			Stream loStream = ResourceLoader.GetFileStream(m_sParameters, false);
-			if (loStream != null)
-			{
-				StreamReader loReader = new StreamReader(loStream);
-				for (int i = 0; i <= aiLine; i++)
-				{
-					lsLine = loReader.ReadLine();
-				}
-				loStream.Close();
-			}
-			return lsLine;
+			get { return License.ReadParameter(1); }
 		}
 
 		public string LicenseFileName

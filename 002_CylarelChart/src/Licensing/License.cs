@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using Cylarel.Licensing;
 
 namespace Cylarel.Chart.Licensing
@@ -39,6 +40,30 @@ namespace Cylarel.Chart.Licensing
 			loKeys.m_bDoLoadLicense = true;
 			loKeys.m_iMaxContainersNumber = 20;
 			return loKeys;
+		}
+
+		/// <summary>
+		/// Embedded resource whose first line holds the license parameters and second the key.
+		/// </summary>
+		internal static readonly string m_sParameters = "Parameters.txt";
+
+		/// <summary>
+		/// A line of the embedded parameters; empty without them.
+		/// </summary>
+		internal static string ReadParameter(int aiLine)
+		{
+			string lsLine = "";
+			Stream loStream = ResourceLoader.GetFileStream(m_sParameters, false);
+			if (loStream != null)
+			{
+				StreamReader loReader = new StreamReader(loStream);
+				for (int i = 0; i <= aiLine; i++)
+				{
+					lsLine = loReader.ReadLine();
+				}
+				loStream.Close();
+			}
+			return lsLine;
 		}
 	}
 }
