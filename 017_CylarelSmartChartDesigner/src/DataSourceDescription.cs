@@ -79,9 +79,9 @@ namespace Cylarel.SmartChartDesigner
         private string m_sValueXPath = "//Data/Value[@Category='{0}' and @Series='{1}']/@Value";
 
         /// <summary>
-        /// Defaults to DimensionColumn. DimensionColumnName and ChartColumns stay null until set.
+        /// Defaults to CategoryInColumn. DimensionColumnName and ChartColumns stay null until set.
         /// </summary>
-        private DataOrientation m_eDataOrientation = DataOrientation.DimensionColumn;
+        private DataOrientation m_eDataOrientation = DataOrientation.CategoryInColumn;
 
         public DataOrientation DataOrientation
         {
@@ -128,7 +128,7 @@ namespace Cylarel.SmartChartDesigner
             string sDataSourceType = "";
             // Display names come from the Messages resources. When no entry matches, the kind part
             // stays empty and the text starts with the line break.
-            List<EnumerationValue> lsEnumDataSource = ChartUtility.ConvertEnumForBinding(typeof(ChartDataSourceType), Messages.ResourceManager);
+            List<EnumerationValue> lsEnumDataSource = ChartUtilities.ConvertEnumForBinding(typeof(ChartDataSourceType), Messages.ResourceManager);
             foreach (EnumerationValue ev in lsEnumDataSource)
             {
                 if ((ChartDataSourceType)ev.Value == m_eChartDataSourceType)

@@ -11,7 +11,7 @@ using System.Data.Common;
 using Cylarel.Chart;
 using Cylarel.Chart.Data;
 using Cylarel.SmartChartDesigner.Data;
-using ChartUtility=Cylarel.Chart.ChartUtility;
+using ChartUtility=Cylarel.Chart.ChartUtilities;
 
 namespace Cylarel.SmartChartDesigner
 {
@@ -44,7 +44,7 @@ namespace Cylarel.SmartChartDesigner
             this.cbDataOrientation.DataSource = ChartUtility.ConvertEnumForBinding(typeof(DataOrientation), Cylarel.SmartChartDesigner.Resources.Messages.ResourceManager);
             this.cbDataOrientation.DisplayMember = "DisplayText";
             this.cbDataOrientation.ValueMember = "Value";
-            this.cbDataOrientation.SelectedValue = DataOrientation.DimensionInColumn;
+            this.cbDataOrientation.SelectedValue = DataOrientation.CategoryInColumn;
         }
 
 

@@ -12,6 +12,8 @@ using System.Xml;
 using Cylarel.Chart;
 using Cylarel.Chart.Data;
 using Cylarel.Chart.Licensing;
+using License = Cylarel.Chart.Licensing.License;
+using ChartHelper = Cylarel.Chart.Regions.ChartHelper;
 
 namespace Cylarel.SmartChartDesigner
 {
@@ -728,7 +730,7 @@ namespace Cylarel.SmartChartDesigner
         #region PrepareDataTable
         private void PrepareDataTable(bool abReloadChartData)
         {
-            // Nothing happens without a query or for a database type other than Oleb and MSSQL;
+            // Nothing happens without a query or for a database type other than Access and MSSQL;
             // the grid keeps its previous contents.
             if (!String.IsNullOrEmpty(m_DataSourceDescription.Query))
             {
@@ -736,7 +738,7 @@ namespace Cylarel.SmartChartDesigner
 
                 DbConnection dbConnection = null;
 
-                if (dbType == DatabaseType.Oleb)
+                if (dbType == DatabaseType.Access)
                 {
                     dbConnection = new OleDbConnection(m_DataSourceDescription.DataSourceConnection);
                 }
@@ -748,7 +750,7 @@ namespace Cylarel.SmartChartDesigner
                 if (dbConnection != null)
                 {
                     DbCommand dbCommand = null;
-                    if (dbType == DatabaseType.Oleb)
+                    if (dbType == DatabaseType.Access)
                     {
                         dbCommand = new OleDbCommand(m_DataSourceDescription.Query, (OleDbConnection)dbConnection);
                     }
@@ -760,7 +762,7 @@ namespace Cylarel.SmartChartDesigner
                     if (dbCommand != null)
                     {
                         DbDataAdapter dbDataAdapter = null;
-                        if (dbType == DatabaseType.Oleb)
+                        if (dbType == DatabaseType.Access)
                         {
                             dbDataAdapter = new OleDbDataAdapter((OleDbCommand)dbCommand);
                         }
