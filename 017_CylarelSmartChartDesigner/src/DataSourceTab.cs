@@ -17,6 +17,8 @@ using ChartHelper = Cylarel.Chart.Regions.ChartHelper;
 
 namespace Cylarel.SmartChartDesigner
 {
+    using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+
     /// <summary>
     /// Data source settings user control
     /// </summary>
@@ -39,7 +41,7 @@ namespace Cylarel.SmartChartDesigner
         /// </summary>
         internal static MainForm m_MainForm;
 
-        private Chart.ChartControl m_ChartControl;
+        private ChartControl m_ChartControl;
         private System.Data.DataTable m_dtChartData = new DataTable();
         /// <summary>
         /// Selects the chart in m_ChartControl.Charts that this tab feeds.
