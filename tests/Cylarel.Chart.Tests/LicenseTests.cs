@@ -38,5 +38,12 @@ namespace Cylarel.Chart.Tests
 			Assert.NotNull(loRefused.InnerException);
 			Assert.Null(loProvider.GetLicense(LicenseManager.CurrentContext, typeof(Keys), loKeys, false));
 		}
+
+		// The WinForms chart validates its licence before it creates the hosted WPF chart.
+		[Fact]
+		public void WinFormsChartControl_StopsAtTheRefusedLicense()
+		{
+			Assert.Throws<LicenseException>(() => { new Cylarel.Chart.WinForms.ChartControl(); });
+		}
 	}
 }
