@@ -23,11 +23,16 @@ namespace Cylarel.Drawing3D.Software
       return m_Position + m_Direction * (double)distance;
     }
 
+    private static bool AreClose(Vector3 vertex1, Vector3 vertex2)
+    {
+      return Cylarel.Chart.Drawing3D.Ray.AreClose(new System.Windows.Media.Media3D.Point3D(vertex1.X, vertex1.Y, vertex1.Z), new System.Windows.Media.Media3D.Point3D(vertex2.X, vertex2.Y, vertex2.Z));
+    }
+
     public bool IntersectTriangle(Vector3 vertex0, Vector3 vertex1, Vector3 vertex2, ref double distance, ref double barycentricU, ref double barycentricV, bool cullBackFaces)
     {
-      // If bb.blk holds for the origin and any vertex, a hit at distance 0 is reported early; the
+      // If the origin is close to any vertex, a hit at distance 0 is reported early; the
       // barycentric refs then keep whatever the caller passed in.
-      if (bb.blk(m_Position, vertex0) || bb.blk(m_Position, vertex1) || bb.blk(m_Position, vertex2))
+      if (AreClose(m_Position, vertex0) || AreClose(m_Position, vertex1) || AreClose(m_Position, vertex2))
       {
         distance = 0d;
         return true;
@@ -395,7 +400,7 @@ namespace Cylarel.Chart
   public class ChartLayoutForm : System.Windows.Forms.Form, Cylarel.Chart.LayoutViews.IExternalEditorCaller
   {
     private System.ComponentModel.IContainer components;
-    private ChartLayout m_ChartLayout;
+    private WinForms.ChartLayout m_ChartLayout;
     protected override void Dispose(bool disposing)
     {
       if (disposing && components != null)
@@ -408,7 +413,7 @@ namespace Cylarel.Chart
     private void InitializeComponent()
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ChartLayoutForm));
-      m_ChartLayout = new ChartLayout();
+      m_ChartLayout = new WinForms.ChartLayout();
       SuspendLayout();
       resources.ApplyResources(m_ChartLayout, "m_ChartLayout");
       m_ChartLayout.Name = "m_ChartLayout";
@@ -427,7 +432,7 @@ namespace Cylarel.Chart
       CancelButton = m_ChartLayout.cmdCancel;
     }
 
-    public ChartControl Chart
+    public WinForms.ChartControl Chart
     {
       set
       {
