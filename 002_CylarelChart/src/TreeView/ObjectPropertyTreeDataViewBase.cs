@@ -4,6 +4,7 @@ using System.Collections;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
+using Cylarel.TreeView;
 
 namespace Cylarel.Chart.TreeView
 {
@@ -322,10 +323,10 @@ namespace Cylarel.Chart.TreeView
                         }
                         else if(control is LayoutViews.Vector3Editor)
                         {
-                            if(value is Drawing3D.Vector3)
-                                ((LayoutViews.Vector3Editor)control).Vector3 = (Drawing3D.Vector3)value;
-                            else if (value is Drawing3D.Vector4)
-                                ((LayoutViews.Vector3Editor)control).Vector4 = (Drawing3D.Vector4)value;
+                            if(value is Cylarel.Drawing3D.Vector3)
+                                ((LayoutViews.Vector3Editor)control).Vector3 = (Cylarel.Drawing3D.Vector3)value;
+                            else if (value is Cylarel.Drawing3D.Vector4)
+                                ((LayoutViews.Vector3Editor)control).Vector4 = (Cylarel.Drawing3D.Vector4)value;
                         }
                         else if (control is ObjectPropertyTreeDataViewBase)
                         {
@@ -461,11 +462,11 @@ namespace Cylarel.Chart.TreeView
                     }
                     else if (control is LayoutViews.Vector3Editor)
                     {
-                        if (pi.PropertyType == typeof(Drawing3D.Vector3))
+                        if (pi.PropertyType == typeof(Cylarel.Drawing3D.Vector3))
                         {
                             pi.SetValue(m_oViewData, ((LayoutViews.Vector3Editor)control).Vector3, null);
                         }
-                        else if (pi.PropertyType == typeof(Drawing3D.Vector4))
+                        else if (pi.PropertyType == typeof(Cylarel.Drawing3D.Vector4))
                         {
                             pi.SetValue(m_oViewData, ((LayoutViews.Vector3Editor)control).Vector4, null);
                         }

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.Collections;
+using Cylarel.TreeView;
 
 namespace Cylarel.Chart.TreeView
 {

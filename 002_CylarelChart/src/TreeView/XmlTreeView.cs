@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
+using Cylarel.TreeView;
 namespace Cylarel.Chart.TreeView {
 	using System.Windows.Forms;
 	using System.Xml;
