@@ -6,6 +6,8 @@ using System.Drawing;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using Strings = Cylarel.Chart.Resources.Messages;
+    using Images = Cylarel.Chart.Resources.Images;
     /// <summary>
     /// AnnotationListView class
     /// </summary>
@@ -51,9 +53,9 @@ namespace Cylarel.Chart.LayoutViews
                 // The new annotation is a box at relative (0, 0), named from the child count plus
                 // one: with 2 children it is "New Annotation 3".
                 Annotation oAnnotation = oAList.AddAnnotation(
-                    AnnotationLocation.Relative,
-                    new Point(0, 0),
-                    AnnotationBody.Box,
+                    LocationType.Percentage,
+                    new System.Windows.Point(0, 0),
+                    ShapeType.Rectangle, 0, 0,
                     @"New Annotation " + (oAList.GetChildList().Count + 1).ToString());
                 AddNewProperty(oAnnotation, null, null);
             }

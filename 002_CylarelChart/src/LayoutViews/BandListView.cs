@@ -5,9 +5,12 @@ using System.Data;
 using System.Windows.Forms;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using Chart = Cylarel.Chart.Resources.Messages;
+	using Global = Cylarel.Chart.Resources.Images;
 	/// <summary>
 	/// Summary description for BandListView.
 	/// </summary>

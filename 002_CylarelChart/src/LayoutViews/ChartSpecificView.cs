@@ -5,6 +5,8 @@ using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using Chart = Cylarel.Chart.Resources.Messages;
+	using Global = Cylarel.Chart.Resources.Images;
 	/// <summary>
 	/// Summary description for ChartSpecificView.
 	/// </summary>

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using StringResources = Cylarel.Chart.Resources.Messages;
+    using ImageResources = Cylarel.Chart.Resources.Images;
     /// <summary>
     /// View for editing the general chart settings.
     /// </summary>

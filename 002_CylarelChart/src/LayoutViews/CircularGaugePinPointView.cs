@@ -2,6 +2,8 @@ using System.Windows.Forms;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using Strings = Cylarel.Chart.Resources.Messages;
+    using Images = Cylarel.Chart.Resources.Images;
     /// <summary>
     /// CircularGaugePinPointView class
     /// </summary>
@@ -103,7 +105,7 @@ namespace Cylarel.Chart.LayoutViews
                 // keyed by that Fill instance itself.
                 if (objPinPoint.Fill != null)
                 {
-                    m_dctChildView[objPinPoint.Fill] = new TreeView.DataViewDef(m_FillView);
+                    m_dctChildView[objPinPoint.Fill] = new Cylarel.TreeView.DataViewDef(m_FillView);
                 }
             }
         }

@@ -9,6 +9,8 @@ using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using Resource = Cylarel.Chart.Resources.Messages;
+	using Images = Cylarel.Chart.Resources.Images;
 	/// <summary>
 	/// Summary description for CircularGaugePointerView.
 	/// </summary>
@@ -34,7 +36,7 @@ namespace Cylarel.Chart.LayoutViews
             // PointerType value.
             CbType.DisplayMember = "DisplayText";
             CbType.ValueMember = "Value";
-            CbType.DataSource = ChartUtility.ConvertEnumForBinding(typeof(Cylarel.Chart.Layouts.PointerType), Resource.ResourceManager);           
+            CbType.DataSource = ChartUtilities.ConvertEnumForBinding(typeof(Cylarel.Chart.Layouts.PointerType), Resource.ResourceManager);           
 
             // The image that represents this view goes into the base image list.
             m_ImageList.Add(Images.CircularGaugePointer);

@@ -4,13 +4,14 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using Cylarel.Chart;
 
-using Cylarel.Chart.UserControls;
+using Cylarel.Chart.Resources;
 using System.Resources;
 
 #endregion
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using Strings = Cylarel.Chart.Resources.Messages;
     /// <summary>
     /// Panel editing border size, shadow shift and vertical alignment. Each editor's Tag names the
     /// property it edits.
@@ -45,7 +46,7 @@ namespace Cylarel.Chart.LayoutViews
             cbVerticalAlignment.ValueMember = "Value";
             // DisplayMember and ValueMember are set before DataSource so binding uses them from
             // the first fill; the list shows localized enum names and stores the enum value.
-            cbVerticalAlignment.DataSource = ChartUtility.ConvertEnumForBinding(
+            cbVerticalAlignment.DataSource = ChartUtilities.ConvertEnumForBinding(
                 typeof(Cylarel.Chart.Layouts.ChartVerticalAlignment),
                 Strings.ResourceManager);
 

@@ -2,13 +2,14 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using Cylarel.Windows.Controls;
 using Cylarel.Chart.TreeView;
 
 using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using ChartText = Cylarel.Chart.Resources.Messages;
+	using IconRes = Cylarel.Chart.Resources.Images;
 	/// <summary>
 	/// Summary description for CoordinatePlaneView.
 	/// </summary>

@@ -9,6 +9,8 @@ using Cylarel.Chart.TreeView;
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using Chart = Cylarel.Chart.Resources.Messages;
+	using Global = Cylarel.Chart.Resources.Images;
 	/// <summary>
 	/// Summary description for DimensionListView.
 	/// </summary>
@@ -45,7 +47,7 @@ namespace Cylarel.Chart.LayoutViews
 			base.InitiateView(oData, oNode, bDirty);
 			DimensionList oDims = (DimensionList)m_oViewData;
 			if(oDims != null)
-				mnDirectionImageIndex = (oDims.DimensionDirection == Direction.Horizontal) ? 0 : 1;
+				mnDirectionImageIndex = (oDims.Direction == DimensionDirection.Category) ? 0 : 1;
 		}
 		public override void ShowView(object oData, System.Windows.Forms.TreeNode oNode, bool bDirty)
 		{
@@ -60,11 +62,11 @@ namespace Cylarel.Chart.LayoutViews
                 foreach (Dimension dim in lDims)
                 {
                     ListViewItem lsvi = new ListViewItem(dim.Name);
-                    lsvi.ImageIndex = (lDims.DimensionDirection == Direction.Horizontal) ? 0 : 1;
+                    lsvi.ImageIndex = (lDims.Direction == DimensionDirection.Category) ? 0 : 1;
                     // The title column is left out when a dimension has no title or an empty one,
                     // which leaves that row with only its name.
-                    if (dim.Title != null && !string.IsNullOrEmpty(dim.Title.Text))
-                        lsvi.SubItems.Add(dim.Title.Text);
+                    if (dim.Title != null && !string.IsNullOrEmpty(dim.Title.ToString()))
+                        lsvi.SubItems.Add(dim.Title.ToString());
                     lvDimensions.Items.Add(lsvi);
                 }
             }
@@ -76,7 +78,7 @@ namespace Cylarel.Chart.LayoutViews
 			{
 				DimensionList oDims = (DimensionList)m_oViewData;
 				if(oDims != null) 
-					return Chart.ResourceManager.GetString((oDims.DimensionDirection == Direction.Horizontal) ? 
+					return Chart.ResourceManager.GetString((oDims.Direction == DimensionDirection.Category) ? 
 						"CategoriesView" : "SeriesListView");
 				else
 					return base.ViewName;
@@ -128,7 +130,7 @@ namespace Cylarel.Chart.LayoutViews
 			DimensionList oDims = (DimensionList)m_oViewData;
 			// The dimension is added to the model first, and only then to the tree through
 			// AddNewProperty.
-			Dimension oDim = oDims.AddDimension(null);
+			Dimension oDim = oDims.AddDimension((string)null);
 			AddNewProperty(oDim, null, null);
 		}
 

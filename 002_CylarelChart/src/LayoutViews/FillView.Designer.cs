@@ -28,9 +28,9 @@ namespace Cylarel.Chart.LayoutViews
             this.chkIsHatch = new System.Windows.Forms.CheckBox();
             this.cbGradientType = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.ceMainColor = new Cylarel.Chart.ColorEditor();
+            this.ceMainColor = new Cylarel.Chart.LayoutViews.ColorEditor();
             this.label3 = new System.Windows.Forms.Label();
-            this.ceGradientColor = new Cylarel.Chart.ColorEditor();
+            this.ceGradientColor = new Cylarel.Chart.LayoutViews.ColorEditor();
             this.label4 = new System.Windows.Forms.Label();
             this.txtImage = new System.Windows.Forms.TextBox();
             this.cmdImageBrowse = new System.Windows.Forms.Button();
@@ -47,7 +47,7 @@ namespace Cylarel.Chart.LayoutViews
             this.tsbApply = new System.Windows.Forms.ToolStripButton();
             this.nudPosition = new System.Windows.Forms.NumericUpDown();
             this.label7 = new System.Windows.Forms.Label();
-            this.ceInterpolation = new Cylarel.Chart.ColorEditor();
+            this.ceInterpolation = new Cylarel.Chart.LayoutViews.ColorEditor();
             this.lvInterpolations = new System.Windows.Forms.ListView();
             this.chColor = new System.Windows.Forms.ColumnHeader();
             this.chPosition = new System.Windows.Forms.ColumnHeader();
@@ -232,7 +232,7 @@ namespace Cylarel.Chart.LayoutViews
             this.ceInterpolation.Color = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(236)))), ((int)(((byte)(233)))), ((int)(((byte)(216)))));
             resources.ApplyResources(this.ceInterpolation, "ceInterpolation");
             this.ceInterpolation.Name = "ceInterpolation";
-            this.ceInterpolation.ValueChanged += new Cylarel.Chart.ColorChangedEventHandler(this.CeInterpolationValueChanged);
+            this.ceInterpolation.ValueChanged += new Cylarel.Chart.LayoutViews.ColorChangedEventHandler(this.CeInterpolationValueChanged);
             // 
             // lvInterpolations
             // 

@@ -10,6 +10,8 @@ using Cylarel.Chart;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using StringResources = Cylarel.Chart.Resources.Messages;
+    using ImageResources = Cylarel.Chart.Resources.Images;
     /// <summary>
     /// Summary description for FillView.
     /// </summary>
@@ -28,7 +30,7 @@ namespace Cylarel.Chart.LayoutViews
             InitializeComponent();
 
             m_ImageList.Add(ImageResources.Fill);
-            cbWrapMode.DataSource = ChartUtility.ConvertEnumForBinding(
+            cbWrapMode.DataSource = ChartUtilities.ConvertEnumForBinding(
                 typeof(WrapMode), StringResources.ResourceManager);
             cbWrapMode.DisplayMember = "DisplayText";
             cbWrapMode.ValueMember = "Value";
@@ -71,14 +73,14 @@ namespace Cylarel.Chart.LayoutViews
                         String[] sItems = new String[]
                             {
                                 ResourceLoader.ColorToString(interpolation.Color),
-                                interpolation.Position.ToString()
+                                interpolation.Offset.ToString()
                             };
                         // The text colour is the RGB complement of the stop colour with full
                         // alpha, so it stays readable. A back colour of (236,233,216) gets text of
                         // (19,22,39).
                         listViewItem = new ListViewItem(sItems, -1,
                             Color.FromArgb(255, 255 - interpolation.Color.R, 255 - interpolation.Color.G, 255 - interpolation.Color.B),
-                            interpolation.Color, lvInterpolations.Font);
+                            Color.FromArgb(interpolation.Color.A, interpolation.Color.R, interpolation.Color.G, interpolation.Color.B), lvInterpolations.Font);
                         listViewItem.Tag = interpolation;
                         lvInterpolations.Items.Add(listViewItem);
                     }
@@ -135,8 +137,8 @@ namespace Cylarel.Chart.LayoutViews
                 // "FillView".
                 if (moTreeNode != null)
                 {
-                    Cylarel.Chart.TreeView.ObjectPropertyTreeNodeProperties prop =
-                        (Cylarel.Chart.TreeView.ObjectPropertyTreeNodeProperties)moTreeNode.Tag;
+                    Cylarel.TreeView.ObjectPropertyTreeNodeProperties prop =
+                        (Cylarel.TreeView.ObjectPropertyTreeNodeProperties)moTreeNode.Tag;
                     if (prop != null)
                         strRes = prop.PropertyName;
                 }
@@ -158,17 +160,17 @@ namespace Cylarel.Chart.LayoutViews
                 if (!bLayoutSuspended)
                     fill.ChartControl.SuspendChartLayout();
                 Interpolation interpolation = (Interpolation)m_oSelecteditem.Tag;
-                interpolation.Color = ceInterpolation.Color;
+                interpolation.Color = System.Windows.Media.Color.FromArgb(ceInterpolation.Color.A, ceInterpolation.Color.R, ceInterpolation.Color.G, ceInterpolation.Color.B);
                 // The editor holds a Decimal with three places, while the stop stores a Single.
-                interpolation.Position = (Single)nudPosition.Value;
+                interpolation.Offset = (Single)nudPosition.Value;
                 if (!bLayoutSuspended)
                     fill.ChartControl.ResumeChartLayout(false);
                 // Refreshes the row from the stop so it shows the values actually stored.
-                Color color = interpolation.Color;
+                Color color = Color.FromArgb(interpolation.Color.A, interpolation.Color.R, interpolation.Color.G, interpolation.Color.B);
                 m_oSelecteditem.BackColor = color;
                 m_oSelecteditem.ForeColor = Color.FromArgb(255, 255 - color.R, 255 - color.G, 255 - color.B);
                 m_oSelecteditem.SubItems[0].Text = ResourceLoader.ColorToString(color);
-                m_oSelecteditem.SubItems[1].Text = interpolation.Position.ToString();
+                m_oSelecteditem.SubItems[1].Text = interpolation.Offset.ToString();
             }
         }
 
@@ -183,10 +185,10 @@ namespace Cylarel.Chart.LayoutViews
             cbGradientType.DisplayMember = "DisplayText";
             cbGradientType.ValueMember = "Value";
             if (chkIsHatch.Checked)
-                cbGradientType.DataSource = ChartUtility.ConvertEnumForBinding(
+                cbGradientType.DataSource = ChartUtilities.ConvertEnumForBinding(
                     typeof(HatchStyle), StringResources.ResourceManager);
             else
-                cbGradientType.DataSource = ChartUtility.ConvertEnumForBinding(
+                cbGradientType.DataSource = ChartUtilities.ConvertEnumForBinding(
                     typeof(GradientType), StringResources.ResourceManager);
             Fill fill = (Fill)m_oViewData;
             // Selects the fill's current value from the list just bound.
@@ -275,10 +277,10 @@ namespace Cylarel.Chart.LayoutViews
             {
                 m_oSelecteditem = lvInterpolations.SelectedItems[0];
                 Interpolation interpolation = (Interpolation)m_oSelecteditem.Tag;
-                ceInterpolation.Color = interpolation.Color;
+                ceInterpolation.Color = Color.FromArgb(interpolation.Color.A, interpolation.Color.R, interpolation.Color.G, interpolation.Color.B);
                 // nudPosition accepts 0 to 1 only, so a stored position outside that range makes
                 // this assignment throw.
-                nudPosition.Value = (Decimal)interpolation.Position;
+                nudPosition.Value = (Decimal)interpolation.Offset;
             }
             else
             {
@@ -323,7 +325,7 @@ namespace Cylarel.Chart.LayoutViews
             Fill fill = (Fill)m_oViewData;
             // Commits pending editor values before the chart is redrawn.
             this.UpdateInterpolation();
-            fill.UpdateChart(false);
+            fill.UpdateChart();
         }
 
         /// <summary>
@@ -353,7 +355,7 @@ namespace Cylarel.Chart.LayoutViews
         /// Handles the ValueChanged event of the ceInterpolation control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
-        /// <param name="e">The <see cref="Cylarel.Chart.ColorChangedEventArgs"/> instance containing the event data.</param>
+        /// <param name="e">The <see cref="Cylarel.Chart.LayoutViews.ColorChangedEventArgs"/> instance containing the event data.</param>
         private void CeInterpolationValueChanged(Object sender, ColorChangedEventArgs e)
         {
             this.UpdateInterpolation();

@@ -38,7 +38,7 @@ namespace Cylarel.Chart.LayoutViews
 		public FrameView()
 		{
 			InitializeComponent();
-			m_ImageList.Add(Resources.Border);
+			m_ImageList.Add(Resources.Images.Border);
 			cbExtension.SelectedItem = ".png";
 
 			this.m_aBand[0] = new BandView();
@@ -85,13 +85,13 @@ namespace Cylarel.Chart.LayoutViews
 					// A band that is missing in the frame gets no child view entry and its band
 					// view is disabled until it is added.
 					if(oItem.Top != null)
-						this.m_dctChildView[oItem.Top] = new Cylarel.Chart.TreeView.DataViewDef(this.m_aBand[0]);
+						this.m_dctChildView[oItem.Top] = new Cylarel.TreeView.DataViewDef(this.m_aBand[0]);
 					else this.m_aBand[0].Enabled = false;
 					if(oItem.Middle != null)
-						this.m_dctChildView[oItem.Middle] = new Cylarel.Chart.TreeView.DataViewDef(this.m_aBand[1]);
+						this.m_dctChildView[oItem.Middle] = new Cylarel.TreeView.DataViewDef(this.m_aBand[1]);
 					else this.m_aBand[1].Enabled = false;
 					if(oItem.Bottom != null)
-						this.m_dctChildView[oItem.Bottom] = new Cylarel.Chart.TreeView.DataViewDef(this.m_aBand[2]);
+						this.m_dctChildView[oItem.Bottom] = new Cylarel.TreeView.DataViewDef(this.m_aBand[2]);
 					else this.m_aBand[2].Enabled = false;
 				}
 			}
@@ -121,7 +121,7 @@ namespace Cylarel.Chart.LayoutViews
 		{
 			get
 			{
-				return Resources.ResourceManager.GetString("FrameView");
+				return Resources.Messages.ResourceManager.GetString("FrameView");
 			}
 		}
 
@@ -200,13 +200,13 @@ namespace Cylarel.Chart.LayoutViews
 			{
 				// When no folder has been saved yet, the dialog opens at the executable's
 				// directory.
-				if (string.IsNullOrEmpty(Cylarel.Chart.Forms.Settings.Default.FrameFolder))
-					Cylarel.Chart.Forms.Settings.Default.FrameFolder = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-				this.fbdFrameFolder.SelectedPath = Cylarel.Chart.Forms.Settings.Default.FrameFolder;
+				if (string.IsNullOrEmpty(Cylarel.Chart.Properties.Settings.Default.FrameFolder))
+					Cylarel.Chart.Properties.Settings.Default.FrameFolder = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+				this.fbdFrameFolder.SelectedPath = Cylarel.Chart.Properties.Settings.Default.FrameFolder;
 				if (this.fbdFrameFolder.ShowDialog() == DialogResult.OK)
 				{
-					Cylarel.Chart.Forms.Settings.Default.FrameFolder = this.fbdFrameFolder.SelectedPath;
-					Cylarel.Chart.Forms.Settings.Default.Save();
+					Cylarel.Chart.Properties.Settings.Default.FrameFolder = this.fbdFrameFolder.SelectedPath;
+					Cylarel.Chart.Properties.Settings.Default.Save();
 					Cylarel.Chart.Layouts.Band oItem;
 					// Missing bands are created first, so the Top, Middle and Bottom properties
 					// below are not null when an image is assigned.

@@ -4,10 +4,12 @@ using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using Resource = Cylarel.Chart.Resources.Messages;
 	/// <summary>
 	/// Label Layout View.
 	/// </summary>
@@ -35,10 +37,10 @@ namespace Cylarel.Chart.LayoutViews
 			// display text and enum value from the start.
 			cbAlign.DisplayMember	= "DisplayText"; 
 			cbAlign.ValueMember		= "Value"; 
-			cbAlign.DataSource		= ChartUtility.ConvertEnumForBinding(typeof(TextAlign), Resource.ResourceManager ); 
+			cbAlign.DataSource		= ChartUtilities.ConvertEnumForBinding(typeof(TextAlign), Resource.ResourceManager ); 
 
 			// Add icon to the list.
-			m_ImageList.Add(Resource.Label);
+			m_ImageList.Add(Resources.Images.Label);
 
 			// Add event handler to control on control for current form.
 			SetEvents(this.Controls);
@@ -52,7 +54,7 @@ namespace Cylarel.Chart.LayoutViews
 			Layouts.Label lbl = (Layouts.Label) m_oViewData;
 			// Child views are keyed by the style object itself, so the tree can map that object to
 			// the nested StyleView.
-			m_dctChildView[lbl.Style] = new TreeView.DataViewDef(m_StyleView);
+			m_dctChildView[lbl.Style] = new Cylarel.TreeView.DataViewDef(m_StyleView);
 		}
 
 		public override string ViewName
@@ -432,7 +434,7 @@ namespace Cylarel.Chart.LayoutViews
 			// 
 			// tsmiDelete
 			// 
-			this.tsmiDelete.Image = global::Cylarel.Chart.Property.Resources.Resource.Trashcan;
+			this.tsmiDelete.Image = global::Cylarel.Chart.Resources.Images.Trashcan;
 			this.tsmiDelete.Name = "tsmiDelete";
 			resources.ApplyResources(this.tsmiDelete, "tsmiDelete");
 			this.tsmiDelete.Click += new System.EventHandler(this.tsmiDelete_Click);
@@ -472,7 +474,7 @@ namespace Cylarel.Chart.LayoutViews
 			InitializeComponent();
 
 			// Add icon to the list.
-			m_ImageList.Add(Resource.Band);
+			m_ImageList.Add(Resources.Images.Band);
 	
 			// Add event handler to control on control for current form.
 			SetEvents(this.Controls);
@@ -489,7 +491,7 @@ namespace Cylarel.Chart.LayoutViews
 				Band band = (Band) m_oViewData;
 				if (band != null && band.Fill != null)
 				{
-					m_dctChildView[band.Fill] = new TreeView.DataViewDef(m_FillView);
+					m_dctChildView[band.Fill] = new Cylarel.TreeView.DataViewDef(m_FillView);
 				}
 				else
 					m_FillView.Enabled = false;
@@ -794,7 +796,7 @@ namespace Cylarel.Chart.LayoutViews
 			this.tsmiDelete.AccessibleName = null;
 			resources.ApplyResources(this.tsmiDelete, "tsmiDelete");
 			this.tsmiDelete.BackgroundImage = null;
-			this.tsmiDelete.Image = global::Cylarel.Chart.Property.Resources.Resource.Trashcan;
+			this.tsmiDelete.Image = global::Cylarel.Chart.Resources.Images.Trashcan;
 			this.tsmiDelete.Name = "tsmiDelete";
 			this.tsmiDelete.ShortcutKeyDisplayString = null;
 			this.tsmiDelete.Click += new System.EventHandler(this.tsmiDelete_Click);
@@ -836,18 +838,18 @@ namespace Cylarel.Chart.LayoutViews
 
 			cbLocationType.DisplayMember	= "DisplayText"; 
 			cbLocationType.ValueMember		= "Value"; 
-			cbLocationType.DataSource		= ChartUtility.ConvertEnumForBinding(typeof(AnnotationLocation), Resource.ResourceManager ); 
+			cbLocationType.DataSource		= ChartUtilities.ConvertEnumForBinding(typeof(LocationType), Resource.ResourceManager ); 
 
 			cbBody.DisplayMember	= "DisplayText"; 
 			cbBody.ValueMember		= "Value"; 
-			cbBody.DataSource		= ChartUtility.ConvertEnumForBinding(typeof(AnnotationBody), Resource.ResourceManager ); 
+			cbBody.DataSource		= ChartUtilities.ConvertEnumForBinding(typeof(ShapeType), Resource.ResourceManager ); 
 
 			cbAlign.DisplayMember	= "DisplayText"; 
 			cbAlign.ValueMember		= "Value"; 
-			cbAlign.DataSource		= ChartUtility.ConvertEnumForBinding(typeof(TextAlign), Resource.ResourceManager ); 
+			cbAlign.DataSource		= ChartUtilities.ConvertEnumForBinding(typeof(TextAlign), Resource.ResourceManager ); 
 
 			// Add icon to the list.
-			m_ImageList.Add(Resource.Title);
+			m_ImageList.Add(Resources.Images.Title);
 
 			// Add event handler to control on control for current form.
 			SetEvents(this.Controls);
@@ -859,7 +861,7 @@ namespace Cylarel.Chart.LayoutViews
 			base.InitiateView(objBandTitle, treeNodeSender, bChild);
 
 			Annotation anno = (Annotation) m_oViewData;
-			m_dctChildView[anno.Style] = new TreeView.DataViewDef(m_StyleView);
+			m_dctChildView[anno.Style] = new Cylarel.TreeView.DataViewDef(m_StyleView);
 		}
 
 		public override void ShowView(object sender, TreeNode treeNodeSender, bool bChild)
@@ -873,8 +875,8 @@ namespace Cylarel.Chart.LayoutViews
 			Annotation anno = (Annotation) m_oViewData;
 			// NumericUpDown rejects values outside Minimum..Maximum, so the stored location must
 			// lie within 0..2000 on both axes before this view is shown.
-			nudX.Value = anno.Location.X;
-			nudY.Value = anno.Location.Y;
+			nudX.Value = (decimal)anno.Location.X;
+			nudY.Value = (decimal)anno.Location.Y;
 
 			// Must be cleared again, or later user edits to X and Y would be ignored.
 			m_bInitMode = false;
@@ -898,7 +900,8 @@ namespace Cylarel.Chart.LayoutViews
 			{
 				Point pt = new Point((int) nudX.Value, (int) nudY.Value);
 				Annotation anno = (Annotation) m_oViewData;
-				anno.Location = pt;
+				anno.Location.X = pt.X;
+				anno.Location.Y = pt.Y;
 				m_bDataChanged = true;
 			}
 		}
@@ -1027,7 +1030,7 @@ namespace Cylarel.Chart.LayoutViews
 			InitializeComponent();
 
 			// Add icon to the list.
-			m_ImageList.Add(Resource.Style);
+			m_ImageList.Add(Resources.Images.Style);
 	
 			// Add event handler to control on control for current form.
 			SetEvents(this.Controls);
@@ -1046,7 +1049,7 @@ namespace Cylarel.Chart.LayoutViews
 			// Without a fill, no child view is registered and the fill panel stays disabled.
 			if (style != null && style.Fill != null)
 			{
-				m_dctChildView[style.Fill] = new TreeView.DataViewDef(m_FillView);
+				m_dctChildView[style.Fill] = new Cylarel.TreeView.DataViewDef(m_FillView);
 			}
 			else
 				m_FillView.Enabled = false;

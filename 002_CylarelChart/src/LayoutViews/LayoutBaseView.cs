@@ -4,9 +4,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using ObjectPropertyTreeView = Cylarel.Chart.TreeView.ObjectPropertyTreeView;
     /// <summary>
     /// Base Class for Layout Property Views
     /// </summary>
@@ -328,7 +330,7 @@ namespace Cylarel.Chart.LayoutViews
                         {
                             System.Collections.IList parentList = (System.Collections.IList)props.TreeNodeData;
                             parentList.Remove(m_oViewData);
-                            childLayoutComponent.UpdateChart(false);
+                            childLayoutComponent.UpdateChart();
                         }
                         
                         //The child link no longer exists, so remove its associated node, and 

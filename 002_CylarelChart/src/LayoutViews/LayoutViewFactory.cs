@@ -2,6 +2,7 @@
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using Cylarel.TreeView;
 	using Cylarel.Chart.TreeView;
 
 	#region factory

@@ -4,6 +4,9 @@ using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using Label = System.Windows.Forms.Label;
+    using Strings = Cylarel.Chart.Resources.Messages;
+    using Images = Cylarel.Chart.Resources.Images;
     public class LegendView : LayoutBaseView
     {
         // Fields
@@ -27,7 +30,7 @@ namespace Cylarel.Chart.LayoutViews
             // localized text and the enum value.
             this.cbPlacement.DisplayMember = "DisplayText";
             this.cbPlacement.ValueMember = "Value";
-            this.cbPlacement.DataSource = ChartUtility.ConvertEnumForBinding(typeof(LegendPlacement), Strings.ResourceManager);
+            this.cbPlacement.DataSource = ChartUtilities.ConvertEnumForBinding(typeof(LegendPlacement), Strings.ResourceManager);
             this.m_ImageList.Add(Images.LegendLocation);
             // This is called last, once InitializeComponent has created every child control and
             // the placement list is bound.

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using Strings = Cylarel.Chart.Resources.Messages;
+    using Images = Cylarel.Chart.Resources.Images;
     public class LightingView : LayoutBaseView
     {
         private System.ComponentModel.IContainer components;
@@ -51,8 +53,8 @@ namespace Cylarel.Chart.LayoutViews
                 TreeNode objParent = moTreeNode.Parent;
                 if (objParent != null)
                 {
-                    TreeView.ObjectPropertyTreeNodeProperties objProp =
-                        (TreeView.ObjectPropertyTreeNodeProperties)objParent.Tag;
+                    Cylarel.TreeView.ObjectPropertyTreeNodeProperties objProp =
+                        (Cylarel.TreeView.ObjectPropertyTreeNodeProperties)objParent.Tag;
                     Layouts.LightingList objList =
                         (Layouts.LightingList)objProp.TreeNodeData;
                     if (objList != null)

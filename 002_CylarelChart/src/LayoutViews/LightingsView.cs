@@ -8,6 +8,9 @@ using System.Drawing;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using Label = System.Windows.Forms.Label;
+    using Strings = Cylarel.Chart.Resources.Messages;
+    using Images = Cylarel.Chart.Resources.Images;
     /// <summary>
     /// LightingsView class
     /// </summary>
@@ -443,7 +446,7 @@ namespace Cylarel.Chart.LayoutViews
             objLabel.Size = new Size(24, 24);
             objLabel.ImageAlign = ContentAlignment.MiddleCenter;
 
-            objLabel.Location = GetLightLocation(oLight.Direction, blnVertical, objBitmap);
+            objLabel.Location = GetLightLocation(new Vector4(oLight.Direction.X, oLight.Direction.Y, oLight.Direction.Z, 0), blnVertical, objBitmap);
 
             objLabel.Image = m_bmpPointer;
 
@@ -507,11 +510,11 @@ namespace Cylarel.Chart.LayoutViews
 
             if (blnVertical)
             {
-                objLighting.Direction = new Vector4(objLighting.Direction.X, objDelta.Height * fHeightDelta / objBitmap.Height, objDelta.Width * fWidthDelta / objBitmap.Width, 0);
+                objLighting.Direction = new System.Windows.Media.Media3D.Vector3D(objLighting.Direction.X, objDelta.Height * fHeightDelta / objBitmap.Height, objDelta.Width * fWidthDelta / objBitmap.Width);
             }
             else
             {
-                objLighting.Direction = new Vector4(objDelta.Width * fWidthDelta / objBitmap.Width, objDelta.Height * fHeightDelta / objBitmap.Height, objLighting.Direction.Z, 0);
+                objLighting.Direction = new System.Windows.Media.Media3D.Vector3D(objDelta.Width * fWidthDelta / objBitmap.Width, objDelta.Height * fHeightDelta / objBitmap.Height, objLighting.Direction.Z);
             }
 
         }
@@ -644,7 +647,7 @@ namespace Cylarel.Chart.LayoutViews
             {
                 // A new light is white and points along +Z. It appears at the centre of the
                 // horizontal grid and one unit right of centre on the vertical grid.
-                Lighting oLighting = oLights.AddLighting(Color.White, new Vector4(0, 0, 1, 0));
+                Lighting oLighting = oLights.AddLighting(System.Windows.Media.Colors.White, new System.Windows.Media.Media3D.Vector3D(0, 0, 1));
                 AddNewProperty(oLighting, null, null);
             }
         }

@@ -2,13 +2,14 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using Cylarel.Windows.Controls;
 using Cylarel.Chart.TreeView;
 
 using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using ChartText = Cylarel.Chart.Resources.Messages;
+	using IconRes = Cylarel.Chart.Resources.Images;
 	/// <summary>
 	/// Summary description for Parameters3DView.
 	/// </summary>
@@ -52,7 +53,7 @@ namespace Cylarel.Chart.LayoutViews
 			// binding uses them at once.
 			this.cbShapeType.DisplayMember = "DisplayText";
 			this.cbShapeType.ValueMember = "Value";
-			this.cbShapeType.DataSource = ChartUtility.ConvertEnumForBinding(typeof(ElementShapeType) , ChartText.ResourceManager);
+			this.cbShapeType.DataSource = ChartUtilities.ConvertEnumForBinding(typeof(ElementShapeType) , ChartText.ResourceManager);
 
 			m_ImageList.Add(IconRes.Parameters3D);
 

@@ -2,6 +2,8 @@ using System.Windows.Forms;
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using Resources = Cylarel.Chart.Resources.Messages;
+	using ResourceImages = Cylarel.Chart.Resources.Images;
 	public class Pie3DView : LayoutBaseView
 	{
 		#region Data Members
@@ -763,9 +765,9 @@ namespace Cylarel.Chart.LayoutViews
 			// Indexer assignment overwrites any existing entry, so calling InitiateView again for
 			// the same layout does not add duplicates.
 			m_dctChildView[layout.Scale] =
-				new TreeView.DataViewDef(m_ScaleView);
+				new Cylarel.TreeView.DataViewDef(m_ScaleView);
 			m_dctChildView[layout.Grid] =
-				new TreeView.DataViewDef(m_GridView);
+				new Cylarel.TreeView.DataViewDef(m_GridView);
 		}
 
 		public override string ViewName
@@ -961,7 +963,7 @@ namespace Cylarel.Chart.LayoutViews
 			// the start instead of rebinding with the item's ToString text.
 			cbPercentageMode.DisplayMember = "DisplayText";
 			cbPercentageMode.ValueMember = "Value";
-			cbPercentageMode.DataSource = ChartUtility.ConvertEnumForBinding(
+			cbPercentageMode.DataSource = ChartUtilities.ConvertEnumForBinding(
 				typeof(Cylarel.Chart.Layouts.ElementPercentageMode), Resources.ResourceManager);
 			// SetEvents runs only after the combo box has its data source, so the bound list is
 			// already in place.

@@ -2,7 +2,6 @@ namespace Cylarel.Chart.LayoutViews
 {
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using Cylarel.Chart.Constrains;
 	using Cylarel.Chart.Layouts;
 
 	/// <summary>
@@ -23,7 +22,7 @@ namespace Cylarel.Chart.LayoutViews
 		{
 			this.InitializeComponent();
 			// The image added here is the icon this view contributes to its image list.
-			this.m_ImageList.Add(Resources.PlotArea);
+			this.m_ImageList.Add(Resources.Images.PlotArea);
 			this.SetEvents(this.Controls);
 		}
 		#endregion
@@ -37,7 +36,7 @@ namespace Cylarel.Chart.LayoutViews
 			base.InitiateView (oData, treeNode, bIsDefault);
 			PlotArea oSource = (PlotArea)this.m_oViewData;
 			if(oSource != null && oSource.Fill != null)
-				this.m_dctChildView[oSource.Fill] = new Cylarel.Chart.TreeView.DataViewDef(this.m_FillView);
+				this.m_dctChildView[oSource.Fill] = new Cylarel.TreeView.DataViewDef(this.m_FillView);
 			else this.m_FillView.Enabled = false;
 		}
 
@@ -53,7 +52,7 @@ namespace Cylarel.Chart.LayoutViews
 		{
 			get
 			{
-				return Resources.ResourceManager.GetString("PlotAreaView");
+				return Resources.Messages.ResourceManager.GetString("PlotAreaView");
 			}
 		}
 		#endregion

@@ -7,6 +7,8 @@ using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using StringResources = Cylarel.Chart.Resources.Messages;
+    using ImageResources = Cylarel.Chart.Resources.Images;
     /// <summary>
     /// Summary description for ScaleView.
     /// </summary>

@@ -7,6 +7,8 @@ using System.Windows.Forms;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using Resource = Cylarel.Chart.Resources.Messages;
+    using ImageResources = Cylarel.Chart.Resources.Images;
     public class SecondYAxisView: LayoutBaseView
     {
         private IContainer components;

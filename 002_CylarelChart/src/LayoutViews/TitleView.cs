@@ -5,6 +5,9 @@ using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.LayoutViews
 {
+    using Label = System.Windows.Forms.Label;
+    using Strings = Cylarel.Chart.Resources.Messages;
+    using Images = Cylarel.Chart.Resources.Images;
     public class TitleView : LayoutBaseView
     {
         // Fields
@@ -25,7 +28,7 @@ namespace Cylarel.Chart.LayoutViews
             // with localized text and enum values.
             this.cbAlign.DisplayMember = "DisplayText";
             this.cbAlign.ValueMember = "Value";
-            this.cbAlign.DataSource = ChartUtility.ConvertEnumForBinding(typeof(TextAlign), Strings.ResourceManager);
+            this.cbAlign.DataSource = ChartUtilities.ConvertEnumForBinding(typeof(TextAlign), Strings.ResourceManager);
             this.m_ImageList.Add(Images.Title);
             this.SetEvents(this.Controls);
         }
@@ -39,16 +42,16 @@ namespace Cylarel.Chart.LayoutViews
         {
             base.InitiateView(oData, tnRootNode, bCloneData);
 
-            Title t = (Title)m_oViewData;
+            TextBlock t = (TextBlock)m_oViewData;
             if (t != null && t.Style != null)
-                m_dctChildView[t.Style] = new Cylarel.Chart.TreeView.DataViewDef(m_StyleView);
+                m_dctChildView[t.Style] = new Cylarel.TreeView.DataViewDef(m_StyleView);
             else
                 m_StyleView.Enabled = false;
         }
         public override void ShowView(object oData, TreeNode tnRootNode, bool bCloneData)
         {
             base.ShowView(oData, tnRootNode, bCloneData);
-            Title t = (Title)m_oViewData;
+            TextBlock t = (TextBlock)m_oViewData;
 
             // This is re-evaluated on every show because the same view can display a different
             // title.
@@ -61,7 +64,7 @@ namespace Cylarel.Chart.LayoutViews
         /// </summary>
         private void tsmiDelete_Click(object sender, EventArgs e)
         {
-            Title t = (Title)m_oViewData;
+            TextBlock t = (TextBlock)m_oViewData;
             if (t != null)
             {
                 Titles tsTitles = (Titles)t.Parent;
@@ -160,7 +163,7 @@ namespace Cylarel.Chart.LayoutViews
         {
             get
             {
-                Title t = (Title)m_oViewData;
+                TextBlock t = (TextBlock)m_oViewData;
                 // With text "Main", the name becomes the localized view name followed by ": Main".
                 // With empty text, only the localized name is used.
                 if (t != null && !string.IsNullOrEmpty(t.Text))

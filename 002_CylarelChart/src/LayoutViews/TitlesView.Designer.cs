@@ -110,7 +110,7 @@ namespace Cylarel.Chart.LayoutViews
             this.tsmiDelete.AccessibleName = null;
             resources.ApplyResources(this.tsmiDelete, "tsmiDelete");
             this.tsmiDelete.BackgroundImage = null;
-            this.tsmiDelete.Image = UIControls.Properties.Resources.Trashcan;
+            this.tsmiDelete.Image = Resources.Images.Trashcan;
             this.tsmiDelete.Name = "tsmiDelete";
             this.tsmiDelete.ShortcutKeyDisplayString = null;
             this.tsmiDelete.Click += new System.EventHandler(this.OnTsmiDeleteClick);

@@ -21,10 +21,10 @@ namespace Cylarel.Chart.LayoutViews
             cbDocking.ValueMember = "Value";
             // DisplayMember and ValueMember are set before DataSource so the list binds with them
             // from the start.
-            cbDocking.DataSource = ChartUtility.ConvertEnumForBinding(
-                typeof(TitlesDocking), UIControls.Properties.Resources.ResourceManager);
+            cbDocking.DataSource = ChartUtilities.ConvertEnumForBinding(
+                typeof(TitlesDocking), Resources.Messages.ResourceManager);
             // This single image is index 0, which every image index property returns.
-            m_ImageList.Add(UIControls.Properties.Resources.Titles);
+            m_ImageList.Add(Resources.Images.Titles);
             // SetEvents runs last so loading the docking list does not report a change.
             SetEvents(Controls);
         }
@@ -41,9 +41,9 @@ namespace Cylarel.Chart.LayoutViews
                 Titles titles = (Titles)m_oViewData;
                 // Without data the view falls back to the generic "TitlesView" name.
                 if (titles != null)
-                    return UIControls.Properties.Resources.ResourceManager.GetString(
+                    return Resources.Messages.ResourceManager.GetString(
                         titles.XmlElementName + "View");
-                return UIControls.Properties.Resources.ResourceManager.GetString("TitlesView");
+                return Resources.Messages.ResourceManager.GetString("TitlesView");
             }
         }
         #endregion
@@ -62,7 +62,7 @@ namespace Cylarel.Chart.LayoutViews
         private void OnTsmiAddTitleClick(object sender, EventArgs e)
         {
             Titles parent = (Titles)m_oViewData;
-            Title myTitle = parent.CreateTitle();
+            TextBlock myTitle = parent.CreateTitle();
             // A null view means no panel is shown if this view has no tree node.
             AddNewProperty(myTitle, null, null);
         }

@@ -2,11 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Cylarel.Chart.Core;
 using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.LayoutViews
 {
+	using Chart = Cylarel.Chart.Resources.Messages;
+	using Global = Cylarel.Chart.Resources.Images;
 	/// <summary>
 	/// Summary description for TooltipView.
 	/// </summary>

@@ -14,7 +14,7 @@ namespace Cylarel.Chart.Layouts
 	/// <summary>
 	/// Represents a collection of Annotation layout components, which are used to configure the annotations.
 	/// </summary>
-    public class AnnotationList : BaseLayoutComponent, IEnumerable<Annotation>
+    public class AnnotationList : BaseLayoutComponent, IEnumerable<Annotation>, Cylarel.TreeView.IChildEnumerator
     {
 
         /// <summary>
@@ -317,6 +317,14 @@ namespace Cylarel.Chart.Layouts
 		}
 		#endregion
         #endregion
+
+        /// <summary>
+        /// The annotations, which the layout tree (ObjectPropertyTreeView) shows as child nodes.
+        /// </summary>
+        public IList GetChildList()
+        {
+            return m_AnnotationList;
+        }
 
         #region IEnumerable<Annotation> Members
 

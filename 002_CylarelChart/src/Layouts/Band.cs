@@ -43,6 +43,9 @@ namespace Cylarel.Chart.Layouts
       private string m_sName;
       private string m_sBottom;
       private string m_sTop;
+      private string m_sLeftName;
+      private string m_sCenterName;
+      private string m_sRightName;
       private Fill m_oFill;
       private string m_sXmlElementName = "Band";
 
@@ -60,6 +63,9 @@ namespace Cylarel.Chart.Layouts
          m_sTop = "";
          m_sBottom = "";
          m_sName = "";
+         m_sLeftName = "";
+         m_sCenterName = "";
+         m_sRightName = "";
          
          m_oFill.SetDefaults();
       }
@@ -86,6 +92,9 @@ namespace Cylarel.Chart.Layouts
          SetRemoveAttribute(axLayoutElement, "Name", m_sName);
          SetRemoveAttribute(axLayoutElement, "Bottom", m_sBottom);
          SetRemoveAttribute(axLayoutElement, "Top", m_sTop);
+         SetRemoveAttribute(axLayoutElement, "LeftName", m_sLeftName);
+         SetRemoveAttribute(axLayoutElement, "CenterName", m_sCenterName);
+         SetRemoveAttribute(axLayoutElement, "RightName", m_sRightName);
       }
 
       /// <summary> 
@@ -101,15 +110,21 @@ namespace Cylarel.Chart.Layouts
             if (axLayoutElement.HasAttribute("Name")) { m_sName = axLayoutElement.GetAttribute("Name"); }
             if (axLayoutElement.HasAttribute("Bottom")) { m_sBottom = axLayoutElement.GetAttribute("Bottom"); }
             if (axLayoutElement.HasAttribute("Top")) { m_sTop = axLayoutElement.GetAttribute("Top"); }
+            if (axLayoutElement.HasAttribute("LeftName")) { m_sLeftName = axLayoutElement.GetAttribute("LeftName"); }
+            if (axLayoutElement.HasAttribute("CenterName")) { m_sCenterName = axLayoutElement.GetAttribute("CenterName"); }
+            if (axLayoutElement.HasAttribute("RightName")) { m_sRightName = axLayoutElement.GetAttribute("RightName"); }
          }
          else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.OverrideAttributes)
          {
             // Override modes reset each attribute that is absent from the element to null, while
             // Overload keeps the current value, so loading a partial layout in Override
-            // mode clears Name, Bottom and Top that it does not mention.
+            // mode clears Name, Bottom, Top and the image names that it does not mention.
             m_sName = axLayoutElement.HasAttribute("Name") ? axLayoutElement.GetAttribute("Name") : null;
             m_sBottom = axLayoutElement.HasAttribute("Bottom") ? axLayoutElement.GetAttribute("Bottom") : null;
             m_sTop = axLayoutElement.HasAttribute("Top") ? axLayoutElement.GetAttribute("Top") : null;
+            m_sLeftName = axLayoutElement.HasAttribute("LeftName") ? axLayoutElement.GetAttribute("LeftName") : null;
+            m_sCenterName = axLayoutElement.HasAttribute("CenterName") ? axLayoutElement.GetAttribute("CenterName") : null;
+            m_sRightName = axLayoutElement.HasAttribute("RightName") ? axLayoutElement.GetAttribute("RightName") : null;
          }
 
          // Load the Fill...
@@ -233,6 +248,28 @@ namespace Cylarel.Chart.Layouts
       {
          get { return ResourceLoader.GetDouble(m_sTop, double.NaN); }
          set { Top = value.ToString(); }
+      }
+
+      /// <summary>
+      /// Gets/sets the image files of a frame band (Frame's Top, Middle, Bottom): its left,
+      /// centre and right parts.
+      /// </summary>
+      public string LeftName
+      {
+         get { return m_sLeftName; }
+         set { m_sLeftName = value; UpdateChart(); OnPropertyChanged("LeftName"); }
+      }
+
+      public string CenterName
+      {
+         get { return m_sCenterName; }
+         set { m_sCenterName = value; UpdateChart(); OnPropertyChanged("CenterName"); }
+      }
+
+      public string RightName
+      {
+         get { return m_sRightName; }
+         set { m_sRightName = value; UpdateChart(); OnPropertyChanged("RightName"); }
       }
 
       /// <summary>

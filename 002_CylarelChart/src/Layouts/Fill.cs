@@ -416,5 +416,94 @@ namespace Cylarel.Chart.Layouts
         }
 
         #endregion
+
+        #region Gradient and hatch (the WinForms FillView)
+
+        Boolean m_bIsHatch;
+        System.Drawing.Drawing2D.HatchStyle m_eHatchStyle;
+
+        /// <summary>
+        /// True for any brush but a solid one.
+        /// </summary>
+        public Boolean IsGradient
+        {
+            get { return this.m_Brush.Type != BrushType.Solid; }
+        }
+
+        /// <summary>
+        /// The brush as a gradient type: Solid, Radial, a two-stop linear gradient along its angle
+        /// (Horizontal 0, ForwardDiagonal 45, Vertical 90, BackwardDiagonal 135 degrees), or
+        /// Interpolation, a linear gradient through any other number of stops. A two-colour type
+        /// gives the brush a white second stop when it has only one.
+        /// </summary>
+        public GradientType GradientType
+        {
+            get
+            {
+                if (this.m_Brush.Type == BrushType.Solid)
+                    return GradientType.Solid;
+                if (this.m_Brush.Type == BrushType.RadialGradient)
+                    return GradientType.Radial;
+                if (this.m_Brush.Count != 2)
+                    return GradientType.Interpolation;
+                switch ((int)this.m_Brush.Angle)
+                {
+                    case 45: return GradientType.ForwardDiagonal;
+                    case 90: return GradientType.Vertical;
+                    case 135: return GradientType.BackwardDiagonal;
+                    default: return GradientType.Horizontal;
+                }
+            }
+            set
+            {
+                if (value == GradientType.Solid)
+                    this.m_Brush.Type = BrushType.Solid;
+                else
+                {
+                    this.m_Brush.Type = (value == GradientType.Radial) ? BrushType.RadialGradient : BrushType.LinearGradient;
+                    if (value != GradientType.Radial && value != GradientType.Interpolation)
+                    {
+                        this.m_Brush.Angle = (value == GradientType.ForwardDiagonal) ? 45 :
+                            (value == GradientType.Vertical) ? 90 : (value == GradientType.BackwardDiagonal) ? 135 : 0;
+                        if (this.m_Brush.Count < 2)
+                            this.m_Brush.AddGradientStop(Colors.White, 1.0);
+                    }
+                }
+                OnPropertyChanged("GradientType");
+            }
+        }
+
+        /// <summary>
+        /// Hatch setting of the view; the WPF regions paint brushes, which have no hatch.
+        /// </summary>
+        public Boolean IsHatch
+        {
+            get { return this.m_bIsHatch; }
+            set { this.m_bIsHatch = value; OnPropertyChanged("IsHatch"); }
+        }
+
+        public System.Drawing.Drawing2D.HatchStyle HatchStyle
+        {
+            get { return this.m_eHatchStyle; }
+            set { this.m_eHatchStyle = value; OnPropertyChanged("HatchStyle"); }
+        }
+
+        /// <summary>
+        /// The brush's gradient stops.
+        /// </summary>
+        public System.Collections.Generic.List<Interpolation> Interpolation
+        {
+            get { return this.m_Brush.GradientStops; }
+        }
+
+        /// <summary>
+        /// Appends a gradient stop to the brush.
+        /// </summary>
+        public Interpolation AddInterpolation(double adPosition, System.Drawing.Color aoColor)
+        {
+            return this.m_Brush.AddGradientStop(Color.FromArgb(aoColor.A, aoColor.R, aoColor.G, aoColor.B), adPosition);
+        }
+
+        #endregion
     }
 }

@@ -12,5 +12,17 @@ namespace Cylarel.Chart.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string FrameFolder {
+            get {
+                return ((string)(this["FrameFolder"]));
+            }
+            set {
+                this["FrameFolder"] = value;
+            }
+        }
     }
 }
