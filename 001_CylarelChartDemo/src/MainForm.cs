@@ -17,14 +17,12 @@ using Cylarel.Chart.TreeView;
 using Cylarel.Chart.Demo.Views;
 using Cylarel.Chart.LayoutViews;
 using Cylarel.Chart.Layouts;
-using Cylarel.Chart.Printing;
-using Cylarel.Chart.Styles;
-using Cylarel.Drawing2D.Common;
-using Cylarel.Drawing3D.Common;
 
 
 namespace Cylarel.Chart.Demo
 {
+    using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+
     /// <summary>
     /// Main window of the demo: a sample tree on the left and a chart with two tool strips on the
     /// right. Every toolbar action works on the first chart, Charts[0], of m_ChartControl.
@@ -506,7 +504,8 @@ namespace Cylarel.Chart.Demo
                 }
                 case ChartType.ScatterXY:
                 {
-                    oLayoutData = m_ChartControl.Charts[0].Layout.ChartSpecific.ScatterXY;
+                    // The layout model holds no ScatterXY settings: nothing to edit.
+                    oLayoutData = null;
                     break;                  
                 }
                 // Types not listed here leave both the data and the view null, and both are passed

@@ -32,9 +32,7 @@ namespace Cylarel.Chart.Demo.Properties {
                 // The check and assignment are not locked, so two threads may each create a
                 // manager and the last one assigned is kept.
                 if (object.ReferenceEquals(_resMgr, null)) {
-                    // The resources are looked up under the base name "Resources" in this class's
-                    // assembly.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Cylarel.Chart.Demo.Properties.Resources", typeof(Resources).Assembly);
                     _resMgr = temp;
                 }
                 return _resMgr;
@@ -52,6 +50,83 @@ namespace Cylarel.Chart.Demo.Properties {
             }
             set {
                 _resCulture = value;
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap _3DTo2D {
+            get {
+                object obj = ResourceManager.GetObject("_3DTo2D", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap ArrowLeft {
+            get {
+                object obj = ResourceManager.GetObject("ArrowLeft", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap ArrowRight {
+            get {
+                object obj = ResourceManager.GetObject("ArrowRight", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap ChartType {
+            get {
+                object obj = ResourceManager.GetObject("ChartType", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap LegendLocation {
+            get {
+                object obj = ResourceManager.GetObject("LegendLocation", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap Print {
+            get {
+                object obj = ResourceManager.GetObject("Print", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap PrintPreview {
+            get {
+                object obj = ResourceManager.GetObject("PrintPreview", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap Properties {
+            get {
+                object obj = ResourceManager.GetObject("Properties", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap ReloadData {
+            get {
+                object obj = ResourceManager.GetObject("ReloadData", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap SaveImage {
+            get {
+                object obj = ResourceManager.GetObject("SaveImage", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap ThemeOpen {
+            get {
+                object obj = ResourceManager.GetObject("ThemeOpen", _resCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
             }
         }
     }

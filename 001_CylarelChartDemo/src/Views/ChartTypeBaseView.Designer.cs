@@ -1,8 +1,8 @@
 using System.Resources;
 using System.Windows.Forms;
 
-using Cylarel.Chart.Utility;
 using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.Demo.Views {

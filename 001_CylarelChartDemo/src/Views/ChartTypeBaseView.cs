@@ -4,11 +4,13 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 
-using Cylarel.Chart.Utility;
 using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.Demo.Views {
+	using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+
 	public partial class ChartTypeBaseView: DemoBaseView {
 		protected ChartType m_eChartType = ChartType.Column;
 
@@ -33,7 +35,7 @@ namespace Cylarel.Chart.Demo.Views {
 				if (mxViewData.HasAttribute("ChartType")) {
 					// The chart icon comes from the chart library's assembly, looked up by the
 					// chart type's enum name.
-					ResourceManager loRes = new ResourceManager("Cylarel.Chart.Properties.Resources", typeof(Cylarel.Chart.ChartControl).Assembly);
+					ResourceManager loRes = new ResourceManager("Cylarel.Chart.Properties.Resources", typeof(ChartControl).Assembly);
 
 					// An absent or unparsable ChartType value is ignored, leaving the chart type
 					// as it was, Column by default.

@@ -14,11 +14,14 @@ using Cylarel.Chart.Layouts;
 using Cylarel.Chart.LayoutViews;
 using Cylarel.Chart.Data;
 using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 using Cylarel.Chart.Demo.Properties;
 using Cylarel.Drawing3D;
 
 namespace Cylarel.Chart.Demo.Views
 {
+	using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+
 	/// <summary>
 	/// Base class for all samples with code view
 	/// </summary>
@@ -923,7 +926,7 @@ namespace Cylarel.Chart.Demo.Views
 					oSelectedObject = m_MainForm.m_ChartControl.Charts.ComponentLayout.Footers;
 					break;
 				case "Title":
-					oSelectedObject = m_MainForm.m_ChartControl.Charts.ComponentLayout.Titles.TitleList[ 0 ];
+					oSelectedObject = m_MainForm.m_ChartControl.Charts.ComponentLayout.Titles[ 0 ];
 					break;
 				case "Legend":
 					oSelectedObject = m_MainForm.m_ChartControl.Charts[ 0 ].Layout.Legend;
@@ -1302,7 +1305,7 @@ namespace Cylarel.Chart.Demo.Views
 			// series index.
 			foreach ( Dimension oDimension in m_MainForm.m_ChartControl.Charts[ 0 ].Layout.SeriesList )
 			{
-				oSeriesList.Items.Add( oDimension.Title.Text );
+				oSeriesList.Items.Add( oDimension.Title );
 			}
 			oSeriesList.SelectedIndexChanged += new EventHandler( this.SeriesList_SelectedIndexChanged );
 			this.tsProperties.Items.Add( oSeriesList );
@@ -1343,11 +1346,11 @@ namespace Cylarel.Chart.Demo.Views
 			// the end.
 			m_MainForm.m_ChartControl.SuspendChartLayout();
 			Annotation oAnnotation = m_MainForm.m_ChartControl.Charts[ 0 ].Layout.AnnotationList.AddAnnotation(
-				AnnotationLocation.CantAttachedAbsolute, new Point( 10, 10 ), AnnotationBody.RoundedRectangle,
+				LocationType.Pixels, new System.Windows.Point( 10, 10 ), ShapeType.Rectangle, 5, 5,
 				string.Format( "New Annotation {0}", m_MainForm.m_ChartControl.Charts[ 0 ].Layout.AnnotationList.Count + 1 ) );
-			oAnnotation.Style.Color = Color.Blue;
+			oAnnotation.Style.Brush.Color = System.Windows.Media.Colors.Blue;
 			Fill oFill = oAnnotation.Style.Fill;
-			oFill.Color = Color.Yellow;
+			oFill.Brush.Color = System.Windows.Media.Colors.Yellow;
 			m_MainForm.m_ChartControl.ResumeChartLayout( true );
 		}
 		#endregion
@@ -1537,7 +1540,7 @@ namespace Cylarel.Chart.Demo.Views
 			{
 				m_MainForm.m_ChartControl.Charts.RemoveChart( 1 );
 				m_MainForm.m_ChartControl.Charts[ 0 ].
-					Layout.Size = new Size( 100, 100 ); //fill all the frame
+					Layout.Size = new System.Windows.Size( 100, 100 ); //fill all the frame
 			}
 
 			if(DataType == DataType.DataView)

@@ -13,6 +13,8 @@ using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.Demo.Views
 {
+	using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+
 	/// <summary>
 	/// Summary description for CodeSampleEventsDrillDown.
 	/// </summary>

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using Cylarel.Chart;
-using Cylarel.Chart.Configuration;
 using Cylarel.Chart.Layouts;
 using Cylarel.TreeView;
 using System.Drawing.Drawing2D;

@@ -7,15 +7,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using Cylarel.Chart;
-using Cylarel.Chart.Core;
-using Cylarel.Chart.Export;
 using Cylarel.Chart.Data;
-using Cylarel.Chart.Attributes;
-using Cylarel.Chart.Gadgets;
-using Cylarel.Chart.Designer;
-using Cylarel.Chart.Designer.Controls;
-using Cylarel.Chart.Designer.Dialogs;
-using Cylarel.Chart.Designer.Resources;
 using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.Demo.Views

@@ -5,8 +5,6 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Xml;
 using Cylarel.Chart;
-using Cylarel.UI.Toolbars;
-using Cylarel.UI.Data;
 using System.IO;
 
 namespace Cylarel.Chart.Demo.Views

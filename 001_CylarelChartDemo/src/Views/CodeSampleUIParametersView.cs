@@ -5,12 +5,9 @@ using System.Xml;
 using System.Timers;
 using System.Windows.Forms;
 using Cylarel.Chart;
-using Cylarel.Drawing;
-using Cylarel.UI.Toolbars;
 using Cylarel.Chart.Regions;
 using Cylarel.TreeView;
 using Cylarel.Chart.Parameters;
-using Cylarel.Chart.Serializers.Xml;
 
 namespace Cylarel.Chart.Demo.Views
 {

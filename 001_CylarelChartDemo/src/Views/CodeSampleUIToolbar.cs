@@ -7,11 +7,11 @@ using System.Xml;
 using System.Windows.Forms;
 using Cylarel.Chart;
 using Cylarel.Chart.Layouts;
-using Cylarel.Drawing;
-using Cylarel.UI.Toolbars;
 
 namespace Cylarel.Chart.Demo.Views
 {
+	using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+
 	/// <summary>
 	/// Summary description for CodeSampleUIToolbarView.
 	/// </summary>

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 
 using Cylarel.Chart.Layouts;
-using Cylarel.Drawing;
 using Cylarel.TreeView;
 
 namespace Cylarel.Chart.Demo.Views

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 
-using Cylarel.ColorCombo;
 using Cylarel.TreeView;
 
 namespace Cylarel.Chart.Demo.Views

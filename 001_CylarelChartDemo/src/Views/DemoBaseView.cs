@@ -10,10 +10,13 @@ using Cylarel.Chart;
 using Cylarel.Chart.Data;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 using System.Globalization;
 
 namespace Cylarel.Chart.Demo.Views
 {
+    using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+
     public class DemoBaseView : XmlTreeDataViewBase
     {
         private IContainer components = null;
@@ -227,7 +230,7 @@ namespace Cylarel.Chart.Demo.Views
                 // Unless SecondChart is exactly "True", the second chart is removed and the first
                 // chart is given the full 100 by 100 size.
                 m_MainForm.m_ChartControl.Charts.RemoveChart(1);
-                m_MainForm.m_ChartControl.Charts[0].Layout.Size = new Size(100, 100);
+                m_MainForm.m_ChartControl.Charts[0].Layout.Size = new System.Windows.Size(100, 100);
             }
 
             // Show every tenth category label for data view
