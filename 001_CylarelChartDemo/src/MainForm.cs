@@ -141,7 +141,7 @@ namespace Cylarel.Chart.Demo
             ResourceManager oResources = new ResourceManager( "Cylarel.Chart.Properties.Resources", typeof( ChartControl ).Assembly );
             ResourceManager oResMessages = new ResourceManager( "Cylarel.Chart.Resources.Messages", typeof( ChartControl ).Assembly );
 
-            List<EnumerationValue> adctChartTypes = ChartUtility.ConvertEnumForBinding( typeof( ChartType ), oResMessages );
+            List<EnumerationValue> adctChartTypes = ChartUtilities.ConvertEnumForBinding( typeof( ChartType ), oResMessages );
 
             for( int k = 0; k < adctChartTypes.Count; k++ )
             {
@@ -159,7 +159,7 @@ namespace Cylarel.Chart.Demo
             }
 
 
-            List<EnumerationValue> adctLegendPlacement = ChartUtility.ConvertEnumForBinding( typeof( LegendPlacement ), oResMessages );
+            List<EnumerationValue> adctLegendPlacement = ChartUtilities.ConvertEnumForBinding( typeof( LegendPlacement ), oResMessages );
             for( int k = 0; k < adctLegendPlacement.Count; k++ )
             {
                 EnumerationValue oEnumValue = adctLegendPlacement[k];
