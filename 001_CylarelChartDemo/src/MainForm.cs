@@ -17,14 +17,12 @@ using Cylarel.Chart.TreeView;
 using Cylarel.Chart.Demo.Views;
 using Cylarel.Chart.LayoutViews;
 using Cylarel.Chart.Layouts;
-using Cylarel.Chart.Printing;
-using Cylarel.Chart.Styles;
-using Cylarel.Drawing2D.Common;
-using Cylarel.Drawing3D.Common;
 
 
 namespace Cylarel.Chart.Demo
 {
+    using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+
     /// <summary>
     /// Main window of the demo: a sample tree on the left and a chart with two tool strips on the
     /// right. Every toolbar action works on the first chart, Charts[0], of m_ChartControl.
@@ -143,7 +141,7 @@ namespace Cylarel.Chart.Demo
             ResourceManager oResources = new ResourceManager( "Cylarel.Chart.Properties.Resources", typeof( ChartControl ).Assembly );
             ResourceManager oResMessages = new ResourceManager( "Cylarel.Chart.Resources.Messages", typeof( ChartControl ).Assembly );
 
-            List<EnumerationValue> adctChartTypes = ChartUtility.ConvertEnumForBinding( typeof( ChartType ), oResMessages );
+            List<EnumerationValue> adctChartTypes = ChartUtilities.ConvertEnumForBinding( typeof( ChartType ), oResMessages );
 
             for( int k = 0; k < adctChartTypes.Count; k++ )
             {
@@ -161,7 +159,7 @@ namespace Cylarel.Chart.Demo
             }
 
 
-            List<EnumerationValue> adctLegendPlacement = ChartUtility.ConvertEnumForBinding( typeof( LegendPlacement ), oResMessages );
+            List<EnumerationValue> adctLegendPlacement = ChartUtilities.ConvertEnumForBinding( typeof( LegendPlacement ), oResMessages );
             for( int k = 0; k < adctLegendPlacement.Count; k++ )
             {
                 EnumerationValue oEnumValue = adctLegendPlacement[k];
@@ -506,7 +504,8 @@ namespace Cylarel.Chart.Demo
                 }
                 case ChartType.ScatterXY:
                 {
-                    oLayoutData = m_ChartControl.Charts[0].Layout.ChartSpecific.ScatterXY;
+                    // The layout model holds no ScatterXY settings: nothing to edit.
+                    oLayoutData = null;
                     break;                  
                 }
                 // Types not listed here leave both the data and the view null, and both are passed
