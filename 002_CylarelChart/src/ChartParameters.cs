@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Text;
 using System.IO;
 using Cylarel.Chart.Layouts;
-using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 using System.Reflection;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
@@ -33,13 +33,13 @@ namespace Cylarel.Chart
 		private System.Windows.Forms.OpenFileDialog ofdLoadTheme;
 		private System.Windows.Forms.Panel pnlPreView;
 		private System.Windows.Forms.Splitter splitter3;
-		private Cylarel.Chart.ChartControl previewChart;
+		private Cylarel.Chart.WinForms.ChartControl previewChart;
 		private System.Windows.Forms.Panel pnlView;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
-		private ChartControl m_ChartControl = null;
+		private WinForms.ChartControl m_ChartControl = null;
 		#endregion
 
 		#region Constructor, Destructor
@@ -97,7 +97,7 @@ namespace Cylarel.Chart
             this.pnlParameters = new System.Windows.Forms.Panel();
             this.splitter3 = new System.Windows.Forms.Splitter();
             this.pnlPreView = new System.Windows.Forms.Panel();
-            this.previewChart = new Cylarel.Chart.ChartControl();
+            this.previewChart = new Cylarel.Chart.WinForms.ChartControl();
             this.pnlButtons = new System.Windows.Forms.Panel();
             this.cmdCancel = new System.Windows.Forms.Button();
             this.cmdOk = new System.Windows.Forms.Button();
@@ -127,7 +127,6 @@ namespace Cylarel.Chart
             this.xmlTreeView.BackColor = System.Drawing.Color.White;
             this.xmlTreeView.DefaultMenuItem = null;
             this.xmlTreeView.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.xmlTreeView.FormMenu = null;
             this.xmlTreeView.HideSelection = false;
             this.xmlTreeView.ImageIndex = -1;
             this.xmlTreeView.Location = new System.Drawing.Point(0, 0);
@@ -135,7 +134,6 @@ namespace Cylarel.Chart
             this.xmlTreeView.SelectedImageIndex = -1;
             this.xmlTreeView.Size = new System.Drawing.Size(216, 440);
             this.xmlTreeView.TabIndex = 0;
-            this.xmlTreeView.Toolbar = null;
             this.xmlTreeView.ViewPanel = this.pnlView;
             // 
             // pnlView
@@ -188,8 +186,6 @@ namespace Cylarel.Chart
             // previewChart
             // 
             this.previewChart.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.previewChart.ChartDocument = null;
-            this.previewChart.ComponentLayout = null;
             this.previewChart.ContextMenuEnabled = true;
             this.previewChart.Dock = System.Windows.Forms.DockStyle.Fill;
             this.previewChart.Location = new System.Drawing.Point(0, 0);
@@ -351,7 +347,7 @@ namespace Cylarel.Chart
 					cmdUndo.Enabled = true;
 				}
 
-				xmlTreeView.ApplyChanges();
+				xmlTreeView.ApplyChanges(null, false);
 
 				if (abDraw) //When previewing a theme, the parameter is false
 					DrawChart();
@@ -429,8 +425,8 @@ namespace Cylarel.Chart
 				TreeNode tn = xmlTreeView.SelectedNode;
 				if (tn != null) // A node is selected
 				{
-					TreeNodeProperties tnp = (TreeNodeProperties)tn.Tag;
-					xLayout = tnp.TreeNodeDefinition;
+					XmlTreeNodeProperties tnp = (XmlTreeNodeProperties)tn.Tag;
+					xLayout = tnp.TreeNodeData;
 					// Climbs from the selected node's definition to the nearest Layout or
 					// ComponentLayout; a ComponentLayout is replaced by the first Layout in the
 					// document, since the "//" search starts at the document root.
@@ -597,7 +593,7 @@ namespace Cylarel.Chart
 		{
 			try
 			{
-				if (previewChart != null && previewChart.ComponentLayout != null)
+				if (previewChart != null && previewChart.Charts != null)
 					previewChart.Draw();
 			}
 			catch(FileNotFoundException)
@@ -640,7 +636,7 @@ namespace Cylarel.Chart
 
 		[BrowsableAttribute(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public ChartControl Chart
+		public WinForms.ChartControl Chart
 		{
 			get { return m_ChartControl; }
 			set 
@@ -657,12 +653,12 @@ namespace Cylarel.Chart
 						// Data is copied layout by layout at matching indices; the preview must
 						// have at least as many layouts, and any failure is ignored so assigning
 						// the chart still succeeds.
-						for(int i = 0; i < value.ComponentLayout.LayoutList.Count; i++)
+						for(int i = 0; i < value.Charts.Count; i++)
 						{
-							Layout source = (Layout)value.ComponentLayout.LayoutList[i];
+							Cylarel.Chart.Layouts.Chart source = value.Charts[i];
 							if(source!=null)
 							{
-								Layout target = (Layout)previewChart.ComponentLayout.LayoutList[i];
+								Cylarel.Chart.Layouts.Chart target = previewChart.Charts[i];
 								if(target!=null)
 									target.LoadData(source.Data,true,false);
 							}
@@ -678,7 +674,7 @@ namespace Cylarel.Chart
 		
 		[BrowsableAttribute(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public ChartControl PreviewChart
+		public WinForms.ChartControl PreviewChart
 		{
 			get { return previewChart; }
 		}

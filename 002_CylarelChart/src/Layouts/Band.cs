@@ -82,6 +82,9 @@ namespace Cylarel.Chart.Layouts
       /// <param name="axLayoutElement">The layout element to use for output.</param> 
       public override void GetLayoutProperties(XmlElement axLayoutElement)
       {
+         SetRemoveAttribute(axLayoutElement, "LeftImage", m_sLeftName);
+         SetRemoveAttribute(axLayoutElement, "CenterImage", m_sCenterName);
+         SetRemoveAttribute(axLayoutElement, "RightImage", m_sRightName);
          // Set the current layout properties...
          SetRemoveAttribute(axLayoutElement, "Name", m_sName);
          SetRemoveAttribute(axLayoutElement, "Bottom", m_sBottom);
@@ -95,6 +98,10 @@ namespace Cylarel.Chart.Layouts
       /// <param name="aeXmlLoadMode">The load mode.</param> 
       public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
       {
+         // The frame band images named in the parameters panel, kept in the layout XML.
+         if (axLayoutElement.HasAttribute("LeftImage")) m_sLeftName = axLayoutElement.GetAttribute("LeftImage");
+         if (axLayoutElement.HasAttribute("CenterImage")) m_sCenterName = axLayoutElement.GetAttribute("CenterImage");
+         if (axLayoutElement.HasAttribute("RightImage")) m_sRightName = axLayoutElement.GetAttribute("RightImage");
          // Get the base values...
          if (aeXmlLoadMode == XmlLoadMode.Overload)
          {
@@ -244,5 +251,15 @@ namespace Cylarel.Chart.Layouts
       }
 
       #endregion
+      private string m_sLeftName;
+      private string m_sCenterName;
+      private string m_sRightName;
+      /// <summary>
+      /// Images of a frame band's left, center and right parts (attributes LeftImage,
+      /// CenterImage, RightImage).
+      /// </summary>
+      public string LeftName { get { return m_sLeftName; } set { m_sLeftName = value; UpdateChart(); } }
+      public string CenterName { get { return m_sCenterName; } set { m_sCenterName = value; UpdateChart(); } }
+      public string RightName { get { return m_sRightName; } set { m_sRightName = value; UpdateChart(); } }
    }
 }

@@ -69,6 +69,51 @@ namespace Cylarel.Chart.Layouts {
             }
         }
         /// <summary>
+        /// Gives a layout element an ID of its own (attribute "Chart.System.ID"), by which the
+        /// parameters panel finds its copy in another document.
+        /// </summary>
+        public static void SetUniqueID(XmlElement axElement) {
+            axElement.SetAttribute("Chart.System.ID", Guid.NewGuid().ToString());
+        }
+        /// <summary>
+        /// The component of aoRoot's tree that a layout element stands for: the element's path
+        /// below its document element is followed through the components' child components (the
+        /// n-th element of a name is the n-th child component writing that name). Null when the
+        /// path leaves the tree.
+        /// </summary>
+        public static BaseLayoutComponent GetComponent(BaseLayoutComponent aoRoot, XmlElement axElement) {
+            List<XmlElement> loPath = new List<XmlElement>();
+            for (XmlElement loElement = axElement; loElement != null && loElement != axElement.OwnerDocument.DocumentElement; loElement = loElement.ParentNode as XmlElement) {
+                loPath.Insert(0, loElement);
+            }
+            BaseLayoutComponent loComponent = aoRoot;
+            foreach (XmlElement loStep in loPath) {
+                if (loComponent == null) {
+                    break;
+                }
+                int liIndex = loStep.SelectNodes("preceding-sibling::" + loStep.Name).Count;
+                List<BaseLayoutComponent> loChildren = new List<BaseLayoutComponent>();
+                foreach (PropertyInfo loProperty in loComponent.GetType().GetProperties()) {
+                    if (typeof(BaseLayoutComponent).IsAssignableFrom(loProperty.PropertyType) && loProperty.GetIndexParameters().Length == 0) {
+                        loChildren.Add((BaseLayoutComponent)loProperty.GetValue(loComponent, null));
+                    }
+                }
+                if (loComponent is System.Collections.IEnumerable) {
+                    foreach (object loChild in (System.Collections.IEnumerable)loComponent) {
+                        loChildren.Add(loChild as BaseLayoutComponent);
+                    }
+                }
+                loComponent = null;
+                foreach (BaseLayoutComponent loChild in loChildren) {
+                    if (loChild != null && loChild.XmlElementName == loStep.LocalName && liIndex-- == 0) {
+                        loComponent = loChild;
+                        break;
+                    }
+                }
+            }
+            return loComponent;
+        }
+        /// <summary>
         /// Sets default values.
         /// </summary>
         public abstract void SetDefaults();

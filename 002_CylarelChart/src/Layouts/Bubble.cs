@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Xml;
 
 namespace Cylarel.Chart.Layouts
@@ -37,12 +39,25 @@ namespace Cylarel.Chart.Layouts
 
         public override void GetLayoutProperties(XmlElement axLayoutElement)
         {
+            axLayoutElement.SetAttribute("DefaultShape", m_eDefaultShape.ToString());
+            foreach (KeyValuePair<string, BubbleShape> loShape in m_dctShapes)
+            {
+                XmlElement loShapeElement = (XmlElement)axLayoutElement.AppendChild(axLayoutElement.OwnerDocument.CreateElement("CategoryShape"));
+                loShapeElement.SetAttribute("Category", loShape.Key);
+                loShapeElement.SetAttribute("Shape", loShape.Value.ToString());
+            }
             axLayoutElement.SetAttribute("MinRadius", m_iMinRadius.ToString());
             axLayoutElement.SetAttribute("MaxRadius", m_iMaxRadius.ToString());
         }
 
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
+            // Shapes chosen in the parameters panel (BubbleView), kept in the layout XML.
+            if (axLayoutElement.HasAttribute("DefaultShape")) m_eDefaultShape = (BubbleShape)Enum.Parse(typeof(BubbleShape), axLayoutElement.GetAttribute("DefaultShape"));
+            foreach (XmlElement loShapeElement in axLayoutElement.SelectNodes("CategoryShape"))
+            {
+                m_dctShapes[loShapeElement.GetAttribute("Category")] = (BubbleShape)Enum.Parse(typeof(BubbleShape), loShapeElement.GetAttribute("Shape"));
+            }
             if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("MinRadius"))
@@ -112,5 +127,29 @@ namespace Cylarel.Chart.Layouts
         #endregion
 
         #endregion
+        private BubbleShape m_eDefaultShape = BubbleShape.Circle;
+        private Dictionary<string, BubbleShape> m_dctShapes = new Dictionary<string, BubbleShape>();
+
+        /// <summary>
+        /// Shape of the bubbles of a series that has none of its own.
+        /// </summary>
+        public BubbleShape DefaultShape
+        {
+            get { return m_eDefaultShape; }
+            set { m_eDefaultShape = value; UpdateChart(); }
+        }
+
+        /// <summary>
+        /// Shape of the bubbles of the series named asCategory.
+        /// </summary>
+        public BubbleShape this[string asCategory]
+        {
+            get
+            {
+                BubbleShape leShape;
+                return m_dctShapes.TryGetValue(asCategory, out leShape) ? leShape : m_eDefaultShape;
+            }
+            set { m_dctShapes[asCategory] = value; UpdateChart(); }
+        }
     }
 }

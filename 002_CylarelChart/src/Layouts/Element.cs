@@ -54,6 +54,8 @@ namespace Cylarel.Chart.Layouts
 
         public override void GetLayoutProperties(XmlElement axLayoutElement)
         {
+            axLayoutElement.SetAttribute("RoundPercentTo", m_fRoundPercentTo.ToString());
+            axLayoutElement.SetAttribute("RoundValueTo", m_fRoundValueTo.ToString());
             axLayoutElement.SetAttribute("ShowShadow", m_bShowShadow.ToString());
             axLayoutElement.SetAttribute("ShowValues", m_bShowValues.ToString());
             axLayoutElement.SetAttribute("ShowPercentages", m_bShowPercentages.ToString());
@@ -65,6 +67,9 @@ namespace Cylarel.Chart.Layouts
 
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
+			// Plain values of the parameters panel, kept in the layout XML.
+			m_fRoundPercentTo = (float)ResourceLoader.GetDouble(axLayoutElement.GetAttribute("RoundPercentTo"), m_fRoundPercentTo);
+			m_fRoundValueTo = (float)ResourceLoader.GetDouble(axLayoutElement.GetAttribute("RoundValueTo"), m_fRoundValueTo);
 			// In Overload mode only attributes that are present change the current values.
 			if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
@@ -406,5 +411,21 @@ namespace Cylarel.Chart.Layouts
 		}
 
         #endregion
+        private float m_fRoundPercentTo = 0.1f;
+        private float m_fRoundValueTo = 0.1f;
+        /// <summary>
+        /// Step percentages are rounded to (parameters panel); kept in the layout XML.
+        /// </summary>
+        public float RoundPercentTo {
+            get { return m_fRoundPercentTo; }
+            set { m_fRoundPercentTo = value; UpdateChart(); }
+        }
+        /// <summary>
+        /// Step values are rounded to (parameters panel); kept in the layout XML.
+        /// </summary>
+        public float RoundValueTo {
+            get { return m_fRoundValueTo; }
+            set { m_fRoundValueTo = value; UpdateChart(); }
+        }
     }
 }

@@ -71,6 +71,11 @@ namespace Cylarel.Chart.Layouts
 		/// <param name="axLayoutElement">An XmlElement in which to store the element properties of an instance of the <see cref="Parameters3D"/> class.</param>
 		public override void GetLayoutProperties(System.Xml.XmlElement axLayoutElement)
 		{
+			axLayoutElement.SetAttribute("OffscreenRendering", m_bOffscreenRendering.ToString());
+			axLayoutElement.SetAttribute("Multisampling", m_bMultisampling.ToString());
+			axLayoutElement.SetAttribute("JitterEnabled", m_bJitterEnabled.ToString());
+			axLayoutElement.SetAttribute("JitterLevel", m_iJitterLevel.ToString());
+			axLayoutElement.SetAttribute("UseBoxShape", m_bUseBoxShape.ToString());
 			axLayoutElement.SetAttribute("Clustered", m_bClustered.ToString());
 			axLayoutElement.SetAttribute("ShapeType", m_eShapeType.ToString());
 			axLayoutElement.SetAttribute("PolyhedronEdges", m_iPolyhedronEdges.ToString());
@@ -86,6 +91,12 @@ namespace Cylarel.Chart.Layouts
 		/// <param name="aeXmlLoadMode">Indicates how the layout element should be loaded</param>
 		public override void SetLayoutProperties(System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
+			// Settings of the older OpenGL renderer (parameters panel), kept in the layout XML only.
+			if (axLayoutElement.HasAttribute("OffscreenRendering")) m_bOffscreenRendering = axLayoutElement.GetAttribute("OffscreenRendering") == Boolean.TrueString;
+			if (axLayoutElement.HasAttribute("Multisampling")) m_bMultisampling = axLayoutElement.GetAttribute("Multisampling") == Boolean.TrueString;
+			if (axLayoutElement.HasAttribute("JitterEnabled")) m_bJitterEnabled = axLayoutElement.GetAttribute("JitterEnabled") == Boolean.TrueString;
+			m_iJitterLevel = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("JitterLevel"), m_iJitterLevel);
+			if (axLayoutElement.HasAttribute("UseBoxShape")) m_bUseBoxShape = axLayoutElement.GetAttribute("UseBoxShape") == Boolean.TrueString;
 			if (aeXmlLoadMode == XmlLoadMode.Overload)
 			{
 				if (axLayoutElement.HasAttribute("Clustered"))
@@ -386,5 +397,19 @@ namespace Cylarel.Chart.Layouts
 			}
 		}
 		#endregion
+		private bool m_bOffscreenRendering;
+		private bool m_bMultisampling;
+		private bool m_bJitterEnabled;
+		private int m_iJitterLevel = 8;
+		private bool m_bUseBoxShape;
+		/// <summary>
+		/// Settings of the older OpenGL renderer, which the WPF chart does not use; kept in the
+		/// layout XML.
+		/// </summary>
+		public bool OffscreenRendering { get { return m_bOffscreenRendering; } set { m_bOffscreenRendering = value; } }
+		public bool Multisampling { get { return m_bMultisampling; } set { m_bMultisampling = value; } }
+		public bool JitterEnabled { get { return m_bJitterEnabled; } set { m_bJitterEnabled = value; } }
+		public int JitterLevel { get { return m_iJitterLevel; } set { m_iJitterLevel = value; } }
+		public bool UseBoxShape { get { return m_bUseBoxShape; } set { m_bUseBoxShape = value; } }
 	}
 }

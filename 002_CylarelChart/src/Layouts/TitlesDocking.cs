@@ -5,6 +5,8 @@ namespace Cylarel.Chart.Layouts
 	/// </summary>
 	public enum TitlesDocking
 	{
-		Relative
+		Relative,
+		/// <summary>Docked at the border (the parameters panel's other choice).</summary>
+		Docked
 	}
 }

@@ -8,6 +8,7 @@ using System.Xml;
 
 namespace Cylarel.Chart.Parameters
 {
+	using XmlTreeView = Cylarel.Chart.TreeView.XmlTreeView;
 	/// <summary>
 	/// Lists the Category or Series children of a Categories or Series list element. A double-click
 	/// selects the matching tree node.

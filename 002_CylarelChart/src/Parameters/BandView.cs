@@ -6,7 +6,6 @@ using System.Xml;
 using System.IO;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Regions;
-using Cylarel.Chart.Exceptions;
 
 namespace Cylarel.Chart.Parameters
 {

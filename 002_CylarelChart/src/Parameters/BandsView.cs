@@ -5,12 +5,13 @@ using System.Windows.Forms;
 using System.Xml;
 using Cylarel.Chart.Layouts;
 using Cylarel.Chart.Regions;
-using Cylarel.Chart.Exceptions;
 using System.IO;
-using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 
 namespace Cylarel.Chart.Parameters
 {
+	using XmlTreeView = Cylarel.Chart.TreeView.XmlTreeView;
+	using ChartControl = Cylarel.Chart.WinForms.ChartControl;
 	/// <summary>
 	/// Preview panel drawing every Band child of a CategoryBands or ValueBands element side by
 	/// side.
@@ -157,7 +158,7 @@ namespace Cylarel.Chart.Parameters
 					//Get our graphics
 					Graphics oGraph = Graphics.FromImage(pbBands.Image);
 					//Clear out any previous background 
-					oGraph.Clear(Cylarel.Chart.Layouts.Layout.TransparentColor);
+					oGraph.Clear(Cylarel.Chart.Layouts.Charts.TransparentColor);
 					//Get our chart parameters for the license
 					ChartParameters oParameters = this.GetChartParameters();
 					ChartControl oChart = oParameters.Chart;

@@ -1,4 +1,3 @@
-using Cylarel.Chart.Enums;
 using Cylarel.Chart.Layouts;
 using System;
 using System.Drawing;
@@ -191,7 +190,7 @@ namespace Cylarel.Chart.Parameters
             // element skips the update.
             ElementLabel loElementLabel = (ElementLabel)this.GetLayoutElement();
             if(loElementLabel != null)
-                loElementLabel.ValuePercentagesFormat = this.txtValuePercentagesFormat.Text;
+                loElementLabel.CombinationFormat = this.txtValuePercentagesFormat.Text;
         }
         #endregion
 
@@ -200,7 +199,7 @@ namespace Cylarel.Chart.Parameters
         {
             ElementLabel loElementLabel = (ElementLabel)this.GetLayoutElement();
             if(loElementLabel != null)
-                loElementLabel.ValueFormat = this.txtValueFormat.Text;
+                loElementLabel.Format = this.txtValueFormat.Text;
         }
         #endregion
 

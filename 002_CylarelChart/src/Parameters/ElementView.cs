@@ -1,4 +1,3 @@
-using Cylarel.Chart.Enums;
 using System;
 using System.Drawing;
 using System.ComponentModel;
@@ -303,7 +302,7 @@ namespace Cylarel.Chart.Parameters
             // the update.
             Layouts.Element loElement = (Layouts.Element)this.GetLayoutElement();
             if(loElement != null)
-                loElement.BorderColor = e.NewColor;        
+                loElement.Border.Brush.Color = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);        
         }
         #endregion
 
@@ -316,7 +315,7 @@ namespace Cylarel.Chart.Parameters
         {
             Layouts.Element loElement = (Layouts.Element)this.GetLayoutElement();
             if(loElement != null)
-                loElement.BorderWidth = (int)this.nudElementBorderWidth.Value;
+                loElement.Border.Width = (int)this.nudElementBorderWidth.Value;
         }
         #endregion
 

@@ -296,7 +296,7 @@ namespace Cylarel.Chart.Parameters
 		{
 			FinancialBar loHistogram = (FinancialBar)GetLayoutElement();
 			if (loHistogram != null)
-				loHistogram.Color = e.NewColor;
+				loHistogram.Color = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 		}
 
 		/// <summary>
@@ -307,28 +307,28 @@ namespace Cylarel.Chart.Parameters
 		{
 			FinancialBar loHistogram = (FinancialBar)GetLayoutElement();
 			if (loHistogram != null)
-				loHistogram.CategoryLow = txtCategoryLow.Text;
+				loHistogram.SeriesLow = ResourceLoader.GetInteger(txtCategoryLow.Text, loHistogram.SeriesLow);
 		}
 
 		private void txtCategoryHigh_TextChanged(object sender, System.EventArgs e)
 		{
 			FinancialBar loHistogram = (FinancialBar)GetLayoutElement();
 			if (loHistogram != null)
-				loHistogram.CategoryHigh = txtCategoryHigh.Text;
+				loHistogram.SeriesHigh = ResourceLoader.GetInteger(txtCategoryHigh.Text, loHistogram.SeriesHigh);
 		}
 
 		private void txtCategoryOpen_TextChanged(object sender, System.EventArgs e)
 		{
 			FinancialBar loHistogram = (FinancialBar)GetLayoutElement();
 			if (loHistogram != null)
-				loHistogram.CategoryOpen = txtCategoryOpen.Text;
+				loHistogram.SeriesOpen = ResourceLoader.GetInteger(txtCategoryOpen.Text, loHistogram.SeriesOpen);
 		}
 
 		private void txtCategoryClose_TextChanged(object sender, System.EventArgs e)
 		{
 			FinancialBar loHistogram = (FinancialBar)GetLayoutElement();
 			if (loHistogram != null)
-				loHistogram.CategoryClose = txtCategoryClose.Text;
+				loHistogram.SeriesClose = ResourceLoader.GetInteger(txtCategoryClose.Text, loHistogram.SeriesClose);
 		}
 
 

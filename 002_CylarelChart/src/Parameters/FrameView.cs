@@ -7,13 +7,13 @@ using System.IO;
 
 using Cylarel.Chart;
 using Cylarel.Chart.Layouts;
-using Cylarel.Chart.TreeView;
-using Cylarel.Chart.Controls;
+using Cylarel.TreeView;
 
 
 
 namespace Cylarel.Chart.Parameters
 {
+	using XmlTreeView = Cylarel.Chart.TreeView.XmlTreeView;
 	/// <summary>
 	/// Summary description for Frames.
 	/// </summary>
@@ -45,7 +45,7 @@ namespace Cylarel.Chart.Parameters
 		/// Indexed 0 = Top, 1 = Middle, 2 = Bottom, the same order as the items in cbShowBand, so a
 		/// selected index can index this array directly.
 		/// </summary>
-		private Cylarel.Chart.BandView[] m_Bands = new Cylarel.Chart.BandView[3];
+		private Cylarel.Chart.Parameters.BandView[] m_Bands = new Cylarel.Chart.Parameters.BandView[3];
 
 		public FrameView()
 		{

@@ -7,8 +7,7 @@ using System.IO;
 
 using Cylarel.Chart;
 using Cylarel.Chart.Layouts;
-using Cylarel.Chart.TreeView;
-using Cylarel.Chart.Controls;
+using Cylarel.TreeView;
 
 
 namespace Cylarel.Chart.Parameters

@@ -348,7 +348,7 @@ namespace Cylarel.Chart.Parameters
 
 			if (loGrid != null)
 			{
-				loGrid.CategoryMajorColor = e.NewColor;
+				loGrid.CategoryMajorColor = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}
 		}
 
@@ -358,7 +358,7 @@ namespace Cylarel.Chart.Parameters
 
 			if (loGrid != null)
 			{
-				loGrid.CategoryMinorColor = e.NewColor;
+				loGrid.CategoryMinorColor = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}		
 		}
 
@@ -368,7 +368,7 @@ namespace Cylarel.Chart.Parameters
 
 			if (loGrid != null)
 			{
-				loGrid.ValueMajorColor = e.NewColor;
+				loGrid.ValueMajorColor = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}	
 		}
 
@@ -378,7 +378,7 @@ namespace Cylarel.Chart.Parameters
 
 			if (loGrid != null)
 			{
-				loGrid.ValueMinorColor = e.NewColor;
+				loGrid.ValueMinorColor = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}
 		}
 
@@ -388,7 +388,7 @@ namespace Cylarel.Chart.Parameters
 
 			if (loGrid != null)
 			{
-				loGrid.ZeroLineColor = e.NewColor;
+				loGrid.ZeroLineColor = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}		
 		}
 	}

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Windows.Forms;
 using System.Drawing;
-using Cylarel.Chart.Fills;
 
 namespace Cylarel.Chart.Parameters
 {
@@ -361,7 +360,7 @@ namespace Cylarel.Chart.Parameters
                 (Cylarel.Chart.Layouts.JapaneseCandlestick)GetLayoutElement();
             if (layElement != null)
             {
-                layElement.CategoryLow = this.txtCategoryLow.Text;
+                layElement.SeriesLow = ResourceLoader.GetInteger(this.txtCategoryLow.Text, layElement.SeriesLow);
             }
         }
 
@@ -372,7 +371,7 @@ namespace Cylarel.Chart.Parameters
                 (Cylarel.Chart.Layouts.JapaneseCandlestick)GetLayoutElement();
             if (layElement != null)
             {
-                layElement.CategoryHigh = this.txtCategoryHigh.Text;
+                layElement.SeriesHigh = ResourceLoader.GetInteger(this.txtCategoryHigh.Text, layElement.SeriesHigh);
             }
         }
 
@@ -383,7 +382,7 @@ namespace Cylarel.Chart.Parameters
                 (Cylarel.Chart.Layouts.JapaneseCandlestick)GetLayoutElement();
             if (layElement != null)
             {
-                layElement.CategoryOpen = this.txtCategoryOpen.Text;
+                layElement.SeriesOpen = ResourceLoader.GetInteger(this.txtCategoryOpen.Text, layElement.SeriesOpen);
             }
 		}
 
@@ -394,7 +393,7 @@ namespace Cylarel.Chart.Parameters
 				(Cylarel.Chart.Layouts.JapaneseCandlestick)GetLayoutElement();
 			if (layElement != null)
 			{
-				layElement.CategoryClose = this.txtCategoryClose.Text;
+				layElement.SeriesClose = ResourceLoader.GetInteger(this.txtCategoryClose.Text, layElement.SeriesClose);
 			}
 		}
 
@@ -405,7 +404,7 @@ namespace Cylarel.Chart.Parameters
 				(Cylarel.Chart.Layouts.JapaneseCandlestick)GetLayoutElement();
 			if (layElement != null)
 			{
-				layElement.ShadowColor = e.NewColor;
+				layElement.ShadowColor = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}
 		}
 

@@ -279,7 +279,7 @@ namespace Cylarel.Chart.Parameters
 			Cylarel.Chart.Layouts.Kagi layKagi = (Cylarel.Chart.Layouts.Kagi) GetLayoutElement();
 			if (layKagi != null)
 			{
-				layKagi.ThickColor = e.NewColor;
+				layKagi.ThickColor = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}
 		}
 
@@ -289,7 +289,7 @@ namespace Cylarel.Chart.Parameters
 			Cylarel.Chart.Layouts.Kagi layKagi = (Cylarel.Chart.Layouts.Kagi) GetLayoutElement();
 			if (layKagi != null)
 			{
-				layKagi.ThinColor = e.NewColor;
+				layKagi.ThinColor = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}
 		}
 

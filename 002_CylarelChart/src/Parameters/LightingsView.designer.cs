@@ -1,4 +1,5 @@
 namespace Cylarel.Chart.Parameters {
+	using XmlTreeView = Cylarel.Chart.TreeView.XmlTreeView;
 	using System;
 	using System.Xml;
 	using System.Windows.Forms;
@@ -6,7 +7,8 @@ namespace Cylarel.Chart.Parameters {
 	using System.Drawing;
 
 	using Cylarel.Chart.Layouts;
-	using Cylarel.Chart.TreeView;
+	using Label = System.Windows.Forms.Label;
+	using Cylarel.TreeView;
 	using Cylarel.Drawing3D;
 	public class LightingsView : ParametersBaseView {
 		#region Constants

@@ -6,6 +6,7 @@ namespace Cylarel.Chart.Parameters
 	using System.Windows.Forms;
 	using System.Xml;
 	using Cylarel.Chart.Layouts;
+	using Label = System.Windows.Forms.Label;
 
 	/// <summary>
 	/// Editor panel for the 3D parameters element. It loads the element's attributes into the

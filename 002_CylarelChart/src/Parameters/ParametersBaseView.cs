@@ -5,11 +5,13 @@ using System.Collections;
 using System.Xml;
 using System.Windows.Forms;
 
-using Cylarel.Chart.TreeView;
+using Cylarel.TreeView;
 using Cylarel.Chart.Layouts;
 
 namespace Cylarel.Chart.Parameters
 {
+	using XmlTreeView = Cylarel.Chart.TreeView.XmlTreeView;
+	using ChartControl = Cylarel.Chart.WinForms.ChartControl;
 	public class ParametersBaseView : TreeDataViewBase
 	{
 		/// <summary>
@@ -231,7 +233,7 @@ namespace Cylarel.Chart.Parameters
 			
 			// The new element is given an ID before it is copied into the preview, because the
 			// preview copy is found again by that ID.
-			Layouts.BaseElement.SetUniqueID(loElement);
+			Layouts.BaseLayoutComponent.SetUniqueID(loElement);
 
 			if (aoView != null)
 			{
@@ -419,20 +421,20 @@ namespace Cylarel.Chart.Parameters
 			return loChartControl;
 		}
 
-		protected BaseElement GetLayoutElement()
+		protected BaseLayoutComponent GetLayoutElement()
 		{
 			return GetLayoutElement(mxViewData);
 		}
 
-		protected BaseElement GetLayoutElement(XmlElement axLayoutElement)
+		protected BaseLayoutComponent GetLayoutElement(XmlElement axLayoutElement)
 		{
-			BaseElement loLayoutElement = null;
+			BaseLayoutComponent loLayoutElement = null;
 			if(m_bInitMode == false)
 			{
 				ChartControl loChartControl = GetPreviewChartControl();
 				if(loChartControl != null)
 				{
-					loLayoutElement = loChartControl.ComponentLayout[axLayoutElement];
+					loLayoutElement = BaseLayoutComponent.GetComponent(loChartControl.Charts, axLayoutElement);
 				}
 			}
 			return loLayoutElement;

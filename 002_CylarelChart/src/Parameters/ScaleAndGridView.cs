@@ -332,7 +332,7 @@ namespace Cylarel.Chart.Parameters
 			ScaleAndGrid loRender = (ScaleAndGrid)GetLayoutElement();
 			if (loRender != null)
 			{
-				loRender.AxisColor = e.NewColor;
+				loRender.AxisColor = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}
 		}
 
