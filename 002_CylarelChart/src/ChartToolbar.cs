@@ -13,6 +13,11 @@ using System.Resources;
 
 namespace Cylarel.Chart
 {
+	using Band = Cylarel.Chart.Toolbar.Band;
+	using BandRegion = Cylarel.Chart.Toolbar.BandRegion;
+	using Label = System.Windows.Forms.Label;
+	using Layout = Cylarel.Chart.Layouts.Layout;
+
 	/// <summary>
 	/// Toolbar for the chart control.
 	/// </summary>
@@ -42,7 +47,7 @@ namespace Cylarel.Chart
 		/// <summary>
 		/// The chart control.
 		/// </summary>
-		private ChartControl m_ChartControl;
+		private WinForms.ChartControl m_ChartControl;
 
 		/// <summary>
 		/// Horizontal gap between toolbar elements, and also the gap between and around buttons in
@@ -368,7 +373,7 @@ namespace Cylarel.Chart
 				string imageName = xButton.GetAttribute("Image");
 				if (imageName!=string.Empty)
 				{
-                    Image oImage = ResourceLoader.GetImage(imageName);
+                    Image oImage = Image.FromStream(ResourceLoader.GetFileStream(imageName));
 					if (!m_hstIndices.Contains(imageName))
 					{
 						ilMain.Images.Add(oImage);
@@ -401,7 +406,7 @@ namespace Cylarel.Chart
 				imageName = xButton.GetAttribute("Image1");
 				if (imageName!=string.Empty)
 				{
-                    Image oImage = ResourceLoader.GetImage(imageName);
+                    Image oImage = Image.FromStream(ResourceLoader.GetFileStream(imageName));
 
 					if (!m_hstIndices.Contains(imageName))
 					{
@@ -439,7 +444,7 @@ namespace Cylarel.Chart
 			if (axToolbarDescription.HasAttribute("DropDownImage"))
 			{
 				// Only one arrow image exists. Drop-down buttons always use index 0.
-				Image oImage = ResourceLoader.GetImage(axToolbarDescription.GetAttribute("DropDownImage"));
+				Image oImage = Image.FromStream(ResourceLoader.GetFileStream(axToolbarDescription.GetAttribute("DropDownImage")));
 				ilDropDown.Images.Add(oImage);
 			}
 
@@ -996,7 +1001,7 @@ namespace Cylarel.Chart
 			{
 				ChartType eChartType = (ChartType)Enum.Parse(typeof(ChartType),
 					xButton.GetAttribute("ChartType"));
-				((Layout) m_ChartControl.ComponentLayout.LayoutList[0]).ChartType =
+				m_ChartControl.Charts[0].Layout.Type =
 					eChartType;
 			}
 		}
@@ -1011,7 +1016,7 @@ namespace Cylarel.Chart
 			{
 				LegendPlacement eLegend = (LegendPlacement)Enum.Parse(typeof(LegendPlacement),
 					xButton.GetAttribute("Legend"));
-				Legend oLegend = ((Layout) m_ChartControl.ComponentLayout.LayoutList[0]).Legend;
+				Legend oLegend = m_ChartControl.Charts[0].Layout.Legend;
 				if (oLegend != null)
 				{
 					oLegend.Placement = eLegend;
@@ -1251,10 +1256,10 @@ namespace Cylarel.Chart
 			double step = ResourceLoader.GetDouble(xButton.GetAttribute("Param3"),0);
 			// Param2 selects the layout, Param1 is a dotted property path on it, and Param3 is the
 			// step.
-			Layout oLayout = (Layout) m_ChartControl.ComponentLayout.LayoutList[layoutIndex];
+			Layout oLayout = m_ChartControl.Charts[layoutIndex].Layout;
 			PropertyInfo pi;
 			Type oType = typeof(Layout);
-			BaseElement oElement = oLayout;
+			BaseLayoutComponent oElement = oLayout;
 			// Each path segment before the last must be a public property returning a BaseElement.
 			// An unknown segment leaves oType null and changes nothing.
 			while (attributeName.IndexOf(".")>-1)
@@ -1266,7 +1271,7 @@ namespace Cylarel.Chart
 					oType = null;
 					break;
 				}
-				oElement = (BaseElement)pi.GetValue(oElement,null);
+				oElement = (BaseLayoutComponent)pi.GetValue(oElement,null);
 				oType = oElement.GetType();
 				attributeName = attributeName.Substring(attributeName.IndexOf(".")+1);
 			}
@@ -1306,10 +1311,10 @@ namespace Cylarel.Chart
 			int layoutIndex = ResourceLoader.GetInteger(xButton.GetAttribute("Param2"),0);
 			double step = ResourceLoader.GetDouble(xButton.GetAttribute("Param3"),0);
 			// Same path rules as cmdChangeValueUp, with the step subtracted.
-			Layout oLayout = (Layout) m_ChartControl.ComponentLayout.LayoutList[layoutIndex];
+			Layout oLayout = m_ChartControl.Charts[layoutIndex].Layout;
 			PropertyInfo pi;
 			Type oType = typeof(Layout);
-			BaseElement oElement = oLayout;
+			BaseLayoutComponent oElement = oLayout;
 			while (attributeName.IndexOf(".")>-1)
 			{
 				string tmpName = attributeName.Substring(0,attributeName.IndexOf("."));
@@ -1319,7 +1324,7 @@ namespace Cylarel.Chart
 					oType = null;
 					break;
 				}
-				oElement = (BaseElement)pi.GetValue(oElement,null);
+				oElement = (BaseLayoutComponent)pi.GetValue(oElement,null);
 				oType = oElement.GetType();
 				attributeName = attributeName.Substring(attributeName.IndexOf(".")+1);
 			}
@@ -1372,7 +1377,7 @@ namespace Cylarel.Chart
 		/// <summary>
 		/// Gets/Sets the chart control.
 		/// </summary>
-		public ChartControl Chart
+		public WinForms.ChartControl Chart
 		{
 			get
 			{
