@@ -92,9 +92,9 @@ namespace Cylarel.Chart.Layouts
          SetRemoveAttribute(axLayoutElement, "Name", m_sName);
          SetRemoveAttribute(axLayoutElement, "Bottom", m_sBottom);
          SetRemoveAttribute(axLayoutElement, "Top", m_sTop);
-         SetRemoveAttribute(axLayoutElement, "LeftName", m_sLeftName);
-         SetRemoveAttribute(axLayoutElement, "CenterName", m_sCenterName);
-         SetRemoveAttribute(axLayoutElement, "RightName", m_sRightName);
+         SetRemoveAttribute(axLayoutElement, "LeftImage", m_sLeftName);
+         SetRemoveAttribute(axLayoutElement, "CenterImage", m_sCenterName);
+         SetRemoveAttribute(axLayoutElement, "RightImage", m_sRightName);
       }
 
       /// <summary> 
@@ -110,9 +110,9 @@ namespace Cylarel.Chart.Layouts
             if (axLayoutElement.HasAttribute("Name")) { m_sName = axLayoutElement.GetAttribute("Name"); }
             if (axLayoutElement.HasAttribute("Bottom")) { m_sBottom = axLayoutElement.GetAttribute("Bottom"); }
             if (axLayoutElement.HasAttribute("Top")) { m_sTop = axLayoutElement.GetAttribute("Top"); }
-            if (axLayoutElement.HasAttribute("LeftName")) { m_sLeftName = axLayoutElement.GetAttribute("LeftName"); }
-            if (axLayoutElement.HasAttribute("CenterName")) { m_sCenterName = axLayoutElement.GetAttribute("CenterName"); }
-            if (axLayoutElement.HasAttribute("RightName")) { m_sRightName = axLayoutElement.GetAttribute("RightName"); }
+            if (axLayoutElement.HasAttribute("LeftImage")) { m_sLeftName = axLayoutElement.GetAttribute("LeftImage"); }
+            if (axLayoutElement.HasAttribute("CenterImage")) { m_sCenterName = axLayoutElement.GetAttribute("CenterImage"); }
+            if (axLayoutElement.HasAttribute("RightImage")) { m_sRightName = axLayoutElement.GetAttribute("RightImage"); }
          }
          else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.OverrideAttributes)
          {
@@ -122,9 +122,9 @@ namespace Cylarel.Chart.Layouts
             m_sName = axLayoutElement.HasAttribute("Name") ? axLayoutElement.GetAttribute("Name") : null;
             m_sBottom = axLayoutElement.HasAttribute("Bottom") ? axLayoutElement.GetAttribute("Bottom") : null;
             m_sTop = axLayoutElement.HasAttribute("Top") ? axLayoutElement.GetAttribute("Top") : null;
-            m_sLeftName = axLayoutElement.HasAttribute("LeftName") ? axLayoutElement.GetAttribute("LeftName") : null;
-            m_sCenterName = axLayoutElement.HasAttribute("CenterName") ? axLayoutElement.GetAttribute("CenterName") : null;
-            m_sRightName = axLayoutElement.HasAttribute("RightName") ? axLayoutElement.GetAttribute("RightName") : null;
+            m_sLeftName = axLayoutElement.HasAttribute("LeftImage") ? axLayoutElement.GetAttribute("LeftImage") : null;
+            m_sCenterName = axLayoutElement.HasAttribute("CenterImage") ? axLayoutElement.GetAttribute("CenterImage") : null;
+            m_sRightName = axLayoutElement.HasAttribute("RightImage") ? axLayoutElement.GetAttribute("RightImage") : null;
          }
 
          // Load the Fill...
