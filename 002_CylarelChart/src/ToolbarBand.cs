@@ -16,6 +16,10 @@ namespace Cylarel.Chart.Toolbar
 		private XmlElement m_xLayoutElement;
 		private BandFill m_Fill;
 
+		public Band(XmlElement axBand) : this(axBand, null)
+		{
+		}
+
 		public Band(XmlElement axBand, object aoParent)
 		{
 			m_xLayoutElement = axBand;
@@ -50,11 +54,13 @@ namespace Cylarel.Chart.Toolbar
 	public class BandFill
 	{
 		public Color Color;
+		public bool ShowShadow;
 		public BandBorder Border;
 
 		public BandFill(XmlElement axFill)
 		{
 			Color = GetColor(axFill.GetAttribute("Color"), SystemColors.Control);
+			ShowShadow = axFill.GetAttribute("ShowShadow") == Boolean.TrueString;
 			XmlElement xBorder = (XmlElement)axFill.SelectSingleNode("Border");
 			if (xBorder != null)
 			{

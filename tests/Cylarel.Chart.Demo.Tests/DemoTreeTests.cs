@@ -32,9 +32,14 @@ namespace Cylarel.Chart.Demo.Tests
 				if (xHolder == null)
 					continue;
 				Type oViewType = Type.GetType(xHolder.GetAttribute("ViewClass"), true);
+				iViews++;
+				if (typeof(CodeSampleBase).IsAssignableFrom(oViewType) || oViewType == typeof(ChartTypeStepLineView))
+				{
+					// the older views take their document from the chart when initiated
+					continue;
+				}
 				IXmlTreeDataView oView = (IXmlTreeDataView)Activator.CreateInstance(oViewType);
 				oView.InitiateView(xNode, new TreeNode(), false);
-				iViews++;
 				if (oView is ChartTypeBaseView)
 				{
 					// the chart type's icon, from the chart's images by the type's name
@@ -46,7 +51,32 @@ namespace Cylarel.Chart.Demo.Tests
 					Assert.Equal("Array data source", oView.ViewName, ignoreCase: true);
 				}
 			}
-			Assert.Equal(11, iViews);
+			Assert.Equal(48, iViews);
+		}
+
+		[Fact]
+		public void TypedDataSetBecomesTheChartDocumentsValues()
+		{
+			// the DataTable sample: the grid's rows through FoodSales.xslt into a chart document
+			Cylarel.Chart.Demo.DataSets.CodeSampleDSDataTable dsSales = new Cylarel.Chart.Demo.DataSets.CodeSampleDSDataTable();
+			dsSales.FoodSales.AddFoodSalesRow(2002, 5, 7, 9);
+			dsSales.FoodSales.AddFoodSalesRow(2003, 6, 8, 14);
+			System.Xml.Xsl.XslCompiledTransform oTransform = new System.Xml.Xsl.XslCompiledTransform();
+			oTransform.Load(new XmlTextReader(ResourceLoader.GetResourceStream(typeof(MainForm).Assembly, "FoodSales.xslt")));
+			XmlDocument oData = new XmlDocument();
+			oData.LoadXml(dsSales.GetXml());
+			System.IO.StringWriter oWriter = new System.IO.StringWriter();
+			oTransform.Transform(oData, null, oWriter);
+			XmlDocument oChart = new XmlDocument();
+			oChart.LoadXml(oWriter.ToString());
+
+			XmlDataSource oSource = new XmlDataSource(oChart.DocumentElement,
+				"Chart[1]/Data/Value[@Category='{0}' and @Series='{1}']/@Value",
+				"Chart[1]/Layout/Categories/Category/@Name", "Chart[1]/Layout/SeriesList/Series/@Name", true);
+
+			Assert.Equal(2, oSource.GetLength(DimensionDirection.Category));
+			Assert.Equal(3, oSource.GetLength(DimensionDirection.Series));
+			Assert.Equal(14, oSource[1, 2]);
 		}
 
 		[Fact]

@@ -32,7 +32,24 @@ namespace Cylarel.Chart.Demo.Views {
 		/// </summary>
 		private void InitializeComponent() {
 			components = new System.ComponentModel.Container();
+			this.pnlParamters = new Panel();
+			this.pnlChart = new Panel();
+			// 
+			// pnlParamters: a chart type's own parameters, above the chart's panel
+			// 
+			this.pnlParamters.Dock = DockStyle.Top;
+			this.pnlParamters.Name = "pnlParamters";
+			// 
+			// pnlChart
+			// 
+			this.pnlChart.Dock = DockStyle.Fill;
+			this.pnlChart.Name = "pnlChart";
+			this.tscMain.ContentPanel.Controls.Add(this.pnlChart);
+			this.tscMain.ContentPanel.Controls.Add(this.pnlParamters);
 		}
+
+		protected Panel pnlParamters;
+		protected Panel pnlChart;
 		#endregion
 
 		#endregion

@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
+using Cylarel.Chart.Parameters;
+using Cylarel.TreeView;
 
 namespace Cylarel.Chart.Demo.Views
 {
@@ -27,7 +29,11 @@ namespace Cylarel.Chart.Demo.Views
 		private System.Windows.Forms.RichTextBox rtbCSharp;
 		private System.Windows.Forms.TabPage tpVBNet;
 		private System.Windows.Forms.RichTextBox rtbVBNet;
-		protected ChartToolbar g;
+		protected ChartToolbar chartToolbar;
+		/// <summary>
+		/// The toolbar's structure, for the views that show the toolbar.
+		/// </summary>
+		protected XmlDocument m_xmlToolbar;
 		protected System.Windows.Forms.Panel pnlParameters;
 		protected System.Windows.Forms.Splitter splitter2;
 		protected System.Windows.Forms.Panel pnlChart;
@@ -78,7 +84,7 @@ namespace Cylarel.Chart.Demo.Views
 			this.pnlChart = new System.Windows.Forms.Panel();
 			this.splitter2 = new System.Windows.Forms.Splitter();
 			this.pnlParameters = new System.Windows.Forms.Panel();
-			this.g = new ChartToolbar();
+			this.chartToolbar = new ChartToolbar();
 			this.pnlInformation.SuspendLayout();
 			this.tcCode.SuspendLayout();
 			this.tpDescription.SuspendLayout();
@@ -181,7 +187,7 @@ namespace Cylarel.Chart.Demo.Views
 			this.pnlChartAndParams.Controls.Add(this.pnlChart);
 			this.pnlChartAndParams.Controls.Add(this.splitter2);
 			this.pnlChartAndParams.Controls.Add(this.pnlParameters);
-			this.pnlChartAndParams.Controls.Add(this.g);
+			this.pnlChartAndParams.Controls.Add(this.chartToolbar);
 			this.pnlChartAndParams.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.pnlChartAndParams.Location = new System.Drawing.Point(0, 0);
 			this.pnlChartAndParams.Name = "pnlChartAndParams";
@@ -213,17 +219,17 @@ namespace Cylarel.Chart.Demo.Views
 			this.pnlParameters.Size = new System.Drawing.Size(232, 273);
 			this.pnlParameters.TabIndex = 4;
 			// 
-			// g
+			// chartToolbar
 			// 
-			this.g.BackgroundColor = System.Drawing.Color.Empty;
-			this.g.Chart = null;
-			this.g.ChartDocument = null;
-			this.g.Dock = System.Windows.Forms.DockStyle.Top;
-			this.g.Location = new System.Drawing.Point(0, 0);
-			this.g.Name = "chartToolbar";
-			this.g.Size = new System.Drawing.Size(680, 40);
-			this.g.TabIndex = 3;
-			this.g.Visible = false;
+			this.chartToolbar.BackgroundColor = System.Drawing.Color.Empty;
+			this.chartToolbar.Chart = null;
+			this.chartToolbar.ChartDocument = null;
+			this.chartToolbar.Dock = System.Windows.Forms.DockStyle.Top;
+			this.chartToolbar.Location = new System.Drawing.Point(0, 0);
+			this.chartToolbar.Name = "chartToolbar";
+			this.chartToolbar.Size = new System.Drawing.Size(680, 40);
+			this.chartToolbar.TabIndex = 3;
+			this.chartToolbar.Visible = false;
 			// 
 			// CodeSampleBase
 			// 
@@ -392,6 +398,61 @@ namespace Cylarel.Chart.Demo.Views
 				string lsErr=exp.Message;
 			}
 		}
+		/// <summary>
+		/// Shows the parameters view of a layout element of the chart document in a dialog; on OK
+		/// the edits are written into the document and the chart is drawn from it.
+		/// </summary>
+		protected void ShowParameters(XmlElement axElement)
+		{
+			IXmlTreeDataView loView = ParametersBaseView.GetViewByElement(axElement);
+			if (loView == null)
+				return;
+			loView.InitiateView(axElement, null, false);
+			foreach (XmlNode loChild in axElement.ChildNodes)
+			{
+				if (loChild.NodeType == XmlNodeType.Element)
+					loView.InitializeChildView((XmlElement)loChild, null, false);
+			}
+
+			RegionParametersForm loForm = new RegionParametersForm();
+			loForm.FormBorderStyle = FormBorderStyle.FixedDialog;
+			loForm.ShowInTaskbar = false;
+			loForm.StartPosition = FormStartPosition.CenterParent;
+			loForm.Size = new Size(((Control)loView).Width + 8, ((Control)loView).Height + 70);
+			loForm.Text = "Parameters: " + loView.ViewName;
+			((Control)loView).Dock = DockStyle.Fill;
+			loForm.ViewPanel.Controls.Add((Control)loView);
+			loView.ShowView(axElement, false);
+
+			if (loForm.ShowDialog() == DialogResult.OK)
+			{
+				loView.ApplyChanges();
+				foreach (XmlNode loChild in axElement.ChildNodes)
+				{
+					if (loChild.NodeType == XmlNodeType.Element)
+						loView.ApplyChangesInChildView((XmlElement)loChild, null);
+				}
+				ValueChanged(loView, EventArgs.Empty);
+			}
+		}
+
+		/// <summary>
+		/// True when both elements have the same attributes with the same values (their children
+		/// are not compared).
+		/// </summary>
+		protected bool CompareElements(XmlElement axFirst, XmlElement axSecond)
+		{
+			if (axFirst.Attributes.Count != axSecond.Attributes.Count)
+				return false;
+			foreach (XmlAttribute loAttribute in axFirst.Attributes)
+			{
+				if (axSecond.GetAttribute(loAttribute.Name) != loAttribute.Value
+					|| !axSecond.HasAttribute(loAttribute.Name))
+					return false;
+			}
+			return true;
+		}
+
 		protected override void ValueChanged(object sender, System.EventArgs e)
 		{
 			base.ValueChanged (sender, e);

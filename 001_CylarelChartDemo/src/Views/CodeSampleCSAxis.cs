@@ -34,7 +34,7 @@ namespace Cylarel.Chart.Demo.Views
 			
 			System.IO.Stream stremIconFile = ResourceLoader.GetFileStream("Category.png");
 			if (stremIconFile != null)
-				m_coToolStripImages.Add(System.Drawing.Image.FromStream(stremIconFile));
+				m_ImageList.Add((Bitmap)System.Drawing.Image.FromStream(stremIconFile));
 		}
 
 		/// <summary> 

@@ -33,7 +33,7 @@ namespace Cylarel.Chart.Demo.Views
 			
 			System.IO.Stream stremIconFile = ResourceLoader.GetFileStream("Label.png");
 			if (stremIconFile != null)
-				m_coToolStripImages.Add(System.Drawing.Image.FromStream(stremIconFile));
+				m_ImageList.Add((Bitmap)System.Drawing.Image.FromStream(stremIconFile));
 		}
 
 		/// <summary> 

@@ -36,7 +36,7 @@ namespace Cylarel.Chart.Demo.Views
 			
 			System.IO.Stream stremIconFile = ResourceLoader.GetFileStream("Area.png");
 			if (stremIconFile != null)
-				m_coToolStripImages.Add(System.Drawing.Image.FromStream(stremIconFile));
+				m_ImageList.Add((Bitmap)System.Drawing.Image.FromStream(stremIconFile));
 		}
 
 		/// <summary> 

@@ -49,7 +49,7 @@ namespace Cylarel.Chart.Demo.Views
 
 			if ( loStream != null )
 			{
-				pnlInformation.Add( Bitmap.FromStream( loStream ) );
+				m_ImageList.Add( (Bitmap)Bitmap.FromStream( loStream ) );
 			}
 		}
 

@@ -29,7 +29,7 @@ namespace Cylarel.Chart.Demo.Views
 
 			Stream fs = ResourceLoader.GetFileStream("Pyramid3D.png");
 			if (fs != null)
-				lsImages.Add(Image.FromStream(fs));
+				m_ImageList.Add((Bitmap)Image.FromStream(fs));
 		}
 
 		/// <summary> 

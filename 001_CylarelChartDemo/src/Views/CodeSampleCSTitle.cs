@@ -34,7 +34,7 @@ namespace Cylarel.Chart.Demo.Views
 
 			Stream fs = ResourceLoader.GetFileStream("Title.png");
 			if (fs != null)
-				lsImages.Add(Image.FromStream(fs));
+				m_ImageList.Add((Bitmap)Image.FromStream(fs));
 
 			// Adds every TextAlign value from Left through Right as boxed enum items, so
 			// SelectedItem can later be matched with a TextAlign.

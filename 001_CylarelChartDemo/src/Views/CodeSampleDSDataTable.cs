@@ -31,7 +31,7 @@ namespace Cylarel.Chart.Demo.Views
 			//add image
 			System.IO.Stream oImage = ResourceLoader.GetFileStream("DataSource.png");
 			if (oImage != null)
-				ImageNames.Add(System.Drawing.Image.FromStream(oImage));
+				m_ImageList.Add((System.Drawing.Bitmap)System.Drawing.Image.FromStream(oImage));
 		}
 
 		/// <summary> 
@@ -234,7 +234,7 @@ namespace Cylarel.Chart.Demo.Views
 			//transform data source into a chart XML file
 			System.Xml.Xsl.XslTransform oTransForm = new System.Xml.Xsl.XslTransform();
 	
-			System.IO.Stream oXslt = Demo.Views.ResourceLoader.GetFileStream("FoodSales.xslt");
+			System.IO.Stream oXslt = ResourceLoader.GetFileStream("FoodSales.xslt");
 			System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(oXslt);
 			oTransForm.Load(reader, null, null);
 			

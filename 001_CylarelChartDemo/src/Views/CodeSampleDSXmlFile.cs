@@ -27,7 +27,7 @@ namespace Cylarel.Chart.Demo.Views
 			System.IO.Stream oImage = ResourceLoader.GetFileStream("DataSource.png");
 			// If the resource is missing, the view simply has no image.
 			if (oImage != null)
-				ImageNames.Add(System.Drawing.Image.FromStream(oImage));
+				m_ImageList.Add((Bitmap)System.Drawing.Image.FromStream(oImage));
 		}
 
 		/// <summary> 

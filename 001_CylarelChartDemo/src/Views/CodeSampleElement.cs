@@ -33,7 +33,7 @@ namespace Cylarel.Chart.Demo.Views
 			//add image
 			System.IO.Stream oImage = ResourceLoader.GetFileStream("Element.png");
 			if (oImage != null)
-				ImageNames.Add(System.Drawing.Image.FromStream(oImage));
+				m_ImageList.Add((System.Drawing.Bitmap)System.Drawing.Image.FromStream(oImage));
 		}
 
 		/// <summary> 

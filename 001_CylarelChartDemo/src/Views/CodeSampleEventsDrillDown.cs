@@ -98,7 +98,7 @@ namespace Cylarel.Chart.Demo.Views
 			//
 			InitializeComponent();
 			Stream loStream = ResourceLoader.GetFileStream("ReloadData.png");
-			if (loStream != null) maImages.Add(Bitmap.FromStream(loStream));
+			if (loStream != null) m_ImageList.Add((Bitmap)Bitmap.FromStream(loStream));
 		}
 
 
@@ -145,8 +145,10 @@ namespace Cylarel.Chart.Demo.Views
 		/// <param name="chart"></param>
 		/// <param name="asCategoryName"></param>
 		/// <param name="asSeriesName"></param>
-		private void chartControl_DrillDown(Cylarel.Chart.ChartControl chart, string asCategoryName, string asSeriesName)
+		private void chartControl_DrillDown(ChartControl chart, Dimension aoCategory, Dimension aoSeries)
 		{
+			string asCategoryName = (aoCategory == null) ? null : aoCategory.Name;
+			string asSeriesName = (aoSeries == null) ? null : aoSeries.Name;
 			// Both names are needed to pick a detail file; a click that yields only one of them is
 			// ignored.
 			if ((asCategoryName != null) && (asSeriesName != null))

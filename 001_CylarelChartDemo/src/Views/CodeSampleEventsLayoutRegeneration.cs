@@ -13,6 +13,8 @@ using Cylarel.Chart.Layouts;
 namespace Cylarel.Chart.Demo.Views
 {
 	using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+	using ChartEventHandler = Cylarel.Chart.WinForms.ChartEventHandler;
+	using Band = Cylarel.Chart.Toolbar.Band;
 
 	/// <summary>
 	/// Summary description for CodeSampleEventsLayoutRegeneration.
@@ -101,7 +103,7 @@ namespace Cylarel.Chart.Demo.Views
 			//
 			InitializeComponent();
 			Stream loStream = ResourceLoader.GetFileStream("ReloadData.png");
-			if (loStream != null) maImages.Add(Bitmap.FromStream(loStream));
+			if (loStream != null) m_ImageList.Add((Bitmap)Bitmap.FromStream(loStream));
 
 			// The toolbar structure is kept in m_xmlToolbar because the layout handler edits its
 			// Band element and pushes it back.
@@ -222,7 +224,7 @@ namespace Cylarel.Chart.Demo.Views
 					// Marks the copied frame so its settings override the band's existing ones.
 					lxmlFrame.SetAttribute("Cylarel.Chart.LoadMode", "Override");
 					// Copy frame properties from data structure.
-					if (lxmlBandFrame != null) Layout.CopyTheme(lxmlFrame, lxmlBandFrame);
+					if (lxmlBandFrame != null) Cylarel.Chart.Layouts.Layout.CopyTheme(lxmlFrame, lxmlBandFrame);
 					// --
 					this.chartToolbar.Height = liHeight;
 					// The edited structure is set again because changing the XML alone does not

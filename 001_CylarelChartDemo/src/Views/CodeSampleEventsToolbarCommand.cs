@@ -99,7 +99,7 @@ namespace Cylarel.Chart.Demo.Views
 			//
 			InitializeComponent();
 			Stream loStream = ResourceLoader.GetFileStream("ReloadData.png");
-			if (loStream != null) maImages.Add(Bitmap.FromStream(loStream));
+			if (loStream != null) m_ImageList.Add((Bitmap)Bitmap.FromStream(loStream));
 
 			// setup toolbar
 			loStream = ResourceLoader.GetFileStream("BGLoadThemesToolbar.xml");

@@ -114,7 +114,7 @@ namespace Cylarel.Chart.Demo.Views
 			//
 			InitializeComponent();
 			Stream loStream = ResourceLoader.GetFileStream("Themes.png");
-			if (loStream != null) maImages.Add(Bitmap.FromStream(loStream));
+			if (loStream != null) m_ImageList.Add((Bitmap)Bitmap.FromStream(loStream));
 		}
 		#region IDisposable member 
 		/// <summary>
@@ -175,7 +175,7 @@ namespace Cylarel.Chart.Demo.Views
 		{
 			// With nothing selected no theme is loaded and the chart stays the same.
 			if (acbFrames.SelectedItem != null)
-				Layout.LoadTheme((string)m_lstFrames[acbFrames.SelectedItem], m_xmlChart.DocumentElement);
+				Cylarel.Chart.Layouts.Layout.LoadTheme((string)m_lstFrames[acbFrames.SelectedItem], m_xmlChart.DocumentElement);
 		}
 		#endregion
 		#region Local event handlers

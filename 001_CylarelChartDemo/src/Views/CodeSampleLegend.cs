@@ -61,7 +61,7 @@ namespace Cylarel.Chart.Demo.Views
 			InitializeComponent();
 			Stream stream = ResourceLoader.GetFileStream("LegendLocation.png");
 			if (stream != null)
-				m_Images.Add(Image.FromStream(stream));
+				m_ImageList.Add((Bitmap)Image.FromStream(stream));
 		}
 		#endregion
 

@@ -35,7 +35,7 @@ namespace Cylarel.Chart.Demo.Views
 			InitializeComponent();
 			Stream stream = ResourceLoader.GetFileStream("PlotArea.png");
 			if (stream != null)
-				m_Images.Add(Image.FromStream(stream));
+				m_ImageList.Add((Bitmap)Image.FromStream(stream));
 		}
 		#endregion
 

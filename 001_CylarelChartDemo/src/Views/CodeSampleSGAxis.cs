@@ -51,7 +51,7 @@ namespace Cylarel.Chart.Demo.Views
 			// Loads ScaleAndGrid.png into m_Images when the resource is found.
 			Stream stream = ResourceLoader.GetFileStream("ScaleAndGrid.png");
 			if (stream != null)
-				m_Images.Add(Image.FromStream(stream));
+				m_ImageList.Add((Bitmap)Image.FromStream(stream));
 		}
 		#endregion
 

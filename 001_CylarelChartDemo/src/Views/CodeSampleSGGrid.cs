@@ -24,7 +24,7 @@ namespace Cylarel.Chart.Demo.Views
 			Stream loStream = ResourceLoader.GetFileStream("Grid.png");
 			if (loStream != null)
 			{
-				imList.Add(Image.FromStream(loStream));
+				m_ImageList.Add((Bitmap)Image.FromStream(loStream));
 			}
 		}
 

@@ -38,7 +38,7 @@ namespace Cylarel.Chart.Demo.Views
 			Stream loStream = ResourceLoader.GetFileStream("Bands.png");
 			if (loStream != null)
 			{
-				imList.Add(Image.FromStream(loStream));
+				m_ImageList.Add((Bitmap)Image.FromStream(loStream));
 			}
 		}
 

@@ -35,7 +35,7 @@ namespace Cylarel.Chart.Demo.Views
 			Stream loStream = ResourceLoader.GetFileStream("Scale.png");
 			if (loStream != null)
 			{
-                imList.Add(Image.FromStream(loStream));
+                m_ImageList.Add((Bitmap)Image.FromStream(loStream));
 			}
 		}
 		

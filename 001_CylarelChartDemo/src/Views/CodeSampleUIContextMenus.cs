@@ -32,7 +32,7 @@ namespace Cylarel.Chart.Demo.Views
 			{
 				// Initialize sample preview image
 				//
-				this.Images.Add(Image.FromStream(oImageStream));
+				m_ImageList.Add((Bitmap)Image.FromStream(oImageStream));
 			}
 		}
 

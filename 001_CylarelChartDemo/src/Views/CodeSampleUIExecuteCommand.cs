@@ -32,7 +32,7 @@ namespace Cylarel.Chart.Demo.Views
 	        Stream sm = ResourceLoader.GetFileStream("ReloadData.png");
 	        if(sm != null)
 	        {
-		        imageList16.Images.Add(Image.FromStream(sm));
+		        m_ImageList.Add((Bitmap)Image.FromStream(sm));
 	        }
 			
 	        sm = ResourceLoader.GetFileStream("ChartToolbar.xml");

@@ -28,7 +28,7 @@ namespace Cylarel.Chart.Demo.Views
 	        System.IO.Stream sm = ResourceLoader.GetFileStream("Properties.png");
 	        if(sm != null)
 	        {
-		        imageList16.Images.Add(Image.FromStream(sm));
+		        m_ImageList.Add((Bitmap)Image.FromStream(sm));
 	        }
 		}
 

@@ -11,6 +11,8 @@ using Cylarel.Chart.Layouts;
 namespace Cylarel.Chart.Demo.Views
 {
 	using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+	using ChartEventHandler = Cylarel.Chart.WinForms.ChartEventHandler;
+	using Band = Cylarel.Chart.Toolbar.Band;
 
 	/// <summary>
 	/// Summary description for CodeSampleUIToolbarView.
@@ -26,7 +28,7 @@ namespace Cylarel.Chart.Demo.Views
 	        Stream sm = ResourceLoader.GetFileStream("BandParameters.png");
 	        if(sm != null)
 	        {
-		        imageList16.Images.Add(Image.FromStream(sm));
+		        m_ImageList.Add((Bitmap)Image.FromStream(sm));
 	        }
 
 	        sm = ResourceLoader.GetFileStream("ChartToolbar.xml");

@@ -51,7 +51,7 @@ namespace Cylarel.Chart.Demo.Views
 			// Add resource image
 			System.IO.Stream loStream = ResourceLoader.GetFileStream("Themes.png");
 			if (loStream != null)
-				this.images.Add(System.Drawing.Image.FromStream(loStream));
+				m_ImageList.Add((Bitmap)System.Drawing.Image.FromStream(loStream));
 
 			// The toolbar layout is loaded from a separate resource file
 			loStream = ResourceLoader.GetFileStream("BGLoadThemesToolbar.xml");
@@ -317,7 +317,7 @@ namespace Cylarel.Chart.Demo.Views
 			{
 				// The selected item is the display key; the mapped value is the theme file path
 				// passed to Layout.LoadTheme.
-				Layout.LoadTheme((string) m_lstFrames[acbFrames.SelectedItem], 
+				Cylarel.Chart.Layouts.Layout.LoadTheme((string) m_lstFrames[acbFrames.SelectedItem], 
 					m_xmlChart.DocumentElement);
 			}
 		}
@@ -370,7 +370,7 @@ namespace Cylarel.Chart.Demo.Views
 		{
 			if (acbBands.SelectedItem != null)
 			{
-				Layout.LoadTheme((string) alstSource[acbBands.SelectedItem], 
+				Cylarel.Chart.Layouts.Layout.LoadTheme((string) alstSource[acbBands.SelectedItem], 
 					m_xmlChart.DocumentElement);
 			}
 		}

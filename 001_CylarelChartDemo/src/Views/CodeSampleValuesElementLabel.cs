@@ -33,7 +33,7 @@ namespace Cylarel.Chart.Demo.Views
 			// Add resource image
 			System.IO.Stream loStream = ResourceLoader.GetFileStream("Label.png");
 			if (loStream != null)
-				this.images.Add(System.Drawing.Image.FromStream(loStream));
+				m_ImageList.Add((Bitmap)System.Drawing.Image.FromStream(loStream));
 		}
 
 		/// <summary>

@@ -27,7 +27,7 @@ namespace Cylarel.Chart.Demo.Views
 			InitializeComponent();
 			Stream stream = ResourceLoader.GetFileStream("Label.png");
 			if ( stream != null )
-                this.m_ImageList.Add ( Image.FromStream ( stream ) );
+                m_ImageList.Add((Bitmap)Image.FromStream ( stream ) );
 		}
 
 		/// <summary> 

@@ -30,7 +30,7 @@ namespace Cylarel.Chart.Demo.Views
             InitializeComponent();
             Stream stream = ResourceLoader.GetFileStream ( "Title.png" );
             if ( stream != null )
-                this.m_ImageList.Add ( Image.FromStream ( stream ) );
+                m_ImageList.Add((Bitmap)Image.FromStream ( stream ) );
 
             // Initiate align dropdown
             this.cbAlign.Items.Clear ( );

@@ -27,7 +27,7 @@ namespace Cylarel.Chart.Demo.Views
 			// The image is added only when the resource stream is found.
 			Stream stream = ResourceLoader.GetFileStream("Tooltip.png");
 			if ( stream != null )
-                this.m_ImageList.Add ( Image.FromStream ( stream ) );
+                m_ImageList.Add((Bitmap)Image.FromStream ( stream ) );
 		}
 
 		/// <summary> 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -34,6 +35,19 @@ namespace Cylarel.Chart.Demo.Views
         internal static Dictionary<ChartType, string> m_dctChartTypes = new Dictionary<ChartType, string>();
 
         protected List<Bitmap> m_ImageList = new List<Bitmap>();
+
+        /// <summary>
+        /// The colour and appearance themes of the main form, by caption: the theme file of each.
+        /// </summary>
+        internal static SortedList m_lstColors = new SortedList(MainForm.m_dctColors);
+
+        internal static SortedList m_lstAppearance = new SortedList(MainForm.m_dct2DAppearance);
+
+        /// <summary>
+        /// The layout XML of the view's chart (LoadData): the view edits it and draws the chart
+        /// through it.
+        /// </summary>
+        protected XmlDocument m_xmlChart;
 
         /// <summary>
         /// Base View Constructor
@@ -350,6 +364,85 @@ namespace Cylarel.Chart.Demo.Views
         #endregion
 
         #region <Utility>
+
+        /// <summary>
+        /// The chart every view shows: the main form's.
+        /// </summary>
+        internal static ChartControl chartControl
+        {
+            get
+            {
+                return m_MainForm.m_ChartControl;
+            }
+        }
+
+        /// <summary>
+        /// Loads the view's data and chart type into the chart and takes the chart's layout XML
+        /// as the view's document.
+        /// </summary>
+        protected void LoadData()
+        {
+            chartControl.Charts[0].LoadData(GetDataSource(0), false, true);
+            if (mxViewData.HasAttribute("ChartType"))
+                chartControl.Charts[0].Layout.Type = (ChartType)Enum.Parse(typeof(ChartType), mxViewData.GetAttribute("ChartType"));
+            m_xmlChart = chartControl.ChartDocument;
+        }
+
+        /// <summary>
+        /// A parameter of the view's document changed: the chart is drawn from the document.
+        /// </summary>
+        protected virtual void ValueChanged(object sender, EventArgs e)
+        {
+            if (!m_bInitMode)
+            {
+                chartControl.ChartDocument = m_xmlChart;
+                chartControl.Draw();
+            }
+        }
+
+        /// <summary>
+        /// Fills the combo box with the colour themes' captions.
+        /// </summary>
+        protected void FillColorsCombo(ComboBox acbColors)
+        {
+            FillThemesCombo(acbColors, m_lstColors);
+        }
+
+        /// <summary>
+        /// Loads the colour theme selected in the combo box into the document and draws the chart.
+        /// </summary>
+        protected void LoadColors(ComboBox acbColors)
+        {
+            LoadTheme(acbColors, m_lstColors);
+        }
+
+        protected void FillAppearanceCombo(ComboBox acbAppearance)
+        {
+            FillThemesCombo(acbAppearance, m_lstAppearance);
+        }
+
+        protected void LoadAppearance(ComboBox acbAppearance)
+        {
+            LoadTheme(acbAppearance, m_lstAppearance);
+        }
+
+        private void FillThemesCombo(ComboBox acbThemes, SortedList alstThemes)
+        {
+            acbThemes.Items.Clear();
+            foreach (string lsCaption in alstThemes.Keys)
+            {
+                acbThemes.Items.Add(lsCaption);
+            }
+        }
+
+        private void LoadTheme(ComboBox acbThemes, SortedList alstThemes)
+        {
+            if (acbThemes.SelectedItem != null)
+            {
+                Cylarel.Chart.Layouts.Layout.LoadTheme((string)alstThemes[acbThemes.SelectedItem], m_xmlChart.DocumentElement);
+                ValueChanged(acbThemes, EventArgs.Empty);
+            }
+        }
 
         /// <summary>
         /// Gets the chart data source used to handle the current view

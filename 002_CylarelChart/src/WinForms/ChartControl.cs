@@ -14,6 +14,11 @@ using License = Cylarel.Chart.Licensing.License;
 namespace Cylarel.Chart.WinForms
 {
 	/// <summary>
+	/// Before/AfterLayoutRegenerate of the WinForms chart: false cancels, as on the WPF chart.
+	/// </summary>
+	public delegate bool ChartEventHandler(ChartControl chart);
+
+	/// <summary>
 	/// The chart as a Windows Forms control, for the WinForms views, toolbar, parameters panel and
 	/// demo. It draws through the WPF ChartControl, which it hosts and hands its members to. Like
 	/// that control it is licensed: the constructor validates the licence before it creates the
@@ -43,6 +48,8 @@ namespace Cylarel.Chart.WinForms
 		private object m_Shared3DContext;
 
 		public event DrillDownDelegate DrillDown;
+		public event ChartEventHandler BeforeLayoutRegenerate;
+		public event ChartEventHandler AfterLayoutRegenerate;
 
 		public ChartControl()
 		{
@@ -69,6 +76,14 @@ namespace Cylarel.Chart.WinForms
 				{
 					DrillDown(this, e.Category, e.Series);
 				}
+			};
+			loChart.BeforeLayoutRegenerate += delegate(Cylarel.Chart.ChartControl aoChart)
+			{
+				return BeforeLayoutRegenerate == null || BeforeLayoutRegenerate(this);
+			};
+			loChart.AfterLayoutRegenerate += delegate(Cylarel.Chart.ChartControl aoChart)
+			{
+				return AfterLayoutRegenerate == null || AfterLayoutRegenerate(this);
 			};
 			System.Windows.Forms.Integration.ElementHost loHost = new System.Windows.Forms.Integration.ElementHost();
 			loHost.Dock = DockStyle.Fill;
