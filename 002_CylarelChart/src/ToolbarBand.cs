@@ -8,7 +8,8 @@ using Cylarel.Chart.Layouts;
 namespace Cylarel.Chart.Toolbar
 {
 	/// <summary>
-	/// The band ChartToolbar paints behind its buttons, read from its structure's Band element:
+	/// The band ChartToolbar paints behind its buttons, read from its structure's Band element (and
+	/// the frame bands the parameters panel's BandsView draws side by side):
 	/// &lt;Band&gt;&lt;Fill Color="..."&gt;&lt;Border Type="..." Color="..." Width="..." CornerRadius="..."/&gt;&lt;/Fill&gt;&lt;/Band&gt;.
 	/// </summary>
 	public class Band
@@ -84,7 +85,7 @@ namespace Cylarel.Chart.Toolbar
 	}
 
 	/// <summary>
-	/// The band drawn into a bitmap of the toolbar's size.
+	/// The band drawn into a bitmap of the size it is given (the toolbar's, or a BandsView slice).
 	/// </summary>
 	public class BandRegion : IDisposable
 	{
@@ -153,6 +154,18 @@ namespace Cylarel.Chart.Toolbar
 				{
 					g.DrawPath(new Pen(loBorder.Color, loBorder.Width), loPath);
 				}
+			}
+		}
+
+		/// <summary>
+		/// Fills the band and draws its border (the parameters panel's BandsView); a band with no
+		/// Fill element is left blank.
+		/// </summary>
+		public static void Fill(BandRegion aoBandRegion, Region aoRegion, BandFill aoFill)
+		{
+			if (aoFill != null)
+			{
+				Fill(aoBandRegion, aoRegion, aoFill, true);
 			}
 		}
 

@@ -129,6 +129,8 @@ namespace Cylarel.Chart.Layouts
         private BrushDescription   m_Brush;
         private double             m_dWidth;
         private BorderImage[]      m_ImageBorder        = new BorderImage[9];
+        private BorderType         m_eType;
+        private double             m_dCornerRadius;
 
 
         #endregion
@@ -156,6 +158,8 @@ namespace Cylarel.Chart.Layouts
                 m_ImageBorder[i].FileName = aoCopy.m_ImageBorder[i].FileName;
             }
             m_dWidth                = aoCopy.m_dWidth;
+            m_eType                 = aoCopy.m_eType;
+            m_dCornerRadius         = aoCopy.m_dCornerRadius;
         }
         
         public void Copy(Border aoCopy)
@@ -166,6 +170,8 @@ namespace Cylarel.Chart.Layouts
                 m_ImageBorder[i].FileName = aoCopy.m_ImageBorder[i].FileName;
             }
             m_dWidth = aoCopy.m_dWidth;
+            m_eType = aoCopy.m_eType;
+            m_dCornerRadius = aoCopy.m_dCornerRadius;
         }
 
         #endregion
@@ -177,6 +183,8 @@ namespace Cylarel.Chart.Layouts
                 m_ImageBorder[i].SetDefaults();
             }
             m_dWidth                = 0;
+            m_eType                 = BorderType.None;
+            m_dCornerRadius         = 0;
             m_Brush.SetDefaults();
         }
 
@@ -188,10 +196,16 @@ namespace Cylarel.Chart.Layouts
         public override void GetLayoutProperties(XmlElement axLayoutElement)
         {
             axLayoutElement.SetAttribute("Width", m_dWidth.ToString());
+            // The outline and corner radius chosen in the parameters panel (BorderView), kept in
+            // the layout XML.
+            axLayoutElement.SetAttribute("Type", m_eType.ToString());
+            axLayoutElement.SetAttribute("CornerRadius", m_dCornerRadius.ToString());
         }
         
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
+            if (axLayoutElement.HasAttribute("Type")) m_eType = (BorderType)Enum.Parse(typeof(BorderType), axLayoutElement.GetAttribute("Type"));
+            if (axLayoutElement.HasAttribute("CornerRadius")) m_dCornerRadius = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("CornerRadius"), 0);
             if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("Width"))
@@ -367,6 +381,29 @@ namespace Cylarel.Chart.Layouts
                 OnPropertyChanged("Width");
             }
             get { return m_dWidth; }
+        }
+        
+        /// <summary>
+        /// The outline (attribute Type); the brush's colour is the border's colour.
+        /// </summary>
+        public BorderType Type
+        {
+            set {
+                m_eType = value;
+                UpdateChart();
+                OnPropertyChanged("Type");
+            }
+            get { return m_eType; }
+        }
+
+        public double CornerRadius
+        {
+            set {
+                m_dCornerRadius = value;
+                UpdateChart();
+                OnPropertyChanged("CornerRadius");
+            }
+            get { return m_dCornerRadius; }
         }
         
         public double TotalWidth

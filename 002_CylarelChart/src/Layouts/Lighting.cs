@@ -16,6 +16,9 @@ namespace Cylarel.Chart.Layouts
 		/// The default light points along negative Z.
 		/// </summary>
 		private Vector3D m_vDirection = new Vector3D(0, 0, -1);
+		private LightType m_eLightType = LightType.Directional;
+		private Vector3D m_vPosition = new Vector3D(0, 0, 0);
+		private XmlElement m_xLayoutElement;
 		#endregion
 
 		#region Constructor
@@ -37,6 +40,8 @@ namespace Cylarel.Chart.Layouts
 		{
 			m_Color = Colors.White;
 			m_vDirection = new Vector3D(0, 0, -1);
+			m_eLightType = LightType.Directional;
+			m_vPosition = new Vector3D(0, 0, 0);
 		}
 		#endregion
 
@@ -54,6 +59,10 @@ namespace Cylarel.Chart.Layouts
 		{
 			axLayoutElement.SetAttribute("Color", ResourceLoader.ColorToString(m_Color));
 			ResourceLoader.SetVector3D(axLayoutElement, "Direction", m_vDirection);
+			// The kind and position set in the parameters panel (LightingsView), kept in the
+			// layout XML.
+			axLayoutElement.SetAttribute("LightType", m_eLightType.ToString());
+			ResourceLoader.SetVector3D(axLayoutElement, "Position", m_vPosition);
 		}
 
 		/// <summary>
@@ -63,6 +72,9 @@ namespace Cylarel.Chart.Layouts
 		/// <param name="aeXmlLoadMode">Indicates how the layout element should be loaded</param>
 		public override void SetLayoutProperties(System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
 		{
+			m_xLayoutElement = axLayoutElement;
+			if (axLayoutElement.HasAttribute("LightType")) m_eLightType = (LightType)System.Enum.Parse(typeof(LightType), axLayoutElement.GetAttribute("LightType"));
+			if (ResourceLoader.HasVector(axLayoutElement, "Position")) m_vPosition = ResourceLoader.GetVector3D(axLayoutElement, "Position");
 			// Overload only changes the color or direction whose attribute is present in the
 			// element.
 			if (aeXmlLoadMode == XmlLoadMode.Overload)
@@ -120,6 +132,47 @@ namespace Cylarel.Chart.Layouts
 				m_vDirection = value;
 				UpdateChart();
 				OnPropertyChanged("Direction");
+			}
+		}
+
+		public LightType LightType
+		{
+			get { return m_eLightType; }
+			set
+			{
+				m_eLightType = value;
+				UpdateChart();
+				OnPropertyChanged("LightType");
+			}
+		}
+
+		/// <summary>
+		/// Where a point or spot light stands.
+		/// </summary>
+		public Vector3D Position
+		{
+			get { return m_vPosition; }
+			set
+			{
+				m_vPosition = value;
+				UpdateChart();
+				OnPropertyChanged("Position");
+			}
+		}
+
+		/// <summary>
+		/// The element the lighting was last loaded from, with its present properties written to
+		/// it (null before a load).
+		/// </summary>
+		public XmlElement LayoutElement
+		{
+			get
+			{
+				if (m_xLayoutElement != null)
+				{
+					GetLayoutProperties(m_xLayoutElement);
+				}
+				return m_xLayoutElement;
 			}
 		}
 		#endregion

@@ -12,6 +12,8 @@ namespace Cylarel.Chart.Parameters
 {
 	using XmlTreeView = Cylarel.Chart.TreeView.XmlTreeView;
 	using ChartControl = Cylarel.Chart.WinForms.ChartControl;
+	using Band = Cylarel.Chart.Toolbar.Band;
+	using BandRegion = Cylarel.Chart.Toolbar.BandRegion;
 	/// <summary>
 	/// Preview panel drawing every Band child of a CategoryBands or ValueBands element side by
 	/// side.

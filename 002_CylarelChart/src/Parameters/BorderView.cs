@@ -283,7 +283,7 @@ namespace Cylarel.Chart.Parameters
 			Border border = (Border)this.GetLayoutElement();
 			if (border != null)
 			{
-				border.Color = e.NewColor;
+				border.Brush.Color = System.Windows.Media.Color.FromArgb(e.NewColor.A, e.NewColor.R, e.NewColor.G, e.NewColor.B);
 			}
 		}
 	}

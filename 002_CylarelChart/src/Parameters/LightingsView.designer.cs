@@ -216,6 +216,12 @@ namespace Cylarel.Chart.Parameters {
 		private void miDeleteParameters3D_Click(object sender, System.EventArgs e) {
 			DeleteViewNode();
 		}
+
+		private void cmMain_Popup(object sender, System.EventArgs e) {
+			// Adding and deleting work on the element the view shows.
+			miAddLighting.Enabled = (mxViewData != null);
+			miDeleteParameters3D.Enabled = (mxViewData != null);
+		}
 		#endregion
 		#endregion
 
@@ -400,7 +406,7 @@ namespace Cylarel.Chart.Parameters {
 					m_HBase = new Bitmap(pbHorizontal.Width, pbHorizontal.Height);
 					DrawTarget(m_HBase);
 
-					foreach (Lighting loLighting in loParent.Lightings) {
+					foreach (Lighting loLighting in loParent.LightingList) {
 						CreateLightingLabel(loLighting, pbHorizontal, m_HBase, false);
 					}
 
@@ -416,7 +422,7 @@ namespace Cylarel.Chart.Parameters {
 					m_VBase = new Bitmap(pbVertical.Width, pbVertical.Height);
 					DrawTarget(m_VBase);
 
-					foreach (Lighting loLighting in loParent.Lightings) {
+					foreach (Lighting loLighting in loParent.LightingList) {
 						CreateLightingLabel(loLighting, pbVertical, m_VBase, true);
 					}
 

@@ -42,6 +42,19 @@ namespace Cylarel.Drawing3D
             W = v.W;
         }
 
+        /// <summary>
+        /// The layout model's vectors (Lighting's Direction and Position): W is dropped, and is 0
+        /// coming back.
+        /// </summary>
+        public static implicit operator System.Windows.Media.Media3D.Vector3D(Vector4 v)
+        {
+            return new System.Windows.Media.Media3D.Vector3D(v.X, v.Y, v.Z);
+        }
+        public static implicit operator Vector4(System.Windows.Media.Media3D.Vector3D v)
+        {
+            return new Vector4(v.X, v.Y, v.Z, 0);
+        }
+
         public double LengthSqr
         {
             get
