@@ -618,6 +618,10 @@ namespace Cylarel.Chart
 				// Will be used to push/pop current layout to/from stack
 				if (value != null)
 				{
+					// Each element gets its Chart.System.ID before the preview copies the document:
+					// a view finds its element's copy in the preview's document by it.
+					foreach (XmlElement xElement in m_xLayout.OwnerDocument.SelectNodes("//*[not(@Chart.System.ID)]"))
+						BaseLayoutComponent.SetUniqueID(xElement);
 					m_UndoList.Push(m_xLayout.CloneNode(true));
 					cmdUndo.Enabled = true;
 

@@ -32,6 +32,7 @@ namespace Cylarel.Chart.WinForms
 		// loads no WPF type.
 		private object m_Chart;
 		private Control m_Host;
+		private XmlDocument m_xChartDocument;
 		private Dictionary<string, Type> m_ExternalEditors = new Dictionary<string, Type>();
 		private bool m_bRedrawOnResize;
 		private bool m_bDoClearKey;
@@ -89,8 +90,17 @@ namespace Cylarel.Chart.WinForms
 			Chart.Draw();
 		}
 
+		/// <summary>
+		/// The document set as ChartDocument is read again first, so that edits made to it (the
+		/// toolbar's commands, the parameters panel's Apply and its added or deleted nodes) reach
+		/// the chart.
+		/// </summary>
 		public void RegenerateLayout(bool abRedraw)
 		{
+			if (m_xChartDocument != null)
+			{
+				LoadTheme(m_xChartDocument.DocumentElement);
+			}
 			Chart.RegenerateLayout(abRedraw);
 		}
 
@@ -125,12 +135,17 @@ namespace Cylarel.Chart.WinForms
 		}
 
 		/// <summary>
-		/// The charts' layout as an XML document; a document set is loaded as a theme.
+		/// The chart's XML document: a document set is loaded as a theme and kept (RegenerateLayout
+		/// reads it again); with none set, the charts' layout written out.
 		/// </summary>
 		public XmlDocument ChartDocument
 		{
-			get { return ChartUtilities.GetChartLayout(Chart); }
-			set { LoadTheme(value.DocumentElement); }
+			get { return (m_xChartDocument != null) ? m_xChartDocument : ChartUtilities.GetChartLayout(Chart); }
+			set
+			{
+				m_xChartDocument = value;
+				LoadTheme(value.DocumentElement);
+			}
 		}
 
 		/// <summary>
