@@ -38,6 +38,7 @@ namespace Cylarel.Chart.WinForms
 		private object m_Chart;
 		private Control m_Host;
 		private XmlDocument m_xChartDocument;
+		private bool m_bChartDocumentChanged;
 		private Dictionary<string, Type> m_ExternalEditors = new Dictionary<string, Type>();
 		private bool m_bRedrawOnResize;
 		private bool m_bDoClearKey;
@@ -106,15 +107,16 @@ namespace Cylarel.Chart.WinForms
 		}
 
 		/// <summary>
-		/// The document set as ChartDocument is read again first, so that edits made to it (the
-		/// toolbar's commands, the parameters panel's Apply and its added or deleted nodes) reach
-		/// the chart.
+		/// The chart's document is read again first when it was edited since it was given out or
+		/// set (the toolbar's commands, the parameters panel's Apply and its added or deleted
+		/// nodes), so that those edits reach the chart.
 		/// </summary>
 		public void RegenerateLayout(bool abRedraw)
 		{
-			if (m_xChartDocument != null)
+			if (m_bChartDocumentChanged)
 			{
 				LoadTheme(m_xChartDocument.DocumentElement);
+				m_bChartDocumentChanged = false;
 			}
 			Chart.RegenerateLayout(abRedraw);
 		}
@@ -150,17 +152,41 @@ namespace Cylarel.Chart.WinForms
 		}
 
 		/// <summary>
-		/// The chart's XML document: a document set is loaded as a theme and kept (RegenerateLayout
-		/// reads it again); with none set, the charts' layout written out.
+		/// The chart's layout as an XML document: the document last given out or set while it is
+		/// being edited, else the charts' layout written out anew. A document set is loaded as a
+		/// theme.
 		/// </summary>
 		public XmlDocument ChartDocument
 		{
-			get { return (m_xChartDocument != null) ? m_xChartDocument : ChartUtilities.GetChartLayout(Chart); }
+			get
+			{
+				if (!m_bChartDocumentChanged)
+				{
+					KeepChartDocument(ChartUtilities.GetChartLayout(Chart));
+				}
+				return m_xChartDocument;
+			}
 			set
 			{
-				m_xChartDocument = value;
 				LoadTheme(value.DocumentElement);
+				KeepChartDocument(value);
 			}
+		}
+
+		private void KeepChartDocument(XmlDocument axDocument)
+		{
+			m_xChartDocument = axDocument;
+			m_bChartDocumentChanged = false;
+			XmlNodeChangedEventHandler loChanged = delegate(object sender, XmlNodeChangedEventArgs e)
+			{
+				if (sender == m_xChartDocument)
+				{
+					m_bChartDocumentChanged = true;
+				}
+			};
+			axDocument.NodeChanged += loChanged;
+			axDocument.NodeInserted += loChanged;
+			axDocument.NodeRemoved += loChanged;
 		}
 
 		/// <summary>
