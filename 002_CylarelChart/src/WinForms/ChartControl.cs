@@ -179,7 +179,7 @@ namespace Cylarel.Chart.WinForms
 			m_bChartDocumentChanged = false;
 			XmlNodeChangedEventHandler loChanged = delegate(object sender, XmlNodeChangedEventArgs e)
 			{
-				if (sender == m_xChartDocument)
+				if (axDocument == m_xChartDocument)
 				{
 					m_bChartDocumentChanged = true;
 				}
