@@ -162,7 +162,7 @@ namespace Cylarel.Chart.Demo.Views
 			
 			// Setting Value here fires ValueChanged, which writes the attribute back; an absent
 			// attribute reads as 0, the middle of the -360 to 360 range.
-			nudEscapement.Value = (decimal) ResourceLoader.GetInteger(m_xLabel.GetAttribute("Escapement"), 0);
+			nudEscapement.Value = (decimal) ResourceLoader.GetInteger(m_xLabel.GetAttribute("Rotation"), 0);
 		}
 		/// <summary>
 		/// Also wired to Leave, so leaving the control commits the value a second time.
@@ -172,7 +172,7 @@ namespace Cylarel.Chart.Demo.Views
 			// Before any list is chosen there is no element to write to.
 			if (m_xLabel == null)
 				return;
-			m_xLabel.SetAttribute("Escapement", nudEscapement.Value.ToString());
+			m_xLabel.SetAttribute("Rotation", nudEscapement.Value.ToString());
 			ValueChanged(nudEscapement, null);
 		}
 		private void cmdParameters_Click(object sender, System.EventArgs e)

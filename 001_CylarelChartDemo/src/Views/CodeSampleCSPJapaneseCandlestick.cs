@@ -322,11 +322,11 @@ namespace Cylarel.Chart.Demo.Views
 				m_xBlackFill = (XmlElement)m_xSpecific.AppendChild( m_xmlChart.CreateElement( "BlackFill" ) );
 			}
 
-			// These boxes are read-only; the category attributes are shown but never written back.
-			txtCategoryLow.Text = m_xSpecific.GetAttribute( "CategoryLow" );
-			txtCategoryHigh.Text = m_xSpecific.GetAttribute( "CategoryHigh" );
-			txtCategoryOpen.Text = m_xSpecific.GetAttribute( "CategoryOpen" );
-			txtCategoryClose.Text = m_xSpecific.GetAttribute( "CategoryClose" );
+			// These boxes are read-only; the series attributes are shown but never written back.
+			txtCategoryLow.Text = m_xSpecific.GetAttribute( "SeriesLow" );
+			txtCategoryHigh.Text = m_xSpecific.GetAttribute( "SeriesHigh" );
+			txtCategoryOpen.Text = m_xSpecific.GetAttribute( "SeriesOpen" );
+			txtCategoryClose.Text = m_xSpecific.GetAttribute( "SeriesClose" );
 
 			cvShadowColor.InitiateView( m_xSpecific,
 												null,

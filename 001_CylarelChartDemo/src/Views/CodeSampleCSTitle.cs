@@ -182,12 +182,12 @@ namespace Cylarel.Chart.Demo.Views
 
 			txtText.Text = m_xTitle.GetAttribute("Text");
 
-			// Center is used when Align is absent or Enum.Parse rejects it, for example a
+			// Center is used when TextAlignment is absent or Enum.Parse rejects it, for example a
 			// lowercase "center".
 			TextAlign ta = TextAlign.Center;
 			try
 			{
-				ta = m_xTitle.HasAttribute("Align") ? (TextAlign) Enum.Parse(typeof(TextAlign), m_xTitle.GetAttribute("Align")) : TextAlign.Center;
+				ta = m_xTitle.HasAttribute("TextAlignment") ? (TextAlign) Enum.Parse(typeof(TextAlign), m_xTitle.GetAttribute("TextAlignment")) : TextAlign.Center;
 			}
 			catch (Exception)
 			{
@@ -203,11 +203,11 @@ namespace Cylarel.Chart.Demo.Views
 		{
 			m_xTitle.SetAttribute("Text", txtText.Text);
 
-			// While nothing is selected, the existing Align attribute is left as it is.
+			// While nothing is selected, the existing TextAlignment attribute is left as it is.
 			if (cbAlign.SelectedItem != null)
 			{
 				TextAlign ta = (TextAlign) cbAlign.SelectedItem;
-				m_xTitle.SetAttribute("Align", Enum.GetName(typeof(TextAlign), ta));
+				m_xTitle.SetAttribute("TextAlignment", Enum.GetName(typeof(TextAlign), ta));
 			}
 			
 			ValueChanged(txtText, null);

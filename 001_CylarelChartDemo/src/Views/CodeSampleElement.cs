@@ -114,7 +114,7 @@ namespace Cylarel.Chart.Demo.Views
 			// cvBorderColor
 			// 
 			this.cvBorderColor.AutoScroll = true;
-			this.cvBorderColor.ColorAttribute = "BorderColor";
+			this.cvBorderColor.ColorAttribute = "Color";
 			this.cvBorderColor.Location = new System.Drawing.Point(0, 32);
 			this.cvBorderColor.Name = "cvBorderColor";
 			this.cvBorderColor.Size = new System.Drawing.Size(224, 56);
@@ -250,10 +250,10 @@ namespace Cylarel.Chart.Demo.Views
 			if (this.m_xElement == null)
 				this.m_xElement = (System.Xml.XmlElement)oLayout.AppendChild(this.m_xmlChart.CreateElement("Element"));
 			
-			this.cvBorderColor.InitiateView(this.m_xElement, null, false);
+			this.cvBorderColor.InitiateView((System.Xml.XmlElement)this.m_xElement.SelectSingleNode("Border/BrushDescription/GradientStop"), null, false);
 			// 0 is the fallback. The result must lie within the control's 0 to 10 range, or the
 			// assignment throws.
-			this.nudElementBorderWidth.Value = ResourceLoader.GetInteger(this.m_xElement.GetAttribute("BorderWidth"), 0);
+			this.nudElementBorderWidth.Value = ResourceLoader.GetInteger(((System.Xml.XmlElement)this.m_xElement.SelectSingleNode("Border")).GetAttribute("Width"), 0);
 			// Matches the "True" text that bool.ToString() produces, which is what the handler
 			// writes. Any other text, including a missing attribute, leaves the box unchecked.
 			this.cbElementShadow.Checked = (this.m_xElement.GetAttribute("ShowShadow") == true.ToString());
@@ -276,7 +276,7 @@ namespace Cylarel.Chart.Demo.Views
 			if (!this.m_bInitMode)
 			{
 				this.cvBorderColor.ApplyChanges();
-				this.m_xElement.SetAttribute("BorderWidth", this.nudElementBorderWidth.Value.ToString());
+				((System.Xml.XmlElement)this.m_xElement.SelectSingleNode("Border")).SetAttribute("Width", this.nudElementBorderWidth.Value.ToString());
 				this.m_xElement.SetAttribute("ShowShadow", this.cbElementShadow.Checked.ToString());
 				this.m_xElement.SetAttribute("ShowValues", this.cbShowElementValue.Checked.ToString());
 				this.m_xElement.SetAttribute("ShowPercentages", this.cbShowElementPercentages.Checked.ToString());

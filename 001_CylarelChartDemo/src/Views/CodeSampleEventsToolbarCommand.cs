@@ -165,15 +165,15 @@ namespace Cylarel.Chart.Demo.Views
 			XmlElement lxmlTitlesList = (XmlElement)this.m_xmlChart.SelectSingleNode("//ComponentLayout/Titles");
 			// The first title is kept as is; the second shows the command before it runs and the
 			// third shows it after.
-			XmlElement lxmlTitles2 = (XmlElement)lxmlTitlesList.SelectSingleNode("Title[2]");
+			XmlElement lxmlTitles2 = (XmlElement)lxmlTitlesList.SelectSingleNode("TextBlock[2]");
 			// A missing second title is created once and reused on later commands.
 			if (lxmlTitles2 == null)
 			{
 				// create new title element by cloning existing one title.
-				lxmlTitles2 = (XmlElement)lxmlTitlesList.AppendChild(m_xmlChart.CreateElement("Title"));
+				lxmlTitles2 = (XmlElement)lxmlTitlesList.AppendChild(m_xmlChart.CreateElement("TextBlock"));
 				// The new title copies the first title's Style so it looks the same; this needs at
 				// least one Title with a Style.
-				XmlElement lxmlTitlesFrame = (XmlElement)lxmlTitlesList.SelectSingleNode("Title/Style");
+				XmlElement lxmlTitlesFrame = (XmlElement)lxmlTitlesList.SelectSingleNode("TextBlock/Style");
 				lxmlTitles2.AppendChild(lxmlTitlesFrame.CloneNode(true));
 			}
 			// The text uses the Command attribute of the toolbar button element that raised the
@@ -194,12 +194,12 @@ namespace Cylarel.Chart.Demo.Views
 			XmlElement lxmlTitlesList = (XmlElement)this.m_xmlChart.SelectSingleNode("//ComponentLayout/Titles");
 			// XPath positions start at 1, so Title[3] is the third title; if only one exists, the
 			// new one becomes the second.
-			XmlElement lxmlTitles3 = (XmlElement)lxmlTitlesList.SelectSingleNode("Title[3]");
+			XmlElement lxmlTitles3 = (XmlElement)lxmlTitlesList.SelectSingleNode("TextBlock[3]");
 			if (lxmlTitles3 == null)
 			{
 				// create new title element by cloning existing one title.
-				lxmlTitles3 = (XmlElement)lxmlTitlesList.AppendChild(m_xmlChart.CreateElement("Title"));
-				XmlElement lxmlTitlesFrame = (XmlElement)lxmlTitlesList.SelectSingleNode("Title/Style");
+				lxmlTitles3 = (XmlElement)lxmlTitlesList.AppendChild(m_xmlChart.CreateElement("TextBlock"));
+				XmlElement lxmlTitlesFrame = (XmlElement)lxmlTitlesList.SelectSingleNode("TextBlock/Style");
 				lxmlTitles3.AppendChild(lxmlTitlesFrame.CloneNode(true));
 			}
 			lxmlTitles3.SetAttribute("Text", "After the " + e.Command.GetAttribute("Command"));

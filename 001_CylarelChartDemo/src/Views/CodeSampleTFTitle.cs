@@ -199,19 +199,19 @@ namespace Cylarel.Chart.Demo.Views
 			//
 			// Recreate Titles
 			//
-			m_xTitle = (XmlElement) m_xTitles.AppendChild(m_xmlChart.CreateElement("Title"));
+			m_xTitle = (XmlElement) m_xTitles.AppendChild(m_xmlChart.CreateElement("TextBlock"));
 			// A new Title is appended on every call, so each InitiateView adds another title under
 			// the same container rather than replacing earlier ones.
 			m_xTitle.SetAttribute("Text", "Title Text");
-			m_xTitle.SetAttribute("Align", "Center");
+			m_xTitle.SetAttribute("TextAlignment", "Center");
 
 			XmlElement oStyle = (XmlElement) m_xTitle.AppendChild(m_xmlChart.CreateElement("Style"));
 			oStyle.SetAttribute("Color", "Red");
 
-			XmlElement oFont = (XmlElement) oStyle.AppendChild(m_xmlChart.CreateElement("Font"));
-			oFont.SetAttribute("Name", "Arial");
-			oFont.SetAttribute("Size", "14");
-			oFont.SetAttribute("Bold", "True");
+			XmlElement oFont = (XmlElement) oStyle.AppendChild(m_xmlChart.CreateElement("Typeface"));
+			oFont.SetAttribute("FontFamily", "Arial");
+			oStyle.SetAttribute("FontSize", "14");
+			oFont.SetAttribute("FontWeight", "Bold");
 
 			XmlElement oFill = (XmlElement) oStyle.AppendChild(m_xmlChart.CreateElement("Fill"));
 			// Fill colours are hex strings passed through as they stand; the chart layout parses
@@ -229,11 +229,11 @@ namespace Cylarel.Chart.Demo.Views
 			this.txtText.Text = m_xTitle.GetAttribute("Text");
 
 			TextAlign enAlign = TextAlign.Center;
-			// A missing or unparsable Align attribute falls back to Center, so the combo box
+			// A missing or unparsable TextAlignment attribute falls back to Center, so the combo box
 			// always gets a valid item.
 			try {
-				enAlign = m_xTitle.HasAttribute("Align")?
-					(TextAlign) Enum.Parse(typeof(TextAlign), m_xTitle.GetAttribute("Align")):
+				enAlign = m_xTitle.HasAttribute("TextAlignment")?
+					(TextAlign) Enum.Parse(typeof(TextAlign), m_xTitle.GetAttribute("TextAlignment")):
 					TextAlign.Center;
 			}
 			catch (Exception) {};
@@ -258,7 +258,7 @@ namespace Cylarel.Chart.Demo.Views
 			if (this.cbAlign.SelectedItem != null)
 			{
 				TextAlign enAlign = (TextAlign) this.cbAlign.SelectedItem;
-				m_xTitle.SetAttribute("Align", Enum.GetName(typeof(TextAlign), enAlign));
+				m_xTitle.SetAttribute("TextAlignment", Enum.GetName(typeof(TextAlign), enAlign));
 			}
 
 			// Call to refresh binded preview chart

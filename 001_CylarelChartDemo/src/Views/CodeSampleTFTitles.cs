@@ -193,17 +193,17 @@ namespace Cylarel.Chart.Demo.Views
 			//
 			// Recreate Titles
 			//
-			XmlElement oTitle = (XmlElement) m_xTitles.AppendChild(m_xmlChart.CreateElement("Title"));
+			XmlElement oTitle = (XmlElement) m_xTitles.AppendChild(m_xmlChart.CreateElement("TextBlock"));
 			oTitle.SetAttribute("Text", "Title Text");
-			oTitle.SetAttribute("Align", "Center");
+			oTitle.SetAttribute("TextAlignment", "Center");
 
 			XmlElement oStyle = (XmlElement) oTitle.AppendChild(m_xmlChart.CreateElement("Style"));
 			oStyle.SetAttribute("Color", "Red");
 
-			XmlElement oFont = (XmlElement) oStyle.AppendChild(m_xmlChart.CreateElement("Font"));
-			oFont.SetAttribute("Name", "Arial");
-			oFont.SetAttribute("Size", "14");
-			oFont.SetAttribute("Bold", "True");
+			XmlElement oFont = (XmlElement) oStyle.AppendChild(m_xmlChart.CreateElement("Typeface"));
+			oFont.SetAttribute("FontFamily", "Arial");
+			oStyle.SetAttribute("FontSize", "14");
+			oFont.SetAttribute("FontWeight", "Bold");
 
 			XmlElement oFill = (XmlElement) oStyle.AppendChild(m_xmlChart.CreateElement("Fill"));
 			oFill.SetAttribute("Color", "7F0000A0");

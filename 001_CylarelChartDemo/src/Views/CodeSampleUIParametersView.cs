@@ -97,12 +97,12 @@ namespace Cylarel.Chart.Demo.Views
             this.cbLayoutElement.Items.AddRange(new object[] {
                                                                  "Frame",
                                                                  "Layout",
-                                                                 "Titles/Title[1]",
+                                                                 "Titles/TextBlock[1]",
                                                                  "Legend",
                                                                  "PlotArea",
                                                                  "Element",
                                                                  "ScaleAndGrid",
-                                                                 "Values/ElementLabel",
+                                                                 "Element/ElementLabel",
                                                                  "Values/Tooltip"});
             this.cbLayoutElement.Location = new System.Drawing.Point(104, 32);
             this.cbLayoutElement.Name = "cbLayoutElement";
@@ -134,8 +134,8 @@ namespace Cylarel.Chart.Demo.Views
 		{
 			if(this.cbLayoutElement.SelectedItem != null)
 			{
-				// The combo items are relative XPaths, so "Titles/Title[1]" becomes
-				// "//Titles/Title[1]". It picks the first match anywhere in the chart document.
+				// The combo items are relative XPaths, so "Titles/TextBlock[1]" becomes
+				// "//Titles/TextBlock[1]". It picks the first match anywhere in the chart document.
 				string elementPath = "//" + (string)this.cbLayoutElement.SelectedItem;
 				XmlElement layoutElement = (XmlElement)m_xmlChart.SelectSingleNode(elementPath);
 

@@ -214,25 +214,25 @@ namespace Cylarel.Chart.Demo.Views
 
 			XmlElement xLayout = (XmlElement) m_xmlChart.SelectSingleNode("//Layout");
 
-			// The Values and ElementLabel elements are created when absent, so m_xLabel is never
+			// The Element and ElementLabel elements are created when absent, so m_xLabel is never
 			// null after this and the handlers can write to it.
-			XmlElement xValues = (XmlElement) xLayout.SelectSingleNode("Values");
+			XmlElement xValues = (XmlElement) xLayout.SelectSingleNode("Element");
 			if (xValues == null)
-				xValues = (XmlElement) xLayout.AppendChild(m_xmlChart.CreateElement("Values"));
+				xValues = (XmlElement) xLayout.AppendChild(m_xmlChart.CreateElement("Element"));
 
 			m_xLabel = (XmlElement) xValues.SelectSingleNode("ElementLabel");
 
 			if (m_xLabel == null)
 				m_xLabel = (XmlElement) xValues.AppendChild(m_xmlChart.CreateElement("ElementLabel"));
 
-			// A missing or unreadable Escapement attribute gives 0; the designer limits the
+			// A missing or unreadable Rotation attribute gives 0; the designer limits the
 			// spinner to -360..360.
-			this.nudEscapement.Value = ResourceLoader.GetInteger(m_xLabel.GetAttribute("Escapement"), 0);
+			this.nudEscapement.Value = ResourceLoader.GetInteger(m_xLabel.GetAttribute("Rotation"), 0);
 			// A missing format attribute falls back to a default pattern; {0} is the value and {1}
 			// the percentage, so "{0}, {1}%" with 12 and 30 gives "12, 30%".
-			this.txtValueFormat.Text = m_xLabel.HasAttribute("ValueFormat") ? m_xLabel.GetAttribute("ValueFormat") : "{0}";
+			this.txtValueFormat.Text = m_xLabel.HasAttribute("Format") ? m_xLabel.GetAttribute("Format") : "{0}";
 			this.txtPercentagesFormat.Text = m_xLabel.HasAttribute("PercentagesFormat") ? m_xLabel.GetAttribute("PercentagesFormat") : "{0}%";
-			this.txtValuePercentagesFormat.Text = m_xLabel.HasAttribute("ValuePercentagesFormat") ? m_xLabel.GetAttribute("ValuePercentagesFormat") : "{0}, {1}%";
+			this.txtValuePercentagesFormat.Text = m_xLabel.HasAttribute("CombinationFormat") ? m_xLabel.GetAttribute("CombinationFormat") : "{0}, {1}%";
 
 			this.m_bInitMode = false;
 		
@@ -253,10 +253,10 @@ namespace Cylarel.Chart.Demo.Views
 			// from writing back or redrawing.
 			if (!this.m_bInitMode)
 			{
-				this.m_xLabel.SetAttribute("Escapement", this.nudEscapement.Value.ToString());
-				this.m_xLabel.SetAttribute("ValueFormat", this.txtValueFormat.Text);
+				this.m_xLabel.SetAttribute("Rotation", this.nudEscapement.Value.ToString());
+				this.m_xLabel.SetAttribute("Format", this.txtValueFormat.Text);
 				this.m_xLabel.SetAttribute("PercentagesFormat", this.txtPercentagesFormat.Text);
-				this.m_xLabel.SetAttribute("ValuePercentagesFormat", this.txtValuePercentagesFormat.Text);
+				this.m_xLabel.SetAttribute("CombinationFormat", this.txtValuePercentagesFormat.Text);
 				ValueChanged (nudEscapement, null);
 			}
 		}

@@ -146,7 +146,7 @@ namespace Cylarel.Chart.Demo.Views
 
 			// The box accepts -360 to 360, and NumericUpDown throws on a value outside that range;
 			// 0 is the fallback passed to GetInteger.
-			this.nudEscapement.Value = ResourceLoader.GetInteger(this.m_xLabel.GetAttribute("Escapement"), 0);
+			this.nudEscapement.Value = ResourceLoader.GetInteger(this.m_xLabel.GetAttribute("Rotation"), 0);
 
 			this.m_bInitMode = false;
 		}
@@ -157,7 +157,7 @@ namespace Cylarel.Chart.Demo.Views
 		/// </summary>
 		private void nudEscapement_ValueChanged(object sender, System.EventArgs e)
 		{
-			this.m_xLabel.SetAttribute("Escapement", this.nudEscapement.Value.ToString());
+			this.m_xLabel.SetAttribute("Rotation", this.nudEscapement.Value.ToString());
 			this.ValueChanged(this.nudEscapement, null);
 		}
 

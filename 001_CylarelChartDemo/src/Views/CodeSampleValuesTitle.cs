@@ -169,9 +169,9 @@ namespace Cylarel.Chart.Demo.Views
             TextAlign align = TextAlign.Center;
 			try	
 			{
-                // A missing Align selects Center; an unparseable one makes Enum.Parse throw, and
+                // A missing TextAlignment selects Center; an unparseable one makes Enum.Parse throw, and
                 // the empty catch keeps Center.
-                align = (this.m_xTitle.HasAttribute ( "Align" ) ? (TextAlign) Enum.Parse ( typeof ( TextAlign ), this.m_xTitle.GetAttribute ( "Align" ) ) : TextAlign.Center );
+                align = (this.m_xTitle.HasAttribute ( "TextAlignment" ) ? (TextAlign) Enum.Parse ( typeof ( TextAlign ), this.m_xTitle.GetAttribute ( "TextAlignment" ) ) : TextAlign.Center );
 			}	
 			catch ( Exception )	{ }
             
@@ -189,12 +189,12 @@ namespace Cylarel.Chart.Demo.Views
         private void txtText_TextChanged ( object sender, System.EventArgs e )
         {
             this.m_xTitle.SetAttribute ( "Text", this.txtText.Text );
-            // Until an item is selected, Align is left untouched.
+            // Until an item is selected, TextAlignment is left untouched.
             if ( this.cbAlign.SelectedItem != null )
             {
                 TextAlign align = (TextAlign) this.cbAlign.SelectedItem;
                 // Stores the member name, which is the form Enum.Parse reads back in InitiateView.
-                this.m_xTitle.SetAttribute ( "Align", Enum.GetName ( typeof ( TextAlign ), align ) );
+                this.m_xTitle.SetAttribute ( "TextAlignment", Enum.GetName ( typeof ( TextAlign ), align ) );
             }
             this.ValueChanged ( this.txtText, null );
         }
