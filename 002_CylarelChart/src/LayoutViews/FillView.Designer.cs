@@ -139,7 +139,7 @@ namespace Cylarel.Chart.LayoutViews
             this.cbWrapMode.FormattingEnabled = true;
             resources.ApplyResources(this.cbWrapMode, "cbWrapMode");
             this.cbWrapMode.Name = "cbWrapMode";
-            this.cbWrapMode.Tag = "WrapMode";
+            this.cbWrapMode.Tag = "TileMode";
             // 
             // chkShowShadow
             // 

@@ -31,7 +31,7 @@ namespace Cylarel.Chart.LayoutViews
 
             m_ImageList.Add(ImageResources.Fill);
             cbWrapMode.DataSource = ChartUtilities.ConvertEnumForBinding(
-                typeof(WrapMode), StringResources.ResourceManager);
+                typeof(System.Windows.Media.TileMode), StringResources.ResourceManager);
             cbWrapMode.DisplayMember = "DisplayText";
             cbWrapMode.ValueMember = "Value";
             // Called after InitializeComponent so the controls it receives exist. The edited

@@ -489,6 +489,52 @@ namespace Cylarel.Chart.Layouts
         }
 
         /// <summary>
+        /// The brush's colour: a solid brush's colour, a gradient's first stop.
+        /// </summary>
+        public Color Color
+        {
+            get { return this.m_Brush.Color; }
+            set { this.m_Brush.Color = value; }
+        }
+
+        /// <summary>
+        /// A two-colour gradient's second stop. While the brush has one stop this is white, the
+        /// stop GradientType adds, and another colour adds the stop.
+        /// </summary>
+        public Color GradientColor
+        {
+            get { return (this.m_Brush.Count > 1) ? this.m_Brush[1].Color : Colors.White; }
+            set
+            {
+                if (this.m_Brush.Count > 1)
+                    this.m_Brush[1].Color = value;
+                else if (value != Colors.White)
+                    this.m_Brush.AddGradientStop(value, 1.0);
+            }
+        }
+
+        /// <summary>
+        /// The background image's file, texture setting and tiling, as the view edits them.
+        /// </summary>
+        public String ImageFile
+        {
+            get { return this.m_BackgroundImage.FileName; }
+            set { this.m_BackgroundImage.FileName = value; }
+        }
+
+        public Boolean IsTexture
+        {
+            get { return this.m_BackgroundImage.IsTexture; }
+            set { this.m_BackgroundImage.IsTexture = value; }
+        }
+
+        public TileMode TileMode
+        {
+            get { return this.m_BackgroundImage.TileMode; }
+            set { this.m_BackgroundImage.TileMode = value; }
+        }
+
+        /// <summary>
         /// The brush's gradient stops.
         /// </summary>
         public System.Collections.Generic.List<Interpolation> Interpolation
