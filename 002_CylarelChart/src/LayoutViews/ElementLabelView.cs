@@ -109,7 +109,7 @@ namespace Cylarel.Chart.LayoutViews
 																   0,
 																   -2147483648});
 			this.nudEscapement.Name = "nudEscapement";
-			this.nudEscapement.Tag = "Escapement";
+			this.nudEscapement.Tag = "Rotation";
 
 			resources.ApplyResources(this.label1, "label1");
 			this.label1.Name = "label1";

@@ -37,7 +37,7 @@ namespace Cylarel.Chart.LayoutViews
 			// display text and enum value from the start.
 			cbAlign.DisplayMember	= "DisplayText"; 
 			cbAlign.ValueMember		= "Value"; 
-			cbAlign.DataSource		= ChartUtilities.ConvertEnumForBinding(typeof(TextAlign), Resource.ResourceManager ); 
+			cbAlign.DataSource		= ChartUtilities.ConvertEnumForBinding(typeof(System.Windows.TextAlignment), Resource.ResourceManager ); 
 
 			// Add icon to the list.
 			m_ImageList.Add(Resources.Images.Label);
@@ -162,7 +162,7 @@ namespace Cylarel.Chart.LayoutViews
 																		  0,
 																		  -2147483648});
 			this.nudEscapement.Name = "nudEscapement";
-			this.nudEscapement.Tag = "Escapement";
+			this.nudEscapement.Tag = "Rotation";
 			// 
 			// label2
 			// 
@@ -212,7 +212,7 @@ namespace Cylarel.Chart.LayoutViews
 			this.cbAlign.Font = null;
 			this.cbAlign.FormattingEnabled = true;
 			this.cbAlign.Name = "cbAlign";
-			this.cbAlign.Tag = "Align";
+			this.cbAlign.Tag = "TextAlignment";
 			// 
 			// cmdExternalFormat
 			// 
@@ -666,7 +666,7 @@ namespace Cylarel.Chart.LayoutViews
 			this.cbBody.Font = null;
 			this.cbBody.FormattingEnabled = true;
 			this.cbBody.Name = "cbBody";
-			this.cbBody.Tag = "Body";
+			this.cbBody.Tag = "ShapeType";
 			// 
 			// label3
 			// 
@@ -686,7 +686,7 @@ namespace Cylarel.Chart.LayoutViews
 			this.cbAlign.Font = null;
 			this.cbAlign.FormattingEnabled = true;
 			this.cbAlign.Name = "cbAlign";
-			this.cbAlign.Tag = "Align";
+			this.cbAlign.Tag = "TextAlignment";
 			// 
 			// gbLocation
 			// 
@@ -846,7 +846,7 @@ namespace Cylarel.Chart.LayoutViews
 
 			cbAlign.DisplayMember	= "DisplayText"; 
 			cbAlign.ValueMember		= "Value"; 
-			cbAlign.DataSource		= ChartUtilities.ConvertEnumForBinding(typeof(TextAlign), Resource.ResourceManager ); 
+			cbAlign.DataSource		= ChartUtilities.ConvertEnumForBinding(typeof(System.Windows.TextAlignment), Resource.ResourceManager ); 
 
 			// Add icon to the list.
 			m_ImageList.Add(Resources.Images.Title);

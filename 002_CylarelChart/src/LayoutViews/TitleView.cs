@@ -28,7 +28,7 @@ namespace Cylarel.Chart.LayoutViews
             // with localized text and enum values.
             this.cbAlign.DisplayMember = "DisplayText";
             this.cbAlign.ValueMember = "Value";
-            this.cbAlign.DataSource = ChartUtilities.ConvertEnumForBinding(typeof(TextAlign), Strings.ResourceManager);
+            this.cbAlign.DataSource = ChartUtilities.ConvertEnumForBinding(typeof(System.Windows.TextAlignment), Strings.ResourceManager);
             this.m_ImageList.Add(Images.Title);
             this.SetEvents(this.Controls);
         }
@@ -118,7 +118,7 @@ namespace Cylarel.Chart.LayoutViews
             resources.ApplyResources(this.cbAlign, "cbAlign");
             this.cbAlign.FormattingEnabled = true;
             this.cbAlign.Name = "cbAlign";
-            this.cbAlign.Tag = "Align";
+            this.cbAlign.Tag = "TextAlignment";
             // 
             // m_StyleView
             // 

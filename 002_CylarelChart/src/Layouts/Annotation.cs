@@ -119,6 +119,19 @@ namespace Cylarel.Chart.Layouts{
 				OnPropertyChanged("TextAlignment");
 			}
 		}
+
+		/// <summary>
+		/// The location's type and the shape's type, as the annotation view edits them.
+		/// </summary>
+		public LocationType LocationType {
+			get { return m_oLocation.LocationType; }
+			set { m_oLocation.LocationType = value; }
+		}
+
+		public ShapeType ShapeType {
+			get { return ShapeDefinition.ShapeType; }
+			set { ShapeDefinition.ShapeType = value; }
+		}
 		#endregion //Public Properties
 	}
 }

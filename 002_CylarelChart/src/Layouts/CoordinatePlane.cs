@@ -191,6 +191,15 @@ namespace Cylarel.Chart.Layouts
 
 		public Fill Fill => m_oFill;
 
+		/// <summary>
+		/// The plane's colour, its fill's, as the coordinate plane view edits it.
+		/// </summary>
+		public System.Windows.Media.Color Color
+		{
+			get { return m_oFill.Color; }
+			set { m_oFill.Color = value; }
+		}
+
 		public double BaseHeight
 		{
 			get { return (m_fBaseHeight); }
