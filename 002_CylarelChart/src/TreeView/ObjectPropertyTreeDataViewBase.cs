@@ -320,8 +320,11 @@ namespace Cylarel.Chart.TreeView
                             else if (value is string)
                                 ((LayoutViews.ColorEditor)control).Color =
                                     ResourceLoader.GetColor((string)value, Layouts.Charts.TransparentColor);
-                            else if (value != null)
-                                ShowMediaValue(control, value);
+                            else if (value is System.Windows.Media.Color)
+                            {
+                                System.Windows.Media.Color oColor = (System.Windows.Media.Color)value;
+                                ((LayoutViews.ColorEditor)control).Color = Color.FromArgb(oColor.A, oColor.R, oColor.G, oColor.B);
+                            }
                         }
                         else if(control is LayoutViews.Vector3Editor)
                         {
@@ -329,8 +332,11 @@ namespace Cylarel.Chart.TreeView
                                 ((LayoutViews.Vector3Editor)control).Vector3 = (Cylarel.Drawing3D.Vector3)value;
                             else if (value is Cylarel.Drawing3D.Vector4)
                                 ((LayoutViews.Vector3Editor)control).Vector4 = (Cylarel.Drawing3D.Vector4)value;
-                            else if (value != null)
-                                ShowMediaValue(control, value);
+                            else if (value is System.Windows.Media.Media3D.Vector3D)
+                            {
+                                System.Windows.Media.Media3D.Vector3D oVector = (System.Windows.Media.Media3D.Vector3D)value;
+                                ((LayoutViews.Vector3Editor)control).Vector3 = new Cylarel.Drawing3D.Vector3(oVector.X, oVector.Y, oVector.Z);
+                            }
                         }
                         else if (control is ObjectPropertyTreeDataViewBase)
                         {
@@ -463,9 +469,10 @@ namespace Cylarel.Chart.TreeView
                         {
                             pi.SetValue(m_oViewData, ResourceLoader.ColorToString(((LayoutViews.ColorEditor)control).Color), null);
                         }
-                        else
+                        else if (pi.PropertyType == typeof(System.Windows.Media.Color))
                         {
-                            SetMediaValue(control, pi);
+                            Color oColor = ((LayoutViews.ColorEditor)control).Color;
+                            pi.SetValue(m_oViewData, System.Windows.Media.Color.FromArgb(oColor.A, oColor.R, oColor.G, oColor.B), null);
                         }
                     }
                     else if (control is LayoutViews.Vector3Editor)
@@ -478,9 +485,10 @@ namespace Cylarel.Chart.TreeView
                         {
                             pi.SetValue(m_oViewData, ((LayoutViews.Vector3Editor)control).Vector4, null);
                         }
-                        else
+                        else if (pi.PropertyType == typeof(System.Windows.Media.Media3D.Vector3D))
                         {
-                            SetMediaValue(control, pi);
+                            Cylarel.Drawing3D.Vector3 oVector = ((LayoutViews.Vector3Editor)control).Vector3;
+                            pi.SetValue(m_oViewData, new System.Windows.Media.Media3D.Vector3D(oVector.X, oVector.Y, oVector.Z), null);
                         }
                     }
                     else if (control is ObjectPropertyTreeDataViewBase)
@@ -491,40 +499,6 @@ namespace Cylarel.Chart.TreeView
                         cv.ApplyChanges();
                     }
                 }
-            }
-        }
-
-        /// <summary>
-        /// The WPF layout model holds colours as Media.Color and vectors as Vector3D: the editors
-        /// show them as System.Drawing colours and Drawing3D vectors. Kept out of SetControlValues
-        /// and GetControlValue, so that a view over System.Drawing colours, strings or Drawing3D
-        /// vectors loads no WPF type.
-        /// </summary>
-        private static void ShowMediaValue(Control control, object value)
-        {
-            if (control is LayoutViews.ColorEditor && value is System.Windows.Media.Color)
-            {
-                System.Windows.Media.Color oColor = (System.Windows.Media.Color)value;
-                ((LayoutViews.ColorEditor)control).Color = Color.FromArgb(oColor.A, oColor.R, oColor.G, oColor.B);
-            }
-            else if (control is LayoutViews.Vector3Editor && value is System.Windows.Media.Media3D.Vector3D)
-            {
-                System.Windows.Media.Media3D.Vector3D oVector = (System.Windows.Media.Media3D.Vector3D)value;
-                ((LayoutViews.Vector3Editor)control).Vector3 = new Cylarel.Drawing3D.Vector3(oVector.X, oVector.Y, oVector.Z);
-            }
-        }
-
-        private void SetMediaValue(Control control, System.Reflection.PropertyInfo pi)
-        {
-            if (control is LayoutViews.ColorEditor && pi.PropertyType == typeof(System.Windows.Media.Color))
-            {
-                Color oColor = ((LayoutViews.ColorEditor)control).Color;
-                pi.SetValue(m_oViewData, System.Windows.Media.Color.FromArgb(oColor.A, oColor.R, oColor.G, oColor.B), null);
-            }
-            else if (control is LayoutViews.Vector3Editor && pi.PropertyType == typeof(System.Windows.Media.Media3D.Vector3D))
-            {
-                Cylarel.Drawing3D.Vector3 oVector = ((LayoutViews.Vector3Editor)control).Vector3;
-                pi.SetValue(m_oViewData, new System.Windows.Media.Media3D.Vector3D(oVector.X, oVector.Y, oVector.Z), null);
             }
         }
 
