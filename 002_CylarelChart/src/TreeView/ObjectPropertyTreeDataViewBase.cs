@@ -320,6 +320,11 @@ namespace Cylarel.Chart.TreeView
                             else if (value is string)
                                 ((LayoutViews.ColorEditor)control).Color =
                                     ResourceLoader.GetColor((string)value, Layouts.Charts.TransparentColor);
+                            else if (value is System.Windows.Media.Color)
+                            {
+                                System.Windows.Media.Color oColor = (System.Windows.Media.Color)value;
+                                ((LayoutViews.ColorEditor)control).Color = Color.FromArgb(oColor.A, oColor.R, oColor.G, oColor.B);
+                            }
                         }
                         else if(control is LayoutViews.Vector3Editor)
                         {
@@ -327,6 +332,11 @@ namespace Cylarel.Chart.TreeView
                                 ((LayoutViews.Vector3Editor)control).Vector3 = (Cylarel.Drawing3D.Vector3)value;
                             else if (value is Cylarel.Drawing3D.Vector4)
                                 ((LayoutViews.Vector3Editor)control).Vector4 = (Cylarel.Drawing3D.Vector4)value;
+                            else if (value is System.Windows.Media.Media3D.Vector3D)
+                            {
+                                System.Windows.Media.Media3D.Vector3D oVector = (System.Windows.Media.Media3D.Vector3D)value;
+                                ((LayoutViews.Vector3Editor)control).Vector3 = new Cylarel.Drawing3D.Vector3(oVector.X, oVector.Y, oVector.Z);
+                            }
                         }
                         else if (control is ObjectPropertyTreeDataViewBase)
                         {
@@ -459,6 +469,11 @@ namespace Cylarel.Chart.TreeView
                         {
                             pi.SetValue(m_oViewData, ResourceLoader.ColorToString(((LayoutViews.ColorEditor)control).Color), null);
                         }
+                        else if (pi.PropertyType == typeof(System.Windows.Media.Color))
+                        {
+                            Color oColor = ((LayoutViews.ColorEditor)control).Color;
+                            pi.SetValue(m_oViewData, System.Windows.Media.Color.FromArgb(oColor.A, oColor.R, oColor.G, oColor.B), null);
+                        }
                     }
                     else if (control is LayoutViews.Vector3Editor)
                     {
@@ -469,6 +484,11 @@ namespace Cylarel.Chart.TreeView
                         else if (pi.PropertyType == typeof(Cylarel.Drawing3D.Vector4))
                         {
                             pi.SetValue(m_oViewData, ((LayoutViews.Vector3Editor)control).Vector4, null);
+                        }
+                        else if (pi.PropertyType == typeof(System.Windows.Media.Media3D.Vector3D))
+                        {
+                            Cylarel.Drawing3D.Vector3 oVector = ((LayoutViews.Vector3Editor)control).Vector3;
+                            pi.SetValue(m_oViewData, new System.Windows.Media.Media3D.Vector3D(oVector.X, oVector.Y, oVector.Z), null);
                         }
                     }
                     else if (control is ObjectPropertyTreeDataViewBase)
