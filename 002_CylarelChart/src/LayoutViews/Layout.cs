@@ -1045,7 +1045,7 @@ namespace Cylarel.Chart.LayoutViews
 		{
 			base.InitiateView(objStyle, treeNodeSender, bChild);
 
-			Style style = (Style) m_oViewData;
+			RegionStyle style = (RegionStyle) m_oViewData;
 			// Without a fill, no child view is registered and the fill panel stays disabled.
 			if (style != null && style.Fill != null)
 			{
@@ -1059,7 +1059,7 @@ namespace Cylarel.Chart.LayoutViews
 		{
 			base.ShowView(sender, treeNodeSender, bChild);
 
-			Style style = (Style) m_oViewData;
+			RegionStyle style = (RegionStyle) m_oViewData;
 
 			// Reset on every show because the same panel may display styles with and without a
 			// fill.
@@ -1096,7 +1096,7 @@ namespace Cylarel.Chart.LayoutViews
 
 		private void cmdFont_Click(object sender, System.EventArgs e)
 		{
-			Style style = (Style) m_oViewData;
+			RegionStyle style = (RegionStyle) m_oViewData;
 			// The dialog opens on the style's current font, so cancelling leaves everything
 			// unchanged.
 			m_FontDialog.Font = style.Font;

@@ -250,6 +250,39 @@ namespace Cylarel.Chart.Layouts {
             }
         }
 
+        /// <summary>
+        /// The text's colour (its brush's), as the WinForms StyleView edits it.
+        /// </summary>
+        public Color Color {
+            get {
+                return m_Brush.Color;
+            }
+            set {
+                m_Brush.Color = value;
+            }
+        }
+
+        /// <summary>
+        /// The typeface and size as a WinForms font, as StyleView shows and sets them: the size in
+        /// points (FontSize is in 1/96 inch), bold and italic from the weight and style.
+        /// </summary>
+        public System.Drawing.Font Font {
+            get {
+                System.Drawing.FontStyle leStyle = System.Drawing.FontStyle.Regular;
+                if (m_Typeface.FontWeight.ToOpenTypeWeight() >= FontWeights.Bold.ToOpenTypeWeight())
+                    leStyle |= System.Drawing.FontStyle.Bold;
+                if (m_Typeface.FontStyle != FontStyles.Normal)
+                    leStyle |= System.Drawing.FontStyle.Italic;
+                return new System.Drawing.Font(m_Typeface.FontFamily, (float)(m_dFontSize * 72 / 96), leStyle);
+            }
+            set {
+                m_Typeface.FontFamily = value.FontFamily.Name;
+                m_Typeface.FontWeight = value.Bold ? FontWeights.Bold : FontWeights.Normal;
+                m_Typeface.FontStyle = value.Italic ? FontStyles.Italic : FontStyles.Normal;
+                FontSize = value.SizeInPoints * 96 / 72;
+            }
+        }
+
         public Fill Fill {
             get {
                 return m_Fill;
