@@ -37,6 +37,23 @@ namespace Cylarel.Chart.Tests
 		}
 
 		[Fact]
+		public void ATitleOfTitles_ATextBlock_OpensTheTitleView()
+		{
+			XmlDocument loDocument = new XmlDocument();
+			loDocument.LoadXml("<Charts><ComponentLayout><Titles><TextBlock/></Titles></ComponentLayout></Charts>");
+			XmlElement lxTitle = (XmlElement)loDocument.SelectSingleNode("//TextBlock");
+			XmlDocument loStructure = new XmlDocument();
+			using (Stream loStream = ResourceLoader.GetFileStream("LayoutStructure.xml"))
+			{
+				loStructure.Load(loStream);
+			}
+
+			Assert.IsType<TitleView>(ParametersBaseView.GetViewByElement(lxTitle));
+			XmlElement lxNode = (XmlElement)loStructure.SelectSingleNode("//TreeNode[@LocalName='TextBlock']");
+			Assert.Equal(typeof(TitleView), System.Type.GetType(lxNode.GetAttribute("ViewClass")));
+		}
+
+		[Fact]
 		public void GetViewByElement_GivesNoViewForAnElementItDoesNotKnow()
 		{
 			XmlDocument loDocument = new XmlDocument();

@@ -95,6 +95,8 @@ namespace Cylarel.Chart.Layouts
         public override void GetLayoutProperties(XmlElement axLayoutElement)
         {
             axLayoutElement.SetAttribute("Location", this.m_dLocation.ToString());
+            // The placement chosen in the parameters panel (TitlesView), kept in the layout XML.
+            axLayoutElement.SetAttribute("Docking", this.m_eDocking.ToString());
         }
 
         /// <summary>
@@ -105,6 +107,7 @@ namespace Cylarel.Chart.Layouts
         /// <param name="aeXmlLoadMode">Xml Load Mode</param>
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
         {
+            if (axLayoutElement.HasAttribute("Docking")) this.m_eDocking = (TitlesDocking)Enum.Parse(typeof(TitlesDocking), axLayoutElement.GetAttribute("Docking"));
             if (aeXmlLoadMode == XmlLoadMode.Overload)
             {
                 if (axLayoutElement.HasAttribute("Location"))

@@ -30,6 +30,9 @@ namespace Cylarel.Chart.Parameters
 				case "Layout":
 					loView = new LayoutView();
 					break;
+				// Titles and Footers hold TextBlock elements; an axis title is a TextBlock written
+				// as Title.
+				case "TextBlock":
 				case "Title":
 					loView = new TitleView();
 					break;

@@ -194,11 +194,11 @@ namespace Cylarel.Chart.Parameters
 				//
 
 				TextAlign eTextAlign = TextAlign.Center;
-				// A missing Align attribute gives Center. A value Enum.Parse rejects also leaves
-				// Center.
+				// A missing TextAlignment attribute gives Center. A value Enum.Parse rejects (such
+				// as Justify) also leaves Center.
 				try
 				{
-					eTextAlign = (axElement.HasAttribute("Align")) ? (TextAlign) Enum.Parse(typeof(TextAlign), axElement.GetAttribute("Align")) : TextAlign.Center;
+					eTextAlign = (axElement.HasAttribute("TextAlignment")) ? (TextAlign) Enum.Parse(typeof(TextAlign), axElement.GetAttribute("TextAlignment")) : TextAlign.Center;
 				}
 				catch (Exception)
 				{
@@ -262,10 +262,10 @@ namespace Cylarel.Chart.Parameters
 
 			if (cbAlign.SelectedItem != null)
 			{
-				// Align is written only when an item is selected. Otherwise the existing attribute
+				// TextAlignment is written only when an item is selected. Otherwise the existing attribute
 				// is left as it is.
 				TextAlign eTextAlign = (TextAlign) cbAlign.SelectedItem;
-				mxViewData.SetAttribute("Align", Enum.GetName(typeof(TextAlign), eTextAlign));
+				mxViewData.SetAttribute("TextAlignment", Enum.GetName(typeof(TextAlign), eTextAlign));
 			}
 		}
 
@@ -294,16 +294,16 @@ namespace Cylarel.Chart.Parameters
 		{
 			// Each keystroke updates the live title element before ApplyChanges. Nothing happens
 			// when there is no element.
-			Title r = (Title) GetLayoutElement();
+			TextBlock r = (TextBlock) GetLayoutElement();
 			if (r != null)
 				r.Text = txtText.Text;
 		}
 
 		private void cbAlign_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			Title r = (Title) GetLayoutElement();
+			TextBlock r = (TextBlock) GetLayoutElement();
 			if (r != null)
-				r.Align = (TextAlign) cbAlign.SelectedItem;
+				r.TextAlignment = (System.Windows.TextAlignment) Enum.Parse(typeof(System.Windows.TextAlignment), cbAlign.SelectedItem.ToString());
 		}
 	}
 }

@@ -236,7 +236,7 @@ namespace Cylarel.Chart.Parameters
 
 		private void miAddTitle_Click(object sender, System.EventArgs e)
 		{
-			AddTreeNode("Title", null);
+			AddTreeNode("TextBlock", null);
 		}
 
 		private void miDeleteTitles_Click(object sender, System.EventArgs e)
