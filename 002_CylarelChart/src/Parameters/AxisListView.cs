@@ -185,12 +185,12 @@ namespace Cylarel.Chart.Parameters
 			foreach(XmlElement loAxis in loAxes)
 			{
 				ListViewItem loItem = new ListViewItem(loAxis.GetAttribute("Name"));
-				XmlElement loTitle = (XmlElement)((XmlNode)loAxis).SelectSingleNode("Title");
+				XmlAttribute loTitle = loAxis.GetAttributeNode("Title");
 				loItem.ImageIndex = (((XmlNode)axElement).LocalName == "Categories") ? 0 : 1;
 				// Axes without a Title show only the name column.
 				if(loTitle != null)
 				{
-					loItem.SubItems.Add(loTitle.GetAttribute("Text"));
+					loItem.SubItems.Add(loTitle.Value);
 				}
 				lvwAxisList.Items.Add(loItem);
 			}

@@ -208,7 +208,8 @@ namespace Cylarel.Chart.Parameters
 				}
 				catch (Exception) {}
 				this.cbBorderType.SelectedItem = type;
-				this.cvColor.InitiateView(axElement,aoTreeNode, abFromRefresh);
+				// The colour is the border brush's (its first gradient stop's Color).
+				this.cvColor.InitiateView((XmlElement)axElement.SelectSingleNode("BrushDescription/GradientStop"),aoTreeNode, abFromRefresh);
 				// The stored numbers must lie within each control's Minimum and Maximum, or
 				// assigning Value throws. The CornerRadius default of 1 matches that control's
 				// minimum.

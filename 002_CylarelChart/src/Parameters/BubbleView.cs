@@ -281,13 +281,13 @@ namespace Cylarel.Chart.Parameters
 					foreach (XmlElement series in seriesList)
 					{
 						string seriesName = series.GetAttribute("Name");
-						XmlElement title = (XmlElement)series.SelectSingleNode("Title");
+						string title = series.GetAttribute("Title");
 						// A blank title falls back to the Name for display; the key is always
 						// Name. For example, Name "S1" with title "Sales" gives the row ("S1",
 						// "Sales").
-						if (title != null && title.GetAttribute("Text").Trim() != string.Empty)
+						if (title.Trim() != string.Empty)
 						{
-							seriesName = title.GetAttribute("Text");
+							seriesName = title;
 						}
 						this.dsParameters.Category.AddCategoryRow(series.GetAttribute("Name"), seriesName);
 					}

@@ -158,12 +158,12 @@ namespace Cylarel.Chart.Parameters
                 // value, "{0}%" for percentages, and "{0}, {1}%" for both, where {0} is the value
                 // and {1} the percentage. A refresh keeps whatever the user has typed in the
                 // boxes.
-                this.txtValueFormat.Text = (axElement.HasAttribute("ValueFormat") == true) ? 
-                    axElement.GetAttribute("ValueFormat") : "{0}";
+                this.txtValueFormat.Text = (axElement.HasAttribute("Format") == true) ? 
+                    axElement.GetAttribute("Format") : "{0}";
                 this.txtPercentagesFormat.Text = (axElement.HasAttribute("PercentagesFormat") == true) ? 
                     axElement.GetAttribute("PercentagesFormat") : "{0}%";
-                this.txtValuePercentagesFormat.Text = (axElement.HasAttribute("ValuePercentagesFormat") == true) ? 
-                    axElement.GetAttribute("ValuePercentagesFormat") : "{0}, {1}%";
+                this.txtValuePercentagesFormat.Text = (axElement.HasAttribute("CombinationFormat") == true) ? 
+                    axElement.GetAttribute("CombinationFormat") : "{0}, {1}%";
             }
             m_bInitMode = false;
         }
@@ -176,9 +176,9 @@ namespace Cylarel.Chart.Parameters
             // Each format box is written back under its own attribute name. These names must match
             // the ones read in InitiateView, or a saved format would not show up when the element
             // is reopened.
-            this.SetRemoveAttribute(this.mxViewData, "ValueFormat", this.txtValueFormat.Text);
+            this.SetRemoveAttribute(this.mxViewData, "Format", this.txtValueFormat.Text);
             this.SetRemoveAttribute(this.mxViewData, "PercentagesFormat", this.txtPercentagesFormat.Text);                
-            this.SetRemoveAttribute(this.mxViewData, "ValuePercentagesFormat", this.txtValuePercentagesFormat.Text);                
+            this.SetRemoveAttribute(this.mxViewData, "CombinationFormat", this.txtValuePercentagesFormat.Text);                
         }
         #endregion
 

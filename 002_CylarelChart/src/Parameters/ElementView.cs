@@ -40,8 +40,8 @@ namespace Cylarel.Chart.Parameters
             if(loImageStream != null)
               m_Images.Add(Image.FromStream(loImageStream));
             // The colour view is told which attribute it owns before InitiateView or ApplyChanges
-            // use it.
-            this.cvBorderColor.ColorAttribute = "BorderColor";
+            // use it: the border brush's colour (Border/BrushDescription/GradientStop).
+            this.cvBorderColor.ColorAttribute = "Color";
         }
 
         /// <summary> 
@@ -246,12 +246,12 @@ namespace Cylarel.Chart.Parameters
             m_bInitMode = true;
             if(!abFromRefresh)
             {      
-                // The colour control reads its own attribute, "BorderColor", which the constructor
-                // sets before any load happens.
-                this.cvBorderColor.InitiateView(axElement, aoTreeNode, abFromRefresh);
-                // A missing or unreadable BorderWidth shows as 0. The spin box accepts only 0 to
+                // The colour control reads its own attribute, "Color", which the constructor
+                // sets before any load happens, from the border brush's first gradient stop.
+                this.cvBorderColor.InitiateView((XmlElement)axElement.SelectSingleNode("Border/BrushDescription/GradientStop"), aoTreeNode, abFromRefresh);
+                // A missing or unreadable Border Width shows as 0. The spin box accepts only 0 to
                 // 10, and a stored value outside that range makes the Value setter throw.
-                this.nudElementBorderWidth.Value = ResourceLoader.GetInteger(axElement.GetAttribute("BorderWidth"), 0);
+                this.nudElementBorderWidth.Value = ResourceLoader.GetInteger(((XmlElement)axElement.SelectSingleNode("Border")).GetAttribute("Width"), 0);
                 // Only the exact text "True" ticks a box. A missing attribute, or any other
                 // spelling, leaves it unticked.
                 this.cbElementShadow.Checked = axElement.GetAttribute("ShowShadow") == Boolean.TrueString;
@@ -273,7 +273,7 @@ namespace Cylarel.Chart.Parameters
             this.cvBorderColor.ApplyChanges();
             // A width of 0 is saved as an empty string, which SetRemoveAttribute is given in place
             // of a value, and reading it back returns 0 through the GetInteger default.
-            this.SetRemoveAttribute(this.mxViewData, "BorderWidth", (this.nudElementBorderWidth.Value != new decimal(0)) ? this.nudElementBorderWidth.Value.ToString() : "");
+            this.SetRemoveAttribute((XmlElement)this.mxViewData.SelectSingleNode("Border"), "Width", (this.nudElementBorderWidth.Value != new decimal(0)) ? this.nudElementBorderWidth.Value.ToString() : "");
             // The flags are always written as "True" or "False", matching the Boolean.TrueString
             // test used on load.
             this.mxViewData.SetAttribute("ShowShadow", this.cbElementShadow.Checked.ToString());

@@ -252,10 +252,10 @@ namespace Cylarel.Chart.Parameters
 				// outside Minimum 1 to Maximum (100 by default), so a stored Width of 0 fails
 				// here.
 				nudWidth.Value = ResourceLoader.GetInteger(axElement.GetAttribute("Width"), 2);
-				txtCategoryLow.Text = axElement.GetAttribute("CategoryLow");
-				txtCategoryHigh.Text = axElement.GetAttribute("CategoryHigh");
-				txtCategoryOpen.Text = axElement.GetAttribute("CategoryOpen");
-				txtCategoryClose.Text = axElement.GetAttribute("CategoryClose");
+				txtCategoryLow.Text = axElement.GetAttribute("SeriesLow");
+				txtCategoryHigh.Text = axElement.GetAttribute("SeriesHigh");
+				txtCategoryOpen.Text = axElement.GetAttribute("SeriesOpen");
+				txtCategoryClose.Text = axElement.GetAttribute("SeriesClose");
 			}
 			m_bInitMode = false;
 		}
@@ -268,10 +268,10 @@ namespace Cylarel.Chart.Parameters
 			cvColor.ApplyChanges();
 
 			mxViewData.SetAttribute("Width", nudWidth.Value.ToString());
-			mxViewData.SetAttribute("CategoryLow", txtCategoryLow.Text);
-			mxViewData.SetAttribute("CategoryHigh", txtCategoryHigh.Text);
-			mxViewData.SetAttribute("CategoryOpen", txtCategoryOpen.Text);
-			mxViewData.SetAttribute("CategoryClose", txtCategoryClose.Text);
+			mxViewData.SetAttribute("SeriesLow", txtCategoryLow.Text);
+			mxViewData.SetAttribute("SeriesHigh", txtCategoryHigh.Text);
+			mxViewData.SetAttribute("SeriesOpen", txtCategoryOpen.Text);
+			mxViewData.SetAttribute("SeriesClose", txtCategoryClose.Text);
 		}
 
 		private void miDelete_Click(object sender, System.EventArgs e)

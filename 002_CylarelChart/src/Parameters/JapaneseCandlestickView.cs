@@ -283,10 +283,10 @@ namespace Cylarel.Chart.Parameters
 			if (!abFromRefresh)
 			{
                 // Bind GUI data
-                this.txtCategoryLow.Text = axElement.GetAttribute("CategoryLow");
-                this.txtCategoryHigh.Text = axElement.GetAttribute("CategoryHigh");
-                this.txtCategoryOpen.Text = axElement.GetAttribute("CategoryOpen");
-                this.txtCategoryClose.Text = axElement.GetAttribute("CategoryClose");
+                this.txtCategoryLow.Text = axElement.GetAttribute("SeriesLow");
+                this.txtCategoryHigh.Text = axElement.GetAttribute("SeriesHigh");
+                this.txtCategoryOpen.Text = axElement.GetAttribute("SeriesOpen");
+                this.txtCategoryClose.Text = axElement.GetAttribute("SeriesClose");
                 // The colour view reads its own attribute, named by its ColorAttribute
                 // (ShadowColor), from the same element.
                 this.cvShadowColor.InitiateView(axElement, aoTreeNode, abFromRefresh);
@@ -313,7 +313,7 @@ namespace Cylarel.Chart.Parameters
 		}
 
 		/// <summary>
-		/// All four category attributes are always written, even when the text is empty. An empty
+		/// All four series attributes are always written, even when the text is empty. An empty
 		/// field is stored as an empty attribute rather than removed.
 		/// </summary>
 		public override void ApplyChanges()
@@ -322,10 +322,10 @@ namespace Cylarel.Chart.Parameters
             base.ApplyChanges();
 
             // Set member data
-            this.mxViewData.SetAttribute("CategoryLow", this.txtCategoryLow.Text);
-            this.mxViewData.SetAttribute("CategoryHigh", this.txtCategoryHigh.Text);
-            this.mxViewData.SetAttribute("CategoryOpen", this.txtCategoryOpen.Text);
-            this.mxViewData.SetAttribute("CategoryClose", this.txtCategoryClose.Text);
+            this.mxViewData.SetAttribute("SeriesLow", this.txtCategoryLow.Text);
+            this.mxViewData.SetAttribute("SeriesHigh", this.txtCategoryHigh.Text);
+            this.mxViewData.SetAttribute("SeriesOpen", this.txtCategoryOpen.Text);
+            this.mxViewData.SetAttribute("SeriesClose", this.txtCategoryClose.Text);
 			// The colour view writes ShadowColor itself, so no attribute for it is set here.
 			this.cvShadowColor.ApplyChanges();
 			// The decimal value is written as plain text; a width of 3 is stored as "3".
