@@ -1,4 +1,7 @@
+using System.Drawing;
 using System.Windows.Forms;
+using System.Xml;
+using Cylarel.TreeView;
 
 namespace Cylarel.Chart
 {
@@ -55,6 +58,43 @@ namespace Cylarel.Chart
 		public Panel ViewPanel
 		{
 			get { return pnlView; }
+		}
+
+		/// <summary>
+		/// Shows the parameters view of a layout element (and the views of its embedded child
+		/// elements) in this dialog, sized to the view; OK writes the edits into the element.
+		/// Returns whether OK was chosen.
+		/// </summary>
+		public static bool ShowParameters(IXmlTreeDataView aoView, XmlElement axElement)
+		{
+			aoView.InitiateView(axElement, null, false);
+			foreach (XmlNode loChild in axElement.ChildNodes)
+			{
+				if (loChild.NodeType == XmlNodeType.Element)
+					aoView.InitializeChildView((XmlElement)loChild, null, false);
+			}
+
+			RegionParametersForm loForm = new RegionParametersForm();
+			loForm.FormBorderStyle = FormBorderStyle.FixedDialog;
+			loForm.ShowInTaskbar = false;
+			loForm.StartPosition = FormStartPosition.CenterParent;
+			loForm.Size = new Size(((Control)aoView).Width + 8, ((Control)aoView).Height + 70);
+			loForm.Text = "Parameters: " + aoView.ViewName;
+			((Control)aoView).Dock = DockStyle.Fill;
+			loForm.ViewPanel.Controls.Add((Control)aoView);
+			aoView.ShowView(axElement, false);
+
+			bool lbOK = (loForm.ShowDialog() == DialogResult.OK);
+			if (lbOK)
+			{
+				aoView.ApplyChanges();
+				foreach (XmlNode loChild in axElement.ChildNodes)
+				{
+					if (loChild.NodeType == XmlNodeType.Element)
+						aoView.ApplyChangesInChildView((XmlElement)loChild, null);
+				}
+			}
+			return lbOK;
 		}
 	}
 }

@@ -180,17 +180,7 @@ namespace Cylarel.Chart.Toolbar
 		/// </summary>
 		public void ShowParameters(bool abModal)
 		{
-			Parameters.BandView loView = new Parameters.BandView();
-			loView.InitiateView(m_xRegionElement, null, false);
-			RegionParametersForm loForm = new RegionParametersForm();
-			loForm.Text = "Parameters: " + loView.ViewName;
-			loView.Dock = DockStyle.Fill;
-			loForm.ViewPanel.Controls.Add(loView);
-			loView.ShowView(m_xRegionElement, false);
-			if (loForm.ShowDialog() == DialogResult.OK)
-			{
-				loView.ApplyChanges();
-			}
+			RegionParametersForm.ShowParameters(new Parameters.BandView(), m_xRegionElement);
 		}
 
 		public void DisposeBitmap()

@@ -407,31 +407,8 @@ namespace Cylarel.Chart.Demo.Views
 			IXmlTreeDataView loView = ParametersBaseView.GetViewByElement(axElement);
 			if (loView == null)
 				return;
-			loView.InitiateView(axElement, null, false);
-			foreach (XmlNode loChild in axElement.ChildNodes)
+			if (RegionParametersForm.ShowParameters(loView, axElement))
 			{
-				if (loChild.NodeType == XmlNodeType.Element)
-					loView.InitializeChildView((XmlElement)loChild, null, false);
-			}
-
-			RegionParametersForm loForm = new RegionParametersForm();
-			loForm.FormBorderStyle = FormBorderStyle.FixedDialog;
-			loForm.ShowInTaskbar = false;
-			loForm.StartPosition = FormStartPosition.CenterParent;
-			loForm.Size = new Size(((Control)loView).Width + 8, ((Control)loView).Height + 70);
-			loForm.Text = "Parameters: " + loView.ViewName;
-			((Control)loView).Dock = DockStyle.Fill;
-			loForm.ViewPanel.Controls.Add((Control)loView);
-			loView.ShowView(axElement, false);
-
-			if (loForm.ShowDialog() == DialogResult.OK)
-			{
-				loView.ApplyChanges();
-				foreach (XmlNode loChild in axElement.ChildNodes)
-				{
-					if (loChild.NodeType == XmlNodeType.Element)
-						loView.ApplyChangesInChildView((XmlElement)loChild, null);
-				}
 				ValueChanged(loView, EventArgs.Empty);
 			}
 		}

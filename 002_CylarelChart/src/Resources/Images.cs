@@ -13,7 +13,7 @@ namespace Cylarel.Chart.Resources
 			return new Bitmap(ResourceLoader.GetFileStream(asName + ".png", false));
 		}
 
-internal static Bitmap Area { get { return GetBitmap("Area"); } }
+		internal static Bitmap Area { get { return GetBitmap("Area"); } }
 		internal static Bitmap Band { get { return GetBitmap("Band"); } }
 		internal static Bitmap Bands { get { return GetBitmap("Bands"); } }
 		internal static Bitmap Border { get { return GetBitmap("Border"); } }
