@@ -212,8 +212,9 @@ namespace Cylarel.Chart.Demo.Views
 			this.m_bInitMode = true;
 			
 			System.Random oRandom = new System.Random();
-			// Appends four rows for the years 2002 to 2005. Next(5, 15) excludes its upper bound,
+			// Replaces any existing rows with four rows for the years 2002 to 2005. Next(5, 15) excludes its upper bound,
 			// so each figure is 5 to 14.
+			this.dsCodeSample.FoodSales.Clear();
 			for(int i = 0; i < 4; i++)
 				this.dsCodeSample.FoodSales.AddFoodSalesRow(2002 + i, 
 					oRandom.Next(5, 15), 
