@@ -64,7 +64,6 @@ namespace Cylarel.Chart
                 if (oOld != value)
                 {
                     SetValue(ChartsProperty, value);
-                    OnChartsChanged(oOld, value);
                 }
 			}
 		}
@@ -138,7 +137,7 @@ namespace Cylarel.Chart
                 this.DataContext = m_PreviewChart.Charts;
 
                 // The value is written again from inside the change handler.
-                SetValue(ChartsProperty, newCharts);
+                SetCurrentValue(ChartsProperty, newCharts);
 
                 // The tree is built from the preview's charts, so every Tag in it refers to a
                 // preview object.
