@@ -38,7 +38,6 @@ namespace Cylarel.Chart
                 if (oldValue != value)
                 {
                     SetValue(ChartsProperty, value);
-                    OnChartsChanged(oldValue, value);
                 }
             }
         }
