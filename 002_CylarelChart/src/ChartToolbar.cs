@@ -1219,6 +1219,8 @@ namespace Cylarel.Chart
 		{
 			Rectangle destRect = new Rectangle(new Point(0,0),this.panelMiddle.Size);
 
+			if (m_Band == null)
+				return;
 			BandRegion myBandRegion = new BandRegion(null,null,destRect.Size,m_Band);
 			// ShowParameters edits the band's layout element. The band is then rebuilt from that
 			// element so the edits take effect.
