@@ -115,9 +115,9 @@ namespace Cylarel.Chart.ChartTypes
 					Dimension oSeries = GetSeriesByIndex(i);
 					Fill loFill = oSeries.Fill;
 
-					// A tension of exactly zero selects straight segments; any other value draws
-					// Bezier splines.
-					if (m_Chart.Layout.ChartSpecific.Area.SplineTension == 0)
+					// A tension of exactly zero, or fewer than three categories, selects straight
+					// segments; otherwise Bezier splines are drawn.
+					if (m_Chart.Layout.ChartSpecific.Area.SplineTension == 0 || m_Layer.Categories.Count < 3)
 					{//Use Lines
 
 						// Categories.Count - 1 segments join the points. A null point is replaced
