@@ -207,7 +207,7 @@ namespace Cylarel.Chart.ChartTypes
 										}
 										else
 										{
-											sizeOfBar.Width = System.Math.Abs(val - m_Layer.ScaleAndGrid.Scale.CalculatedMax) * this.Width / m_Layer.Scale;
+											sizeOfBar.Width = System.Math.Abs(val - m_Layer.ScaleAndGrid.Scale.CalculatedMin) * this.Width / m_Layer.Scale;
 										}
 									}
 								}
@@ -222,9 +222,7 @@ namespace Cylarel.Chart.ChartTypes
 									}
 									else
 									{
-										sizeOfBar.Width = val < 0
-											? (System.Math.Abs(m_Layer.LowScale) * this.Width / m_Layer.Scale) - elementPosition.X
-											: this.Width - System.Math.Abs(val - m_Layer.ScaleAndGrid.Scale.CalculatedMax) * this.Width / m_Layer.Scale - elementPosition.X;
+										sizeOfBar.Width = System.Math.Abs(val - m_Layer.ScaleAndGrid.Scale.CalculatedMin) * this.Width / m_Layer.Scale;
 									}
 								}
 							}
@@ -236,6 +234,7 @@ namespace Cylarel.Chart.ChartTypes
 							// Stacked segments of one category share the same band, centred
 							// vertically.
 							elementPosition.Y = this.Height - (elementRegionHeight * (x + 1)) + (elementRegionHeight - sizeOfBar.Height) / 2;
+							sizeOfBar.Width = 0;
 
 							// Half the gap shifts each segment inward, and the full gap is taken
 							// off its width. This leaves visible space between adjacent stacked
@@ -327,9 +326,9 @@ namespace Cylarel.Chart.ChartTypes
 									{
 										if (m_Layer.ScaleAndGrid.Scale.NegativeMinPresent)
 										{
-											if ((valueNegative + val) < m_Layer.ScaleAndGrid.Scale.NegativeMin)
+											if (valueNegative < m_Layer.ScaleAndGrid.Scale.NegativeMin)
 											{
-												if (valueNegative >= m_Layer.ScaleAndGrid.Scale.NegativeMin)
+												if ((valueNegative - val) >= m_Layer.ScaleAndGrid.Scale.NegativeMin)
 												{
 													val = -System.Math.Abs(valueNegative - val - m_Layer.ScaleAndGrid.Scale.NegativeMin);
 													linePixelPositionNegative -= System.Math.Abs(val) * this.Width / m_Layer.Scale;
