@@ -123,7 +123,7 @@ namespace Cylarel.Chart.ChartTypes
 								}else if(m_oLayer.ScaleAndGrid.Scale.CalculatedMax < 0){
 									if(data < m_oLayer.ScaleAndGrid.Scale.CalculatedMax)
 									{
-										oScaleChartXPos = oHeight/2;
+										oScaleChartXPos = oWidth - oDepth/2;
 										double width = (data - m_oLayer.ScaleAndGrid.Scale.CalculatedMax) * oScaleChart;
 										CreateBox(oCalculatedWidth, Math.Abs(width), m_Chart.Layout.Parameters3D.Depth, oFill, new TranslateTransform3D(oScaleChartXPos + (width < 0? width : 0), oDynHOffset, oSerModel), oDato, oDim, oSer);
 									}
