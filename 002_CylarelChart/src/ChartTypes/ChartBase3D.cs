@@ -294,9 +294,9 @@ namespace Cylarel.Chart.ChartTypes
                 // below then skips those last cells.
                 loControlPoints = new Point3D[aiXSegments, aiZSegments];
             }
-            for (int j = 0; j <= aiXSegments; j++)
+            for (int j = 0; j < loControlPoints.GetLength(0); j++)
             {
-                for (int z = 0; z <= aiZSegments; z++)
+                for (int z = 0; z < loControlPoints.GetLength(1); z++)
                 {
                     if (j == 0)
                     {
