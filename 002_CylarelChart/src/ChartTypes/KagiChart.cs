@@ -93,7 +93,7 @@ namespace Cylarel.Chart.ChartTypes
 
                         // The Sign is Negative (-1) when the values fall. Update initially
                         // in case values == values[0] which generate no kagi block, but set the color
-                        int lnSign = m_Layer.Data[0, loSeries.Index] > m_Layer.Data[1, loSeries.Index] ? -1 : 1;
+                        int lnSign = m_Layer.Categories.Count > 1 && m_Layer.Data[0, loSeries.Index] > m_Layer.Data[1, loSeries.Index] ? -1 : 1;
 
                         // Go through all the categories - this is the main loop - being on the categories axis
                         Color loColor = (lnSign < 0) ? loKagiSettings.ThinColor : loKagiSettings.ThickColor;
@@ -325,7 +325,7 @@ namespace Cylarel.Chart.ChartTypes
 
                         // The Sign is Negative (-1) when the values fall. Update initially
                         // in case values == values[0] which generate no kagi block, but set the color
-                        int lnSign = m_Layer.Data[0, loSeries.Index] > m_Layer.Data[1, loSeries.Index] ? -1 : 1;
+                        int lnSign = m_Layer.Categories.Count > 1 && m_Layer.Data[0, loSeries.Index] > m_Layer.Data[1, loSeries.Index] ? -1 : 1;
 
                         // Go through all the categories - this is the main loop - being on the categories axis
                         Color loColor = (lnSign < 0) ? loKagiSettings.ThinColor : loKagiSettings.ThickColor;
@@ -334,15 +334,29 @@ namespace Cylarel.Chart.ChartTypes
                         // move; it is cleared after a split because the new figure already starts
                         // at the new X.
                         bool lbGoBack = true;
-                        // Starts at 1 because each step joins point j - 1 to point j; this casts
-                        // every point to Point, so a null entry in m_oaLinePoints here would
-                        // throw.
+                        // Starts at 1 because each step joins the last plotted point to point j;
+                        // categories with a null entry in m_oaLinePoints are skipped.
                         for (int j = 1; j < m_Layer.Categories.Count; j++)
                         {
                             Dimension loCategory = m_Layer.Categories[j];
                             double ldValue = m_Layer.Data[loCategory.Index, loSeries.Index];
 
-                            Point loPreviousPoint = (Point)m_oaLinePoints[j - 1, i];
+                            if (m_oaLinePoints[j, i] == null)
+                            {
+                                continue;
+                            }
+                            int lnPrevious = j - 1;
+                            while (lnPrevious >= 0 && m_oaLinePoints[lnPrevious, i] == null)
+                            {
+                                lnPrevious--;
+                            }
+                            if (lnPrevious < 0)
+                            {
+                                ldPreviousValue = ldValue;
+                                continue;
+                            }
+
+                            Point loPreviousPoint = (Point)m_oaLinePoints[lnPrevious, i];
                             Point loPoint = (Point)m_oaLinePoints[j, i];
 
                             // Both ends are shifted by the same offset based on line width, so
@@ -395,7 +409,7 @@ namespace Cylarel.Chart.ChartTypes
                                     ldPreviousHigh = ldPreviousValue;
                                     // The corner positions come from the unshifted points, not the
                                     // DecreaseY results.
-                                    loLastPointLow = (Point)m_oaLinePoints[j - 1, i];
+                                    loLastPointLow = (Point)m_oaLinePoints[lnPrevious, i];
                                     ldThickValue = ldValue;
                                     loLastPointHigh = (Point)m_oaLinePoints[j, i];
                                 }
@@ -433,7 +447,7 @@ namespace Cylarel.Chart.ChartTypes
                                 if (!double.IsNaN(ldPreviousValue))
                                 {
                                     ldThickValue = ldPreviousValue;
-                                    loLastPointHigh = (Point)m_oaLinePoints[j - 1, i];
+                                    loLastPointHigh = (Point)m_oaLinePoints[lnPrevious, i];
                                     ldPreviousHigh = ldValue;
                                     loLastPointLow = (Point)m_oaLinePoints[j, i];
                                 }
