@@ -96,7 +96,7 @@ namespace Cylarel.Chart.ChartTypes
 					// last point of line as already plotted before last point
 					Point3D lastLinePreviousPoint = new Point3D(0,0,0);
 					// value used for drawing shoulder or waist or small line
-					int waist = m_oLayer.Data[0,originalSeries.Index] > m_oLayer.Data[1,originalSeries.Index]?-1:1;
+					int waist = m_oLayer.Categories.Count > 1 && m_oLayer.Data[0,originalSeries.Index] > m_oLayer.Data[1,originalSeries.Index]?-1:1;
 					// color of line
 					Color color = waist<0?oKagi.ThinColor:oKagi.ThickColor;
 					// fill for shape
@@ -127,10 +127,13 @@ namespace Cylarel.Chart.ChartTypes
 						// NegativeMin is the higher bound. Example: -50 with CalculatedMin -20 and
 						// NegativeMin -10 ends at -10.
 						posNeg = posNeg < m_oLayer.ScaleAndGrid.Scale.NegativeMin && m_oLayer.ScaleAndGrid.Scale.NegativeMinPresent?m_oLayer.ScaleAndGrid.Scale.NegativeMin:posNeg;
+						// skip the step when either category has no point in this series
+						if (!m_oaLinePoints[categoryIndex-1,seriesIndex].HasValue || !m_oaLinePoints[categoryIndex,seriesIndex].HasValue)
+							continue;
 						// get the points for the previous and current category in this series
 						Point3D point1 = m_oaLinePoints[categoryIndex-1,seriesIndex].Value;
-						// Value needs a point for both categories in this pass; an empty slot
-						// throws InvalidOperationException.
+						// Value needs a point for both categories in this pass; empty slots
+						// are skipped above.
 						Point3D point2 = m_oaLinePoints[categoryIndex,seriesIndex].Value;
 						
 						// determine the new value
@@ -241,7 +244,7 @@ namespace Cylarel.Chart.ChartTypes
 					plottedValue = double.NaN;
 					plottedPreviousValue = double.NaN;
 					// value used for drawing shoulder or waist or small line
-					waist = m_oLayer.Data[0,originalSeries.Index] > m_oLayer.Data[1,originalSeries.Index]?-1:1;
+					waist = m_oLayer.Categories.Count > 1 && m_oLayer.Data[0,originalSeries.Index] > m_oLayer.Data[1,originalSeries.Index]?-1:1;
 					// color of line
 					color = waist<0?oKagi.ThinColor:oKagi.ThickColor;
 					// go through all categories
