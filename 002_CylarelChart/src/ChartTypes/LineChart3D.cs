@@ -41,8 +41,8 @@ namespace Cylarel.Chart.ChartTypes
 
         /// <summary>
         /// Draws nothing when the layer has no series. Otherwise each series gets one ribbon mesh,
-        /// optional markers and optional labels. The last-section logic indexes Count - 3, so it
-        /// expects at least three categories.
+        /// optional markers and optional labels. The last-section logic indexes Count - 3 only
+        /// when there are at least three categories.
         /// </summary>
         public override void Render()
         {
@@ -167,7 +167,7 @@ namespace Cylarel.Chart.ChartTypes
 
                     // This is the closing section, stored at index Count - 2. When the final point
                     // is missing it falls back to the previous triple or to an extrapolated point.
-                    if (m_oaLinePoints[m_oLayer.Categories.Count - 3, j].HasValue && m_oaLinePoints[m_oLayer.Categories.Count - 2, j].HasValue
+                    if (m_oLayer.Categories.Count > 2 && m_oaLinePoints[m_oLayer.Categories.Count - 3, j].HasValue && m_oaLinePoints[m_oLayer.Categories.Count - 2, j].HasValue
                         && m_oaLinePoints[m_oLayer.Categories.Count - 1, j].HasValue)
                     {
                         // draw missing section
@@ -178,7 +178,7 @@ namespace Cylarel.Chart.ChartTypes
                         AddBezierPatch(oGeometry, loP0, loP1, loP2, points, m_oLayer.Categories.Count - 2, ldbSeriesZ, ldbStartZ2,false,
                             m_Chart.Layout.ChartSpecific.Line.SplineTension);
                     }
-                    else if (m_oaLinePoints[m_oLayer.Categories.Count - 3, j].HasValue && m_oaLinePoints[m_oLayer.Categories.Count - 2, j].HasValue)
+                    else if (m_oLayer.Categories.Count > 2 && m_oaLinePoints[m_oLayer.Categories.Count - 3, j].HasValue && m_oaLinePoints[m_oLayer.Categories.Count - 2, j].HasValue)
                     {
                         // P(n-4) - P(n-3) - P(n-2) - ?
                         if (m_oLayer.Categories.Count > 4 && m_oaLinePoints[m_oLayer.Categories.Count - 4, j].HasValue)
@@ -201,7 +201,7 @@ namespace Cylarel.Chart.ChartTypes
                                 m_Chart.Layout.ChartSpecific.Line.SplineTension);
                         }
                     }
-                    else if (m_oaLinePoints[m_oLayer.Categories.Count - 2, j].HasValue && m_oaLinePoints[m_oLayer.Categories.Count - 1, j].HasValue)
+                    else if (m_oLayer.Categories.Count > 1 && m_oaLinePoints[m_oLayer.Categories.Count - 2, j].HasValue && m_oaLinePoints[m_oLayer.Categories.Count - 1, j].HasValue)
                     {
                         loP0 = m_oaLinePoints[m_oLayer.Categories.Count - 2, j].Value;
                         loP1 = m_oaLinePoints[m_oLayer.Categories.Count - 1, j].Value;
