@@ -100,13 +100,13 @@ namespace Cylarel.Chart.ChartTypes
                     loFigure.StartPoint = GetBasePoint(0, liIndex);
                     loFigure.Segments.Add(new LineSegment(GetBasePoint(0, liIndex + 1), true));
 
-                    if (m_Chart.Layout.ChartSpecific.Area.SplineTension == 0)
+                    if (m_Chart.Layout.ChartSpecific.Area.SplineTension == 0 || m_Layer.Categories.Count < 3)
                     {
                         // Straight-edged outline: the figure starts on the low point of the first
                         // category and goes up to its high point, runs along the high line, then
                         // back along the low line from the last category to the first, and
                         // IsClosed joins the end to the start.
-                        for (int liIndex2 = 0; liIndex2 < m_Layer.Categories.Count - 1; liIndex2++)
+                        for (int liIndex2 = 0; liIndex2 < m_Layer.Categories.Count; liIndex2++)
                         {
                             // High points with no value are skipped, so the straight edge joins
                             // the nearest points that exist.
