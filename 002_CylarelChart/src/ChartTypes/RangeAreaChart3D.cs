@@ -77,7 +77,7 @@ namespace Cylarel.Chart.ChartTypes
                 double lfItemRadius = m_Chart.Layout.ChartSpecific.Area.LineWidth / (2.0 * 100.0);
 
                 m_oaLinePoints = PrepareLinePoints(new Size(m_Chart.Layout.Parameters3D.CoordinatePlane.Width, m_Chart.Layout.Parameters3D.CoordinatePlane.Height), lfBaseOffset);
-                for (int i = 0; i < m_oLayer.SeriesList.Count; i += 2)
+                for (int i = 0; i < m_oLayer.SeriesList.Count && m_oLayer.Categories.Count >= 3; i += 2)
                 {
                     Dimension loSeries = GetSeriesByIndex(i);
                     Layouts.Fill loFill = loSeries.Fill;
