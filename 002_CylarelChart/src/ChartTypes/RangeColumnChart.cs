@@ -50,17 +50,17 @@ namespace Cylarel.Chart.ChartTypes
             for (int i = 0; i < m_Layer.Categories.Count; i++)
             {
                 Dimension oCategory = m_Layer.Categories[i];
-                // Series are read in pairs (j, j+1), one range per pair. An odd series count makes
-                // j + 1 go past the list in the label and arrange loops.
-                for (int j = 0; j < m_Layer.SeriesList.Count; j += 2)
+                // Series are read in pairs (j, j+1), one range per pair. With an odd series count
+                // the last, unpaired series is skipped.
+                for (int j = 0; j + 1 < m_Layer.SeriesList.Count; j += 2)
                 {
                     Dimension oSeries = m_Layer.SeriesList[j];
 
                     // make new data point
                     ElementRegion oElementRegion = new ElementRegion(m_License, m_Chart, m_Layer, oCategory, oSeries);
-                    // One region per pair in category-major order, so it is found at (i *
-                    // SeriesList.Count + j) / 2. With 4 series, category 1 pair 2 gives (4 + 2) /
-                    // 2 = 3.
+                    // One region per pair in category-major order, so it is found at i *
+                    // (SeriesList.Count / 2) + j / 2. With 4 series, category 1 and j = 2 give
+                    // 2 + 1 = 3.
                     m_oElementRegions.Add(oElementRegion);
 
                     Children.Add(oElementRegion);
@@ -72,7 +72,7 @@ namespace Cylarel.Chart.ChartTypes
                 for (int i = 0; i < m_Layer.Categories.Count; i++)
                 {
                     Dimension oCategory = m_Layer.Categories[i];
-                    for (int j = 0; j < m_Layer.SeriesList.Count; j += 2)
+                    for (int j = 0; j + 1 < m_Layer.SeriesList.Count; j += 2)
                     {
                         Dimension oSeries = m_Layer.SeriesList[j];
 
@@ -126,13 +126,13 @@ namespace Cylarel.Chart.ChartTypes
             for (int i = 0; i < m_Layer.Categories.Count; i++)
             {
                 Dimension oCategory = m_Layer.Categories[i];
-                for (int j = 0; j < m_Layer.SeriesList.Count; j += 2)
+                for (int j = 0; j + 1 < m_Layer.SeriesList.Count; j += 2)
                 {
                     Dimension oSeries = m_Layer.SeriesList[j];
                     Dimension oSeries2 = m_Layer.SeriesList[j + 1];
 
                     // arrange the bar regions
-                    ElementRegion oElementRegion = m_oElementRegions[(i * m_Layer.SeriesList.Count + j) / 2];
+                    ElementRegion oElementRegion = m_oElementRegions[i * (m_Layer.SeriesList.Count / 2) + j / 2];
 
                     // get value
                     double dValueMin = m_Layer.Data[oCategory.Index, oSeries.Index];
@@ -178,7 +178,7 @@ namespace Cylarel.Chart.ChartTypes
                         // arrange the value regions
                         if (m_Chart.Layout.Element.ShowValues || m_Chart.Layout.Element.ShowPercentages)
                         {
-                            LabelRegion elementLabel = m_oElementLabels[(i * m_Layer.SeriesList.Count + j) / 2];
+                            LabelRegion elementLabel = m_oElementLabels[i * (m_Layer.SeriesList.Count / 2) + j / 2];
                             Size oLabelSize = new Size(oMaxColumnSize.Width, oMaxColumnSize.Height);
 
                             double dDataPointShadowDepth = oSeries.Fill.ShadowDepth;
