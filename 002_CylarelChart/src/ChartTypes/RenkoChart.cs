@@ -110,7 +110,7 @@ namespace Cylarel.Chart.ChartTypes
         {
           Dimension oSeries = m_Layer.SeriesList[j];
 
-          double dxData2 = m_Layer.Data[oCategory.Index, j + 1];
+          double dxData2 = m_Layer.Data[oCategory.Index, m_Layer.SeriesList[j + 1].Index];
 
           // Turns the box level into a top coordinate measured from the bottom, as WPF Y grows
           // downward.
@@ -122,7 +122,7 @@ namespace Cylarel.Chart.ChartTypes
           // Same order as in UpdateRegion: category i, group j/3, with Count a multiple of three.
           ElementRegion eRenko = m_oElementRegions[(i * m_Layer.SeriesList.Count + j) / 3];
           // A positive direction value picks WhiteFill, zero or negative picks BlackFill.
-          eRenko.ElementFill = m_Layer.Data[oCategory.Index, j + 2] > 0 ? m_Chart.Layout.ChartSpecific.Renko.WhiteFill : m_Chart.Layout.ChartSpecific.Renko.BlackFill;
+          eRenko.ElementFill = m_Layer.Data[oCategory.Index, m_Layer.SeriesList[j + 2].Index] > 0 ? m_Chart.Layout.ChartSpecific.Renko.WhiteFill : m_Chart.Layout.ChartSpecific.Renko.BlackFill;
 
           // A box height of zero or less is not laid out, so that box keeps its previous place.
           if (oCellSize.Height > 0)
