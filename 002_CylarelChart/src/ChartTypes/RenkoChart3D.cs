@@ -82,20 +82,21 @@ namespace Cylarel.Chart.ChartTypes
                         double lfBoxBottom = lfCurHeight - (m_oLayer.LowScale + m_oLayer.ScaleAndGrid.Scale.CalculatedMin - lfClose) * lfScale;
 
                         double lfTopMargin = lfDistanceCorrection + (m_Chart.Layout.Parameters3D.Clustered ? (m_Chart.Layout.Parameters3D.Depth + lfHalfDistance) : 0) * c.Index;
+                        double lfBoxX = m_Chart.Layout.Parameters3D.Clustered ? lfCurWidthPosition : lfCurWidthPosition - lfPartWidth * 0.5 + (i / 3 + 0.5) * 3 * lfPartWidth / m_oLayer.SeriesList.Count;
 
                         // A positive direction value picks WhiteFill; zero or negative picks
                         // BlackFill.
                         oFill = m_oLayer.Data[r.Index, i + 2] > 0 ? m_Chart.Layout.ChartSpecific.Renko.WhiteFill : m_Chart.Layout.ChartSpecific.Renko.BlackFill;
 
                         CreateBox(lfRealPartWidth, lfSize, m_Chart.Layout.Parameters3D.Depth, oFill,
-                                   new TranslateTransform3D(lfCurWidthPosition, lfBoxBottom + lfSize / 2.0, lfTopMargin), lfOpen,
+                                   new TranslateTransform3D(lfBoxX, lfBoxBottom + lfSize / 2.0, lfTopMargin), lfOpen,
                                    r,
                                    c,
                                    m_oLayer.Data[r.Index, i + 1]
                             );
 
                     }
-                    // All series of one category share the same horizontal position.
+                    // In clustered layout all series of one category share the same horizontal position.
                     lfCurWidthPosition += lfPartWidth;
                 }
                 AddElementLabels();
