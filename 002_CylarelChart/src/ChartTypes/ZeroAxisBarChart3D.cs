@@ -47,7 +47,7 @@ namespace Cylarel.Chart.ChartTypes
 				for ( i=0; i<m_oLayer.Categories.Count; i++ )
 				{
 					Dimension loCategory = m_oLayer.Categories[i];
-					// Series come in pairs, so an odd count makes series+1 index past the end.
+					// Series come in pairs; with an odd count the last series draws alone.
 					// Both of a pair share slot series/2 and so draw at the same position.
 					for ( series=0; series<m_oLayer.SeriesList.Count; series+=2 )
 					{
@@ -59,9 +59,12 @@ namespace Cylarel.Chart.ChartTypes
 						DrawBar( loCategory, loSeries, fBoxLeft, dist, fPlaneWidth, fAxisLength, fBoxLeft1,
 							fBoxWidth, fHeightTick, fHalfPlaneHeight, fAxisDepth, fAxisHeight, series/2 );
 
-						loSeries  = m_oLayer.SeriesList[series+1];
-						DrawBar( loCategory, loSeries, fBoxLeft, dist, fPlaneWidth, fAxisLength, fBoxLeft1,
-							fBoxWidth, fHeightTick, fHalfPlaneHeight, fAxisDepth, fAxisHeight, series/2 );
+						if ( series+1 < m_oLayer.SeriesList.Count )
+						{
+							loSeries  = m_oLayer.SeriesList[series+1];
+							DrawBar( loCategory, loSeries, fBoxLeft, dist, fPlaneWidth, fAxisLength, fBoxLeft1,
+								fBoxWidth, fHeightTick, fHalfPlaneHeight, fAxisDepth, fAxisHeight, series/2 );
+						}
 					}
 					fBoxLeft1 += fHorizontalSpacing;
 				}
