@@ -355,10 +355,10 @@ namespace Cylarel.Chart.Charts
                     aoFill.SetShadow(true);
                 }
 
-                if (m_Layout.Element.BorderWidth > 0)
+                if (m_Layout.Element.BorderWidth > 0 && aoFill != null)
                 {
-                    // This branch reads aoFill without a null check, unlike the shadow branch
-                    // above.
+                    // Like the shadow branch above, this branch only runs when there is a
+                    // fill.
                     loBorder = aoFill.Border;
                     // The temporary Border is created in the chart's own XML document, so it can
                     // be built the same way as a Border loaded from the layout.
@@ -385,7 +385,7 @@ namespace Cylarel.Chart.Charts
                     aoFill.SetShadow(lbShadow);
                 }
 
-                if (m_Layout.Element.BorderWidth > 0)
+                if (m_Layout.Element.BorderWidth > 0 && aoFill != null)
                 {
                     aoFill.Border = loBorder;
                 }
