@@ -232,7 +232,7 @@ namespace Cylarel.Chart
                     byte lnG = byte.Parse(strValue.Substring(4, 1), NumberStyles.HexNumber);
                     byte lnB = byte.Parse(strValue.Substring(5, 1), NumberStyles.HexNumber);
 
-                    objColor = Color.FromArgb(lnA, lnR, lnG, lnB);
+                    objColor = Color.FromArgb((byte)(lnA * 17), (byte)(lnR * 17), (byte)(lnG * 17), (byte)(lnB * 17));
                 }
                 else if (strValue.Length == 5 && strValue.StartsWith("#"))
                 {
@@ -241,7 +241,7 @@ namespace Cylarel.Chart
                     byte lnG = byte.Parse(strValue.Substring(3, 1), NumberStyles.HexNumber);
                     byte lnB = byte.Parse(strValue.Substring(4, 1), NumberStyles.HexNumber);
 
-                    objColor = Color.FromArgb(lnA, lnR, lnG, lnB);
+                    objColor = Color.FromArgb((byte)(lnA * 17), (byte)(lnR * 17), (byte)(lnG * 17), (byte)(lnB * 17));
                 }
                 else if (strValue.Length == 5 && (strValue.StartsWith("0x") || strValue.StartsWith("0X")))
                 {
@@ -249,7 +249,7 @@ namespace Cylarel.Chart
                     byte lnG = byte.Parse(strValue.Substring(3, 1), NumberStyles.HexNumber);
                     byte lnB = byte.Parse(strValue.Substring(4, 1), NumberStyles.HexNumber);
 
-                    objColor = Color.FromRgb(lnR, lnG, lnB);
+                    objColor = Color.FromRgb((byte)(lnR * 17), (byte)(lnG * 17), (byte)(lnB * 17));
                 }
                 else if (strValue.Length == 4 && strValue.StartsWith("#"))
                 {
@@ -258,7 +258,7 @@ namespace Cylarel.Chart
                     byte lnG = byte.Parse(strValue.Substring(2, 1), NumberStyles.HexNumber);
                     byte lnB = byte.Parse(strValue.Substring(3, 1), NumberStyles.HexNumber);
 
-                    objColor = Color.FromRgb(lnR, lnG, lnB);
+                    objColor = Color.FromRgb((byte)(lnR * 17), (byte)(lnG * 17), (byte)(lnB * 17));
                 }
                 else if (strValue.StartsWith("#") && strValue.Length > 9 && !strValue.StartsWith("#0x"))
                 {
