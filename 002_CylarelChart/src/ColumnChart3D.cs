@@ -241,7 +241,11 @@ namespace Cylarel.Chart
                                             else if (ldNegativeSum > this.m_oLayer.ScaleAndGrid.Scale.CalculatedMax)
                                             {
                                                 ldNegativeSum += ldValue;
-                                                ldNegativeTop += ldValue * ldUnitHeight;
+                                                double ldHeight = (ldNegativeSum - this.m_oLayer.ScaleAndGrid.Scale.CalculatedMax) * ldUnitHeight;
+                                                ldNegativeTop += this.m_oLayer.ScaleAndGrid.Scale.CalculatedMax * ldUnitHeight + ldHeight;
+                                                ldTop = ldNegativeTop + ldOffset;
+                                                ldHeight += ldGap;
+                                                this.CreateBox(ldColumnWidth, System.Math.Abs(ldHeight), this.m_Chart.Layout.Parameters3D.Depth, loFill, new TranslateTransform3D(ldX, ldTop - ldHeight / 2d, ldZ), ldOriginalValue, loCategory, loSeries, new object[0]);
                                             }
                                             else
                                             {
