@@ -764,20 +764,20 @@ namespace Cylarel.Drawing3D {
             Clear();
             Double d = Vector4.Dot(light, plane);
             matrix[0] = d - plane.X * light.X;
-            matrix[4] = (0.0f - plane.X) * light.Y;
-            matrix[8] = (0.0f - plane.X) * light.Z;
-            matrix[12] = (0.0f - plane.X) * light.W;
-            matrix[1] = (0.0f - plane.Y) * light.X;
+            matrix[4] = (0.0f - plane.Y) * light.X;
+            matrix[8] = (0.0f - plane.Z) * light.X;
+            matrix[12] = (0.0f - plane.W) * light.X;
+            matrix[1] = (0.0f - plane.X) * light.Y;
             matrix[5] = d - plane.Y * light.Y;
-            matrix[9] = (0.0f - plane.Y) * light.Z;
-            matrix[13] = (0.0f - plane.Y) * light.W;
-            matrix[2] = (0.0f - plane.Z) * light.X;
-            matrix[6] = (0.0f - plane.Z) * light.Y;
+            matrix[9] = (0.0f - plane.Z) * light.Y;
+            matrix[13] = (0.0f - plane.W) * light.Y;
+            matrix[2] = (0.0f - plane.X) * light.Z;
+            matrix[6] = (0.0f - plane.Y) * light.Z;
             matrix[10] = d - plane.Z * light.Z;
-            matrix[14] = (0.0f - plane.Z) * light.W;
-            matrix[3] = (0.0f - plane.W) * light.X;
-            matrix[7] = (0.0f - plane.W) * light.Y;
-            matrix[11] = (0.0f - plane.W) * light.Z;
+            matrix[14] = (0.0f - plane.W) * light.Z;
+            matrix[3] = (0.0f - plane.X) * light.W;
+            matrix[7] = (0.0f - plane.Y) * light.W;
+            matrix[11] = (0.0f - plane.Z) * light.W;
             matrix[15] = d - plane.W * light.W;
             return true;
         }
@@ -827,6 +827,7 @@ namespace Cylarel.Drawing3D {
             // Replaces the backing array, so arrays taken earlier from Data no longer follow this
             // matrix.
             matrix = mtx.Data;
+            inverse = null;
         }
         #endregion
     }
