@@ -103,6 +103,7 @@ namespace Cylarel.Drawing3D
 					top = param1.BackSide.Y / 2 ;
 					front = - param1.ForeSide.Z / 2 ;
 					back = param1.BackSide.Z / 2 ;
+					bbox = new BoundingBox(new Vector3(Math.Min(left, -right), bottom, Math.Min(front, -back)), new Vector3(Math.Max(-left, right), top, Math.Max(-front, back))) ;
 					this.centroid = new Vector4() ;
 					break ;
 				case ShapeType.Cylinder :
@@ -1556,11 +1557,11 @@ namespace Cylarel.Drawing3D
 						// The normal is negated so that the inner wall faces the axis.
 						renderer.Context.Normal3f(-sinCache[i], -cosCache[i], -zNormalInner);
 						if (orientation == GLU_OUTSIDE) {
-							renderer.Context.Vertex3f(radiusLow * sinCache[i], radiusLow * cosCache[i], zHigh);
-							renderer.Context.Vertex3f(radiusHigh * sinCache[i], radiusHigh * cosCache[i], zLow);
+							renderer.Context.Vertex3f(radiusHigh * sinCache[i], radiusHigh * cosCache[i], zHigh);
+							renderer.Context.Vertex3f(radiusLow * sinCache[i], radiusLow * cosCache[i], zLow);
 						} else {
-							renderer.Context.Vertex3f(radiusHigh * sinCache[i], radiusHigh * cosCache[i], zLow);
-							renderer.Context.Vertex3f(radiusLow * sinCache[i], radiusLow * cosCache[i], zHigh);
+							renderer.Context.Vertex3f(radiusLow * sinCache[i], radiusLow * cosCache[i], zLow);
+							renderer.Context.Vertex3f(radiusHigh * sinCache[i], radiusHigh * cosCache[i], zHigh);
 						}
 					}
 					renderer.Context.End();
