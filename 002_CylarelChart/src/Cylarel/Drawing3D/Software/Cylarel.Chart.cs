@@ -284,6 +284,7 @@ namespace Cylarel.Drawing3D.OpenGL
             if (formatCount <= 0)
             {
               pixelFormats[0] = fallbackPixelFormat;
+              formatCount = 1;
             }
           }
           else
@@ -309,8 +310,8 @@ namespace Cylarel.Drawing3D.OpenGL
           // can be used in the pbuffer.
           global::OpenGL.WGL.ShareLists(m_PreviousRenderContext, m_RenderContext);
         }
-        // Set whenever both extensions exist, even when no format was found and no pbuffer was
-        // created.
+        // Set whenever both extensions exist; when no format was found the fallback format is
+        // used.
         m_Active = true;
       }
       return m_Active;
