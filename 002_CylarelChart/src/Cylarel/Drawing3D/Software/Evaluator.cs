@@ -98,8 +98,9 @@ namespace Cylarel.Drawing3D.Software
 			avOut.Y = (float)(avaControlPoints[0].Y * w0 +
 				2.0 * avaControlPoints[1].Y * w1 +
 				avaControlPoints[2].Y * w2);
-			// Z is not interpolated; the curve stays on the first point's Z plane.
-			avOut.Z = avaControlPoints[0].Z;
+			avOut.Z = (float)(avaControlPoints[0].Z * w0 +
+				2.0 * avaControlPoints[1].Z * w1 +
+				avaControlPoints[2].Z * w2);
 		}
 	}
 }
