@@ -294,7 +294,7 @@ namespace Cylarel.Drawing3D.Software {
                         light.NormDirection = amModelView.TransformNormal(light.EyeDirection);
                     }
                     light.NormDirection = light.NormDirection.Normalize();
-                    if ((light.Flags & LightState.LIGHT_POSITIONAL) != 0) {
+                    if ((light.Flags & LightState.LIGHT_POSITIONAL) == 0) {
                         double dot = -(light.VPInfNorm * new Vector3(light.NormDirection));
                         if (dot > light.CosCutoff) {
                             // Spot factor by table lookup with linear interpolation. dot in
@@ -322,8 +322,8 @@ namespace Cylarel.Drawing3D.Software {
             if (this.m_bNeedVertices) {
                 return;
             }
-            // A count of 0 also goes to the single-light path, which reads element 0 of the list.
-            if ((this.m_EnabledList.Count == 1) || (this.m_EnabledList.Count == 0)) {
+            // Only a count of 1 goes to the single-light path, which reads element 0 of the list.
+            if (this.m_EnabledList.Count == 1) {
                 this.LightFastRgbaSingle(ctx, aoVertexBuffer, abUseMaterial);
                 return;
             }
