@@ -155,9 +155,12 @@ namespace Cylarel.Drawing3D.Software
                 m_Plane=new Vector4(oCross.X, oCross.Y, oCross.Z,
                     v1.X*(v3.Y*v2.Z-v2.Y*v3.Z)+v2.X*(v1.Y*v3.Z-v3.Y*v1.Z)+v3.X*(v2.Y*v1.Z-v1.Y*v2.Z));
                 // This divides by the normal's length to get a unit normal, so plane values read
-                // as signed distances. With a zero-area triangle fSpanLen is 0 and every component
-                // turns into NaN or infinity.
-                m_Plane/=fSpanLen;
+                // as signed distances. With a zero-area triangle fSpanLen is 0 and the plane is
+                // left as it is.
+                if (fSpanLen>0)
+                {
+                    m_Plane/=fSpanLen;
+                }
                 // After the normalisation above this is about 1. It is recomputed in float, not
                 // assumed.
                 m_fPlainLenght=(float)Math.Sqrt(m_Plane.X*m_Plane.X+m_Plane.Y*m_Plane.Y+m_Plane.Z*m_Plane.Z);
@@ -184,10 +187,8 @@ namespace Cylarel.Drawing3D.Software
                 }
                 if (m_iType==PrimitiveIndices.Line && other.m_iType==PrimitiveIndices.Line)
                 {
-                    // Two lines are ordered by this one's far Z against the other's near Z,
-                    // reversed in sign. This is not symmetric, so a.CompareTo(b) and
-                    // b.CompareTo(a) can give the same sign.
-                    return -m_fFarZOrder.CompareTo(other.m_fNearZOrder);
+                    // Two lines are ordered by their far Z, reversed in sign.
+                    return -m_fFarZOrder.CompareTo(other.m_fFarZOrder);
                 }
 
                 m_Profiler.Start();
@@ -800,10 +801,9 @@ namespace Cylarel.Drawing3D.Software
 
         internal static bool IsVertexOnPlane(Vector4 aoPlane, Vertex aoVertex)
         {
-            // This uses World coordinates, while the ray tests that call it use TransformedWorld
-            // coordinates.
-            double fValue=aoPlane.X*aoVertex.World.X+aoPlane.Y*aoVertex.World.Y+
-                aoPlane.Z*aoVertex.World.Z+aoPlane.W;
+            // This uses TransformedWorld coordinates, like the ray tests that call it.
+            double fValue=aoPlane.X*aoVertex.TransformedWorld.X+aoPlane.Y*aoVertex.TransformedWorld.Y+
+                aoPlane.Z*aoVertex.TransformedWorld.Z+aoPlane.W;
             return AreClose(fValue, 0);
         }
 
