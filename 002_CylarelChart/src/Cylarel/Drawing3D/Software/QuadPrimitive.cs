@@ -87,13 +87,13 @@ namespace Cylarel.Drawing3D.Software
                     float fAngle = 0;
                     if (oPoints[0].X != oPoints[1].X)
                     {
-                        fAngle = (float)Math.Atan((oPoints[1].Y - oPoints[0].Y) / (oPoints[1].X - oPoints[0].X));
+                        fAngle = (float)(Math.Atan((oPoints[1].Y - oPoints[0].Y) / (oPoints[1].X - oPoints[0].X)) * 180.0 / Math.PI);
                         oBrush = new LinearGradientBrush(rRect, vPt.GDIColor, vPt3.GDIColor, fAngle, true);
 
                     }
                     else if (oPoints[0].X != oPoints[3].X)
                     {
-                        fAngle = (float)(Math.PI - Math.Atan((oPoints[3].Y - oPoints[0].Y) / (oPoints[3].X - oPoints[0].X)));
+                        fAngle = (float)((Math.PI - Math.Atan((oPoints[3].Y - oPoints[0].Y) / (oPoints[3].X - oPoints[0].X))) * 180.0 / Math.PI);
                         oBrush = new LinearGradientBrush(rRect, vPt.GDIColor, vPt3.GDIColor, fAngle, true);
                     }
                     else
