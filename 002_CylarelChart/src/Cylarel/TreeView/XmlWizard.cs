@@ -540,9 +540,13 @@ namespace Cylarel.TreeView
 						// Capture the outgoing node before ShowView, because ShowView replaces
 						// moCurrentView. The line after it then sets BackNode on the newly shown
 						// view, not on the old one.
+						IXmlWizardDataView oPrevView = moCurrentView;
 						XmlElement xTempReverse = moCurrentView.CurrentNode;
 						this.ShowView(moCurrentView.NextNode);
-                  moCurrentView.BackNode = xTempReverse;
+                  if (moCurrentView != null && moCurrentView != oPrevView)
+                  {
+                     moCurrentView.BackNode = xTempReverse;
+                  }
 					}
 				}
 			}		
