@@ -32,7 +32,7 @@ namespace Cylarel.Chart.Drawing3D
         /// </summary>
         private readonly static Point[]  m_oaTextureCoordinates =
         {
-            new Point(1, 0), new Point(1, 1), new Point(0, 1), new Point(0, 1), new Point(0, 0), new Point(1, 0)
+            new Point(1, 0), new Point(1, 1), new Point(0, 1), new Point(1, 0), new Point(0, 1), new Point(0, 0)
         };
 
         private Size3D             m_oTop;
