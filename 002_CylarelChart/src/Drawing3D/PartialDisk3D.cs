@@ -91,9 +91,8 @@ namespace Cylarel.Chart.Drawing3D
                 {
                     var angleCur = angle + Math.PI * m_dSweepAngle / 180.0 * i / m_iEdges;
                     double z, x;
-                    // On a full 360 degree sweep the last vertex is given angle 0 and not the
-                    // start angle. It therefore meets the first vertex only when the start angle
-                    // is 0.
+                    // On a full 360 degree sweep the last vertex is given the start angle, so it
+                    // meets the first vertex exactly.
                     if (i < m_iEdges || m_dSweepAngle < 360.0)
                     {
                         z = Math.Sin(angleCur);
@@ -101,8 +100,8 @@ namespace Cylarel.Chart.Drawing3D
                     }
                     else
                     {
-                        z = Math.Sin(0.0);
-                        x = Math.Cos(0.0);
+                        z = Math.Sin(angle);
+                        x = Math.Cos(angle);
                     }
                     mesh.Positions.Add(new Point3D(m_dOuterRadius * x, m_dY, m_dOuterRadius * z));
                     mesh.Normals.Add(normal);
@@ -131,8 +130,8 @@ namespace Cylarel.Chart.Drawing3D
                     }
                     else
                     {
-                        z = Math.Sin(0.0);
-                        x = Math.Cos(0.0);
+                        z = Math.Sin(angle);
+                        x = Math.Cos(angle);
                     }
                     mesh.Positions.Add(new Point3D(m_dInnerRadius * x, m_dY, m_dInnerRadius * z));
                     mesh.Normals.Add(normal);
