@@ -50,13 +50,12 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldValue != value)
                 {
                     SetValue(ChartProperty, value);
-                    OnChartChanged(oldValue, value);
                 }
             }
         }
 
 
-        public static readonly DependencyProperty ChartProperty = DependencyProperty.Register("Cylarel.Chart.Layouts.Chart", typeof(Layouts.Chart), typeof(ChartEdit), new PropertyMetadata(null, new PropertyChangedCallback(ChartDependencyPropertyChanged)));
+        public static readonly DependencyProperty ChartProperty = DependencyProperty.Register("Chart", typeof(Layouts.Chart), typeof(ChartEdit), new PropertyMetadata(null, new PropertyChangedCallback(ChartDependencyPropertyChanged)));
         #endregion
 
         #endregion
