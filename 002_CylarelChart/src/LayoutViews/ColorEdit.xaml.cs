@@ -225,9 +225,9 @@ namespace Cylarel.Chart.LayoutViews
             set 
             { 
                 SetValue(EnabledProperty, value);
-                // The input handlers read m_bEnabled, which only changes through this setter.
-                // Setting EnabledProperty through a binding or SetValue raises EnabledChanged but
-                // does not change input handling.
+                // The input handlers read m_bEnabled, which this setter and the change callback
+                // both update. Setting EnabledProperty through a binding or SetValue raises
+                // EnabledChanged and also changes input handling.
                 m_bEnabled = value;
             }
         }
@@ -241,6 +241,7 @@ namespace Cylarel.Chart.LayoutViews
         static void EnabledDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ColorEdit objEdit = d as ColorEdit;
+            objEdit.m_bEnabled = (bool)e.NewValue;
             objEdit.OnEnabledChanged((bool)e.OldValue, (bool)e.NewValue);
         }
 
