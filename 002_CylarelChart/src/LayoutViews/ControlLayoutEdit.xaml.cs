@@ -22,7 +22,6 @@ namespace Cylarel.Chart.LayoutViews {
 				ControlLayout oldControlLayout = (ControlLayout)GetValue(ControlLayoutProperty);
 				if (oldControlLayout != value) {
 					SetValue(ControlLayoutProperty, value);
-					OnControlLayoutChanged(oldControlLayout, value);
 				}
 			}
 		}
