@@ -21,7 +21,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldValue != value)
                 {
                     SetValue(DataGridProperty, value);
-                    OnDataGridChanged(oldValue, value);
                 }
             }
         }
