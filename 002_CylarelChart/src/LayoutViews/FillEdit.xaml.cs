@@ -28,7 +28,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oOldValue != value)
 				{
 					SetValue(FillProperty, value);
-					OnFillChanged(oOldValue, value);
 				}
 			}
 		}
