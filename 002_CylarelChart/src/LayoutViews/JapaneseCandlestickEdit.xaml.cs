@@ -31,7 +31,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldJapaneseCandlestick != value)
                 {
                     SetValue(JapaneseCandlestickProperty, value);
-                    OnJapaneseCandlestickChanged(oldJapaneseCandlestick, value);
                 }
             }
         }
