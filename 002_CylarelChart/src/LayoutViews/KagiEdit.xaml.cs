@@ -28,7 +28,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oOldValue != value)
 				{
 					SetValue(KagiProperty, value);
-					OnKagiChanged(oOldValue, value);
 				}
 			}
 		}
