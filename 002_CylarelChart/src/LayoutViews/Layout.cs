@@ -1107,6 +1107,7 @@ namespace Cylarel.Chart.LayoutViews
 				// 14 chosen, it is drawn at 8.25 but reads "..., 14".
 				float fSize = lblFontName.Font.Size;
 				style.Font = m_FontDialog.Font;
+				m_bDataChanged = true;
 				lblFontName.Font = new Font(m_FontDialog.Font.FontFamily, fSize, m_FontDialog.Font.Style);
 				lblFontName.Text = m_FontDialog.Font.Name + ", " + m_FontDialog.Font.Size.ToString();
 			}
