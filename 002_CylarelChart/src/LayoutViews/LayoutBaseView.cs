@@ -175,7 +175,8 @@ namespace Cylarel.Chart.LayoutViews
             {
                 // Runs before any handler is attached, so values set while populating controls do
                 // not mark the view as changed.
-                InitializeControls();
+                if (!recursing)
+                    InitializeControls();
                 foreach (Control control in controls)
                 {
                     if (control is TextBox)
@@ -353,9 +354,9 @@ namespace Cylarel.Chart.LayoutViews
                     }
                 }
                 //If no moTreeNode, this is a system root, so move the the parent view
-                else if (Parent != null && Parent is ObjectPropertyTreeView)
+                else if (Parent != null && Parent is ObjectPropertyTreeDataViewBase)
                 {
-                    // A view hosted directly in an ObjectPropertyTreeView falls back to showing
+                    // A view hosted directly in another data view falls back to showing
                     // its parent's data.
                     ObjectPropertyTreeDataViewBase parentView = (ObjectPropertyTreeDataViewBase)Parent;
                     parentView.ShowView(parentView.ViewData, null, false);
