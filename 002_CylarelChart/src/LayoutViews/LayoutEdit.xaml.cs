@@ -31,7 +31,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oOldValue != value)
 				{
 					SetValue(LayoutProperty, value);
-					OnLayoutChanged(oOldValue, value);
 				}
 			}
 		}
