@@ -243,8 +243,11 @@ namespace Cylarel.Chart.LayoutViews
         /// </summary>
         private void UpdateLightingDisplay()
         {
-            // Nothing is drawn while the horizontal panel has no area.
-            if (pnlHorizontal.Width > 0 && pnlHorizontal.Height > 0)
+            // Nothing is drawn while the horizontal panel has no area or a grid is too small for
+            // one cell.
+            if (pnlHorizontal.Width > 0 && pnlHorizontal.Height > 0
+                && Math.Min(pbHorizontal.Width, pbHorizontal.Height) >= 2 * OFFSET
+                && Math.Min(pbVertical.Width, pbVertical.Height) >= 2 * OFFSET)
             {
                 LightingList oBList = (LightingList)m_oViewData;
 
@@ -258,7 +261,9 @@ namespace Cylarel.Chart.LayoutViews
                     {
                         if (pbHorizontal.Controls[i] is Label)
                         {
-                            pbHorizontal.Controls.Remove(pbHorizontal.Controls[i]);
+                            Control objOld = pbHorizontal.Controls[i];
+                            pbHorizontal.Controls.Remove(objOld);
+                            objOld.Dispose();
                         }
                     }
 
@@ -287,7 +292,9 @@ namespace Cylarel.Chart.LayoutViews
                     {
                         if (pbVertical.Controls[i] is Label)
                         {
-                            pbVertical.Controls.Remove(pbVertical.Controls[i]);
+                            Control objOld = pbVertical.Controls[i];
+                            pbVertical.Controls.Remove(objOld);
+                            objOld.Dispose();
                         }
                     }
 
