@@ -31,7 +31,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldLine != value)
                 {
                     SetValue(LineProperty, value);
-                    OnLineChanged(oldLine, value);
                 }
             }
         }
