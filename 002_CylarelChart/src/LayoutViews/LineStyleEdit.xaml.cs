@@ -50,7 +50,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oldLineStyle != value)
 				{
 					SetValue(LineStyleProperty, value);
-					OnLineStyleChanged(oldLineStyle, value);
 				}
 			}
 		}
