@@ -29,7 +29,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oOldValue != value)
 				{
 					SetValue(LocationProperty, value);
-					OnLocationChanged(oOldValue, value);
 				}
 			}
 		}
