@@ -31,7 +31,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldMaterial != value)
                 {
                     SetValue(MaterialProperty, value);
-                    OnMaterialChanged(oldMaterial, value);
                 }
             }
         }
