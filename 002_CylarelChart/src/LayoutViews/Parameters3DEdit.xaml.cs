@@ -29,7 +29,6 @@ namespace Cylarel.Chart.LayoutViews
                 if ((object)oOldValue != (object)value)
                 {
                     SetValue(Parameters3DProperty, value);
-                    OnParameters3DChanged(oOldValue, value);
                 }
             }
         }
