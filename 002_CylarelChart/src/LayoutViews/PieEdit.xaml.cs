@@ -22,7 +22,6 @@ namespace Cylarel.Chart.LayoutViews {
 				Pie oldPie = (Pie)GetValue(PieProperty);
 				if (oldPie != value) {
 					SetValue(PieProperty, value);
-					OnPieChanged(oldPie, value);
 				}
 			}
 		}
