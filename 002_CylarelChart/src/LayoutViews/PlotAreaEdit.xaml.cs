@@ -28,7 +28,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (plotArea != value)
 				{
 					SetValue(PlotAreaProperty, value);
-					OnPlotAreaChanged(plotArea, value);
 				}
 			}
 		}
