@@ -37,7 +37,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldValue != value)
                 {
                     SetValue(Pyramid3DProperty, value);
-                    OnPyramid3DChanged(oldValue, value);
                 }
             }
         }
