@@ -50,7 +50,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldValue != value)
                 {
                     SetValue(ShapeDefinitionProperty, value);
-                    OnShapeDefinitionChanged(oldValue, value);
                 }
             }
         }
