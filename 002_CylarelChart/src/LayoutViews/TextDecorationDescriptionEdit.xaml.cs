@@ -29,7 +29,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oOldValue != value)
                 {
                     SetValue(TextDecorationDescriptionProperty, value);
-                    OnTextDecorationDescriptionChanged(oOldValue, value);
                 }
             }
         }
