@@ -23,7 +23,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldValue != value)
                 {
                     SetValue(TitlesProperty, value);
-                    OnTitlesChanged(oldValue, value);
                 }
             }
         }
