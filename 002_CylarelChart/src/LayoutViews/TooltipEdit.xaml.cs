@@ -31,7 +31,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldTooltip != value)
                 {
                     SetValue(TooltipProperty, value);
-                    OnTooltipChanged(oldTooltip, value);
                 }
             }
         }
