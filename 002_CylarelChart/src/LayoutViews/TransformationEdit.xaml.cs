@@ -31,7 +31,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oOld != value)
                 {
                     SetValue(TransformationProperty, value);
-                    OnTransformationChanged(oOld, value);
                 }
             }
         }
