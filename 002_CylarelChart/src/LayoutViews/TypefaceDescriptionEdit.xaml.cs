@@ -152,10 +152,9 @@ namespace Cylarel.Chart.LayoutViews
                     (TypefaceDescription)GetValue(TypefaceDescriptionProperty);
                 if (loTypefaceDescription != value)
                 {
+                    // SetValue also runs the property-changed callback, which raises the routed
+                    // event for this change.
                     SetValue(TypefaceDescriptionProperty, value);
-                    // SetValue also runs the property-changed callback, so this call raises the
-                    // routed event a second time for the same change.
-                    OnTypefaceDescriptionChanged(loTypefaceDescription, value);
                 }
             }
         }
@@ -234,7 +233,7 @@ namespace Cylarel.Chart.LayoutViews
             // exists, so clearing the selection here would throw.
             m_oFontFamily.ToolTip = ((FontFamilyItem)m_oFontFamily.SelectedItem).ToolTip;
 
-            if (m_bAcceptChanges)
+            if (m_bAcceptChanges && this.TypefaceDescription != null)
             {
                 // Writes go into the bound description object itself, and no change event is
                 // raised for these edits.
@@ -244,7 +243,7 @@ namespace Cylarel.Chart.LayoutViews
 
         private void FontStyleChangedHandler(object sender, SelectionChangedEventArgs args)
         {
-            if (m_bAcceptChanges)
+            if (m_bAcceptChanges && this.TypefaceDescription != null)
             {
                 this.TypefaceDescription.FontStyle = (FontStyle)m_oFontStyle.SelectedItem;
             }
@@ -252,7 +251,7 @@ namespace Cylarel.Chart.LayoutViews
 
         private void FontWeightChangedHandler(object sender, SelectionChangedEventArgs args)
         {
-            if (m_bAcceptChanges)
+            if (m_bAcceptChanges && this.TypefaceDescription != null)
             {
                 this.TypefaceDescription.FontWeight = (FontWeight)m_oFontWeight.SelectedItem;
             }
@@ -260,7 +259,7 @@ namespace Cylarel.Chart.LayoutViews
 
         private void FontStretchChangedHandler(object sender, SelectionChangedEventArgs args)
         {
-            if (m_bAcceptChanges)
+            if (m_bAcceptChanges && this.TypefaceDescription != null)
             {
                 this.TypefaceDescription.FontStretch = (FontStretch)m_oFontStretch.SelectedItem;
             }
