@@ -59,6 +59,7 @@ namespace Cylarel.Chart.LayoutViews
 		protected virtual void OnVector3DChanged(Vector3D oldVector3D, Vector3D newVector3D) {
 			RoutedPropertyChangedEventArgs<Vector3D> e = new RoutedPropertyChangedEventArgs<Vector3D>(oldVector3D, newVector3D);
 			e.RoutedEvent = Vector3DChangedEvent;
+			m_oVector = newVector3D;
 			// DataContext and the dependency value are updated only when they differ, which stops
 			// the property callback from re-entering without end.
 			if (!(DataContext is Vector3D) || (Vector3D)DataContext != newVector3D) {
@@ -78,11 +79,9 @@ namespace Cylarel.Chart.LayoutViews
 				double d1 = ResourceLoader.GetDouble(txtY.Text, m_oVector.Y);
 				double d2 = ResourceLoader.GetDouble(txtZ.Text, m_oVector.Z);
 				if (d0 != m_oVector.X || d1 != m_oVector.Y || d2 != m_oVector.Z) {
-					// The change callback is called directly with a built event args object, so
-					// the event is raised and the property updated in one step.
-					Vector3DDependencyPropertyChanged(this, 
-						new DependencyPropertyChangedEventArgs(Vector3DProperty, 
-							m_oVector, new Vector3D(d0, d1, d2)));
+					// Setting the dependency value runs the change callback, so the event is
+					// raised and the property updated in one step.
+					SetValue(Vector3DProperty, new Vector3D(d0, d1, d2));
 					// Vector3D is a struct, so the cached copy must be updated field by field
 					// after the change; otherwise the next LostFocus would compare against stale
 					// values.
