@@ -39,7 +39,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldBevelEffect != value)
                 {
                     SetValue(BevelEffectProperty, value);
-                    OnBevelEffectChanged(oldBevelEffect, value);
                 }
             }
         }
