@@ -32,7 +32,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oldValue != value)
 				{
 					SetValue(DoughnutProperty, value);
-					OnDoughnutChanged(oldValue, value);
 				}
 			}
 		}
