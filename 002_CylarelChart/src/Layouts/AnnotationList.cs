@@ -98,6 +98,7 @@ namespace Cylarel.Chart.Layouts
 				if( liAnnotationIdx >= m_AnnotationList.Count && aeXmlLoadMode == XmlLoadMode.Override)
 				{
 					loAnnotation = new Annotation(m_ChartControl, this);
+					PassRegionsToChild( loAnnotation );
 					m_AnnotationList.Add(loAnnotation);
 				}
 
