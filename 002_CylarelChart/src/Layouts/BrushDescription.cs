@@ -203,8 +203,8 @@ namespace Cylarel.Chart.Layouts
                 m_Center.Y = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("CenterY"), 0.5);
                 m_GradientOrigin.X = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("GradientOriginX"), 0.5);
                 m_GradientOrigin.Y = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("GradientOriginY"), 0.5);
-                m_Radius.X = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("RadiusX"), 0.0);
-                m_Radius.Y = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("RadiusY"), 0.0);
+                m_Radius.X = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("RadiusX"), 0.5);
+                m_Radius.Y = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("RadiusY"), 0.5);
             }
 
             // Stops are replaced only when the element has at least one GradientStop child;
