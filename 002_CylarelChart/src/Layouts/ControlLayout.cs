@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml;
+using System.Globalization;
 using Cylarel.Chart.Regions;
 
 
@@ -44,9 +45,9 @@ namespace Cylarel.Chart.Layouts
 
 		public override void GetLayoutProperties(XmlElement axLayoutElement)
 		{
-			axLayoutElement.SetAttribute("BorderSize", m_dBorderSize.ToString());
-			axLayoutElement.SetAttribute("RadiusX", m_dRadiusX.ToString());
-			axLayoutElement.SetAttribute("RadiusY", m_dRadiusY.ToString());
+			axLayoutElement.SetAttribute("BorderSize", m_dBorderSize.ToString(CultureInfo.InvariantCulture));
+			axLayoutElement.SetAttribute("RadiusX", m_dRadiusX.ToString(CultureInfo.InvariantCulture));
+			axLayoutElement.SetAttribute("RadiusY", m_dRadiusY.ToString(CultureInfo.InvariantCulture));
       axLayoutElement.SetAttribute("ChartVerticalAlignment", m_eChartVerticalAlignment.ToString());
 		}
 
