@@ -301,6 +301,7 @@ namespace Cylarel.Chart.Layouts
             // The new dimension is added before the colour search, so its own initial colour also
             // counts as taken when choosing.
             m_DimensionList.Add(oDimension);
+            PassRegionsToChild(oDimension);
 
             for (int i = 0; i < ColorScheme.ColorList.Count; i++)
             {
