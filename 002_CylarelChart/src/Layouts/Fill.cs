@@ -101,6 +101,7 @@ namespace Cylarel.Chart.Layouts
             this.m_bShowBorder = aoCopy.m_bShowBorder;
             this.m_bShowShadow = aoCopy.m_bShowShadow;
             this.m_dShadowDepth = aoCopy.m_dShadowDepth;
+            this.m_sXmlElementName = aoCopy.m_sXmlElementName;
             // Each part is rebuilt from the source's part, so the copy and the source do not share
             // Border, Brush, BevelEffect or BackgroundImage objects.
             this.m_Border = new Border(aoChartControl, this, aoCopy.Border);
