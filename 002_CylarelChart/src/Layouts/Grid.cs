@@ -147,6 +147,8 @@ namespace Cylarel.Chart.Layouts {
 			// bands untouched.
 			XmlElement loXmlElement = (XmlElement)axLayoutElement.SelectSingleNode("CategoryBands");
 			if (loXmlElement != null) {
+				foreach (Band loOldBand in m_CategoryBands)
+					loOldBand.Dispose();
 				m_CategoryBands.Clear();
 				if (axLayoutElement.SelectSingleNode("CategoryBands/Band") != null) {
 					XmlNodeList loXmlNodes = axLayoutElement.SelectNodes("CategoryBands/Band");
@@ -165,6 +167,8 @@ namespace Cylarel.Chart.Layouts {
 
 			loXmlElement = (XmlElement)axLayoutElement.SelectSingleNode("ValueBands");
 			if (loXmlElement != null) {
+				foreach (Band loOldBand in m_ValueBands)
+					loOldBand.Dispose();
 				m_ValueBands.Clear();
 				if (axLayoutElement.SelectSingleNode("ValueBands/Band") != null) {
 					XmlNodeList loXmlNodes = axLayoutElement.SelectNodes("ValueBands/Band");
