@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Media;
 using System.Xml;
 
@@ -44,9 +45,9 @@ namespace Cylarel.Chart.Layouts
 		public override void GetLayoutProperties(XmlElement axLayoutElement)
 		{
 			axLayoutElement.SetAttribute("Color", ResourceLoader.ColorToString(m_Color));
-			// Written with the current culture, unlike Kagi's ReversalAmount, so the decimal
-			// separator depends on the machine.
-			axLayoutElement.SetAttribute("Offset", m_dOffset.ToString());
+			// Written with the invariant culture, like Kagi's ReversalAmount, so the decimal
+			// separator does not depend on the machine.
+			axLayoutElement.SetAttribute("Offset", m_dOffset.ToString(CultureInfo.InvariantCulture));
 		}
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
