@@ -113,6 +113,7 @@ namespace Cylarel.Chart.Layouts
 				{
 					loLighting = new Lighting(m_ChartControl, this);
 					m_LightingList.Add(loLighting);
+					PassRegionsToChild( loLighting );
 				}
 
 				if( liLightingIdx < m_LightingList.Count )
