@@ -48,8 +48,8 @@ namespace Cylarel.Chart.Layouts
 		public override void GetLayoutProperties(System.Xml.XmlElement axLayoutElement)
 		{
 				axLayoutElement.SetAttribute("LocationType",m_eLocationType.ToString());
-				axLayoutElement.SetAttribute("X",m_dX.ToString());
-				axLayoutElement.SetAttribute("Y",m_dY.ToString());
+				axLayoutElement.SetAttribute("X",m_dX.ToString(new System.Globalization.CultureInfo("en-US")));
+				axLayoutElement.SetAttribute("Y",m_dY.ToString(new System.Globalization.CultureInfo("en-US")));
 		}
 
 		public override void SetLayoutProperties(System.Xml.XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)
