@@ -136,10 +136,10 @@ namespace Cylarel.Chart.Layouts
                 }
                 if (ResourceLoader.HasVector(axLayoutElement, "Translate"))
                 {
-                    // The working translation is reset to a copy of the base, so a loaded
+                    // The working translation is reset to zero, so a loaded
                     // Translate drops any earlier offset set through TranslateX/Y/Z.
                     this.m_vBaseTranslate = ResourceLoader.GetVector3D(axLayoutElement, "Translate");
-                    this.m_vTranslate = new Vector3D(this.m_vBaseTranslate.X, this.m_vBaseTranslate.Y, this.m_vBaseTranslate.Z);
+                    this.m_vTranslate = new Vector3D(0, 0, 0);
                 }
             }
             else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.OverrideAttributes)
@@ -148,12 +148,12 @@ namespace Cylarel.Chart.Layouts
                 // what a missing vector gives depends on ResourceLoader.GetVector3D.
                 this.m_vRotation = ResourceLoader.GetVector3D(axLayoutElement, "Rotation");
                 this.m_vBaseTranslate = ResourceLoader.GetVector3D(axLayoutElement, "Translate");
-                this.m_vTranslate = new Vector3D(this.m_vBaseTranslate.X, this.m_vBaseTranslate.Y, this.m_vBaseTranslate.Z);
+                this.m_vTranslate = new Vector3D(0, 0, 0);
             }
 
             // Runs for every load mode, including modes that changed nothing, so the matrix always
             // matches the current vectors.
-            this.CalculateMatrix(false);
+            this.CalculateMatrix(true);
         }
 
         /// <summary>
@@ -177,8 +177,8 @@ namespace Cylarel.Chart.Layouts
             this.m_Transformation.Children.Add(this.m_Translation);
 
             // When true, a second translation by the base vector follows the working translation.
-            // If both are (1,0,0), the total move is (2,0,0). Every property setter passes true;
-            // the constructor, SetDefaults and loading pass false.
+            // If both are (1,0,0), the total move is (2,0,0). Every property setter and loading
+            // pass true; the constructor and SetDefaults pass false.
             if (abMultiplyBase == true)
             {
                 TranslateTransform3D llTranslate = new TranslateTransform3D(this.m_vBaseTranslate);
