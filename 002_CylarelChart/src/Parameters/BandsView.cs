@@ -188,6 +188,7 @@ namespace Cylarel.Chart.Parameters
 						oGraph.DrawImage(band.RegionBitmap, new Point(nWidth * nNumCreated++, 0) );
 				
 					}
+					oGraph.Dispose();
 
                     // Restores the theme data from the clone taken before ApplyChanges.
                     Cylarel.Chart.Layouts.Layout.CopyTheme(xClone, this.mxViewData);
@@ -200,7 +201,12 @@ namespace Cylarel.Chart.Parameters
 		{
 			// The bitmap is recreated at the new size before redrawing, because ShowView draws
 			// into the existing image and a stale size would clip or stretch the preview.
+			if (pbBands.Width <= 0 || pbBands.Height <= 0)
+				return;
+			Image oOldImage = this.pbBands.Image;
 			this.pbBands.Image = new Bitmap(pbBands.Width, pbBands.Height);
+			if (oOldImage != null)
+				oOldImage.Dispose();
 			ShowView(mxViewData, false);
 		}
 
