@@ -275,7 +275,7 @@ namespace Cylarel.Chart.Parameters
 					m_Bands[2].Enabled = false;
 			}
 
-			m_bInitMode = true;
+			m_bInitMode = false;
 		}
 
 		public override void EnableContextMenu ()
