@@ -393,7 +393,7 @@ namespace Cylarel.Chart.Parameters {
 
 		private void DrawLightPositions() {
 			//Horizontal view
-			if (pnlHorizontal.Width > 0 && pnlHorizontal.Height > 0) {
+			if (pnlHorizontal.Width > 0 && pnlHorizontal.Height > 0 && pbHorizontal.Width > 0 && pbHorizontal.Height > 0 && pbVertical.Width > 0 && pbVertical.Height > 0) {
 				Parameters3D loParent = (Parameters3D)GetLayoutElement((System.Xml.XmlElement)mxViewData.ParentNode);
 
 				if (loParent != null) {
@@ -403,6 +403,10 @@ namespace Cylarel.Chart.Parameters {
 						}
 					}
 
+					if (m_HBase != null) {
+						pbHorizontal.Image = null;
+						m_HBase.Dispose();
+					}
 					m_HBase = new Bitmap(pbHorizontal.Width, pbHorizontal.Height);
 					DrawTarget(m_HBase);
 
@@ -419,6 +423,10 @@ namespace Cylarel.Chart.Parameters {
 						}
 					}
 
+					if (m_VBase != null) {
+						pbVertical.Image = null;
+						m_VBase.Dispose();
+					}
 					m_VBase = new Bitmap(pbVertical.Width, pbVertical.Height);
 					DrawTarget(m_VBase);
 
