@@ -294,6 +294,7 @@ namespace Cylarel.Chart.Parameters
 		protected void DeleteViewNode()
 		{
 			//remove from parent and
+			XmlElement loParentElement = (XmlElement)mxViewData.ParentNode;
 			mxViewData.ParentNode.RemoveChild(mxViewData);
 			//refresh tree or show Parent data view
 
@@ -352,7 +353,7 @@ namespace Cylarel.Chart.Parameters
 			}
 			else
 			{
-				((IXmlTreeDataView)Parent).ShowView(mxViewData, false);
+				((IXmlTreeDataView)Parent).ShowView(loParentElement, false);
 			}
 		}
 
@@ -475,13 +476,16 @@ namespace Cylarel.Chart.Parameters
 					XmlDocument loDocument = new XmlDocument();
 					loDocument.AppendChild(loDocument.ImportNode(mxViewData.OwnerDocument.DocumentElement, true));
 
-					try
+					if(loParameters != null)
 					{
-						loParameters.PreviewChart.ChartDocument = loDocument ;
-						loParameters.PreviewChart.Draw();
-					}
-					catch (System.IO.FileNotFoundException)
-					{
+						try
+						{
+							loParameters.PreviewChart.ChartDocument = loDocument ;
+							loParameters.PreviewChart.Draw();
+						}
+						catch (System.IO.FileNotFoundException)
+						{
+						}
 					}
 				}
 				else if(UpdateChart != null)
