@@ -515,6 +515,12 @@ namespace Cylarel.Chart.Regions
             // coordinates. A sweep of 180 degrees or more needs the large-arc flag, or WPF would
             // take the shorter way between the same two end points.
             bool lbLargeArc = ( aoDoughnutParameters.End - aoDoughnutParameters.Start ) >= 180;
+            // A full 360-degree sweep would start and end each arc at the same point, which WPF
+            // renders as nothing. That case becomes a full ring instead.
+            if ( aoDoughnutParameters.End - aoDoughnutParameters.Start >= 360 )
+            {
+                return new System.Windows.Media.CombinedGeometry( System.Windows.Media.GeometryCombineMode.Exclude, new System.Windows.Media.EllipseGeometry( ooOrigin, ldblROut, ldblROut ), new System.Windows.Media.EllipseGeometry( ooOrigin, ldblRIn, ldblRIn ) );
+            }
             double ldblStartRad = aoDoughnutParameters.Start * Math.PI / 180;
             double ldblEndRad = aoDoughnutParameters.End * Math.PI / 180;
 
@@ -544,8 +550,8 @@ namespace Cylarel.Chart.Regions
             double ldblEndRad = aoPieParameters.End * Math.PI / 180;
             System.Windows.Media.Geometry loGeometry = null;
             // A full 360-degree sweep would start and end the arc at the same point, which WPF
-            // renders as nothing. That case becomes a plain circle instead. The doughnut has no
-            // such case.
+            // renders as nothing. That case becomes a plain circle instead. The doughnut uses a
+            // full ring in that case.
             if ( aoPieParameters.End - aoPieParameters.Start < 360 )
             {
                 loGeometry = new System.Windows.Media.PathGeometry();
