@@ -289,10 +289,10 @@ namespace Cylarel.Chart.Regions
 					m_oLayerList.Clear();
 					foreach(Dimension loSeries in m_Chart.Layout.SeriesList)
 					{
-						// A layer is reused only when its chart type matches and the current
-						// series is on the primary axis. Every series shown on the second Y axis
+						// A layer is reused only when its chart type matches and both the current
+						// series and the layer are on the primary axis. Every series shown on the second Y axis
 						// therefore always gets a fresh layer of its own.
-						Layer loLayer = m_oLayerList.Find(aoLayer => aoLayer.ChartType == loSeries.ChartType && !loSeries.ShowSecondYAxis);
+						Layer loLayer = m_oLayerList.Find(aoLayer => aoLayer.ChartType == loSeries.ChartType && !loSeries.ShowSecondYAxis && !aoLayer.ShowSecondYAxis);
 						if(loLayer == null)
 						{
 							ScaleAndGrid loScaleAndGrid = (loSeries.ChartType == m_Chart.Layout.Type && !loSeries.ShowSecondYAxis) ? m_Chart.Layout.ScaleAndGrid : m_Chart.Layout.SecondYAxis.ScaleAndGrid;
