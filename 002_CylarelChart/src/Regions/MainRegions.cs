@@ -265,7 +265,7 @@ namespace Cylarel.Chart.Regions
 		{
 			m_OriginalSize = aoSize;
 			// Width is the text height, because the text runs vertically.
-			base.Size = new Size(m_TextSize.Height, m_OriginalSize.Height);
+			Size = m_OriginalSize;
 		}
 
 		public override Size Size
