@@ -146,6 +146,10 @@ namespace Cylarel.Chart.Regions
                             loCoord.X = llHalfTrapezyumWidth + m_oFill.Border.GetLeftShift(0);
                             loCoord.Y = m_oFill.Border.GetTopShift(0);
                         }
+                        else
+                        {
+                            loCoord.X = loCellSize.Height * Math.Tan(Math.PI / 6);
+                        }
                         break;
 
                     case ShapeType.Pie:
