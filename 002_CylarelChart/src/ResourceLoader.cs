@@ -346,13 +346,20 @@ namespace Cylarel.Chart
 
                 if (fs != null)
                 {
-                    oImageSource = new BitmapImage();
-                    oImageSource.BeginInit();
-                    // OnLoad reads the whole stream during EndInit, so the image does not depend
-                    // on the stream afterwards.
-                    oImageSource.CacheOption = BitmapCacheOption.OnLoad;
-                    oImageSource.StreamSource = fs;
-                    oImageSource.EndInit();
+                    try
+                    {
+                        oImageSource = new BitmapImage();
+                        oImageSource.BeginInit();
+                        // OnLoad reads the whole stream during EndInit, so the image does not depend
+                        // on the stream afterwards.
+                        oImageSource.CacheOption = BitmapCacheOption.OnLoad;
+                        oImageSource.StreamSource = fs;
+                        oImageSource.EndInit();
+                    }
+                    finally
+                    {
+                        fs.Dispose();
+                    }
                 }
                 else
                 {
