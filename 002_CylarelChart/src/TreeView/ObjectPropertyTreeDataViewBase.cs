@@ -504,14 +504,15 @@ namespace Cylarel.Chart.TreeView
 
         /// <summary>
         /// Every control is offered to GetControlValue and then searched recursively. The one
-        /// exception is nested views, whose ApplyChanges already covers their own controls.
+        /// exception is nested views bound to a property, whose ApplyChanges already covers their own
+        /// controls; an unbound one is searched like SetControlValues fills it.
         /// </summary>
         private void ApplyControlChanges(System.Windows.Forms.Control.ControlCollection controls)
         {
             foreach (Control control in controls)
             {
                 GetControlValue(control);
-                if (!(control is ObjectPropertyTreeDataViewBase))
+                if (!(control is ObjectPropertyTreeDataViewBase) || !(control.Tag is string))
                 {
                     ApplyControlChanges(control.Controls);
                 }
