@@ -503,7 +503,7 @@ namespace Cylarel.Chart.TreeView
 				if(this.treeData != null && this.structure != null)
 				{
 					// If Ok, clear the UserControl TreeData display
-					if(this.myView != null) { this.myView.DisposeView(); }
+					if(this.myView != null) { this.ResetFormMenuItems(); }
 					this.myView = null;
 
 					// Clear Current TreeView
