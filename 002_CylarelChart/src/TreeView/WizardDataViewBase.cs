@@ -74,7 +74,12 @@ namespace Cylarel.Chart.TreeView
 			get
 			{
 				if(mxViewData != null)
-					return(XmlElement)mxViewData.NextSibling;
+				{
+					XmlNode xNext = mxViewData.NextSibling;
+					while(xNext != null && !(xNext is XmlElement))
+						xNext = xNext.NextSibling;
+					return (XmlElement)xNext;
+				}
 				return null;
 			}
 		}
