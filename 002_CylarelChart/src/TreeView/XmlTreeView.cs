@@ -330,6 +330,9 @@ namespace Cylarel.Chart.TreeView {
 						return;
 					}
 				}
+				if ( alreadyInPanel ) {
+					this.viewPanel.Controls.Clear();
+				}
 				currentView = null;
 				return;
 			}
@@ -631,11 +634,14 @@ namespace Cylarel.Chart.TreeView {
 				// The menu is detached from the old node before selection moves.
 				this.SelectedNode.ContextMenuStrip = null;
 			}
+			bool alreadySelected = this.SelectedNode == node;
 			this.SelectedNode = node;
 			if ( node != null ) {
-				// Calls the selection handler directly, because assigning the same SelectedNode
-				// does not raise AfterSelect.
-				this.XmlTreeView_AfterSelect(node, null);
+				// Calls the selection handler directly, because assigning the same SelectedNode,
+				// or any node before the tree has a handle, does not raise AfterSelect.
+				if ( alreadySelected || !this.IsHandleCreated ) {
+					this.XmlTreeView_AfterSelect(node, null);
+				}
 			} else if ( this.currentView != null ) {
 				// A null node clears the current view and returns its merged items.
 				this.RemoveItems();
