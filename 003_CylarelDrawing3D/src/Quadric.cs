@@ -219,12 +219,12 @@ namespace Cylarel.Drawing3D
 
 			// calc changes per recursion in radius for oblique cylinder
 			r = len;                
-			// Divides by len, so a zero length gives an infinite or NaN wall normal.
+			// Divides by len, so a zero length gives an infinite or NaN value; it is not used for the wall normals.
 			rBy2 = ( outerR - innerR ) / len;
 			deltaR = r; 
 
-			// calculate slope of the cylinder wall (zDelta/rDelta)
-			normalZ = (float) rBy2;
+			// both walls are straight cylinders, so their normals have no Z slope
+			normalZ = 0.0f;
 
 			// handle sweep less than 360
 			if ( sweep < 360 )
