@@ -671,7 +671,7 @@ namespace Cylarel.LicenseGenerator
                 XmlNodeList xnlSkipNodes = m_xmlProduct.SelectNodes("//*[@Cylarel.TreeView.Skip='" + Boolean.TrueString 
                     + "' "
                         + "and not(@Cylarel.IsNew)]");
-                foreach (XmlElement xelSkip in xnlSkipNodes)
+                foreach (XmlElement xelSkip in ToElementArray(xnlSkipNodes))
                 {
                     // The element's local name is used as the table name, for example Product,
                     // Version, LicenseType or Purchase.
@@ -708,7 +708,7 @@ namespace Cylarel.LicenseGenerator
                 xnlSkipNodes = m_xmlCustomer.SelectNodes("//*[@Cylarel.TreeView.Skip='" + Boolean.TrueString 
                     + "' "
                         + "and not(@Cylarel.IsNew)]");
-                foreach (XmlElement xelSkip in xnlSkipNodes)
+                foreach (XmlElement xelSkip in ToElementArray(xnlSkipNodes))
                 {
                     string sDeleteCommand = "Delete From " + xelSkip.LocalName + " Where ";
                     switch (xelSkip.LocalName)
@@ -727,7 +727,7 @@ namespace Cylarel.LicenseGenerator
                 xnlSkipNodes = m_xmlEMails.SelectNodes("//*[@Cylarel.TreeView.Skip='" + Boolean.TrueString 
                     + "' "
                         + "and not(@Cylarel.IsNew)]");
-                foreach (XmlElement xelSkip in xnlSkipNodes)
+                foreach (XmlElement xelSkip in ToElementArray(xnlSkipNodes))
                 {
                     string sDeleteCommand = "Delete From " + xelSkip.LocalName + " Where ";
                     switch (xelSkip.LocalName)
@@ -753,6 +753,17 @@ namespace Cylarel.LicenseGenerator
             // Cleared even when nothing was changed, so closing right after a save does not
             // prompt.
             DataChanged = false;
+        }
+        //======================================
+        // copies the selected elements so the document can be changed while they are processed
+        private static XmlElement[] ToElementArray(XmlNodeList axnlNodes)
+        {
+            XmlElement[] axelNodes = new XmlElement[axnlNodes.Count];
+            for (int i = 0; i < axelNodes.Length; i++)
+            {
+                axelNodes[i] = (XmlElement)axnlNodes[i];
+            }
+            return axelNodes;
         }
         //======================================
         // program termination
