@@ -312,8 +312,8 @@ namespace Cylarel.LicenseGenerator.Views {
 					if( dbCommand.CommandText != null && dbCommand.CommandText.Trim() != string.Empty ) {
 						// removing old child elements
 						XmlNodeList loToRemoveNodes = mxViewData.SelectNodes( "*" );
-						foreach( XmlNode loXmlNode in loToRemoveNodes ) {
-							loXmlNode.ParentNode.RemoveChild( loXmlNode );
+						for( int li = loToRemoveNodes.Count - 1; li >= 0; li-- ) {
+							loToRemoveNodes[li].ParentNode.RemoveChild( loToRemoveNodes[li] );
 						}
 
 						this.moTreeNode.Nodes.Clear();
@@ -418,7 +418,7 @@ namespace Cylarel.LicenseGenerator.Views {
 		public static string MapDbValue( object aoValue ) {
 			string lsResult;
 
-			switch( aoValue.GetType().FullName ) {
+			switch( aoValue == null ? "System.String" : aoValue.GetType().FullName ) {
 				case "System.Boolean":
 				{
 					// A Boolean becomes the literal 1 or 0, for example true gives 1.
