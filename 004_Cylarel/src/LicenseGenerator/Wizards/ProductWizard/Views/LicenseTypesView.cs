@@ -183,6 +183,7 @@ namespace Cylarel.LicenseGenerator.Wizards.ProductWizard.Views
 
 				// Clearing first keeps a repeated initiation from listing each type twice.
 				this.lvPredefined.Items.Clear();
+				this.lvInUse.Items.Clear();
 
 				// Load predefined tytpes...
 				XmlNodeList oNodeList = m_xmlPredefinedTypes.SelectNodes("//LicenseType");
@@ -221,9 +222,9 @@ namespace Cylarel.LicenseGenerator.Wizards.ProductWizard.Views
 			XmlNodeList oExLicTypes = mxViewData.SelectNodes("*");
 			// All element children are replaced, so the view data mirrors the in-use list. An
 			// empty list leaves no children.
-			foreach(XmlElement oXELicType in oExLicTypes)
+			for(int i = oExLicTypes.Count - 1; i >= 0; i--)
 			{
-				mxViewData.RemoveChild(oXELicType);
+				mxViewData.RemoveChild(oExLicTypes[i]);
 			}
 
 			// Load Selected License Types...
