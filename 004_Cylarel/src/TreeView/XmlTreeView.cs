@@ -200,7 +200,7 @@ namespace Cylarel.TreeView
 		{
 			moCurrentView.DisposeView();
 			int liOffset = 0;
-			if (moCurrentView.ToolbarImageList != null)
+			if (mtbrFormToolbar != null && moCurrentView.ToolbarImageList != null)
 			{
 				ImageList oImages = mtbrFormToolbar.ImageList;
 				int liOldCount = oImages.Images.Count;
@@ -212,7 +212,7 @@ namespace Cylarel.TreeView
 				liOffset = oImages.Images.Count;
 			}
 
-			if (moCurrentView.ToolbarButtons != null)
+			if (mtbrFormToolbar != null && moCurrentView.ToolbarButtons != null)
 			{
 				ArrayList olButtons = moCurrentView.ToolbarButtons;
 				foreach (ToolBarButton oButton in olButtons)
@@ -269,7 +269,7 @@ namespace Cylarel.TreeView
 					{
 						moCurrentView = oView;
 						int liOffset = 0;
-						if (moCurrentView.ToolbarImageList != null)
+						if (mtbrFormToolbar != null && moCurrentView.ToolbarImageList != null)
 						{
 							ImageList oImages = mtbrFormToolbar.ImageList;
 							// Records the toolbar image count before appending, so the view's
@@ -279,7 +279,7 @@ namespace Cylarel.TreeView
 							foreach (Image loImage in moCurrentView.ToolbarImageList.Images)
 								oImages.Images.Add(loImage);
 						}
-						if (moCurrentView.ToolbarButtons != null)
+						if (mtbrFormToolbar != null && moCurrentView.ToolbarButtons != null)
 						{
 							ArrayList olButtons = moCurrentView.ToolbarButtons;
 							foreach (ToolBarButton oButton in olButtons)
@@ -439,7 +439,7 @@ namespace Cylarel.TreeView
 
 					//when setting the data again, display a different view
 					if (moCurrentView != null)
-						moCurrentView.DisposeView();
+						DisposeCurrentView();
 					moCurrentView = null;
 
 					Nodes.Clear();
