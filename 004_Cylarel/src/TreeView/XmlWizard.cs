@@ -717,12 +717,14 @@ namespace Cylarel.TreeView
 					// The current node is captured before ShowView replaces moCurrentView, so the
 					// newly shown page can be given it as its BackNode.
 					XmlElement oCurrentNode = moCurrentView.CurrentNode;
+					IXmlWizardDataView oPreviousView = moCurrentView;
 
 					this.ShowView(moCurrentView.NextNode);
 
 					// moCurrentView now refers to the page just shown; this links it back to the
 					// page that was left.
-					moCurrentView.BackNode = oCurrentNode;
+					if (moCurrentView != null && moCurrentView != oPreviousView)
+						moCurrentView.BackNode = oCurrentNode;
 				}
 			}
 		}
