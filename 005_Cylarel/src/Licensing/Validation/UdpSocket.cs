@@ -193,7 +193,8 @@ namespace Cylarel.Licensing.Validation
         {
 
             System.Reflection.BindingFlags m = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod;
-            bool ret = (bool)type.InvokeMember(AppConstants.EQUALS, m, null, udpSocket, new object[]{obj});            
+            object other = (obj is UdpSocket) ? ((UdpSocket)obj).udpSocket : obj;
+            bool ret = (bool)type.InvokeMember(AppConstants.EQUALS, m, null, udpSocket, new object[]{other});            
             return ret;
         }
 
