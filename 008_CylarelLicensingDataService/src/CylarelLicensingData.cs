@@ -46,6 +46,8 @@ namespace Cylarel.Licensing.DataService
         static readonly string FloatingLicenseManagerRole = "FloatingLicenseManager";
 
         static readonly Regex OrderByPattern = new Regex(@"^[A-Za-z_][\w\.]*(\s+(ASC|DESC))?(\s*,\s*[A-Za-z_][\w\.]*(\s+(ASC|DESC))?)*$", RegexOptions.IgnoreCase);
+
+        static readonly object NextIDLock = new object();
         
         string userHostAddress;
         
@@ -181,6 +183,9 @@ namespace Cylarel.Licensing.DataService
         public int GetNextID(string objectName)
         {
             int value = -1;
+
+            lock (NextIDLock)
+            {
             LastID idHolder = null;
 
             try
@@ -206,6 +211,7 @@ namespace Cylarel.Licensing.DataService
                 //Update the LastID data source
                 idHolder.LastID1 = value;
                 this.CurrentDataSource.SaveChanges();
+            }
             }
 
             //Return ID
