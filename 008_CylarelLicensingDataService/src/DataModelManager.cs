@@ -106,19 +106,19 @@ namespace Cylarel.Licensing.DataService
 
         public List<UserName> FindUsersByEmail(string emailToMatch, int pageIndex, int pageSize)
         {
-            IQueryable<UserName> query = contex.UserName.Where(ua => ua.Email.StartsWith(emailToMatch)).Skip(pageSize * pageIndex).Take(pageSize);
+            IQueryable<UserName> query = contex.UserName.Where(ua => ua.Email.StartsWith(emailToMatch)).OrderBy(ua => ua.Name).Skip(pageSize * pageIndex).Take(pageSize);
             return query.ToList();
         }
 
         public List<UserName> FindUsersByName(string usernameToMatch, int pageIndex, int pageSize)
         {
-            IQueryable<UserName> query = contex.UserName.Where(ua => ua.Name.StartsWith(usernameToMatch)).Skip(pageSize * pageIndex).Take(pageSize);
+            IQueryable<UserName> query = contex.UserName.Where(ua => ua.Name.StartsWith(usernameToMatch)).OrderBy(ua => ua.Name).Skip(pageSize * pageIndex).Take(pageSize);
             return query.ToList();
         }
 
         public List<UserName> GetAllUsers(int pageIndex, int pageSize)
         {
-            IQueryable<UserName> query = contex.UserName.Select(ua => ua).Skip(pageSize * pageIndex).Take(pageSize);
+            IQueryable<UserName> query = contex.UserName.Select(ua => ua).OrderBy(ua => ua.Name).Skip(pageSize * pageIndex).Take(pageSize);
             return query.ToList();
         }
         #endregion
