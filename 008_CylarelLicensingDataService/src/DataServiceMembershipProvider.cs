@@ -143,7 +143,7 @@ namespace Cylarel.Licensing.DataService
             
             UserName uName = dataModelManager.GetUserByName(username);
             uName.PasswordQuestion = newPasswordQuestion;
-            uName.PasswordAnswer = newPasswordAnswer;
+            uName.PasswordAnswer = newPasswordAnswer == null ? null : EncodePassword(newPasswordAnswer, uName);
             uName.ApplicationName = ApplicationName;
             dataModelManager.SaveChanges();
 
@@ -181,7 +181,7 @@ namespace Cylarel.Licensing.DataService
                 nUser.Password = EncodePassword(password, nUser);
                 nUser.Email = email;
                 nUser.PasswordQuestion = passwordQuestion;
-                nUser.PasswordAnswer = EncodePassword(passwordAnswer, nUser);
+                nUser.PasswordAnswer = passwordAnswer == null ? null : EncodePassword(passwordAnswer, nUser);
                 nUser.IsApproved = isApproved;
 
                 try
