@@ -483,7 +483,11 @@ namespace Cylarel.Licensing.LicenseManager.ActivationServiceManagement
             // Every node in this tree carries its XmlElement in Tag, so the cast holds for all
             // nodes added by this form.
             XmlElement xmlElement = (XmlElement)e.Node.Tag;
+            TreeNode[] previousNodes = new TreeNode[e.Node.Nodes.Count];
+            e.Node.Nodes.CopyTo(previousNodes, 0);
 
+            try
+            {
             switch (xmlElement.LocalName)
             {
                 case "Product":
@@ -523,6 +527,15 @@ namespace Cylarel.Licensing.LicenseManager.ActivationServiceManagement
                         }
                     }
                     break;
+            }
+            }
+            catch (Exception exp)
+            {
+                // The children shown before the expand are put back, so the node can be expanded again.
+                e.Node.Nodes.Clear();
+                e.Node.Nodes.AddRange(previousNodes);
+                e.Cancel = true;
+                MessageBox.Show(exp.ToString(), MainForm.m_sApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
