@@ -34,7 +34,7 @@ static internal class ServiceHelpers
         if (!String.IsNullOrEmpty(serviceUri) && provider != null)
         {
             // Build the authentication service URI by replacing the end portion of the service URI.
-            var authUri = new Uri(new Uri(serviceUri), "/../Authenticate.svc");
+            var authUri = new Uri(new Uri(serviceUri.TrimEnd('/')), "Authenticate.svc");
 
             // Set the service URI that is provided to the DomainService context.
             provider.ServiceUri = authUri.ToString();
@@ -68,7 +68,7 @@ static internal class ServiceHelpers
         if (!string.IsNullOrEmpty(serviceUri) && provider != null)
         {
             // Build the authentication service URI by replacing the end portion of the service URI.
-            var authUri = new Uri(new Uri(serviceUri), "/../Authenticate.svc");
+            var authUri = new Uri(new Uri(serviceUri.TrimEnd('/')), "Authenticate.svc");
 
             // Set the service URI that is provided to the DomainService context.
             provider.ServiceUri = authUri.ToString();
