@@ -163,7 +163,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             loNS.AddNamespace("upgrade", "http://mancosoftware.com/DBDescription.xsd");
             System.Collections.ArrayList    loUpgrade = new System.Collections.ArrayList();
             loUpgrade.Add(m_NewVersion);
-            string              	lsPath = string.Format(@"upgrade:Version[@Major='{0}' and @Minor='{1}' and @Build='{2}' and @Revision='{3}']/Upgrade", m_NewVersion.Major, 
+            string              	lsPath = string.Format(@"upgrade:Version[@Major='{0}' and @Minor='{1}' and @Build='{2}' and @Revision='{3}']/upgrade:Upgrade", m_NewVersion.Major, 
                 m_NewVersion.Minor, m_NewVersion.Build, m_NewVersion.Revision);
             XmlElement lxUpgrade = (XmlElement)m_xDbDescription.SelectSingleNode(lsPath, loNS);
             if (lxUpgrade != null)
@@ -175,10 +175,10 @@ namespace Cylarel.Licensing.LicenseManager.Database
                 // a null element and throws before any step runs.
                 while (loCurVer != loPrevVer)
                 {
-                    lsPath = string.Format(@"upgrade:Version[@Major='{0}' and @Minor='{1}' and @Build='{2}' and @Revision='{3}']/Upgrade", loPrevVer.Major, loPrevVer.Minor, loPrevVer.Build, loPrevVer.Revision);
+                    loUpgrade.Insert(0, loPrevVer);
+                    lsPath = string.Format(@"upgrade:Version[@Major='{0}' and @Minor='{1}' and @Build='{2}' and @Revision='{3}']/upgrade:Upgrade", loPrevVer.Major, loPrevVer.Minor, loPrevVer.Build, loPrevVer.Revision);
                     lxUpgrade = (XmlElement)m_xDbDescription.SelectSingleNode(lsPath, loNS);
                     loPrevVer = new System.Version(lxUpgrade.GetAttribute("PreviousVersion"));
-                    loUpgrade.Insert(0, loPrevVer);
                 }
 
                 // Now loop through upgrades and perform all steps
@@ -197,6 +197,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
                         XmlNodeList	lxCommandList = lxVersion.SelectNodes("upgrade:Upgrade/upgrade:Command", loNS);
                         DbConnection loConn = m_DatabaseManager.DbConnection;
                         int     liResult = 0;
+                        bool    lbFailed = false;
                         int      ii = 0;
                         foreach (XmlElement lxCommand in lxCommandList)
                         {
@@ -225,7 +226,10 @@ namespace Cylarel.Licensing.LicenseManager.Database
                             }
 
                             if (liResult < 0)
+                            {
+                                lbFailed = true;
                                 loOp = new DbVersionManagerBase.OperationInfo(lxCommand.GetAttribute("Name"), lsCommand, ProcessingStage.Exception);
+                            }
                             else
                                 loOp = new DbVersionManagerBase.OperationInfo(lxCommand.GetAttribute("Name"), lxCommand.GetAttribute("Info"), ProcessingStage.Complete);
 
@@ -240,6 +244,9 @@ namespace Cylarel.Licensing.LicenseManager.Database
                             loConn.Close();
                         }
 
+                        if (lbFailed)
+                            throw new Exception(string.Format("Upgrade to version {0} did not complete.", lvVersion));
+
                         // This has no WHERE clause and assumes DBVersion holds one row, as Install
                         // creates.
                         string lsSql = string.Format("Update DBVersion Set Major={0}, Minor={1}, Build={2}, Revision={3}, Description='{4}'", 
@@ -248,7 +255,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
 
                     }
                 }
-                catch (Exception) { }
+                catch (Exception) { throw; }
 
             }
 
