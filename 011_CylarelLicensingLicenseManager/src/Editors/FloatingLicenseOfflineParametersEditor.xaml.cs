@@ -32,7 +32,7 @@ namespace Cylarel.Licensing.LicenseManager.Editors
             {
                 _validationParameters = ValidationParameters.Parse(userData);
             }
-            catch{}
+            catch { _validationParameters = null; }
             // Text that cannot be parsed yields a monthly interval, 2 allowed failures and a
             // repeat count of 3.
             if (_validationParameters == null)
