@@ -44,12 +44,12 @@ namespace Cylarel.Licensing.LicenseManager {
         /// <summary>
         /// The constant field holding the database server name.
         /// </summary>
-        internal static readonly string ServerName = string.Format("Data Source=(localdb)\\v11.0; Integrated Security=SSPI; Initial Catalog={0}", ApplicationData.DATABASE_NAME);
+        internal static readonly string ServerName = "(localdb)\\v11.0";
 
         /// <summary>
         /// The constant field holding the SQL connection string template (server name and database name).
         /// </summary>
-        internal static readonly string ConnectionTemplate = "Data Source={0}; Integrated Security=SSPI;";
+        internal static readonly string ConnectionTemplate = string.Format("Data Source={{0}}; Integrated Security=SSPI; Initial Catalog={0};", ApplicationData.DATABASE_NAME);
 
         /// <summary>
         /// The constant field holding the resource namespace.
@@ -848,7 +848,7 @@ namespace Cylarel.Licensing.LicenseManager {
                         string connectedSqlServerInstance = SqlServerHelper.FindLocalInstance();
 
                         if (!string.IsNullOrEmpty(connectedSqlServerInstance)) {
-                            connectionString = string.Format(ConnectionTemplate, "Data Source=" + connectedSqlServerInstance, ApplicationData.COMPANY_APP_DIR);
+                            connectionString = string.Format(ConnectionTemplate, Environment.MachineName + "\\" + connectedSqlServerInstance, ApplicationData.COMPANY_APP_DIR);
 
                             isNewSqlConnectionStringConfiguredSuccessfully = SqlServerHelper.OpenConnection(this.AppSettings.DataProvider, connectionString, true);
 
