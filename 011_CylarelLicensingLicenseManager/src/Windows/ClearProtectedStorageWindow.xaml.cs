@@ -84,6 +84,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
             }
             IntPtr tokenHandle = new IntPtr(0);
             WindowsImpersonationContext impersonatedUser = null;
+            WindowsIdentity newId = null;
             try
             {
                 if (this.ImpersonateCheckBox.IsChecked == true)
@@ -107,7 +108,7 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                         throw new System.ComponentModel.Win32Exception();
                     }
 
-                    var newId = new WindowsIdentity(tokenHandle);
+                    newId = new WindowsIdentity(tokenHandle);
                     impersonatedUser = newId.Impersonate();
 
                 }
@@ -144,21 +145,27 @@ namespace Cylarel.Licensing.LicenseManager.Windows
                 {
                     Handler.HandleException("Key can't be deleted from database.", ex);
                 }
-                // The checkbox is read again here. Undo is called only on the branch that started
-                // impersonation.
-                if (this.ImpersonateCheckBox.IsChecked == true)
-                {
-                    // Stop impersonating the user.
-                    impersonatedUser.Undo();
-
-                    // Free the tokens.
-                    if (tokenHandle != IntPtr.Zero)
-                        CloseHandle(tokenHandle);
-                }
             }
             catch (Exception exception)
             {
                 Handler.HandleException("Clear protected storage error:", exception);
+            }
+            finally
+            {
+                // Undo is called only when impersonation was started.
+                if (impersonatedUser != null)
+                {
+                    // Stop impersonating the user.
+                    impersonatedUser.Undo();
+                    impersonatedUser.Dispose();
+                }
+
+                if (newId != null)
+                    newId.Dispose();
+
+                // Free the tokens.
+                if (tokenHandle != IntPtr.Zero)
+                    CloseHandle(tokenHandle);
             }
         }
         private void btnCancel_Click(object sender, RoutedEventArgs e)
