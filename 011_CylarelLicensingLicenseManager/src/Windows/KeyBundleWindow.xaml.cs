@@ -41,6 +41,8 @@ namespace Cylarel.Licensing.LicenseManager.Windows
         {
             // Value is nullable. The XAML sets Minimum 1 and IsInteger, so while the box holds a
             // value the cast gives a whole count of at least one.
+            if ( ! copiesNumericUpDown.Value.HasValue )
+                return;
             var count = (int)copiesNumericUpDown.Value.Value;
             // Main comes from Owner, so this window has to be owned by a MainWindow before
             // Generate is clicked.
