@@ -192,8 +192,8 @@ namespace Cylarel.Licensing.LicenseManager.Wizard.ProductWizard.Views
 			XmlNodeList oldTypes = mxViewData.SelectNodes("*");
 			// Every apply rebuilds the children from scratch, so the view data holds exactly the
 			// in-use list, in its order.
-			foreach (XmlElement it in oldTypes)
-				mxViewData.RemoveChild(it);
+			for (int i = oldTypes.Count - 1; i >= 0; i--)
+				mxViewData.RemoveChild(oldTypes[i]);
 
 			//fill new data
 			XmlElement xType;
