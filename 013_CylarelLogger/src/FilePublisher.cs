@@ -40,7 +40,7 @@ namespace Cylarel.Logger
                 {
                     ancestors.Push(file);
 
-                    if (Directory.Exists(path)) break; // make sure that we not create a folder that is no parent of the wanted folder
+                    if (path.Length == 0 || Directory.Exists(path)) break; // make sure that we not create a folder that is no parent of the wanted folder
 
                     file = Path.GetFileName(path);
                     path = Path.GetDirectoryName(path);
@@ -98,15 +98,15 @@ namespace Cylarel.Logger
 
             for (DateTime d = startDate; d <= endDate; d = d.AddDays(1))
             {
-                this.dateFileIndex = 0;
+                int fileIndex = 0;
 
 
-                while (this.dateFileIndex <= int.MaxValue)
+                while (fileIndex <= int.MaxValue)
                 {
                     // Index 0 is the plain date name, as in base "app.log" giving
                     // "app_yyyyMMdd.log"; later files add "_01", "_02", and index 100 gives
                     // "_100".
-                    string datePart = this.dateFileIndex == 0 ? "_" + d.ToString("yyyyMMdd") : "_" + d.ToString("yyyyMMdd") + "_" + this.dateFileIndex.ToString("00");
+                    string datePart = fileIndex == 0 ? "_" + d.ToString("yyyyMMdd") : "_" + d.ToString("yyyyMMdd") + "_" + fileIndex.ToString("00");
                     string fileName = string.Concat(this.logFilePath, Path.DirectorySeparatorChar, Path.GetFileNameWithoutExtension(this.baseFileName), datePart, Path.GetExtension(this.baseFileName));
 
                     // Stops at the first missing index, so a gap hides any higher-numbered files
@@ -114,7 +114,7 @@ namespace Cylarel.Logger
                     if (!File.Exists(fileName)) break;
 
                     logFiles.Add(fileName);
-                    this.dateFileIndex += 1;
+                    fileIndex += 1;
                 }
             }
 
