@@ -295,9 +295,11 @@ namespace Cylarel.ShapeFileEditor.Behaviors
                     }
                 }
 
-                // This line runs before the null check on mainWindow further down, so a map with
-                // no MainWindow parent throws here.
-                mainWindow.SelectedDataProvider = shapeDataProvider;
+                // A map with no MainWindow parent has no selected provider to set.
+                if (mainWindow != null)
+                {
+                    mainWindow.SelectedDataProvider = shapeDataProvider;
+                }
             }
 
             string shapeProperty = null;
