@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
 using System.Xml.Linq;
@@ -21,10 +21,10 @@ namespace Cylarel.ShapeFileEditor.Behaviors
                                                                                                                     OnIsEnabledPropertyChanged));
 
         /// <summary>
-        /// One behavior per tree view, kept in a static map; entries are never removed, so each
-        /// tree view stays referenced for the life of the process.
+        /// One behavior per tree view, kept in a static weak table; an entry goes away once its
+        /// tree view is no longer referenced elsewhere.
         /// </summary>
-        private static readonly Dictionary<RadTreeView, TreeViewDragDropBehavior> _behaviors = new Dictionary<RadTreeView, TreeViewDragDropBehavior>();
+        private static readonly ConditionalWeakTable<RadTreeView, TreeViewDragDropBehavior> _behaviors = new ConditionalWeakTable<RadTreeView, TreeViewDragDropBehavior>();
         private RadTreeView _associatedObject;
         private double _treeViewItemHeight;
 
@@ -63,7 +63,7 @@ namespace Cylarel.ShapeFileEditor.Behaviors
         /// </summary>
         public static void SetIsEnabled(DependencyObject obj, bool value)
         {
-            // A null or non-RadTreeView object reaches the dictionary lookup as a null key, which
+            // A null or non-RadTreeView object reaches the table lookup as a null key, which
             // throws.
             var treeView = GetBehavior(obj as RadTreeView);
             treeView.AssociatedObject = obj as RadTreeView;
@@ -96,13 +96,7 @@ namespace Cylarel.ShapeFileEditor.Behaviors
 
         private static TreeViewDragDropBehavior GetBehavior(RadTreeView treeView)
         {
-            if (!_behaviors.ContainsKey(treeView))
-            {
-                _behaviors[treeView] = new TreeViewDragDropBehavior();
-                _behaviors[treeView].AssociatedObject = treeView;
-            }
-
-            return _behaviors[treeView];
+            return _behaviors.GetValue(treeView, key => new TreeViewDragDropBehavior { AssociatedObject = key });
         }
 
         private void Attach()
