@@ -322,7 +322,7 @@ namespace Cylarel.ShapeFileEditor.Controls
                 snaped = VerticalRuler.FindVerticalRectValue(bounds, lat, out closesSide);
             }
             else
-                snaped = VerticalRuler.FindTopValue(e.Location.Longitude, out closesSide);
+                snaped = VerticalRuler.FindTopValue(e.Location.Latitude, out closesSide);
 
             switch (closesSide)
             {
@@ -369,7 +369,7 @@ namespace Cylarel.ShapeFileEditor.Controls
                 snaped = VerticalRuler.FindCenteredVerticalValue(bounds, lat, out closesSide);
             }
             else
-                snaped = VerticalRuler.FindBottomValue(e.Location.Longitude, out closesSide);
+                snaped = VerticalRuler.FindBottomValue(e.Location.Latitude, out closesSide);
 
             switch (closesSide)
             {
