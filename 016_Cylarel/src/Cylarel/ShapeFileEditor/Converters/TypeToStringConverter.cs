@@ -13,9 +13,10 @@ namespace Cylarel.ShapeFileEditor.Converters
         {
             if( value != null )
             {
-                // Type.GetType needs a resolvable name; for an unknown one it returns null and
-                // .Name throws.
-                return Type.GetType( value.ToString() ).Name;
+                // The name is looked up in the core library and the loaded assemblies; an
+                // unknown one yields null.
+                Type type = FindType( value.ToString() );
+                return type != null ? type.Name : null;
             }
             return null;
         }
@@ -24,7 +25,25 @@ namespace Cylarel.ShapeFileEditor.Converters
         {
             if( value != null )
             {
-                return Type.GetType( "System.Windows." + value.ToString() );
+                return FindType( "System.Windows." + value.ToString() );
+            }
+            return null;
+        }
+
+        private static Type FindType( string name )
+        {
+            Type type = Type.GetType( name );
+            if( type != null )
+            {
+                return type;
+            }
+            foreach( System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies() )
+            {
+                type = assembly.GetType( name );
+                if( type != null )
+                {
+                    return type;
+                }
             }
             return null;
         }
