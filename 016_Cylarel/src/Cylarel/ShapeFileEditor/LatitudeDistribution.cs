@@ -156,7 +156,7 @@ namespace Cylarel.ShapeFileEditor
                 // Step in degrees, then projected, so these ticks are evenly spaced in latitude
                 // and not in Mercator space.
                 var tickInd = scale.MinorTicks * ( majorTickIndex * scale.MiddleTicks + middleTickIndex ) + minorTickIndex;
-                var relativeValue = GetRelativeValue( scale.Min, scale.Max, scale.Min + scale.StartTickOffset + tickInd * scale.MajorTickStep );
+                var relativeValue = GetRelativeValue( scale.Min, scale.Max, scale.Min + scale.StartTickOffset + tickInd * scale.MajorTickStep / Math.Max( 1, scale.MiddleTicks * scale.MinorTicks ) );
                 value = GetAbsoluteValue( scale.Min, scale.Max, relativeValue );
             }
             else
