@@ -155,17 +155,12 @@ namespace Cylarel.ShapeFileEditor
     }
 
     /// <summary>
-    /// Once close is confirmed, CloseMainWindow is queued on the dispatcher so it runs after the
-    /// current Closing handler has returned rather than re-entering it.
+    /// Asks the user to confirm closing. Once close is confirmed, the Closing handler queues
+    /// CloseMainWindow on the dispatcher after saving settings, so it does not re-enter the handler.
     /// </summary>
     private async Task<bool> ConfirmCloseAsync()
     {
       isEditing = await ConfirmCloseAsync(true);
-
-      if (isEditing)
-      {
-        await Dispatcher.BeginInvoke(new Action(CloseMainWindow));
-      }
 
       return isEditing;
     }
@@ -225,6 +220,8 @@ namespace Cylarel.ShapeFileEditor
           Settings.Default.MainWindowLeft = Left;
 
           Settings.Default.Save();
+
+          Dispatcher.BeginInvoke(new Action(CloseMainWindow));
         }
       }
 
