@@ -76,11 +76,13 @@ namespace Cylarel.ShapeFileEditor
 
                 ProcessingResult result = await ShapeExporter.Save(this.license, CurrentProject, StorageType.Project, this.Dispatcher);
 
-                // A failed save is reported but the code does not stop here; change flags are
-                // still cleared below.
+                // A failed save is reported and stops here; change flags stay set and no unbind
+                // follows.
                 if (result.Error != null)
                 {
                     HandleLoadError(ExceptionSource.PROJECT_SAVE, result.Error);
+                    this.BusyIndicator.IsBusy = false;
+                    return;
                 }
                 
                 // Every layer flag and the project flag are cleared so the title and later
