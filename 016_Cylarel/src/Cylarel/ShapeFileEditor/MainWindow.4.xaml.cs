@@ -113,8 +113,8 @@ namespace Cylarel.ShapeFileEditor
 
             PropertyGridBuilder.SharedEditorTemplate = this.Resources[ResourceKeys.TabHeaderDataTemplateKey] as DataTemplate;
 
-            ProjectReader.StartLayerLoading += this.OnLayerLoaded;
-            ProjectReader.LayerLoadingFinished += this.OnLoadLayerStarted;
+            ProjectReader.StartLayerLoading += this.OnLoadLayerStarted;
+            ProjectReader.LayerLoadingFinished += this.OnLayerLoaded;
             ProjectReader.ProgressChanged += this.OnLoadProgressChanged;
 
             this.LayerController = new TreeViewItemLocator(this.LayerTree2);

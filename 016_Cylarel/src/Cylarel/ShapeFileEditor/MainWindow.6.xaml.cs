@@ -139,7 +139,9 @@ namespace Cylarel.ShapeFileEditor
 		private void OnLayerLoaded(object sender, LoadLayerEventArgs e)
 		{
 			BusyIndicator.IsIndeterminate = false;
-			BusyIndicator.BusyContent = string.Format(Messages.LocalizedString13, e.Layer.Name);
+			// A layer file that failed to load may come without a layer.
+			if (e.Layer != null)
+				BusyIndicator.BusyContent = string.Format(Messages.LocalizedString13, e.Layer.Name);
 		}
 
 		private void RaiseItemsChanged(NotifyCollectionChangedAction action, int index, bool recalc)
