@@ -276,6 +276,8 @@ namespace Cylarel.ShapeFileEditor
                         // Unsubscribe before removing from the layer, because the visual container
                         // is looked up from the item and that lookup needs the item still in the
                         // layer.
+                        if (shapeDataPoint == null)
+                            break;
                         UnsubscribeControlPoint(shapeDataPoint);
                         shapeDataPoint.Release();
                         VisualizationLayer.Items.Remove(shapeDataPoint);
