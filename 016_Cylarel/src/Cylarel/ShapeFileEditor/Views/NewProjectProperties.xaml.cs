@@ -243,7 +243,7 @@ namespace Cylarel.ShapeFileEditor.Views
         /// </summary>
         private void UpdateImageBounds()
         {
-            if (this.HasValidImagePath)
+            if (this.HasValidImagePath && this.ZoomUpDown.Value.HasValue)
             {
                 BitmapImage image = new BitmapImage(this.ImageUri);
                 // The size is measured from (0, 0) before the anchor is placed, so it does not
