@@ -222,6 +222,8 @@ namespace Cylarel.ShapeFileEditor.Windows
             }
             catch (Exception ex)
             {
+                if (_options != null)
+                    _options.IsBusy = false;
                 OwnerMainWindow.HandleLoadError("Ошибка распознавания", ex);
             }
         }
