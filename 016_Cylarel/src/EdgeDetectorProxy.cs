@@ -83,7 +83,7 @@ internal class EdgeDetectorProxy
     /// </summary>
     public override bool Equals(object obj)
     {
-        return (bool)Invoke(ResourceKeys.EqualsMember, obj);
+        return (bool)Invoke(ResourceKeys.EqualsMember, obj is EdgeDetectorProxy ? ((EdgeDetectorProxy)obj).wrappedInstance : obj);
     }
 
     public override int GetHashCode()
