@@ -112,10 +112,10 @@ internal class ReflectiveProxy : INotifyPropertyChanged, IDisposable
 		BindingFlags bindingAttr = BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod;
 		object[] args = new object[]
 		{
-			obj
+			(obj is ReflectiveProxy) ? ((ReflectiveProxy)obj).WrappedObject : obj
 		};
-		// obj is passed on unchanged, so comparing against another proxy hands over the proxy
-		// itself, not its Target.
+		// Another proxy is unwrapped first, so its Target is handed over, not the proxy
+		// itself.
 		var equal = (bool)ReflectiveProxy.WrappedType.InvokeMember("Equals", bindingAttr, null, this.WrappedObject, args);
 		return equal;
 	}
