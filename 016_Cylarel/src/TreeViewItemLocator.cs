@@ -21,15 +21,21 @@ internal class TreeViewItemLocator
         }
         // IndexOf gives -1 when item is not a child of parent.
         int idx = (container as System.Windows.Controls.ItemsControl).Items.IndexOf(item);
+        if (idx < 0)
+        {
+            return;
+        }
         container.BringIndexIntoView(idx);
         Telerik.Windows.Controls.RadTreeViewItem childContainer = null;
-        while ((object)childContainer == null)
+        bool generating = true;
+        while ((object)childContainer == null && generating)
         {
             // Each pass runs a Background-priority dispatcher operation, so queued layout and
             // container generation run before the container is read again.
             treeView.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background, (Delegate)new System.Windows.Threading.DispatcherOperationCallback(delegate (object arg)
             {
                 childContainer = (Telerik.Windows.Controls.RadTreeViewItem)(container as System.Windows.Controls.ItemsControl).ItemContainerGenerator.ContainerFromIndex(idx);
+                generating = (container as System.Windows.Controls.ItemsControl).ItemContainerGenerator.Status == System.Windows.Controls.Primitives.GeneratorStatus.GeneratingContainers;
                 return null;
             }), null);
         }
