@@ -243,9 +243,9 @@ namespace Cylarel.SmartChartDesigner
                     XmlNodeList xnlCategoryList = this.m_xmlChartData.SelectNodes("//Categories/Category");
                     // NumericUpDown throws ArgumentOutOfRangeException outside the 1..1000 range
                     // set in InitializeComponent, so node counts must fall within it.
-                    this.nudCategories.Value = xnlCategoryList.Count;
+                    this.nudCategories.Value = Math.Max(1, xnlCategoryList.Count);
                     XmlNodeList xmlSeriesList = this.m_xmlChartData.SelectNodes("//SeriesList/Series");
-                    this.nudSeries.Value = xmlSeriesList.Count;
+                    this.nudSeries.Value = Math.Max(1, xmlSeriesList.Count);
                 }
             }
             else if (this.m_DataSourceDescription != null)
@@ -366,14 +366,22 @@ namespace Cylarel.SmartChartDesigner
                 DatabaseType dtDatabaseType = (DatabaseType)this.cbDatabaseType.SelectedItem;
                 DataTable tableSchema = new DataTable();
                 DbConnection connection = null;
-                switch (dtDatabaseType)
+                try
                 {
-                    case DatabaseType.Access:
-                        connection = new OleDbConnection(this.txtDataSourceConnection.Text);
-                        break;
-                    case DatabaseType.MSSQL:
-                        connection = new SqlConnection(this.txtDataSourceConnection.Text);
-                        break;
+                    switch (dtDatabaseType)
+                    {
+                        case DatabaseType.Access:
+                            connection = new OleDbConnection(this.txtDataSourceConnection.Text);
+                            break;
+                        case DatabaseType.MSSQL:
+                            connection = new SqlConnection(this.txtDataSourceConnection.Text);
+                            break;
+                    }
+                }
+                catch (ArgumentException ex)
+                {
+                    MessageBox.Show(ex.Message, Cylarel.SmartChartDesigner.Resources.Messages.CylarelSmartChartDesigner, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    connection = null;
                 }
                 if (connection != null)
                 {
