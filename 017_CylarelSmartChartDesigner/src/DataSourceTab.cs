@@ -775,16 +775,16 @@ namespace Cylarel.SmartChartDesigner
 
                         if (dbDataAdapter != null)
                         {
-                            m_dgvChartData.DataSource = null;
-                            m_dtChartData.ColumnChanged -= new DataColumnChangeEventHandler(ChartData_ColumnChanged);
-                            m_dtChartData.Rows.Clear();
-                            m_dtChartData.Columns.Clear();
-
                             bool isRetry = true;
                             while (isRetry)
                             {
                                 try
                                 {
+                                    m_dgvChartData.DataSource = null;
+                                    m_dtChartData.ColumnChanged -= new DataColumnChangeEventHandler(ChartData_ColumnChanged);
+                                    m_dtChartData.Rows.Clear();
+                                    m_dtChartData.Columns.Clear();
+
                                     // To prevent locking issues, we're going to close the connection
                                     // on retries. The fill method called below will take care of
                                     // reopening it.
@@ -855,7 +855,7 @@ namespace Cylarel.SmartChartDesigner
                     // attribute takes the new text directly. An element takes it only when its
                     // first child is text; otherwise the XML is left unchanged.
                     string xpath = String.Format(m_DataSourceDescription.ValueXPath, rowCaption, columnCaption);
-                    XmlNode node = m_xmlDataDocument.SelectSingleNode(xpath);
+                    XmlNode node = m_xmlDataDocument.DocumentElement.SelectSingleNode(xpath);
 
                     if (node != null)
                     {
@@ -906,7 +906,7 @@ namespace Cylarel.SmartChartDesigner
 
                             if (categoryName != null && categoryName == rowCaption)
                             {
-                                m_ChartDataSource[index, e.Column.Ordinal - 1] = System.Convert.ToDouble(e.ProposedValue);
+                                m_ChartDataSource[index, e.Column.Ordinal - 1] = e.ProposedValue == DBNull.Value ? 0 : System.Convert.ToDouble(e.ProposedValue);
                             }
                         }
                     }
