@@ -544,11 +544,13 @@ namespace Cylarel.TreeView
                     }
                     else
                     {
+                        this.m_pnlViewPanel.Controls.Clear();
                         moCurrentView = null;
                     }
                 }
                 else
                 {
+                    this.m_pnlViewPanel.Controls.Clear();
                     moCurrentView = null;
                 }
             }
@@ -654,7 +656,7 @@ namespace Cylarel.TreeView
                         // view still refers to a removed node.
                         if (moCurrentView != null)
                         {
-                            moCurrentView.DisposeView();
+                            DisposeCurrentView();
                         }
                         moCurrentView = null;
 
@@ -716,7 +718,8 @@ namespace Cylarel.TreeView
         /// <summary>
         /// Builds a node only for data whose full type name has a TreeNode entry in the structure
         /// document. For null data or an unmapped type it returns null and adds nothing. Children
-        /// are added recursively unless the node loads on demand.
+        /// are added recursively unless the node loads on demand or its data is already held by
+        /// one of its ancestors.
         /// </summary>
         public TreeNode AddTreeNode(TreeNode aoParent, object aoTreeNodeData, string asPropertyName)
         {
@@ -924,7 +927,7 @@ namespace Cylarel.TreeView
                                 loTreeNode.Nodes.Add(loTreeNodeNotLoaded);
                             }
                         }
-                        else
+                        else if (!IsAncestorData(aoParent, aoTreeNodeData))
                         {
                             Type loType = aoTreeNodeData.GetType();
                             PropertyInfo[] m_piTypeProps = loType.GetProperties();
@@ -961,6 +964,19 @@ namespace Cylarel.TreeView
                 }
             }
             return loTreeNode;
+        }
+
+        private bool IsAncestorData(TreeNode aoNode, object aoData)
+        {
+            for (TreeNode loNode = aoNode; loNode != null; loNode = loNode.Parent)
+            {
+                ObjectPropertyTreeNodeProperties loProp = loNode.Tag as ObjectPropertyTreeNodeProperties;
+                if (loProp != null && object.ReferenceEquals(loProp.TreeNodeData, aoData))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
