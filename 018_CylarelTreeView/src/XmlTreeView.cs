@@ -632,9 +632,9 @@ namespace Cylarel.TreeView {
                     if (m_xDataRoot != null
                         && m_xmlTreeStructure != null) {
                         // The old view is disposed before the nodes go. Its merged toolbar and
-                        // menu items are not returned here.
+                        // menu items are returned to its own strips.
                         if (moCurrentView != null) {
-                            moCurrentView.DisposeView();
+                            DisposeCurrentView();
                         }
                         moCurrentView = null;
 
@@ -643,8 +643,9 @@ namespace Cylarel.TreeView {
                         // The attribute must read exactly "True". For example, "true" or "1" hides
                         // the data root and lists only its child elements at the top.
                         if (m_xmlTreeStructure.DocumentElement.GetAttribute("ShowRoot") == bool.TrueString) {
-                            AddTreeNode(null, (XmlElement)m_xDataRoot);
-                            Nodes[0].Expand();
+                            TreeNode loRootNode = AddTreeNode(null, (XmlElement)m_xDataRoot);
+                            if (loRootNode != null)
+                                loRootNode.Expand();
                         } else {
                             foreach (XmlNode loNode in m_xDataRoot.ChildNodes) {
                                 if (loNode.NodeType == XmlNodeType.Element) {
