@@ -786,10 +786,13 @@ namespace Cylarel.TreeView
 			if ((moCurrentView != null)&&(moCurrentView.OnNextClick())&&(moCurrentView.NextNode != null))
 			{
 				// The node is captured before ShowView because ShowView replaces moCurrentView.
-				// The next line then writes the back link into the newly shown view.
+				// The next lines then write the back link into the newly shown view, if there is one.
 				XmlElement xTmp = moCurrentView.CurrentNode;
 				ShowView(moCurrentView.NextNode, ViewDirection.Forward);
-				moCurrentView.BackNode = xTmp;
+				if (moCurrentView != null)
+				{
+					moCurrentView.BackNode = xTmp;
+				}
 			}
 		}
 
