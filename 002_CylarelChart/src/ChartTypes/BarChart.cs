@@ -252,13 +252,13 @@ namespace Cylarel.Chart.ChartTypes
 								{
 									if (m_Layer.ScaleAndGrid.Scale.MaxPresent)
 									{
-										if ((valueNegative + val) < m_Layer.ScaleAndGrid.Scale.CalculatedMax)
+										if (valueNegative < m_Layer.ScaleAndGrid.Scale.CalculatedMax)
 										{
 											if (m_Layer.ScaleAndGrid.Scale.NegativeMinPresent)
 											{
-												if ((valueNegative + val) < m_Layer.ScaleAndGrid.Scale.NegativeMin)
+												if (valueNegative < m_Layer.ScaleAndGrid.Scale.NegativeMin)
 												{
-													if (valueNegative >= m_Layer.ScaleAndGrid.Scale.NegativeMin)
+													if ((valueNegative - val) >= m_Layer.ScaleAndGrid.Scale.NegativeMin)
 													{
 														if (valueNegative < m_Layer.ScaleAndGrid.Scale.CalculatedMax)
 														{
