@@ -74,8 +74,8 @@ namespace Cylarel.Chart.ChartTypes
                     {
                         Dimension c = m_oLayer.SeriesList[i];
 
-                        lfOpen = m_oLayer.Data[r.Index, i];
-                        lfClose = m_oLayer.Data[r.Index, i + 1];
+                        lfOpen = m_oLayer.Data[r.Index, c.Index];
+                        lfClose = m_oLayer.Data[r.Index, m_oLayer.SeriesList[i + 1].Index];
 
                         // The close value sets the box bottom. Example: close 30, LowScale plus
                         // CalculatedMin 10, scale 4 puts it 80 above the plane bottom.
@@ -86,13 +86,13 @@ namespace Cylarel.Chart.ChartTypes
 
                         // A positive direction value picks WhiteFill; zero or negative picks
                         // BlackFill.
-                        oFill = m_oLayer.Data[r.Index, i + 2] > 0 ? m_Chart.Layout.ChartSpecific.Renko.WhiteFill : m_Chart.Layout.ChartSpecific.Renko.BlackFill;
+                        oFill = m_oLayer.Data[r.Index, m_oLayer.SeriesList[i + 2].Index] > 0 ? m_Chart.Layout.ChartSpecific.Renko.WhiteFill : m_Chart.Layout.ChartSpecific.Renko.BlackFill;
 
                         CreateBox(lfRealPartWidth, lfSize, m_Chart.Layout.Parameters3D.Depth, oFill,
                                    new TranslateTransform3D(lfBoxX, lfBoxBottom + lfSize / 2.0, lfTopMargin), lfOpen,
                                    r,
                                    c,
-                                   m_oLayer.Data[r.Index, i + 1]
+                                   m_oLayer.Data[r.Index, m_oLayer.SeriesList[i + 1].Index]
                             );
 
                     }
