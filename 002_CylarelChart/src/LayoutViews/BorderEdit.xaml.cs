@@ -31,7 +31,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldBorder != value)
                 {
                     SetValue(BorderProperty, value);
-                    OnBorderChanged(oldBorder, value);
                 }
             }
         }
