@@ -29,7 +29,6 @@ namespace Cylarel.Chart.LayoutViews
                 if((object)oOldValue != (object)value)
                 {
                     SetValue(ScaleAndGridProperty, value);
-                    OnScaleAndGridChanged(oOldValue, value);
                 }
             }
         }
