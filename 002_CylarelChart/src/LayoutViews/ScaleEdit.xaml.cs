@@ -30,7 +30,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oOldValue != value)
 				{
 					SetValue(ScaleProperty, value);
-					OnScaleChanged(oOldValue, value);
 				}
 			}
 		}
