@@ -34,7 +34,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oldValue != value)
 				{
 					SetValue(StepLineProperty, value);
-					OnStepLineChanged(oldValue, value);
 				}
 			}
 		}
