@@ -41,7 +41,6 @@ namespace Cylarel.Chart.LayoutViews {
                 // one by the != operator of Lighting.
                 if (oOldLighting != value) {
                     SetValue(LightingProperty, value);
-                    OnLightingChanged(oOldLighting, value);
                 }
             }
         }
