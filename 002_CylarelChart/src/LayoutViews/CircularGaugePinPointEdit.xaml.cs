@@ -31,7 +31,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldCircularGaugePinPoint != value)
                 {
                     SetValue(CircularGaugePinPointProperty, value);
-                    OnCircularGaugePinPointChanged(oldCircularGaugePinPoint, value);
                 }
             }
         }
