@@ -61,7 +61,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oldDS != value)
 				{
 					SetValue(RegionStyleProperty, value);
-					OnRegionStyleChanged(oldDS, value);
 				}
 			}
 		}
