@@ -36,7 +36,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oOldValue != value)
 				{
 					this.SetValue(BrushDescriptionProperty, value);
-					OnBrushDescriptionChanged(oOldValue, value);
 					m_oBrushDescription = value;
 				}
 			}
