@@ -32,7 +32,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oldValue != value)
 				{
 					SetValue(FunnelProperty, value);
-					OnFunnelChanged(oldValue, value);
 				}
 			}
 		}
