@@ -38,7 +38,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldValue != value)
                 {
                     SetValue(CircularGaugePointerProperty, value);
-                    OnCircularGaugePointerChanged(oldValue, value);
                 }
             }
         }
