@@ -32,7 +32,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oldValue != value)
 				{
 					SetValue(ElementProperty, value);
-					OnElementChanged(oldValue, value);
 				}
 			}
 		}
