@@ -36,7 +36,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oldValue != value)
                 {
                     SetValue(BandProperty, value);
-                    OnBandChanged(oldValue, value);
                 }
             }
         }
