@@ -28,7 +28,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (grid != value)
 				{
 					SetValue(GridProperty, value);
-					OnGridChanged(grid, value);
 				}
 			}
 		}
