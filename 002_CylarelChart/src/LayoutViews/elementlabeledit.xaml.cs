@@ -33,7 +33,6 @@ namespace Cylarel.Chart.LayoutViews
 				if (oldValue != value)
 				{
 					SetValue(ElementLabelProperty, value);
-					OnElementLabelChanged(oldValue, value);
 				}
 			}
 		}
