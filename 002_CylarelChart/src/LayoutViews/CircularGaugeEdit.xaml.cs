@@ -31,7 +31,6 @@ namespace Cylarel.Chart.LayoutViews
                 if (oOld != value)
                 {
                     SetValue(CircularGaugeProperty, value);
-                    OnCircularGaugeChanged(oOld, value);
                 }
             }
         }
