@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using System.Windows;
 using System.Windows.Media;
@@ -154,13 +155,13 @@ namespace Cylarel.Chart.Layouts
             // culture may not parse under another if ResourceLoader.GetDouble reads with different
             // separators.
             axLayoutElement.SetAttribute("Type", m_eType.ToString());
-            axLayoutElement.SetAttribute("Angle", m_dAngle.ToString());
-            axLayoutElement.SetAttribute("CenterX", m_Center.X.ToString());
-            axLayoutElement.SetAttribute("CenterY", m_Center.Y.ToString());
-            axLayoutElement.SetAttribute("GradientOriginX", m_GradientOrigin.X.ToString());
-            axLayoutElement.SetAttribute("GradientOriginY", m_GradientOrigin.Y.ToString());
-            axLayoutElement.SetAttribute("RadiusX", m_Radius.X.ToString());
-            axLayoutElement.SetAttribute("RadiusY", m_Radius.Y.ToString());
+            axLayoutElement.SetAttribute("Angle", m_dAngle.ToString(CultureInfo.InvariantCulture));
+            axLayoutElement.SetAttribute("CenterX", m_Center.X.ToString(CultureInfo.InvariantCulture));
+            axLayoutElement.SetAttribute("CenterY", m_Center.Y.ToString(CultureInfo.InvariantCulture));
+            axLayoutElement.SetAttribute("GradientOriginX", m_GradientOrigin.X.ToString(CultureInfo.InvariantCulture));
+            axLayoutElement.SetAttribute("GradientOriginY", m_GradientOrigin.Y.ToString(CultureInfo.InvariantCulture));
+            axLayoutElement.SetAttribute("RadiusX", m_Radius.X.ToString(CultureInfo.InvariantCulture));
+            axLayoutElement.SetAttribute("RadiusY", m_Radius.Y.ToString(CultureInfo.InvariantCulture));
         }
         #endregion public override void GetLayoutProperties(XmlElement axLayoutElement)
 
