@@ -147,9 +147,9 @@ namespace Cylarel.Chart.Layouts
         {
             axLayoutElement.SetAttribute("ShowBorder", this.m_bShowBorder.ToString());
             axLayoutElement.SetAttribute("ShowShadow", this.m_bShowShadow.ToString());
-            // Written with the current culture's ToString. ShadowDepth is read back through
+            // Written with the invariant culture. ShadowDepth is read back through
             // ResourceLoader.GetDouble, which falls back to 6 if it cannot parse the value.
-            axLayoutElement.SetAttribute("ShadowDepth", this.m_dShadowDepth.ToString());
+            axLayoutElement.SetAttribute("ShadowDepth", this.m_dShadowDepth.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         /// <summary>
