@@ -91,9 +91,9 @@ namespace Cylarel.Chart.Layouts {
 			axLayoutElement.SetAttribute("ValueMajorColor", ResourceLoader.ColorToString(m_ValueMajorColor));
 			axLayoutElement.SetAttribute("ValueMinorColor", ResourceLoader.ColorToString(m_ValueMinorColor));
 			axLayoutElement.SetAttribute("ZeroLineColor", ResourceLoader.ColorToString(m_ZeroLineColor));
-			// double.ToString uses the current culture, so the decimal separator written here
-			// depends on the machine that saves the layout.
-			axLayoutElement.SetAttribute("ZeroLineWidth", m_dZeroLineWidth.ToString());
+			// Written with the invariant culture, so the decimal separator does not depend on the
+			// machine that saves the layout.
+			axLayoutElement.SetAttribute("ZeroLineWidth", m_dZeroLineWidth.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 	
 		/// <summary>
