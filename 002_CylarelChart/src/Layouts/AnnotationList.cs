@@ -80,6 +80,8 @@ namespace Cylarel.Chart.Layouts
 			// place.
 			if( aeXmlLoadMode == XmlLoadMode.Override )
 			{
+				foreach(Annotation loOldAnnotation in m_AnnotationList)
+					loOldAnnotation.Dispose();
 				m_AnnotationList.Clear();
 
 			}
