@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Cylarel.Chart.Parameters;
@@ -82,6 +84,20 @@ namespace Cylarel.Chart.Tests
 			Button loDown = loButtons.Single(b => b.Name == "cmdChangeDown");
 			Assert.Equal(loUp.Height, loDown.Top - loUp.Top);
 			Assert.Equal(loUp.Tag, loDown.Tag);
+		}
+
+		[Fact]
+		public void ChartToolbar_WithoutABand_ChangeAppearanceDoesNothing()
+		{
+			XmlDocument loStructure = new XmlDocument();
+			loStructure.LoadXml("<Toolbar><Button Command=\"cmdChangeAppearance\" Image=\"Band.png\"/></Toolbar>");
+			ChartToolbar loToolbar = new ChartToolbar();
+			loToolbar.SetStructure(loStructure.DocumentElement);
+			Button loButton = loToolbar.Controls["panelMiddle"].Controls.OfType<Button>().Single();
+
+			// The button is not shown, so its click is raised the way a click raises it.
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(loButton, new object[] { EventArgs.Empty });
+			Assert.Same(loButton, loToolbar.Controls["panelMiddle"].Controls.OfType<Button>().Single());
 		}
 	}
 }
