@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Media.Effects;
+using System.Globalization;
 using System.Xml;
 
 namespace Cylarel.Chart.Layouts
@@ -72,9 +73,7 @@ namespace Cylarel.Chart.Layouts
 		/// <param name="axLayoutElement"></param>
 		public override void GetLayoutProperties( XmlElement axLayoutElement )
 		{
-			// Written in the current culture's number format. GetDouble accepts that form or the
-			// en-US form when the file is read back.
-			axLayoutElement.SetAttribute( "BevelWidth", m_Effect.BevelWidth.ToString() );
+			axLayoutElement.SetAttribute( "BevelWidth", m_Effect.BevelWidth.ToString(CultureInfo.InvariantCulture) );
 			axLayoutElement.SetAttribute( "EdgeProfile", m_Effect.EdgeProfile.ToString() );
 			axLayoutElement.SetAttribute( "LightAngle", m_Effect.LightAngle.ToString() );
 			axLayoutElement.SetAttribute( "Relief", m_Effect.Relief.ToString() );

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Media.Imaging;
+using System.Globalization;
 using System.Xml;
 using Cylarel.Chart.Regions;
 
@@ -195,11 +196,11 @@ namespace Cylarel.Chart.Layouts
         
         public override void GetLayoutProperties(XmlElement axLayoutElement)
         {
-            axLayoutElement.SetAttribute("Width", m_dWidth.ToString());
+            axLayoutElement.SetAttribute("Width", m_dWidth.ToString(CultureInfo.InvariantCulture));
             // The outline and corner radius chosen in the parameters panel (BorderView), kept in
             // the layout XML.
             axLayoutElement.SetAttribute("Type", m_eType.ToString());
-            axLayoutElement.SetAttribute("CornerRadius", m_dCornerRadius.ToString());
+            axLayoutElement.SetAttribute("CornerRadius", m_dCornerRadius.ToString(CultureInfo.InvariantCulture));
         }
         
         public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)

@@ -151,9 +151,6 @@ namespace Cylarel.Chart.Layouts
         /// </summary>
         public override void GetLayoutProperties(XmlElement axLayoutElement)
         {
-            // Numbers are written with the current culture's ToString, so a layout saved under one
-            // culture may not parse under another if ResourceLoader.GetDouble reads with different
-            // separators.
             axLayoutElement.SetAttribute("Type", m_eType.ToString());
             axLayoutElement.SetAttribute("Angle", m_dAngle.ToString(CultureInfo.InvariantCulture));
             axLayoutElement.SetAttribute("CenterX", m_Center.X.ToString(CultureInfo.InvariantCulture));

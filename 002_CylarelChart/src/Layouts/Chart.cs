@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Windows;
 using System.Windows.Markup;
@@ -43,9 +44,8 @@ namespace Cylarel.Chart.Layouts
 
 		public override void GetLayoutProperties(XmlElement axLayoutElement)
 		{
-			// These use the current culture, unlike the gauge and line values written with en-US.
-			axLayoutElement.SetAttribute("RadiusX", m_dRadiusX.ToString());
-			axLayoutElement.SetAttribute("RadiusY", m_dRadiusY.ToString());
+			axLayoutElement.SetAttribute("RadiusX", m_dRadiusX.ToString(CultureInfo.InvariantCulture));
+			axLayoutElement.SetAttribute("RadiusY", m_dRadiusY.ToString(CultureInfo.InvariantCulture));
 		}
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 
 namespace Cylarel.Chart.Layouts
@@ -31,9 +32,7 @@ namespace Cylarel.Chart.Layouts
 
 		public override void GetLayoutProperties(XmlElement axLayoutElement)
 		{
-			// Uses the current culture, so a saved value such as "0,8" may read differently on
-			// another machine.
-			axLayoutElement.SetAttribute("MaxWidth", m_dMaxWidth.ToString());
+			axLayoutElement.SetAttribute("MaxWidth", m_dMaxWidth.ToString(CultureInfo.InvariantCulture));
 		}
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)

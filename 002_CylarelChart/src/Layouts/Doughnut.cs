@@ -1,5 +1,6 @@
 using Cylarel.Chart.Regions;
 using System.Windows;
+using System.Globalization;
 using System.Xml;
 
 namespace Cylarel.Chart.Layouts
@@ -49,9 +50,7 @@ namespace Cylarel.Chart.Layouts
 		public override void GetLayoutProperties(System.Xml.XmlElement axLayoutElement)
 		{
 			axLayoutElement.SetAttribute("InnerRadius", m_iInnerRadius.ToString());
-			// MinAngle is written with the current culture, unlike Parameters3D, so a layout saved
-			// on a machine that uses a decimal comma may not read back the same value elsewhere.
-			axLayoutElement.SetAttribute("MinAngle", m_fMinAngle.ToString());
+			axLayoutElement.SetAttribute("MinAngle", m_fMinAngle.ToString(CultureInfo.InvariantCulture));
 		}
 
 		/// <summary>

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using Cylarel.Chart.Regions;
 
@@ -54,8 +55,8 @@ namespace Cylarel.Chart.Layouts
 
         public override void GetLayoutProperties(XmlElement axLayoutElement)
         {
-            axLayoutElement.SetAttribute("RoundPercentTo", m_fRoundPercentTo.ToString());
-            axLayoutElement.SetAttribute("RoundValueTo", m_fRoundValueTo.ToString());
+            axLayoutElement.SetAttribute("RoundPercentTo", m_fRoundPercentTo.ToString(CultureInfo.InvariantCulture));
+            axLayoutElement.SetAttribute("RoundValueTo", m_fRoundValueTo.ToString(CultureInfo.InvariantCulture));
             axLayoutElement.SetAttribute("ShowShadow", m_bShowShadow.ToString());
             axLayoutElement.SetAttribute("ShowValues", m_bShowValues.ToString());
             axLayoutElement.SetAttribute("ShowPercentages", m_bShowPercentages.ToString());

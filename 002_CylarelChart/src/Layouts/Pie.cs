@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Markup;
+using System.Globalization;
 using System.Xml;
 using System.Web;
 namespace Cylarel.Chart.Layouts {
@@ -15,8 +16,7 @@ namespace Cylarel.Chart.Layouts {
 			get { return "Pie"; }
 		}
 		public override void GetLayoutProperties(XmlElement axLayoutElement) {
-			// Written with the current culture's number format.
-			axLayoutElement.SetAttribute("MinAngle", m_dMinAngle.ToString());
+			axLayoutElement.SetAttribute("MinAngle", m_dMinAngle.ToString(CultureInfo.InvariantCulture));
 		}
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode) {
 			switch (aeXmlLoadMode) {

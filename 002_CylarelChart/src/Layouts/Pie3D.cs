@@ -1,5 +1,6 @@
 namespace Cylarel.Chart.Layouts
 {
+    using System.Globalization;
     using System.Xml;
 
     /// <summary>
@@ -64,9 +65,7 @@ namespace Cylarel.Chart.Layouts
             // The base writes MaxRadius before MinAngle is added, so the Pie3D element holds both
             // attributes.
             base.GetLayoutProperties(axLayoutElement);
-            // Unlike MaxRadius, MinAngle is written with the current culture, so a fractional
-            // angle may be saved with a comma separator.
-            axLayoutElement.SetAttribute("MinAngle", m_fMinAngle.ToString());
+            axLayoutElement.SetAttribute("MinAngle", m_fMinAngle.ToString(CultureInfo.InvariantCulture));
         }
         #endregion
 

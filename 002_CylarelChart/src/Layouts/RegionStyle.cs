@@ -2,6 +2,7 @@ namespace Cylarel.Chart.Layouts {
     using System;
     using System.Windows;
     using System.Windows.Media;
+    using System.Globalization;
     using System.Xml;
 
 #nullable disable
@@ -78,10 +79,8 @@ namespace Cylarel.Chart.Layouts {
         }
         
         public override void GetLayoutProperties(global::System.Xml.XmlElement axLayoutElement) {
-            // The font size uses the current culture, so 10.5 is written as "10,5" under a
-            // comma-decimal culture. FlowDirection is written as its enum name, which Enum.Parse
-            // reads back.
-            axLayoutElement.SetAttribute("FontSize", this.m_dFontSize+"");
+            // FlowDirection is written as its enum name, which Enum.Parse reads back.
+            axLayoutElement.SetAttribute("FontSize", this.m_dFontSize.ToString(CultureInfo.InvariantCulture));
             axLayoutElement.SetAttribute("FlowDirection", this.m_eFlowDirection+"");
         }
         

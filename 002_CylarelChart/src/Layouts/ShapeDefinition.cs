@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Shapes;
+using System.Globalization;
 using System.Xml;
 
 
@@ -78,11 +79,9 @@ namespace Cylarel.Chart.Layouts
 
 		public override void GetLayoutProperties(XmlElement axLayoutElement)
 		{
-			// Values are written with the current culture's ToString, so reading them back relies
-			// on ResourceLoader.GetDouble parsing the same format.
 			axLayoutElement.SetAttribute("ShapeType", m_eShapeType.ToString());
-			axLayoutElement.SetAttribute("RadiusX", m_dRadiusX.ToString());
-			axLayoutElement.SetAttribute("RadiusY", m_dRadiusY.ToString());
+			axLayoutElement.SetAttribute("RadiusX", m_dRadiusX.ToString(CultureInfo.InvariantCulture));
+			axLayoutElement.SetAttribute("RadiusY", m_dRadiusY.ToString(CultureInfo.InvariantCulture));
 		}
 
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Collections.Generic;
 using System.Collections;
@@ -94,7 +95,7 @@ namespace Cylarel.Chart.Layouts
         /// <param name="axLayoutElement">Xml Element that properties will be applied to</param>
         public override void GetLayoutProperties(XmlElement axLayoutElement)
         {
-            axLayoutElement.SetAttribute("Location", this.m_dLocation.ToString());
+            axLayoutElement.SetAttribute("Location", this.m_dLocation.ToString(CultureInfo.InvariantCulture));
             // The placement chosen in the parameters panel (TitlesView), kept in the layout XML.
             axLayoutElement.SetAttribute("Docking", this.m_eDocking.ToString());
         }
