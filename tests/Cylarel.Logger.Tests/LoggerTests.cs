@@ -36,4 +36,32 @@ public class LoggerTests
         Assert.DoesNotContain("no publisher", text);
         Directory.Delete(Path.GetDirectoryName(folder), true);
     }
+
+    [Fact]
+    public void CreatesARelativeFolderAndRotatesToTheNextIndexAfterListingTheFiles()
+    {
+        string previous = Environment.CurrentDirectory;
+        string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(root);
+        Environment.CurrentDirectory = root;
+        try
+        {
+            FilePublisher publisher = new FilePublisher("Logs", "test.log", new DefaultFormatter(new Messages()), LogLevel.Info);
+            Assert.True(Directory.Exists(Path.Combine(root, "Logs")));
+
+            SimpleLogger logger = new SimpleLogger();
+            logger.RegisterPublisher("Test", publisher);
+            publisher.MaxFileSize = 1;
+            logger.Write("Test", LogLevel.Warning, "first");
+            Assert.Single(publisher.GetLogFileList(DateTime.Today, DateTime.Today));
+            logger.Write("Test", LogLevel.Warning, "second");
+            publisher.Dispose();
+            Assert.True(File.Exists(Path.Combine(root, "Logs", "test_" + DateTime.Now.ToString("yyyyMMdd") + "_01.log")));
+        }
+        finally
+        {
+            Environment.CurrentDirectory = previous;
+            Directory.Delete(root, true);
+        }
+    }
 }
