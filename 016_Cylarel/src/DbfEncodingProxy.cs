@@ -102,14 +102,13 @@ internal class DbfEncodingProxy
     }
 
     /// <summary>
-    /// Equality, hashing and text are all delegated to the wrapped driver. The argument is passed
-    /// as given, so comparing with another proxy hands the proxy itself, not its wrapped instance,
-    /// to the driver's Equals.
+    /// Equality, hashing and text are all delegated to the wrapped driver. Another proxy is
+    /// unwrapped first, so the driver's Equals gets its wrapped instance, not the proxy itself.
     /// </summary>
     public override bool Equals( object obj )
     {
         var flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod;
-        var parameters = new Object[] { obj };
+        var parameters = new Object[] { obj is DbfEncodingProxy ? ( ( DbfEncodingProxy )obj ).wrappedInstance : obj };
         return ( Boolean )DbfEncodingProxy.dbfDriverType.InvokeMember( "Equals", flags, null, this.wrappedInstance, parameters );
     }
 
