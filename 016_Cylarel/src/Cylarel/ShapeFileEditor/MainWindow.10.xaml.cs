@@ -115,8 +115,9 @@ namespace Cylarel.ShapeFileEditor
     }
 
     /// <summary>
-    /// Returns false only when the user picks Cancel. With no project or no unsaved changes, the
-    /// result stays Yes, the project is closed without a prompt, and the method returns true.
+    /// Returns false when the user picks Cancel or the chosen save does not go through. With no
+    /// project or no unsaved changes, the result stays Yes, the project is closed without a
+    /// prompt, and the method returns true.
     /// </summary>
     private async Task<bool> ConfirmCloseAsync(bool showCancel = false)
     {
@@ -137,6 +138,12 @@ namespace Cylarel.ShapeFileEditor
         if (result == MessageBoxResult.Yes)
         {
           await SaveAsync(false, true);
+
+          // A save that did not go through leaves the project open with its changes.
+          if (CurrentProject != null)
+          {
+            result = MessageBoxResult.Cancel;
+          }
         }
 
         // Choosing No still closes the project and discards its changes; only Cancel keeps it
