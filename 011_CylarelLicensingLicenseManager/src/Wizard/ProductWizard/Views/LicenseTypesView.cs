@@ -152,6 +152,7 @@ namespace Cylarel.Licensing.LicenseManager.Wizard.ProductWizard.Views
 
 				// Cleared first so a repeated first-time start does not list each type twice.
 				lvPredefined.Items.Clear();
+				lvInUse.Items.Clear();
 
 				XmlNodeList xTypes = m_xmlPredefinedTypes.SelectNodes("//LicenseType");
 				ListViewItem lvItem;
