@@ -108,6 +108,25 @@ namespace Cylarel.Licensing.LicenseManager.WinForms.Tests
 		}
 
 		[Fact]
+		public void SqlVersionManager_UpgradesFromTheNextVersionAndStopsAtAFailedStep()
+		{
+			Settings settings = Settings.Default;
+			settings.DatabaseType = DatabaseType.MSSQL;
+			settings["MSSQLConnectionString"] = "Data Source=127.0.0.1,1;Connect Timeout=2";
+			DatabaseManager dm = new DatabaseManager();
+			AnsweringNo(() => dm.InitializeDatabase(settings, null, Messages.ResourceManager));
+			// No database answers, so the current version reads 0.0.0.0 and every command fails.
+			XmlDocument description = new XmlDocument();
+			description.LoadXml("<DBDescription xmlns=\"http://mancosoftware.com/DBDescription.xsd\">" +
+				"<Version Major=\"1\" Minor=\"0\" Build=\"0\" Revision=\"0\"><Upgrade PreviousVersion=\"0.0.0.0\"><Command Name=\"Web\">ALTER TABLE Product ADD Web NVARCHAR(255)</Command></Upgrade></Version>" +
+				"<Version Major=\"2\" Minor=\"0\" Build=\"0\" Revision=\"0\"><Upgrade PreviousVersion=\"1.0.0.0\"><Command Name=\"Notes\">ALTER TABLE Product ADD Notes NTEXT</Command></Upgrade></Version></DBDescription>");
+
+			InstallProbe probe = new InstallProbe(dm, description.DocumentElement, new Version(2, 0, 0, 0));
+			Assert.Throws<Exception>(() => AnsweringNo(probe.Upgrade));
+			Assert.Equal(new[] { "Web Start", "Web Exception" }, probe.Reported);
+		}
+
+		[Fact]
 		public async Task ActivationServiceProxy_SendsItsSoapCallToTheSettingsUrl_WhereTheStandInRefuses()
 		{
 			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
