@@ -511,8 +511,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 // All CustomValue elements are removed and rewritten from the grid. This way
                 // deleted and renamed grid rows do not survive in the license.
                 XmlNodeList xCustomValues = m_xmlLicenseDoc.SelectNodes("//CustomValue");
-                foreach (XmlNode lxAttribute in xCustomValues)
-                    lxAttribute.ParentNode.RemoveChild(lxAttribute);
+                for (int i = xCustomValues.Count - 1; i >= 0; i--)
+                    xCustomValues[i].ParentNode.RemoveChild(xCustomValues[i]);
                 
                 for (int i = 0; i < m_bsLicenseCustomValues.Count; i++)
                 {
