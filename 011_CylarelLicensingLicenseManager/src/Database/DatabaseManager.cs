@@ -1244,7 +1244,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
         public string MapDbValue(object aoValue)
         {
             string lsResult;
-            switch (aoValue.GetType().FullName)
+            switch (aoValue == null ? "System.String" : aoValue.GetType().FullName)
             {
                 case "System.Boolean":
                     lsResult = ((bool)aoValue) ? "1" : "0";
@@ -1287,7 +1287,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
         public string DbValueToString(object aoValue)
         {
             string lsResult = "";
-            switch (aoValue.GetType().FullName)
+            switch (aoValue == null ? "System.String" : aoValue.GetType().FullName)
             {
                 case "System.Decimal":
                     lsResult = ((decimal)aoValue).ToString(new CultureInfo("en-US"));
