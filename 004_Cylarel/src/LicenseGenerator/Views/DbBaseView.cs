@@ -363,7 +363,7 @@ namespace Cylarel.LicenseGenerator.Views {
 		internal static string DbValueToString( object aoValue ) {
 			string lsResult = "";
 
-		   switch ( aoValue.GetType().FullName ) {
+		   switch ( aoValue == null ? "System.String" : aoValue.GetType().FullName ) {
 			 case "System.Decimal":
 			 {
 				// The en-US culture fixes '.' as the decimal separator, so 1.5 is stored as "1.5"
