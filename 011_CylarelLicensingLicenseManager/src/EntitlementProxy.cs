@@ -92,7 +92,7 @@ internal class EntitlementProxy
     public override bool Equals(object obj)
     {
         BindingFlags bindingFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod;
-        var result = (bool)_type.InvokeMember("Equals", bindingFlags, null, m_oInvoker, new object[] { obj });
+        var result = (bool)_type.InvokeMember("Equals", bindingFlags, null, m_oInvoker, new object[] { obj is EntitlementProxy ? ((EntitlementProxy)obj).m_oInvoker : obj });
         return result;
     }
 

@@ -42,7 +42,7 @@ internal class OperationInvoker
     public override bool Equals(object obj)
     {
         BindingFlags bindingFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod;
-        var result = (bool)OperationInvoker.type.InvokeMember("Equals", bindingFlags, null, this.m_oInvoker, new object[] { obj });
+        var result = (bool)OperationInvoker.type.InvokeMember("Equals", bindingFlags, null, this.m_oInvoker, new object[] { obj is OperationInvoker ? ((OperationInvoker)obj).m_oInvoker : obj });
         return result;
     }
 

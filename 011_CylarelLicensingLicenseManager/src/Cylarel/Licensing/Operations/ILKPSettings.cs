@@ -207,7 +207,7 @@ namespace Cylarel.Licensing.Operations
         public override bool Equals(object obj)
         {
             BindingFlags bindingFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod;
-            var result = (bool)_type.InvokeMember("Equals", bindingFlags, null, invoker, new object[] { obj });
+            var result = (bool)_type.InvokeMember("Equals", bindingFlags, null, invoker, new object[] { obj is ILKPSettings ? ((ILKPSettings)obj).invoker : obj });
             return result;
         }
 

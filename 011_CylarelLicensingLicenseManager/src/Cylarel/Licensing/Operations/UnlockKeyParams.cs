@@ -272,9 +272,7 @@ namespace Cylarel.Licensing.Operations
         public override bool Equals(object obj)
         {
             BindingFlags bindingFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.InvokeMethod;
-            // obj is passed unchanged to the target's Equals, so the result depends on how the
-            // target compares itself with whatever object the caller supplied.
-            var result = (bool)_type.InvokeMember("Equals", bindingFlags, null, invoker, new object[] { obj });
+            var result = (bool)_type.InvokeMember("Equals", bindingFlags, null, invoker, new object[] { obj is UnlockKeyParams ? ((UnlockKeyParams)obj).invoker : obj });
             return result;
         }
 
