@@ -740,13 +740,20 @@ namespace Cylarel.SmartChartDesigner
 
                 DbConnection dbConnection = null;
 
-                if (dbType == DatabaseType.Access)
+                try
                 {
-                    dbConnection = new OleDbConnection(m_DataSourceDescription.DataSourceConnection);
+                    if (dbType == DatabaseType.Access)
+                    {
+                        dbConnection = new OleDbConnection(m_DataSourceDescription.DataSourceConnection);
+                    }
+                    else if (dbType == DatabaseType.MSSQL)
+                    {
+                        dbConnection = new SqlConnection(m_DataSourceDescription.DataSourceConnection);
+                    }
                 }
-                else if (dbType == DatabaseType.MSSQL)
+                catch (ArgumentException exp)
                 {
-                    dbConnection = new SqlConnection(m_DataSourceDescription.DataSourceConnection);
+                    MessageBox.Show(exp.Message, Resources.Messages.CylarelSmartChartDesigner, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 if (dbConnection != null)
