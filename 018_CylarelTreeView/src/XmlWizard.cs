@@ -788,8 +788,9 @@ namespace Cylarel.TreeView
 				// The node is captured before ShowView because ShowView replaces moCurrentView.
 				// The next lines then write the back link into the newly shown view, if there is one.
 				XmlElement xTmp = moCurrentView.CurrentNode;
+				IXmlWizardDataView oPreviousView = moCurrentView;
 				ShowView(moCurrentView.NextNode, ViewDirection.Forward);
-				if (moCurrentView != null)
+				if (moCurrentView != null && moCurrentView != oPreviousView)
 				{
 					moCurrentView.BackNode = xTmp;
 				}
