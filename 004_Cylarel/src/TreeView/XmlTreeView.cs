@@ -448,8 +448,9 @@ namespace Cylarel.TreeView
 					// else lists the root's child elements at top level.
 					if (m_xmlTreeStructure.DocumentElement.GetAttribute("ShowRoot") == "True")
 					{
-						this.AddTreeNode(null, m_xDataRoot);
-						Nodes[0].Expand();
+						TreeNode oRootNode = this.AddTreeNode(null, m_xDataRoot);
+						if (oRootNode != null)
+							oRootNode.Expand();
 					}
 					else
 					{
