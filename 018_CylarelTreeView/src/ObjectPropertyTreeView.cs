@@ -665,8 +665,11 @@ namespace Cylarel.TreeView
                         // the root object's properties and children the top-level nodes instead.
                         if (m_xmlTreeStructure.DocumentElement.GetAttribute("ShowRoot") == bool.TrueString)
                         {
-                            AddTreeNode(null, m_oDataRoot, null);
-                            Nodes[0].Expand();
+                            TreeNode loRootNode = AddTreeNode(null, m_oDataRoot, null);
+                            if (loRootNode != null)
+                            {
+                                loRootNode.Expand();
+                            }
                         }
                         else
                         {
