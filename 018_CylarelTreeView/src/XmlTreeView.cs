@@ -526,6 +526,7 @@ namespace Cylarel.TreeView {
 
                 // This is reached only when nothing was shown. Clearing the current view keeps
                 // BeforeSelect and MouseDown from asking a disposed view about CanSwitch.
+                m_pnlViewPanel.Controls.Clear();
                 moCurrentView = null;
             }
         }
