@@ -93,5 +93,27 @@ namespace Cylarel.SmartChartDesigner.Tests
 				File.Delete(lsFile);
 			}
 		}
+
+		[Fact]
+		public void AnInternalXmlFileWithoutCategoriesOrSeriesCountsOne()
+		{
+			string lsFile = Path.GetTempFileName();
+			File.WriteAllText(lsFile, "<Chart><Categories/><SeriesList/></Chart>");
+			try
+			{
+				DataSourceDescription loSource = new DataSourceDescription();
+				loSource.ChartDataSourceType = ChartDataSourceType.InternalXml;
+				loSource.DataSourceConnection = lsFile;
+
+				DataSourceDescription loEdited = EditInDialog(loSource);
+
+				Assert.Equal(1, loEdited.CategoryCount);
+				Assert.Equal(1, loEdited.SeriesCount);
+			}
+			finally
+			{
+				File.Delete(lsFile);
+			}
+		}
 	}
 }
