@@ -515,8 +515,9 @@ namespace Cylarel.Chart.TreeView
 					// "True". Otherwise its properties and items become the top-level nodes.
 					if(nodeXml.GetAttribute("ShowRoot") == System.Boolean.TrueString)
 					{
-						this.AddTreeNode(null,this.treeData,null);
-						this.Nodes[0].Expand();
+						System.Windows.Forms.TreeNode loRootNode = this.AddTreeNode(null,this.treeData,null);
+						if (loRootNode != null)
+							loRootNode.Expand();
 					}
 					else
 					{					

@@ -453,9 +453,9 @@ namespace Cylarel.Chart.TreeView {
 						// Compared as text with "True", case-sensitive. Any other value lists the
 						// root's element children as top-level nodes.
 						if ( this.xmlStructure.DocumentElement.GetAttribute("ShowRoot") == Boolean.TrueString ) {
-							this.AddTreeNode(null, this.treeData);
-							// Nodes[0] exists only when the root itself is not marked Skip.
-							this.Nodes[0].Expand();
+							System.Windows.Forms.TreeNode loRootNode = this.AddTreeNode(null, this.treeData);
+							if (loRootNode != null)
+								loRootNode.Expand();
 						} else {
 							foreach ( XmlNode child in this.treeData.ChildNodes ) {
 								if ( child.NodeType == XmlNodeType.Element ) {
