@@ -107,7 +107,7 @@ namespace Cylarel.Chart.ChartTypes
 				// Holds the top-edge Bezier control points of the previous series, per category,
 				// so a stacked spline area can trace its bottom along the top of the series
 				// beneath it.
-				Point[][] CurlyBraces = new Point[m_Layer.Categories.Count][];
+				Point[][] laLowerControlPoints = new Point[m_Layer.Categories.Count][];
 				for (int i = 0; i < m_Layer.SeriesList.Count; i++)
 				{//each series
 					PathGeometry lPathGeom = new PathGeometry();
@@ -166,7 +166,7 @@ namespace Cylarel.Chart.ChartTypes
 					else
 					{//Use Splines
 
-						Point[][] CurlyBraces2 = new Point[m_Layer.Categories.Count][];
+						Point[][] laControlPoints = new Point[m_Layer.Categories.Count][];
 
 						Point p0 = new Point(), p1, p2, p3;
 						// The spline branch indexes Categories.Count - 3, so it expects at least
@@ -214,19 +214,19 @@ namespace Cylarel.Chart.ChartTypes
 							if (j > 0)
 							{
 								p0 =
-									p1 + ((p1 - CurlyBraces2[j - 1][1]));
+									p1 + ((p1 - laControlPoints[j - 1][1]));
 							}
-							CurlyBraces2[j] =
+							laControlPoints[j] =
 								GetBezierControlPoints(p1, p2, p3, m_Chart.Layout.ChartSpecific.Area.SplineTension, true);
 							if (j == 0)
 							{
-								p0 = CurlyBraces2[j][0];
+								p0 = laControlPoints[j][0];
 							}
 							// This overwrites the computed first control point with the mirrored
 							// one. On j == 0, p0 was just set from the computed value, so the
 							// first segment keeps it unchanged.
-							CurlyBraces2[j][0] = p0;
-							lPathFig.Segments.Add(new BezierSegment(CurlyBraces2[j][0], CurlyBraces2[j][1], p2, true));
+							laControlPoints[j][0] = p0;
+							lPathFig.Segments.Add(new BezierSegment(laControlPoints[j][0], laControlPoints[j][1], p2, true));
 						}
 
 						//2nd to last segment
@@ -261,12 +261,12 @@ namespace Cylarel.Chart.ChartTypes
 						// The last segment also mirrors the control point of the segment before
 						// it, through p2.
 						p0 =
-							p2 + ((p2 - CurlyBraces2[m_Layer.Categories.Count - 3][1]));
+							p2 + ((p2 - laControlPoints[m_Layer.Categories.Count - 3][1]));
 
-						CurlyBraces2[m_Layer.Categories.Count - 2] =
+						laControlPoints[m_Layer.Categories.Count - 2] =
 							GetBezierControlPoints(p1, p2, p3, m_Chart.Layout.ChartSpecific.Area.SplineTension, false);
-						CurlyBraces2[m_Layer.Categories.Count - 2][0] = p0;
-						lPathFig.Segments.Add(new BezierSegment(CurlyBraces2[m_Layer.Categories.Count - 2][0], CurlyBraces2[m_Layer.Categories.Count - 2][1], p3, true));
+						laControlPoints[m_Layer.Categories.Count - 2][0] = p0;
+						lPathFig.Segments.Add(new BezierSegment(laControlPoints[m_Layer.Categories.Count - 2][0], laControlPoints[m_Layer.Categories.Count - 2][1], p3, true));
 
 
 						//Move to bottom
@@ -292,7 +292,7 @@ namespace Cylarel.Chart.ChartTypes
 							}
 							else//backwards to top of lower areaChart
 							{
-								lPathFig.Segments.Add(new BezierSegment(CurlyBraces[k - 1][1], CurlyBraces[k - 1][0], p2, true));
+								lPathFig.Segments.Add(new BezierSegment(laLowerControlPoints[k - 1][1], laLowerControlPoints[k - 1][0], p2, true));
 							}
 						}
 						//Position 0
@@ -314,7 +314,7 @@ namespace Cylarel.Chart.ChartTypes
 						}
 						else//backwards to top of lower areaChart
 						{
-							lPathFig.Segments.Add(new BezierSegment(CurlyBraces[0][1], CurlyBraces[0][0], p3, true));
+							lPathFig.Segments.Add(new BezierSegment(laLowerControlPoints[0][1], laLowerControlPoints[0][0], p3, true));
 						}
 
 						lPathFig.IsClosed = true; //close figure
@@ -322,7 +322,7 @@ namespace Cylarel.Chart.ChartTypes
 						//store in the entire array for reference by the stacked areaCharts
 						for (int j = 0; j < m_Layer.Categories.Count; j++)
 						{
-							CurlyBraces[j] = CurlyBraces2[j];
+							laLowerControlPoints[j] = laControlPoints[j];
 						}
 
 					}
