@@ -33,7 +33,7 @@ namespace Cylarel.Chart
       /// </summary>
       public static HsvColor ConvertRgbToHsv(int r, int g, int b)
       {
-         double nMinRGB, nMaxRGB, nDeltaRGB, H, S, V;
+         double nMinRGB, nMaxRGB, nDeltaRGB, H, S;
 
          H = 0;
 

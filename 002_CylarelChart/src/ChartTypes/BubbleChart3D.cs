@@ -54,7 +54,7 @@ namespace Cylarel.Chart.ChartTypes
 					new Size(m_Chart.Layout.Parameters3D.CoordinatePlane.Width, m_Chart.Layout.Parameters3D.CoordinatePlane.Height),
 					lnSeriesStart);
 
-				int i,ii; // Series index
+				int i; // Series index
 				int j,jj; // Category index
 
 				jj=m_oLayer.Categories.Count;
