@@ -160,7 +160,7 @@ namespace Cylarel.Chart.ChartTypes
 				{
 					Dimension series = m_Layer.SeriesList[j];
 					
-					ElementRegion region = (ElementRegion) m_oElementRegions[i * m_Layer.SeriesList.Count + j];
+					ElementRegion region = m_oElementRegions[i * m_Layer.SeriesList.Count + j];
 
 					double dataPoint = m_Layer.Data[oCategory.Index, series.Index];
 
@@ -451,7 +451,7 @@ namespace Cylarel.Chart.ChartTypes
 
 						if (this.m_Chart.Layout.Element.ShowValues || m_Chart.Layout.Element.ShowPercentages)
 						{
-							LabelRegion oLabelRegion = (LabelRegion) m_oElementLabels[i * m_Layer.SeriesList.Count + j];
+							LabelRegion oLabelRegion = m_oElementLabels[i * m_Layer.SeriesList.Count + j];
 
 							// The label area is the bar less the shadow depth, but only in a
 							// dimension that is larger than that depth.
