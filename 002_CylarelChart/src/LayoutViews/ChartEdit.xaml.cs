@@ -100,7 +100,7 @@ namespace Cylarel.Chart.LayoutViews
             // null as the new value.
             if (newChart != null && DataContext != newChart)
             {
-                DataContext = (Layouts.Chart)newChart;
+                DataContext = newChart;
                 SetValue(ChartProperty, newChart);
             }
             RaiseEvent(ev);

@@ -103,7 +103,7 @@ namespace Cylarel.Chart.LayoutViews
             // previous shape definition while the event still reports null as the new value.
             if (newShapeDefinition != null && DataContext != newShapeDefinition)
             {
-                DataContext = (ShapeDefinition)newShapeDefinition;
+                DataContext = newShapeDefinition;
                 // Runs only when DataContext was replaced. Writing an equal value to the property
                 // does not call the change callback again, so this cannot recurse.
                 SetValue(ShapeDefinitionProperty, newShapeDefinition);
