@@ -41,7 +41,7 @@ namespace Cylarel.Chart.LayoutViews
         /// </summary>
         public static readonly DependencyProperty CircularGaugeProperty = DependencyProperty.Register(
             "CircularGauge", typeof(CircularGauge), typeof(CircularGaugeEdit),
-            new PropertyMetadata((CircularGauge)null, new PropertyChangedCallback(CircularGaugeDependencyPropertyChanged)));
+            new PropertyMetadata(null, new PropertyChangedCallback(CircularGaugeDependencyPropertyChanged)));
         //
         // Summary:
         //     identifies the CircularGaugeChanged routed event.

@@ -41,7 +41,7 @@ namespace Cylarel.Chart.LayoutViews
         /// </summary>
         public static readonly DependencyProperty TransformationProperty = DependencyProperty.Register(
             "Transformation", typeof(Transformation), typeof(TransformationEdit),
-            new PropertyMetadata((Transformation)null, new PropertyChangedCallback(TransformationDependencyPropertyChanged)));
+            new PropertyMetadata(null, new PropertyChangedCallback(TransformationDependencyPropertyChanged)));
         //
         // Summary:
         //     identifies the TransformationChanged routed event.

@@ -10,7 +10,7 @@ namespace Cylarel.Chart.LayoutViews
 		/// Null default, with a callback so bound and direct changes both reach OnDoughnutChanged.
 		/// </summary>
 		public static readonly DependencyProperty DoughnutProperty =
-			DependencyProperty.Register("Doughnut", typeof(Doughnut), typeof(DoughnutEdit), new PropertyMetadata((object) null, DoughnutDependencyPropertyChanged));
+			DependencyProperty.Register("Doughnut", typeof(Doughnut), typeof(DoughnutEdit), new PropertyMetadata(null, DoughnutDependencyPropertyChanged));
 
 		/// <summary>
 		/// Bubbling routed event that reports the old and new doughnut to ancestors.

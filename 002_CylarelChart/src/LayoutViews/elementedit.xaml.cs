@@ -10,7 +10,7 @@ namespace Cylarel.Chart.LayoutViews
 		/// Null default; every change of the value, however made, reaches OnElementChanged.
 		/// </summary>
 		public static readonly DependencyProperty ElementProperty =
-			DependencyProperty.Register("Element", typeof(Element), typeof(ElementEdit), new PropertyMetadata((object) null, ElementDependencyPropertyChanged));
+			DependencyProperty.Register("Element", typeof(Element), typeof(ElementEdit), new PropertyMetadata(null, ElementDependencyPropertyChanged));
 
 		/// <summary>
 		/// Bubbles, so a containing view can track which element is chosen.

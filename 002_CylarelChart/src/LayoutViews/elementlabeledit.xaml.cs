@@ -11,7 +11,7 @@ namespace Cylarel.Chart.LayoutViews
 		/// OnElementLabelChanged too.
 		/// </summary>
 		public static readonly DependencyProperty ElementLabelProperty =
-			DependencyProperty.Register("ElementLabel", typeof(ElementLabel), typeof(ElementLabelEdit), new PropertyMetadata((object) null, ElementLabelDependencyPropertyChanged));
+			DependencyProperty.Register("ElementLabel", typeof(ElementLabel), typeof(ElementLabelEdit), new PropertyMetadata(null, ElementLabelDependencyPropertyChanged));
 
 		/// <summary>
 		/// Bubbling routed event carrying the old and new label to any listening ancestor.

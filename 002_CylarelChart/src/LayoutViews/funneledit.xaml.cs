@@ -10,7 +10,7 @@ namespace Cylarel.Chart.LayoutViews
 		/// Null default, with a callback so any way of setting the value reaches OnFunnelChanged.
 		/// </summary>
 		public static readonly DependencyProperty FunnelProperty =
-			DependencyProperty.Register("Funnel", typeof(Funnel), typeof(FunnelEdit), new PropertyMetadata((object) null, FunnelDependencyPropertyChanged));
+			DependencyProperty.Register("Funnel", typeof(Funnel), typeof(FunnelEdit), new PropertyMetadata(null, FunnelDependencyPropertyChanged));
 
 		/// <summary>
 		/// Bubbles up the element tree, letting ancestors react without a direct reference.

@@ -11,7 +11,7 @@ namespace Cylarel.Chart.LayoutViews
 		/// OnLegendChanged.
 		/// </summary>
 		public static readonly DependencyProperty LegendProperty =
-			DependencyProperty.Register("Legend", typeof(Legend), typeof(LegendEdit), new PropertyMetadata((object) null, LegendDependencyPropertyChanged));
+			DependencyProperty.Register("Legend", typeof(Legend), typeof(LegendEdit), new PropertyMetadata(null, LegendDependencyPropertyChanged));
 
 		/// <summary>
 		/// Bubbling event, so a host above the panel can listen for a different legend being

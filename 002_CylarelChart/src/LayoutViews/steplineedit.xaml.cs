@@ -11,7 +11,7 @@ namespace Cylarel.Chart.LayoutViews
 		/// SetValue also reach the change handler.
 		/// </summary>
 		public static readonly DependencyProperty StepLineProperty =
-			DependencyProperty.Register("StepLine", typeof(StepLine), typeof(StepLineEdit), new PropertyMetadata((object) null, StepLineDependencyPropertyChanged));
+			DependencyProperty.Register("StepLine", typeof(StepLine), typeof(StepLineEdit), new PropertyMetadata(null, StepLineDependencyPropertyChanged));
 
 		/// <summary>
 		/// Bubbles, so any ancestor element can handle it without holding a reference to this
