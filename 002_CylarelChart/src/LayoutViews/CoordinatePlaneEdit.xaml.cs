@@ -26,7 +26,7 @@ namespace Cylarel.Chart.LayoutViews
             set
             {
                 CoordinatePlane oOldValue = (CoordinatePlane)GetValue(CoordinatePlaneProperty);
-                if ((object)oOldValue != (object)value)
+                if (oOldValue != value)
                 {
                     SetValue(CoordinatePlaneProperty, value);
                 }

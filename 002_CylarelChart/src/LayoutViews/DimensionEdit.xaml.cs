@@ -26,7 +26,7 @@ namespace Cylarel.Chart.LayoutViews
             set
             {
                 Dimension oOldValue = (Dimension)GetValue(DimensionProperty);
-                if ((object)oOldValue != (object)value)
+                if (oOldValue != value)
                 {
                     SetValue(DimensionProperty, value);
                 }

@@ -26,7 +26,7 @@ namespace Cylarel.Chart.LayoutViews
             set
             {
                 Parameters3D oOldValue = (Parameters3D)GetValue(Parameters3DProperty);
-                if ((object)oOldValue != (object)value)
+                if (oOldValue != value)
                 {
                     SetValue(Parameters3DProperty, value);
                 }

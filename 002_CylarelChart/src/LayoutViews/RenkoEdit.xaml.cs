@@ -26,7 +26,7 @@ namespace Cylarel.Chart.LayoutViews
             set
             {
                 Renko oOldValue = (Renko)GetValue(RenkoProperty);
-                if ((object)oOldValue != (object)value)
+                if (oOldValue != value)
                 {
                     SetValue(RenkoProperty, value);
                 }

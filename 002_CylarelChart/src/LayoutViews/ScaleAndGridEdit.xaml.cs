@@ -26,7 +26,7 @@ namespace Cylarel.Chart.LayoutViews
             set
             {
                 ScaleAndGrid oOldValue = (ScaleAndGrid)GetValue(ScaleAndGridProperty);
-                if((object)oOldValue != (object)value)
+                if(oOldValue != value)
                 {
                     SetValue(ScaleAndGridProperty, value);
                 }
