@@ -368,7 +368,7 @@ namespace Cylarel.Chart.LayoutViews
 
             // Integer division inside the brackets: 2 * 80 / 20 = 8 cells, so 4 / 8 = 0.5 per
             // cell.
-            float fGapDelta = (float)(MAX_VALUE / (2 * iMaxDimension / iGapSize));
+            float fGapDelta = MAX_VALUE / (2 * iMaxDimension / iGapSize);
 
             FontStyle fsDimensionFont = FontStyle.Bold;
             Font objDimensionFont = new Font("Arial", 10.0F, fsDimensionFont);
@@ -476,7 +476,7 @@ namespace Cylarel.Chart.LayoutViews
             int iMaxDimension = (int)Math.Floor(Math.Min(objBitmap.Width, objBitmap.Height) / 2.0);
             int iGapSize = iMaxDimension / OFFSET;
 
-            float fGapDelta = (float)(MAX_VALUE / (2 * iMaxDimension / iGapSize));
+            float fGapDelta = MAX_VALUE / (2 * iMaxDimension / iGapSize);
             float fWidthDelta = fGapDelta * objBitmap.Width / iGapSize;
             float fHeightDelta = fGapDelta * objBitmap.Height / iGapSize;
 
@@ -509,7 +509,7 @@ namespace Cylarel.Chart.LayoutViews
             int iMaxDimension = (int)Math.Floor(Math.Min(objBitmap.Width, objBitmap.Height) / 2.0);
             int iGapSize = iMaxDimension / OFFSET;
 
-            float fGapDelta = (float)(MAX_VALUE / (2 * iMaxDimension / iGapSize));
+            float fGapDelta = MAX_VALUE / (2 * iMaxDimension / iGapSize);
             float fWidthDelta = fGapDelta * objBitmap.Width / iGapSize;
             float fHeightDelta = fGapDelta * objBitmap.Height / iGapSize;
 
