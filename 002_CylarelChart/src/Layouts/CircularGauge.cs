@@ -76,22 +76,22 @@ namespace Cylarel.Chart.Layouts
 			}
 
 			// Looks up the pointer's element; the PinPoint element is read separately below.
-			XmlElement oPinPointXml = (XmlElement)axLayoutElement.SelectSingleNode(m_Pointer.XmlElementName);
-			if (oPinPointXml != null)
+			XmlElement oPointerXml = (XmlElement)axLayoutElement.SelectSingleNode(m_Pointer.XmlElementName);
+			if (oPointerXml != null)
 			{
-				XmlLoadMode eLoadMode = (oPinPointXml.HasAttribute("Cylarel.Chart.LoadMode")) ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), oPinPointXml.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
-				m_Pointer.SetLayoutProperties(oPinPointXml, eLoadMode);
+				XmlLoadMode eLoadMode = (oPointerXml.HasAttribute("Cylarel.Chart.LoadMode")) ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), oPointerXml.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+				m_Pointer.SetLayoutProperties(oPointerXml, eLoadMode);
 			}
 			else if ((aeXmlLoadMode == XmlLoadMode.Override) || (aeXmlLoadMode == XmlLoadMode.Delete))
 			{
 				m_Pointer.SetDefaults();
 			}
 
-			XmlElement oPointerXml = (XmlElement)axLayoutElement.SelectSingleNode(m_PinPoint.XmlElementName);
-			if (oPointerXml != null)
+			XmlElement oPinPointXml = (XmlElement)axLayoutElement.SelectSingleNode(m_PinPoint.XmlElementName);
+			if (oPinPointXml != null)
 			{
-				XmlLoadMode eLoadMode = (oPointerXml.HasAttribute("Cylarel.Chart.LoadMode")) ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), oPointerXml.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
-				m_PinPoint.SetLayoutProperties(oPointerXml, eLoadMode);
+				XmlLoadMode eLoadMode = (oPinPointXml.HasAttribute("Cylarel.Chart.LoadMode")) ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), oPinPointXml.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+				m_PinPoint.SetLayoutProperties(oPinPointXml, eLoadMode);
 			}
 			else if ((aeXmlLoadMode == XmlLoadMode.Override) || (aeXmlLoadMode == XmlLoadMode.Delete))
 			{
