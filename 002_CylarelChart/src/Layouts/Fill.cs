@@ -191,7 +191,7 @@ namespace Cylarel.Chart.Layouts
 
             if (loElement != null)
             {
-                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
                 this.m_Border.SetLayoutProperties(loElement, leXmlLoadMode);
             }
             else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)
@@ -203,7 +203,7 @@ namespace Cylarel.Chart.Layouts
 
             if (loElement != null)
             {
-                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
                 this.m_Brush.SetLayoutProperties(loElement, leXmlLoadMode);
             }
             else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)
@@ -215,7 +215,7 @@ namespace Cylarel.Chart.Layouts
 
             if (loElement != null)
             {
-                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
                 this.m_BevelEffect.SetLayoutProperties(loElement, leXmlLoadMode);
             }
             else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)
@@ -227,7 +227,7 @@ namespace Cylarel.Chart.Layouts
 
             if (loElement != null)
             {
-                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
                 this.m_BackgroundImage.SetLayoutProperties(loElement, leXmlLoadMode);
             }
             else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)

@@ -78,7 +78,7 @@ namespace Cylarel.Chart.Layouts
             {
                 // The shape element can override the load mode through the Cylarel.Chart.LoadMode
                 // attribute, as the style does.
-                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
                 this.m_oShapeDefinition.SetLayoutProperties(loElement, leXmlLoadMode);
             }
             else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)

@@ -81,7 +81,7 @@ namespace Cylarel.Chart.Layouts
             {
                 // The style element can override the load mode through the Cylarel.Chart.LoadMode
                 // attribute; an unknown name makes Enum.Parse throw.
-                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                XmlLoadMode leXmlLoadMode = loElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), loElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
                 this.m_Style.SetLayoutProperties(loElement, leXmlLoadMode);
             }
             else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.Delete)

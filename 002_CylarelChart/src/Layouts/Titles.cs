@@ -143,7 +143,7 @@ namespace Cylarel.Chart.Layouts
                 XmlElement loChildElement = (XmlElement)llNodeList[i];
                 // A child can choose its own load mode through the Cylarel.Chart.LoadMode
                 // attribute. A value that is not an XmlLoadMode name makes Enum.Parse throw.
-                XmlLoadMode leXmlLoadMode = loChildElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), (string)loChildElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
+                XmlLoadMode leXmlLoadMode = loChildElement.HasAttribute("Cylarel.Chart.LoadMode") ? (XmlLoadMode)Enum.Parse(typeof(XmlLoadMode), loChildElement.GetAttribute("Cylarel.Chart.LoadMode")) : aeXmlLoadMode;
                 
                 if (i < this.m_Titles.Count)
                 {
