@@ -250,8 +250,8 @@ namespace Cylarel.SmartChartDesigner
             }
             else if (this.m_DataSourceDescription != null)
             {
-                this.nudCategories.Value = (decimal)this.m_DataSourceDescription.CategoryCount;
-                this.nudSeries.Value = (decimal)this.m_DataSourceDescription.SeriesCount;
+                this.nudCategories.Value = this.m_DataSourceDescription.CategoryCount;
+                this.nudSeries.Value = this.m_DataSourceDescription.SeriesCount;
             }
             // Counts are editable only for internal XML. The other source types disable both
             // controls.
