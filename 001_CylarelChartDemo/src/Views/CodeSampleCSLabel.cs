@@ -162,7 +162,7 @@ namespace Cylarel.Chart.Demo.Views
 			
 			// Setting Value here fires ValueChanged, which writes the attribute back; an absent
 			// attribute reads as 0, the middle of the -360 to 360 range.
-			nudEscapement.Value = (decimal) ResourceLoader.GetInteger(m_xLabel.GetAttribute("Rotation"), 0);
+			nudEscapement.Value = ResourceLoader.GetInteger(m_xLabel.GetAttribute("Rotation"), 0);
 		}
 		/// <summary>
 		/// Also wired to Leave, so leaving the control commits the value a second time.
