@@ -314,9 +314,9 @@ namespace Cylarel.TreeView {
                 if (
                     !m_hstMenuItems.ContainsKey(moCurrentView.GetType().FullName)
                     )
-                    loItem = (ToolStripItem)(m_hstMenuItems["DefaultMenuItem"]);
+                    loItem = m_hstMenuItems["DefaultMenuItem"];
                 else
-                    loItem = (ToolStripItem)(m_hstMenuItems[moCurrentView.GetType().FullName]);
+                    loItem = m_hstMenuItems[moCurrentView.GetType().FullName];
 
                 if (loItem != null) {
                     if (loItem is ToolStripDropDownItem) {
@@ -458,9 +458,9 @@ namespace Cylarel.TreeView {
                             if (
                                 !m_hstMenuItems.ContainsKey(moCurrentView.GetType().FullName)
                                 )
-                                loItem = (ToolStripItem)(m_hstMenuItems["DefaultMenuItem"]);
+                                loItem = m_hstMenuItems["DefaultMenuItem"];
                             else
-                                loItem = (ToolStripItem)(m_hstMenuItems[moCurrentView.GetType().FullName]);
+                                loItem = m_hstMenuItems[moCurrentView.GetType().FullName];
 
                             if (loItem != null) {
                                 if (loItem is ToolStripDropDownItem) {
@@ -644,7 +644,7 @@ namespace Cylarel.TreeView {
                         // The attribute must read exactly "True". For example, "true" or "1" hides
                         // the data root and lists only its child elements at the top.
                         if (m_xmlTreeStructure.DocumentElement.GetAttribute("ShowRoot") == bool.TrueString) {
-                            TreeNode loRootNode = AddTreeNode(null, (XmlElement)m_xDataRoot);
+                            TreeNode loRootNode = AddTreeNode(null, m_xDataRoot);
                             if (loRootNode != null)
                                 loRootNode.Expand();
                         } else {
@@ -862,7 +862,7 @@ namespace Cylarel.TreeView {
                     }
 
 		            if( abShowView ) {
-                        ((IXmlDataView)loView).ShowView(loTreeNodeData, true);
+                        loView.ShowView(loTreeNodeData, true);
 		            }
                 }
             }
@@ -1220,7 +1220,7 @@ namespace Cylarel.TreeView {
         [Category("Behavior")]
         public ToolStripItem DefaultMenuItem {
             get {
-                return (ToolStripItem)m_hstMenuItems["DefaultMenuItem"];
+                return m_hstMenuItems["DefaultMenuItem"];
             }
             set {
                 m_hstMenuItems["DefaultMenuItem"] = value;
