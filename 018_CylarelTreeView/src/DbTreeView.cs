@@ -739,7 +739,7 @@ namespace Cylarel.TreeView
 							DbTreeNodeProperties loNodeProps = (DbTreeNodeProperties)loCurrentNode.Tag;
 							if (loNodeProps != null)
 							{
-								IDataView loNodeView = (IDataView)loNodeProps.View;
+								IDataView loNodeView = loNodeProps.View;
 								if (loNodeView != null)
 								{
 									loProperties.Add(loNodeProps);

@@ -588,8 +588,8 @@ namespace Cylarel.TreeView
                     {
                         // Parsing fails with an exception if the ColorDepth attribute is not an
                         // enum name. A missing attribute falls back to 16-bit.
-                        m_eColorDepth = (ColorDepth)(m_xmlImageList.HasAttribute("ColorDepth") ?
-                            (ColorDepth)Enum.Parse(typeof(ColorDepth), m_xmlImageList.GetAttribute("ColorDepth")) : ColorDepth.Depth16Bit);
+                        m_eColorDepth = m_xmlImageList.HasAttribute("ColorDepth") ?
+                            (ColorDepth)Enum.Parse(typeof(ColorDepth), m_xmlImageList.GetAttribute("ColorDepth")) : ColorDepth.Depth16Bit;
                         // A missing or non-numeric Width or Height falls back to 16 pixels.
                         try
                         {

@@ -110,7 +110,7 @@ namespace Cylarel.TreeView
             {
                 // A wizard panel expects the container to be an XmlWizard; any other container
                 // makes the cast throw.
-                IXmlDataView loChildView = (IXmlDataView) this[axChildNode];
+                IXmlDataView loChildView = this[axChildNode];
 
                 if (loChildView is IXmlTreeDataView)
                 {
