@@ -58,9 +58,9 @@ namespace Cylarel.Chart.Demo.Views {
 
 			//Check if we need to expand the settings for time charts
 			if (m_eChartType == ChartType.DateTimeSeries || m_eChartType == ChartType.DateTimeArea)
-				((AxisDecoration) m_MainForm.m_ChartControl.Charts[0].Layout.Categories).Label.Format = "{0:hh:mm}";
+				m_MainForm.m_ChartControl.Charts[0].Layout.Categories.Label.Format = "{0:hh:mm}";
 			else
-				((AxisDecoration) m_MainForm.m_ChartControl.Charts[0].Layout.Categories).Label.Format = "{0}";
+				m_MainForm.m_ChartControl.Charts[0].Layout.Categories.Label.Format = "{0}";
 		}
 
 		// overriven method once the view is shown.

@@ -207,7 +207,7 @@ namespace Cylarel.Chart.Demo.Views
 					// END COPY
 
 					// Updating code after changing
-					TabPage pageCode = (TabPage)this.tcCode.TabPages[3];
+					TabPage pageCode = this.tcCode.TabPages[3];
 					RichTextBox taCode = (RichTextBox)pageCode.Tag;
 
 					StringBuilder sbCode = new StringBuilder();
@@ -255,7 +255,7 @@ namespace Cylarel.Chart.Demo.Views
 					this.chartToolbar.Height = height;
 
 					// Updating code after changing
-					TabPage pageCode = (TabPage)this.tcCode.TabPages[3];
+					TabPage pageCode = this.tcCode.TabPages[3];
 					RichTextBox taCode = (RichTextBox)pageCode.Tag;
 
 					StringBuilder sbCode = new StringBuilder();

@@ -363,7 +363,7 @@ namespace Cylarel.Chart.Demo.Views
 			xLayout = (XmlElement) m_xmlChart.SelectSingleNode("//Layout");
 			xLayout.SetAttribute("Type", strChartType);
 
-			LoadColors((ComboBox) this.cbColors);
+			LoadColors(this.cbColors);
 		}
 
 		protected void LoadBands(ComboBox acbBands, SortedList alstSource)
