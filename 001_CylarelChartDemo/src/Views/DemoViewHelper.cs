@@ -226,16 +226,16 @@ namespace Cylarel.Chart.Demo.Views
                     oComponent = aoChartControl.Charts.ControlLayout.Titles[0];
                     break;
                 case "Charts.ControlLayout.Titles.Title.Fill":
-                    oComponent = ((Layouts.StyledLayoutComponent)aoChartControl.Charts.ControlLayout.Titles[0]).Style.Fill;
+                    oComponent = aoChartControl.Charts.ControlLayout.Titles[0].Style.Fill;
                     break;
                 case "Charts.Chart.Layout.Legend":
                     oComponent = aoChartControl.Charts[0].Layout.Legend;
                     break;
                 case "Charts.Chart.Layout.Legend.Style.Fill":
-                    oComponent = ((Layouts.StyledLayoutComponent)aoChartControl.Charts[0].Layout.Legend).Style.Fill;
+                    oComponent = aoChartControl.Charts[0].Layout.Legend.Style.Fill;
                     break;
                 case "Charts.Chart.Layout.Legend.ShapeDefinition":
-                    oComponent = ((Layouts.ShapedLayoutComponent)aoChartControl.Charts[0].Layout.Legend).ShapeDefinition;
+                    oComponent = aoChartControl.Charts[0].Layout.Legend.ShapeDefinition;
                     break;
                 case "Charts.Chart.Layout.ScaleAndGrid.Scale":
                     oComponent = aoChartControl.Charts[0].Layout.ScaleAndGrid.Scale;
@@ -256,52 +256,52 @@ namespace Cylarel.Chart.Demo.Views
                     oComponent = aoChartControl.Charts[0].Layout.Element.ElementLabel;
                     break;
                 case "Charts.Chart.Layout.Element.ElementLabel.Style.Fill":
-                    oComponent = ((Layouts.StyledLayoutComponent)aoChartControl.Charts[0].Layout.Element.ElementLabel).Style.Fill;
+                    oComponent = aoChartControl.Charts[0].Layout.Element.ElementLabel.Style.Fill;
                     break;
                 case "Charts.Chart.Layout.Categories.Title":
-                    oComponent = ((Layouts.AxisDecoration)aoChartControl.Charts[0].Layout.Categories).Title;
+                    oComponent = aoChartControl.Charts[0].Layout.Categories.Title;
                     break;
                 case "Charts.Chart.Layout.SeriesList.Title":
-                    oComponent = ((Layouts.AxisDecoration)aoChartControl.Charts[0].Layout.SeriesList).Title;
+                    oComponent = aoChartControl.Charts[0].Layout.SeriesList.Title;
                     break;
                 case "Charts.Chart.Layout.Values.Title":
-                    oComponent = ((Layouts.AxisDecoration)aoChartControl.Charts[0].Layout.Values).Title;
+                    oComponent = aoChartControl.Charts[0].Layout.Values.Title;
                     break;
                 case "Charts.Chart.Layout.SecondYAxis.Title":
-                    oComponent = ((Layouts.AxisDecoration)aoChartControl.Charts[0].Layout.SecondYAxis).Title;
+                    oComponent = aoChartControl.Charts[0].Layout.SecondYAxis.Title;
                     break;
                 case "Charts.Chart.Layout.Categories.Label":
-                    oComponent = ((Layouts.AxisDecoration)aoChartControl.Charts[0].Layout.Categories).Label;
+                    oComponent = aoChartControl.Charts[0].Layout.Categories.Label;
                     break;
                 case "Charts.Chart.Layout.SeriesList.Label":
-                    oComponent = ((Layouts.AxisDecoration)aoChartControl.Charts[0].Layout.SeriesList).Label;
+                    oComponent = aoChartControl.Charts[0].Layout.SeriesList.Label;
                     break;
                 case "Charts.Chart.Layout.Values.Label":
-                    oComponent = ((Layouts.AxisDecoration)aoChartControl.Charts[0].Layout.Values).Label;
+                    oComponent = aoChartControl.Charts[0].Layout.Values.Label;
                     break;
                 case "Charts.Chart.Layout.SecondYAxis.Label":
-                    oComponent = ((Layouts.AxisDecoration)aoChartControl.Charts[0].Layout.SecondYAxis).Label;
+                    oComponent = aoChartControl.Charts[0].Layout.SecondYAxis.Label;
                     break;
                 case "Charts.Chart.Layout.Categories.Tooltip":
-                    oComponent = ((Layouts.DimensionDecoration)aoChartControl.Charts[0].Layout.Categories).Tooltip;
+                    oComponent = aoChartControl.Charts[0].Layout.Categories.Tooltip;
                     break;
                 case "Charts.Chart.Layout.SeriesList.Tooltip":
-                    oComponent = ((Layouts.DimensionDecoration)aoChartControl.Charts[0].Layout.SeriesList).Tooltip;
+                    oComponent = aoChartControl.Charts[0].Layout.SeriesList.Tooltip;
                     break;
                 case "Charts.Chart.Layout.Values.Tooltip":
-                    oComponent = ((Layouts.DimensionDecoration)aoChartControl.Charts[0].Layout.Values).Tooltip;
+                    oComponent = aoChartControl.Charts[0].Layout.Values.Tooltip;
                     break;
                 case "Charts.Chart.Layout.DataGrid":
                     oComponent = aoChartControl.Charts[0].Layout.DataGrid;
                     break;
                 case "Charts.Chart.Layout.DataGrid.Style":
-                    oComponent = ((Layouts.StyledLayoutComponent)aoChartControl.Charts[0].Layout.DataGrid).Style;
+                    oComponent = aoChartControl.Charts[0].Layout.DataGrid.Style;
                     break;
                 case "Charts.Chart.Layout.DataGrid.Style.Fill":
-                    oComponent = ((Layouts.StyledLayoutComponent)aoChartControl.Charts[0].Layout.DataGrid).Style.Fill;
+                    oComponent = aoChartControl.Charts[0].Layout.DataGrid.Style.Fill;
                     break;
                 case "Charts.Chart.Layout.DataGrid.ShapeDefinition":
-                    oComponent = ((Layouts.ShapedLayoutComponent)aoChartControl.Charts[0].Layout.DataGrid).ShapeDefinition;
+                    oComponent = aoChartControl.Charts[0].Layout.DataGrid.ShapeDefinition;
                     break;
                 case "Charts.Chart.Layout.SeriesList.Series":
                     oComponent = aoChartControl.Charts[0].Layout.SeriesList[1];
@@ -310,10 +310,10 @@ namespace Cylarel.Chart.Demo.Views
                     oComponent = aoChartControl.Charts[0].Layout.AnnotationList[0];
                     break;
                 case "Charts.Chart.Layout.AnnotationList.Annotation.ShapeDefinition":
-                    oComponent = ((Layouts.ShapedLayoutComponent)aoChartControl.Charts[0].Layout.AnnotationList[0]).ShapeDefinition;
+                    oComponent = aoChartControl.Charts[0].Layout.AnnotationList[0].ShapeDefinition;
                     break;
                 case "Charts.Chart.Layout.AnnotationList.Annotation.Style.Fill":
-                    oComponent = ((Layouts.StyledLayoutComponent)aoChartControl.Charts[0].Layout.AnnotationList[0]).Style.Fill;
+                    oComponent = aoChartControl.Charts[0].Layout.AnnotationList[0].Style.Fill;
                     break;
             }
 
