@@ -193,7 +193,7 @@ namespace Cylarel.LicenseGenerator.Wizards.ProductWizard.Views
 						new ListViewItem(
 						oXELicType.GetAttribute("Description")));
 					// The Tag must stay an XmlElement. ApplyChanges copies it into the view data.
-					oLVIType.Tag = (object)oXELicType;
+					oLVIType.Tag = oXELicType;
 				}
 
 				m_bInitializeData = false;
