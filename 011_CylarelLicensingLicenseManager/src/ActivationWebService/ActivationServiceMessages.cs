@@ -1,4 +1,4 @@
-// The activation-service proxy's messages that Reference.cs and Reference.2.cs name and the generated
+// The activation-service proxy's messages that Reference.cs and ActivationServiceSoap.cs name and the generated
 // file lacked, written as the service-reference generator writes them. The bodies whose members and
 // types are those of Cylarel.Licensing's contract (005, Cylarel.Licensing.AWS) are that contract's;
 // the others carry this proxy's own types (ArrayOfString, LoginResult, DelayedCreationResult).
