@@ -265,15 +265,15 @@ namespace Cylarel.ShapeFileEditor
             }
         }
 
-        internal string ProjectFilePath
+        internal string LocationsPropertyName
         {
             get
             {
-                return this.projectPath;
+                return this.locationsPropertyName;
             }
             set
             {
-                this.projectPath = value;
+                this.locationsPropertyName = value;
             }
         }
 
@@ -520,7 +520,7 @@ namespace Cylarel.ShapeFileEditor
             PropertyInfo pointsProperty = segment.GetType().GetProperty(propertyName);
             if (pointsProperty != null)
             {
-                this.ProjectFilePath = propertyName;
+                this.LocationsPropertyName = propertyName;
                 this.Locations = pointsProperty.GetValue(segment) as LocationCollection;
                 this.SelectedDataProvider = controlPoint.MapObject;
                 this.CurrentItem = segment;

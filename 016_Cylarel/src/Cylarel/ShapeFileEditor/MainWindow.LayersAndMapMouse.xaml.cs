@@ -531,7 +531,7 @@ namespace Cylarel.ShapeFileEditor
             // session. Clearing Locations makes the move and up handlers return early until a new
             // session sets it again.
             Locations = null;
-            ProjectFilePath = null;
+            LocationsPropertyName = null;
             SelectedDataProvider = null;
             CurrentItem = null;
         }

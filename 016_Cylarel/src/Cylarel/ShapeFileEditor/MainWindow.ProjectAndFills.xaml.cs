@@ -147,13 +147,13 @@ namespace Cylarel.ShapeFileEditor
 		private void RaiseItemsChanged(NotifyCollectionChangedAction action, int index, bool recalc)
 		{
 			// The current item takes precedence over the selected provider as the collection that
-			// is notified; nothing is raised for an unsaved project, which has no file path.
+			// is notified; nothing is raised while no points property is being drawn.
 			INotifyPropertyChanged collection =
 				(CurrentItem == null ? SelectedDataProvider : CurrentItem) as INotifyPropertyChanged;
 
-			if (SelectedDataProvider != null && collection != null && !string.IsNullOrEmpty(ProjectFilePath))
+			if (SelectedDataProvider != null && collection != null && !string.IsNullOrEmpty(LocationsPropertyName))
 				RaiseControlPointUpdate(action, index, recalc, SelectedDataProvider, collection,
-					ProjectFilePath);
+					LocationsPropertyName);
 		}
 
 		private void SyncGaugeMarkers()

@@ -56,7 +56,7 @@ namespace Cylarel.ShapeFileEditor
 
         #region AutoSave
         private ProjectInfo projectInfo;
-        private string projectPath;
+        private string locationsPropertyName;
         #endregion
 
         #region COMMANDS IMPLEMENTATION

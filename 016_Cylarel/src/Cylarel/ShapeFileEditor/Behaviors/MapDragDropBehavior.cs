@@ -317,7 +317,7 @@ namespace Cylarel.ShapeFileEditor.Behaviors
 
                 if (propertyInformation != null)
                 {
-                    mainWindow.ProjectFilePath = shapeProperty;
+                    mainWindow.LocationsPropertyName = shapeProperty;
                     mainWindow.Locations = propertyInformation.GetValue(shape) as LocationCollection;
                 }
             }
