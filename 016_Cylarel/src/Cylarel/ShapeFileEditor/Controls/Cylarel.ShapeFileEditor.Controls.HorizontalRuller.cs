@@ -76,8 +76,8 @@ namespace Cylarel.ShapeFileEditor.Controls
         {
             xStep = 0;
 
-            LinearScale timLeftRuller = this.Content as LinearScale;
-            if (timLeftRuller == null)
+            LinearScale linearScale = this.Content as LinearScale;
+            if (linearScale == null)
             {
                 return;
             }
@@ -87,7 +87,7 @@ namespace Cylarel.ShapeFileEditor.Controls
             double zoomLevel = theMap.ZoomLevel;
             
 
-            if (timLeftRuller.ActualWidth > 0 && zoomLevel > 0 && pixels > 4)
+            if (linearScale.ActualWidth > 0 && zoomLevel > 0 && pixels > 4)
             {
                 xMinLocation = left;
                 xMaxLocation = top;
@@ -97,48 +97,48 @@ namespace Cylarel.ShapeFileEditor.Controls
                 Thickness t = ((FrameworkElement)this.Parent).Margin;
                 double offset = t.Left;
 
-                double width = timLeftRuller.ActualWidth;
+                double width = linearScale.ActualWidth;
 
                 // Longitude at the right edge, which becomes Max; the one at the left edge becomes
                 // Min.
-                double minLow = Location.GetCoordinates(theMap, new Point(width + offset, 0)).Longitude;
-                double max = Location.GetCoordinates(theMap, new Point(offset, 0)).Longitude;
+                double maxLongitude = Location.GetCoordinates(theMap, new Point(width + offset, 0)).Longitude;
+                double minLongitude = Location.GetCoordinates(theMap, new Point(offset, 0)).Longitude;
 
                 // Account for when the minimum value of the ruler is outside the spatial reference WarpRange.
-                bool adjustForMin = max < this.spatialReferenceSRID.MinLongitude;
+                bool adjustForMin = minLongitude < this.spatialReferenceSRID.MinLongitude;
                 // Account for when the maximum value of the ruler is outside the spatial reference WarpRange.
-                bool adjustForMax = minLow > this.spatialReferenceSRID.MaxLongitude;
+                bool adjustForMax = maxLongitude > this.spatialReferenceSRID.MaxLongitude;
 
                 // Both ends are clamped to the spatial reference's longitude limits. The scale is
                 // then shrunk to the pixel span of the valid range, so ticks are not drawn off the
                 // world.
                 if (adjustForMin)
                 {
-                    max = this.spatialReferenceSRID.MinLongitude;
+                    minLongitude = this.spatialReferenceSRID.MinLongitude;
                 }
 
                 if (adjustForMax)
                 {
-                    minLow = this.spatialReferenceSRID.MaxLongitude;
+                    maxLongitude = this.spatialReferenceSRID.MaxLongitude;
                 }
 
                 if (adjustForMax ||adjustForMin)
                 {
-                    Location result = new Location(0, max);
+                    Location result = new Location(0, minLongitude);
                     Point lowLocation = result.GetPoint(theMap);
-                    Location locationUpp = new Location(0, minLow);
+                    Location locationUpp = new Location(0, maxLongitude);
                     Point highLocation = locationUpp.GetPoint(theMap);
-                    timLeftRuller.RelativeX = ((lowLocation.X - offset) / width);
-                    timLeftRuller.RelativeWidth = (highLocation.X - lowLocation.X) / width;
+                    linearScale.RelativeX = ((lowLocation.X - offset) / width);
+                    linearScale.RelativeWidth = (highLocation.X - lowLocation.X) / width;
                 }
                 else
                 {
-                    timLeftRuller.RelativeX = 0;
-                    timLeftRuller.RelativeWidth = 1;
+                    linearScale.RelativeX = 0;
+                    linearScale.RelativeWidth = 1;
                 }
 
-                timLeftRuller.Min = max;
-                timLeftRuller.Max = minLow;
+                linearScale.Min = minLongitude;
+                linearScale.Max = maxLongitude;
 
                 // Map width in pixels at this zoom: 256 * 2^zoom, e.g. zoom 2 gives 1024.
                 double fullZoom = Math.Pow(2, zoomLevel + 8);

@@ -29,28 +29,28 @@ namespace Cylarel.ShapeFileEditor.Controls
             double myTopY = m.Top;
             double myActualHeight = vertical.ActualHeight;
 
-            double min = Location.GetCoordinates(map, new System.Windows.Point(0.0, myTopY)).Latitude;
-            double max = Location.GetCoordinates(map, new System.Windows.Point(0.0, myActualHeight + myTopY)).Latitude;
+            double maxLatitude = Location.GetCoordinates(map, new System.Windows.Point(0.0, myTopY)).Latitude;
+            double minLatitude = Location.GetCoordinates(map, new System.Windows.Point(0.0, myActualHeight + myTopY)).Latitude;
 
             // If the view passes the map's latitude limits, the scale covers only the valid band
             // and not the full height.
-            bool minClamped = (max < this.mapRef.MinLatitude);
-            bool maxClamped = (min > this.mapRef.MaxLatitude);
+            bool minClamped = (minLatitude < this.mapRef.MinLatitude);
+            bool maxClamped = (maxLatitude > this.mapRef.MaxLatitude);
             if (minClamped)
             {
-                max = this.mapRef.MinLatitude;
+                minLatitude = this.mapRef.MinLatitude;
             }
             if (maxClamped)
             {
-                min = this.mapRef.MaxLatitude;
+                maxLatitude = this.mapRef.MaxLatitude;
             }
 
             if (minClamped || maxClamped)
             {
-                var lowerLocation = new Location(max, 0.0);
+                var lowerLocation = new Location(minLatitude, 0.0);
                 var minPoint      = lowerLocation.GetPoint(map);
 
-                var upperLocation = new Location(min, 0.0);
+                var upperLocation = new Location(maxLatitude, 0.0);
                 var maxPoint      = upperLocation.GetPoint(map);
 
 
@@ -67,8 +67,8 @@ namespace Cylarel.ShapeFileEditor.Controls
 
             // Screen Y grows downward while latitude falls, so the bottom latitude is Min and the
             // top one is Max.
-            vertical.Min = max;
-            vertical.Max = min;
+            vertical.Min = minLatitude;
+            vertical.Max = maxLatitude;
 
             // World width in pixels at this zoom (256·2^zoom, e.g. 1024 at zoom 2); when the pitch
             // is wider than that, the tile spacing is stretched to match.
