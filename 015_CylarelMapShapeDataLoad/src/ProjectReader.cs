@@ -24,7 +24,7 @@ namespace Cylarel.MapShapeData.Load
 {
     public static class ProjectReader
     {
-        private static readonly XNamespace ol = (XNamespace)"http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+        private static readonly XNamespace ol = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
 
         public static event EventHandler<LoadLayerEventArgs> StartLayerLoading;
 
