@@ -174,13 +174,12 @@ namespace Cylarel.ShapeFileEditor.Controls
         /// Snaps a position to the tick grid. It is returned unchanged until UpdateScale has
         /// produced a nonzero step.
         /// </summary>
-        internal double AlignToGrid(int latitude, double relativePos)
+        internal double AlignToGrid(int zoomLevel, double relativePos)
         {
             double retValue = relativePos;
             if (this.Scale != null && this.xStep != 0)
             {
-                double pixelPerDegree = HorizontalPixels;
-                retValue = Ruller.GetPixelTileOffset(relativePos, latitude, pixelPerDegree);
+                retValue = Ruller.GetPixelTileOffset(relativePos, zoomLevel, HorizontalPixels);
             }
             
             return retValue;

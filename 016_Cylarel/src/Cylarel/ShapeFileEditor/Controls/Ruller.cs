@@ -614,27 +614,28 @@ namespace Cylarel.ShapeFileEditor.Controls
             return FindBottomValue( rect.South , out pos );
         }
 
-        protected static Double GetPixelTileOffset( Double lat , Double zoom , Double _dpo )
+        protected static Double GetPixelTileOffset( Double position , Double zoom , Double pixels )
         {
-            // Rounds lat to the nearest multiple of a = _dpo / 2^(zoom+8). Example: zoom 0, _dpo
-            // 360 gives a = 360/256 = 1.40625; lat 2.0 has remainder 0.59375, ratio 0.42 < 0.5, so
-            // the result is 0.5625; lat 2.2 has ratio 0.56, so it rounds up to 2.8125.
-            Double __z = System.Math.Pow( 2 , zoom + 8 );
-            Double a = _dpo/__z;
-            // The % operator keeps the sign of lat, so for negative lat both a1 and a1/a are
-            // negative and the first branch always runs. That moves the value toward zero rather
-            // than to the nearest multiple.
-            Double a1 = lat%a;
-            Double a3 = 0;
-            if (a1/a < 0.5)
+            // Rounds position to the nearest multiple of step = pixels / 2^(zoom+8). Example: zoom
+            // 0, pixels 360 give step = 360/256 = 1.40625; position 2.0 has remainder 0.59375,
+            // ratio 0.42 < 0.5, so the result is 0.5625; position 2.2 has ratio 0.56, so it rounds
+            // up to 2.8125.
+            Double worldPixels = System.Math.Pow( 2 , zoom + 8 );
+            Double step = pixels/worldPixels;
+            // The % operator keeps the sign of position, so for a negative position both remainder
+            // and remainder/step are negative and the first branch always runs. That moves the
+            // value toward zero rather than to the nearest multiple.
+            Double remainder = position%step;
+            Double snapped = 0;
+            if (remainder/step < 0.5)
             {
-                a3 = lat - a1;
+                snapped = position - remainder;
             }
             else
             {
-                a3 = lat + a - a1;
+                snapped = position + step - remainder;
             }
-            return a3;
+            return snapped;
         }
 
         private static void Callback( DependencyObject d , DependencyPropertyChangedEventArgs e )
