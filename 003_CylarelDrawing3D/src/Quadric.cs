@@ -211,7 +211,7 @@ namespace Cylarel.Drawing3D
 			Gl.glDisable( Gl.GL_POLYGON_OFFSET_FILL );
 
 			int j;
-			double r, rBy2, deltaR;
+			double r, deltaR;
 			double index, nextIndex;
 			float normalZ;
 			double maxVertAngle = sweep * Math.PI;
@@ -219,8 +219,6 @@ namespace Cylarel.Drawing3D
 
 			// calc changes per recursion in radius for oblique cylinder
 			r = len;                
-			// Divides by len, so a zero length gives an infinite or NaN value; it is not used for the wall normals.
-			rBy2 = ( outerR - innerR ) / len;
 			deltaR = r; 
 
 			// both walls are straight cylinders, so their normals have no Z slope
