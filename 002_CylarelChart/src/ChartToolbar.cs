@@ -616,8 +616,8 @@ namespace Cylarel.Chart
 			Button m_button = InitiateButton(axButton,this.ttMain);
 			// Width is the main image, plus the arrow when one exists, plus a 1-pixel gap.
 			// Example: a 20-pixel image with a 6-pixel arrow gives 27.
-			m_button.Size = new Size(((Image)ilMain.Images[m_button.ImageIndex]).Width + (this.ilDropDown.Images.Count > 0?
-				((Image)this.ilDropDown.Images[0]).Width:0) + 1,
+			m_button.Size = new Size(ilMain.Images[m_button.ImageIndex].Width + (this.ilDropDown.Images.Count > 0?
+				this.ilDropDown.Images[0].Width:0) + 1,
 				this.Height-m_iImageSizeShift+1);
 			m_button.Location = new Point(m_iNextElement,m_iYLocation);
 			// The image and arrow are composited into one bitmap because an ImageList entry has a
@@ -627,7 +627,7 @@ namespace Cylarel.Chart
 			oGraphics.DrawImage(ilMain.Images[m_button.ImageIndex],new Point(0,0));
 			if (this.ilDropDown.Images.Count > 0)
 			{
-				oGraphics.DrawImage(ilDropDown.Images[0],new Point(((Image)ilMain.Images[m_button.ImageIndex]).Width+1,0));
+				oGraphics.DrawImage(ilDropDown.Images[0],new Point(ilMain.Images[m_button.ImageIndex].Width+1,0));
 			}
 			// ImageIndex was read above. The list is dropped so the composited Image is shown
 			// instead.
@@ -771,7 +771,7 @@ namespace Cylarel.Chart
 			}
 			if (bDefault)
 			{
-				string sCommand = ((Control) btnClicked).Name;
+				string sCommand = btnClicked.Name;
                 switch (sCommand)
                 {
                     case "cmdPrint":
@@ -807,7 +807,7 @@ namespace Cylarel.Chart
                     case "cmdChangeValueDown":
                         cmdChangeValueDown_CommandProcessor(sender, e); break;
                 }
-				((Control) btnClicked).Refresh();
+				btnClicked.Refresh();
 				// AfterCommand returning true forces a layout rebuild and redraw.
 				if ((this.AfterCommand != null) && (this.AfterCommand(btnClicked,new CommandEventArgs(btnClicked))))
 				{
