@@ -115,7 +115,7 @@ namespace Cylarel.Chart.Layouts
 				m_Effect.BevelWidth = ResourceLoader.GetDouble( axLayoutElement.GetAttribute( "BevelWidth" ), 0 );
 				// A missing EdgeProfile falls back to enum value 0, Linear. An unknown name makes
 				// Enum.Parse throw ArgumentException, in this mode and in Overload mode.
-				m_Effect.EdgeProfile = (EdgeProfile)((axLayoutElement.HasAttribute( "EdgeProfile" ) ) ? (EdgeProfile)Enum.Parse( typeof( EdgeProfile ), axLayoutElement.GetAttribute( "EdgeProfile" )) : 0);
+				m_Effect.EdgeProfile = (axLayoutElement.HasAttribute( "EdgeProfile" ) ) ? (EdgeProfile)Enum.Parse( typeof( EdgeProfile ), axLayoutElement.GetAttribute( "EdgeProfile" )) : 0;
 				m_Effect.LightAngle = ResourceLoader.GetDouble( axLayoutElement.GetAttribute( "LightAngle" ), 0 );
 				m_Effect.Relief = ResourceLoader.GetDouble( axLayoutElement.GetAttribute( "Relief" ), 0 );
 				m_Effect.Smoothness = ResourceLoader.GetDouble( axLayoutElement.GetAttribute( "Smoothness" ), 0 );

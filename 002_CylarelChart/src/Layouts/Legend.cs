@@ -81,7 +81,7 @@ namespace Cylarel.Chart.Layouts
 			{
 				// Override modes reset any missing attribute to its default, so a missing
 				// Placement becomes None.
-				m_eLegendPlacement = (LegendPlacement)(axLayoutElement.HasAttribute("Placement") ? (LegendPlacement)Enum.Parse(typeof(LegendPlacement), axLayoutElement.GetAttribute("Placement")) : LegendPlacement.None);
+				m_eLegendPlacement = axLayoutElement.HasAttribute("Placement") ? (LegendPlacement)Enum.Parse(typeof(LegendPlacement), axLayoutElement.GetAttribute("Placement")) : LegendPlacement.None;
 				m_iRowCount = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("Rows"), 0);
 				m_iColumnCount = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("Columns"), 0);
 				m_sFormat = axLayoutElement.HasAttribute("Format") ? axLayoutElement.GetAttribute("Format") : "{0}";
