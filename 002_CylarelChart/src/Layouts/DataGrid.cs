@@ -221,7 +221,7 @@ namespace Cylarel.Chart.Layouts {
 			set {
 				// The old style is disposed only when a different object replaces it. Assigning
 				// the same instance again keeps it alive.
-				if (m_HeaderStyle != null && (object)m_HeaderStyle != (object)value) {
+				if (m_HeaderStyle != null && m_HeaderStyle != value) {
 					m_HeaderStyle.Dispose();
 				}
 				m_HeaderStyle = value;
