@@ -167,8 +167,8 @@ namespace Cylarel.Chart.Parameters
 			base.InitiateView (axElement, aoTreeNode, abFromRefresh);
 
 			// Any element other than Categories is treated as a series list.
-			m_sAxisName = (((XmlNode)axElement).LocalName == "Categories") ? "Category" : "Series";
-			m_iImageIndex = (((XmlNode)axElement).LocalName == "Categories") ? 0 : 1;
+			m_sAxisName = (axElement.LocalName == "Categories") ? "Category" : "Series";
+			m_iImageIndex = (axElement.LocalName == "Categories") ? 0 : 1;
 
 			// Captions are set only on first show; the list below is rebuilt on every call.
 			if(!abFromRefresh)
@@ -176,17 +176,17 @@ namespace Cylarel.Chart.Parameters
 				chName.Text = m_sAxisName + " Name";
 				chTitle.Text = m_sAxisName + " Title";
 				miAddAxis.Text = "Add " + m_sAxisName;
-				miDeleteAxisList.Text = "Delete " + ((((XmlNode)axElement).LocalName == "Categories") ? "Categories" : "Series List");
+				miDeleteAxisList.Text = "Delete " + ((axElement.LocalName == "Categories") ? "Categories" : "Series List");
 			}
 
-			XmlNodeList loAxes = ((XmlNode)axElement).SelectNodes(m_sAxisName);
+			XmlNodeList loAxes = axElement.SelectNodes(m_sAxisName);
 			lvwAxisList.Items.Clear();
 			
 			foreach(XmlElement loAxis in loAxes)
 			{
 				ListViewItem loItem = new ListViewItem(loAxis.GetAttribute("Name"));
 				XmlAttribute loTitle = loAxis.GetAttributeNode("Title");
-				loItem.ImageIndex = (((XmlNode)axElement).LocalName == "Categories") ? 0 : 1;
+				loItem.ImageIndex = (axElement.LocalName == "Categories") ? 0 : 1;
 				// Axes without a Title show only the name column.
 				if(loTitle != null)
 				{
@@ -214,7 +214,7 @@ namespace Cylarel.Chart.Parameters
 		{
 			get
 			{
-			return (((System.Xml.XmlNode)mxViewData).LocalName == "Categories") ? "Categories" : "Series List";
+			return (mxViewData.LocalName == "Categories") ? "Categories" : "Series List";
 			}
 		}
 

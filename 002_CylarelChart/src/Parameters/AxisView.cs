@@ -141,9 +141,9 @@ namespace Cylarel.Chart.Parameters
 
 			// Image 0 is Category.png and 1 is Series.png, in the order the constructor loads
 			// them.
-			m_iImageIndex = (((XmlNode)axElement).LocalName == "Category") ? 0 : 1;
+			m_iImageIndex = (axElement.LocalName == "Category") ? 0 : 1;
 
-			miDeleteAxis.Text = "Delete " + ((XmlNode)axElement).LocalName;
+			miDeleteAxis.Text = "Delete " + axElement.LocalName;
 
 			// Init mode blocks the preview updates that setting txtName.Text would otherwise
 			// trigger through TextChanged.

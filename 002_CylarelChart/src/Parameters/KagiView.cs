@@ -260,7 +260,7 @@ namespace Cylarel.Chart.Parameters
 			this.mxViewData.SetAttribute("IsPercentage", this.chkIsPercentage.Checked.ToString());
             // A width of 0 is passed as an empty string, the same as empty text, while any other
             // value is passed as its number, e.g. "4".
-            SetRemoveAttribute((XmlElement)this.mxViewData, "LineWidth", this.nudLineWidth.Value != 0 ? this.nudLineWidth.Value.ToString() : "");
+            SetRemoveAttribute(this.mxViewData, "LineWidth", this.nudLineWidth.Value != 0 ? this.nudLineWidth.Value.ToString() : "");
             // Both flags are stored as "True" or "False", the exact strings InitiateView compares
             // against.
             this.mxViewData.SetAttribute("ShowDataPoints", this.cbShowDataPoints.Checked.ToString());

@@ -22,7 +22,7 @@ namespace Cylarel.Chart.Parameters
 		{
 			IXmlTreeDataView loView = null;
 
-			switch(((XmlNode)axElement).LocalName)
+			switch(axElement.LocalName)
 			{
 				case "Frame":
 					loView = new FrameView();
@@ -171,7 +171,7 @@ namespace Cylarel.Chart.Parameters
 
 		public override string ViewName
 		{
-			get { return ((XmlElement)mxViewData).LocalName; }
+			get { return mxViewData.LocalName; }
 		}
 
 		public override System.Collections.ArrayList ViewImages
@@ -364,7 +364,7 @@ namespace Cylarel.Chart.Parameters
 		protected XmlElement GetLayoutXmlElement()
 		{
 			XmlElement loLayoutElement = mxViewData;
-			while(loLayoutElement != mxViewData.OwnerDocument.DocumentElement && ((XmlNode)loLayoutElement).LocalName != "Layout")
+			while(loLayoutElement != mxViewData.OwnerDocument.DocumentElement && loLayoutElement.LocalName != "Layout")
 			{
 				loLayoutElement = (XmlElement)loLayoutElement.ParentNode;
 			}
