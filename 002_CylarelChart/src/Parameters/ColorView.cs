@@ -162,8 +162,8 @@ namespace Cylarel.Chart.Parameters
 				// DefaultColor and DefaultOpaque set earlier still apply.
 				Color loColor = ResourceLoader.GetColor(axElement.GetAttribute(m_sColorAttribute), Color.FromArgb((int)nudOpaque.Value,cmdColor.BackColor));
 				cmdColor.BackColor = Color.FromArgb(255, loColor);
-				nudOpaque.Value = (decimal)loColor.A;
-				tbOpaque.Value  = (int)loColor.A;
+				nudOpaque.Value = loColor.A;
+				tbOpaque.Value  = loColor.A;
 			}
 			m_bInitMode = false;
 		}		

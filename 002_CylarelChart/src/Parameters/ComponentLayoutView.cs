@@ -130,7 +130,7 @@ namespace Cylarel.Chart.Parameters
 			{
 				// Falls back to 0. The spinner keeps its default range of 0 to 100, so a stored
 				// value above 100 throws.
-				nudBorderSize.Value = (decimal)ResourceLoader.GetInteger(axElement.GetAttribute("BorderSize"), 0);
+				nudBorderSize.Value = ResourceLoader.GetInteger(axElement.GetAttribute("BorderSize"), 0);
 				// Expanded only on first load; a refresh leaves the node as the user left it.
 				aoTreeNode.Expand();
 			}

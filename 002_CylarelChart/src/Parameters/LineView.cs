@@ -128,7 +128,7 @@ namespace Cylarel.Chart.Parameters
 			if( !abFromRefresh )
 			{
 				// NumericUpDown throws unless the value lies within 0..10.
-				nudLineWidth.Value = (decimal)ResourceLoader.GetInteger( axElement.GetAttribute( "LineWidth" ), 0 );
+				nudLineWidth.Value = ResourceLoader.GetInteger( axElement.GetAttribute( "LineWidth" ), 0 );
 
 				// Only the exact text written by ApplyChanges ("True") reads as checked.
 				cbShowDataPoints.Checked = ( axElement.GetAttribute( "ShowDataPoints" ) == true.ToString() );

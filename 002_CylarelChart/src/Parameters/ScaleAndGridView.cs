@@ -223,11 +223,11 @@ namespace Cylarel.Chart.Parameters
 				// The value must lie between Minimum 1 and the default Maximum of 100, or
 				// assigning it throws ArgumentOutOfRangeException. A changed value also raises
 				// ValueChanged, which pushes it to the preview.
-				nudAxisWidth.Value = (decimal)ResourceLoader.GetInteger(axElement.GetAttribute("AxisWidth"), 2);
+				nudAxisWidth.Value = ResourceLoader.GetInteger(axElement.GetAttribute("AxisWidth"), 2);
 
 				// Tick length must lie within the default range of 0 to 100 for the same reason,
 				// and the default shown is 10.
-				nudTickLength.Value = (decimal)ResourceLoader.GetInteger(axElement.GetAttribute("TickLength"), 10);
+				nudTickLength.Value = ResourceLoader.GetInteger(axElement.GetAttribute("TickLength"), 10);
 
 				XmlElement loElement = null;
 	
