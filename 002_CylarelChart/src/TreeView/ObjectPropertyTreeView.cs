@@ -510,7 +510,7 @@ namespace Cylarel.Chart.TreeView
 					this.Nodes.Clear();
 
 					// Based on XML fill the architecture
-					System.Xml.XmlElement nodeXml = (System.Xml.XmlElement)this.structure.DocumentElement;
+					System.Xml.XmlElement nodeXml = this.structure.DocumentElement;
 					// The root object becomes the single top node only when ShowRoot is exactly
 					// "True". Otherwise its properties and items become the top-level nodes.
 					if(nodeXml.GetAttribute("ShowRoot") == System.Boolean.TrueString)

@@ -317,11 +317,11 @@ namespace Cylarel.Chart.TreeView {
 								root.DropDown.Items.AddRange(items);
 							}
 						}
-						((System.Windows.Forms.UserControl)(object)this.currentView).Dock = System.Windows.Forms.DockStyle.Fill;
+						((System.Windows.Forms.UserControl)this.currentView).Dock = System.Windows.Forms.DockStyle.Fill;
 						this.currentView.BeforeShowView(false);
 						// A shared instance that is already in the panel is not added again.
 						if ( !alreadyInPanel || viewClassName != this.currentView.GetType().FullName ) {
-							this.viewPanel.Controls.Add((System.Windows.Forms.UserControl)(object)this.currentView);
+							this.viewPanel.Controls.Add((System.Windows.Forms.UserControl)this.currentView);
 						}
 						// previousNode was set to the newly selected node above, so the view
 						// receives its own node here.
@@ -616,7 +616,7 @@ namespace Cylarel.Chart.TreeView {
 					}
 					// Only the top node can be forced to redisplay. Recursive calls pass false.
 					if ( force ) {
-						((IXmlDataView)view).ShowView(dataNode, true);
+						view.ShowView(dataNode, true);
 					}
 				}
 			}
@@ -846,7 +846,7 @@ namespace Cylarel.Chart.TreeView {
 			XmlTreeNodeProperties properties = (XmlTreeNodeProperties)node.Tag;
 			if ( properties != null ) {
 				if ( properties.View != null ) {
-					((System.Windows.Forms.UserControl)(object)properties.View).Dispose();
+					((System.Windows.Forms.UserControl)properties.View).Dispose();
 				}
 				properties.View = null;
 				properties.TreeNodeData = null;
