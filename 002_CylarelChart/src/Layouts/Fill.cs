@@ -32,7 +32,7 @@ namespace Cylarel.Chart.Layouts
         /// <summary>
         /// Shadow depth.
         /// </summary>
-        Double m_dShadowDepth = 6;
+        Double m_dShadowDepth = DEFAULT_SHADOW_DEPTH;
 
         /// <summary>
         /// Border information.
@@ -117,8 +117,7 @@ namespace Cylarel.Chart.Layouts
         {
             this.m_bShowBorder = false;
             this.m_bShowShadow = false;
-            // Matches DEFAULT_SHADOW_DEPTH; the two have to be changed together.
-            this.m_dShadowDepth = 6;
+            this.m_dShadowDepth = DEFAULT_SHADOW_DEPTH;
             this.m_Border.SetDefaults();
             this.m_Brush.SetDefaults();
             this.m_BevelEffect.SetDefaults();
