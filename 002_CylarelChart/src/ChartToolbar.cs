@@ -383,8 +383,8 @@ namespace Cylarel.Chart
 					{
 						// Enum.Parse throws on a value that is not a SplitType name. Every value
 						// other than Horizontal is treated as a vertical split.
-						SplitType m_split = (SplitType)Enum.Parse(typeof(SplitType),xButton.GetAttribute("SplitType"));
-						if (m_split == SplitType.Horizontal)
+						SplitType eSplit = (SplitType)Enum.Parse(typeof(SplitType),xButton.GetAttribute("SplitType"));
+						if (eSplit == SplitType.Horizontal)
 						{
 							if (!m_hstHIndices.Contains(imageName))
 							{
@@ -415,8 +415,8 @@ namespace Cylarel.Chart
 					}
 					if (xButton.HasAttribute("SplitType"))
 					{
-						SplitType m_split = (SplitType)Enum.Parse(typeof(SplitType),xButton.GetAttribute("SplitType"));
-						if (m_split == SplitType.Horizontal)
+						SplitType eSplit = (SplitType)Enum.Parse(typeof(SplitType),xButton.GetAttribute("SplitType"));
+						if (eSplit == SplitType.Horizontal)
 						{
 							if (!m_hstHIndices.Contains(imageName))
 							{
@@ -496,43 +496,43 @@ namespace Cylarel.Chart
 		/// </summary>
 		private Button InitiateButton(XmlElement axButton, Size aoSize, string asSufix, ToolTip aoToolTip)
 		{
-			Button m_button = new Button();
-			m_button.FlatStyle = FlatStyle.Flat;
+			Button oButton = new Button();
+			oButton.FlatStyle = FlatStyle.Flat;
 			// Alpha 0 keeps the button from painting over the band drawn on the panel behind it.
-			m_button.ForeColor = Color.FromArgb(0,Color.Transparent);
+			oButton.ForeColor = Color.FromArgb(0,Color.Transparent);
 			if ((m_Band != null) && (m_Band.Fill != null))
-				m_button.BackColor = Color.FromArgb(0,m_Band.Fill.Color);
+				oButton.BackColor = Color.FromArgb(0,m_Band.Fill.Color);
 			else
-				m_button.BackColor = Color.FromArgb(0,m_BackColor);
+				oButton.BackColor = Color.FromArgb(0,m_BackColor);
 			if (axButton.HasAttribute("Image"+asSufix))
 			{
 				if (axButton.HasAttribute("SplitType"))
 				{
-					SplitType m_split = (SplitType)Enum.Parse(typeof(SplitType),axButton.GetAttribute("SplitType"));
-					if (m_split == SplitType.Horizontal)
+					SplitType eSplit = (SplitType)Enum.Parse(typeof(SplitType),axButton.GetAttribute("SplitType"));
+					if (eSplit == SplitType.Horizontal)
 					{
-						m_button.ImageList = this.ilHHalf;
-						m_button.ImageIndex = (int)m_hstHIndices[axButton.GetAttribute("Image"+asSufix)];
+						oButton.ImageList = this.ilHHalf;
+						oButton.ImageIndex = (int)m_hstHIndices[axButton.GetAttribute("Image"+asSufix)];
 					}
 					else
 					{
-						m_button.ImageList = this.ilVHalf;
-						m_button.ImageIndex = (int)m_hstVIndices[axButton.GetAttribute("Image"+asSufix)];
+						oButton.ImageList = this.ilVHalf;
+						oButton.ImageIndex = (int)m_hstVIndices[axButton.GetAttribute("Image"+asSufix)];
 					}
 				}
 				else
 				{
-					m_button.ImageList = this.ilMain;
-					m_button.ImageIndex = (int)m_hstIndices[axButton.GetAttribute("Image"+asSufix)];
+					oButton.ImageList = this.ilMain;
+					oButton.ImageIndex = (int)m_hstIndices[axButton.GetAttribute("Image"+asSufix)];
 				}
 			}
-			m_button.Size = aoSize;
+			oButton.Size = aoSize;
             string commandName = axButton.GetAttribute("Command" + asSufix);
 			// The command name doubles as the control name, and ToolbarButtonEventHandler
 			// dispatches on it.
-			m_button.Name = commandName;
+			oButton.Name = commandName;
 			// Command processors read their parameters from this element through the button's Tag.
-			m_button.Tag = axButton;
+			oButton.Tag = axButton;
 			if (aoToolTip != null)
 			{
                 if (axButton.HasAttribute("Tooltip"))
@@ -542,20 +542,20 @@ namespace Cylarel.Chart
                     string toolTipKey = resources.GetString(axButton.GetAttribute("Tooltip" + asSufix) + ".ToolTip");
                     if (toolTipKey != null)
                     {
-                        aoToolTip.SetToolTip(m_button, toolTipKey);
+                        aoToolTip.SetToolTip(oButton, toolTipKey);
                     }
                     else
                     {
-                        aoToolTip.SetToolTip(m_button, axButton.GetAttribute("Tooltip" + asSufix));
+                        aoToolTip.SetToolTip(oButton, axButton.GetAttribute("Tooltip" + asSufix));
                     }
 				}
 				else
 				{						
-                    aoToolTip.SetToolTip(m_button, resources.GetString(commandName + ".ToolTip"));
+                    aoToolTip.SetToolTip(oButton, resources.GetString(commandName + ".ToolTip"));
 				}
 			}
-			m_button.Click += new EventHandler(ToolbarButtonEventHandler);
-			return m_button;
+			oButton.Click += new EventHandler(ToolbarButtonEventHandler);
+			return oButton;
 		}
 
 		/// <summary>
@@ -564,12 +564,12 @@ namespace Cylarel.Chart
 		/// </summary>
 		private void AddToolbarButton(XmlElement axButton)
 		{
-			Button m_button;
+			Button oButton;
 			if (axButton.HasAttribute("SplitType"))
 			{
-				SplitType m_split = (SplitType)Enum.Parse(typeof(SplitType),axButton.GetAttribute("SplitType"));
+				SplitType eSplit = (SplitType)Enum.Parse(typeof(SplitType),axButton.GetAttribute("SplitType"));
 				Size newSize;
-				if (m_split == SplitType.Horizontal)
+				if (eSplit == SplitType.Horizontal)
 				{
 					newSize = new Size((this.Height-m_iImageSizeShift)/2,this.Height-m_iImageSizeShift+1);
 				}
@@ -577,64 +577,64 @@ namespace Cylarel.Chart
 				{
 					newSize = new Size(this.Height-m_iImageSizeShift,(this.Height-m_iImageSizeShift)/2);
 				}
-				m_button = InitiateButton(axButton,newSize,string.Empty,this.ttMain);
-				m_button.Location = new Point(m_iNextElement,m_iYLocation);
-				panelMiddle.Controls.Add(m_button);
-				m_button = InitiateButton(axButton,newSize,"1",this.ttMain);
-				if (m_split == SplitType.Horizontal)
+				oButton = InitiateButton(axButton,newSize,string.Empty,this.ttMain);
+				oButton.Location = new Point(m_iNextElement,m_iYLocation);
+				panelMiddle.Controls.Add(oButton);
+				oButton = InitiateButton(axButton,newSize,"1",this.ttMain);
+				if (eSplit == SplitType.Horizontal)
 				{
-					m_button.Location = new Point(m_iNextElement+newSize.Width,m_iYLocation);
+					oButton.Location = new Point(m_iNextElement+newSize.Width,m_iYLocation);
 				}
 				else
 				{
-					m_button.Location = new Point(m_iNextElement,m_iYLocation+newSize.Height);
+					oButton.Location = new Point(m_iNextElement,m_iYLocation+newSize.Height);
 				}
-				panelMiddle.Controls.Add(m_button);
+				panelMiddle.Controls.Add(oButton);
 				// The pair advances by one full image width, the same as a normal button minus its
 				// extra pixel of height.
 				m_iNextElement = m_iNextElement + this.Height-m_iImageSizeShift + m_iDistance;
 				return;
 			}
-			m_button = InitiateButton(axButton,this.ttMain);
-			m_button.Location = new Point (m_iNextElement,m_iYLocation);
-			m_iNextElement = m_iNextElement + m_button.Size.Width + m_iDistance;
-			panelMiddle.Controls.Add(m_button);
+			oButton = InitiateButton(axButton,this.ttMain);
+			oButton.Location = new Point (m_iNextElement,m_iYLocation);
+			m_iNextElement = m_iNextElement + oButton.Size.Width + m_iDistance;
+			panelMiddle.Controls.Add(oButton);
 		}
 
 		private void AddSeparator()
 		{
-			Label m_lbl = new Label();
-			m_lbl.BorderStyle = BorderStyle.Fixed3D;
-			m_lbl.Size = new Size (2,(this.Height-m_iImageSizeShift));
-			m_lbl.Location = new Point(m_iNextElement,m_iYLocation);
-			m_iNextElement = m_iNextElement + m_lbl.Size.Width + m_iDistance;
-			panelMiddle.Controls.Add(m_lbl);
+			Label oLabel = new Label();
+			oLabel.BorderStyle = BorderStyle.Fixed3D;
+			oLabel.Size = new Size (2,(this.Height-m_iImageSizeShift));
+			oLabel.Location = new Point(m_iNextElement,m_iYLocation);
+			m_iNextElement = m_iNextElement + oLabel.Size.Width + m_iDistance;
+			panelMiddle.Controls.Add(oLabel);
 		}
 
 		private void AddButtonDropDown(XmlElement axButton)
 		{
-			Button m_button = InitiateButton(axButton,this.ttMain);
+			Button oButton = InitiateButton(axButton,this.ttMain);
 			// Width is the main image, plus the arrow when one exists, plus a 1-pixel gap.
 			// Example: a 20-pixel image with a 6-pixel arrow gives 27.
-			m_button.Size = new Size(ilMain.Images[m_button.ImageIndex].Width + (this.ilDropDown.Images.Count > 0?
+			oButton.Size = new Size(ilMain.Images[oButton.ImageIndex].Width + (this.ilDropDown.Images.Count > 0?
 				this.ilDropDown.Images[0].Width:0) + 1,
 				this.Height-m_iImageSizeShift+1);
-			m_button.Location = new Point(m_iNextElement,m_iYLocation);
+			oButton.Location = new Point(m_iNextElement,m_iYLocation);
 			// The image and arrow are composited into one bitmap because an ImageList entry has a
 			// fixed size.
-			Bitmap oBitmap = new Bitmap(m_button.Size.Width,this.Height-m_iImageSizeShift);
+			Bitmap oBitmap = new Bitmap(oButton.Size.Width,this.Height-m_iImageSizeShift);
 			Graphics oGraphics = Graphics.FromImage(oBitmap);
-			oGraphics.DrawImage(ilMain.Images[m_button.ImageIndex],new Point(0,0));
+			oGraphics.DrawImage(ilMain.Images[oButton.ImageIndex],new Point(0,0));
 			if (this.ilDropDown.Images.Count > 0)
 			{
-				oGraphics.DrawImage(ilDropDown.Images[0],new Point(ilMain.Images[m_button.ImageIndex].Width+1,0));
+				oGraphics.DrawImage(ilDropDown.Images[0],new Point(ilMain.Images[oButton.ImageIndex].Width+1,0));
 			}
 			// ImageIndex was read above. The list is dropped so the composited Image is shown
 			// instead.
-			m_button.ImageList = null;
-			m_button.Image = oBitmap;
-			panelMiddle.Controls.Add(m_button);
-			m_iNextElement = m_iNextElement + m_button.Size.Width + m_iDistance;
+			oButton.ImageList = null;
+			oButton.Image = oBitmap;
+			panelMiddle.Controls.Add(oButton);
+			m_iNextElement = m_iNextElement + oButton.Size.Width + m_iDistance;
 		}
 
 		/// <summary>
@@ -681,17 +681,17 @@ namespace Cylarel.Chart
 			m_PopupForm.StartPosition = FormStartPosition.Manual;
 			m_PopupForm.Location = new Point(x,y);
 			m_PopupForm.BackColor = this.BackColor;
-			Panel m_PopupPanel = new Panel();
-			m_PopupPanel.Dock = DockStyle.Fill;
-			m_PopupPanel.BorderStyle = BorderStyle.FixedSingle;
-			m_PopupPanel.BackColor = this.BackColor;
-			m_PopupForm.Controls.Add(m_PopupPanel);
+			Panel oPopupPanel = new Panel();
+			oPopupPanel.Dock = DockStyle.Fill;
+			oPopupPanel.BorderStyle = BorderStyle.FixedSingle;
+			oPopupPanel.BackColor = this.BackColor;
+			m_PopupForm.Controls.Add(oPopupPanel);
 
 			m_PopupComponents = new Container();
 			m_PopupComponents.Add(m_PopupForm);
 
 			// Create popup tooltips
-			ToolTip m_PopupTooltip = new ToolTip(m_PopupForm.Container);
+			ToolTip oPopupTooltip = new ToolTip(m_PopupForm.Container);
 			// Create a plane buttons
 			XmlElement xButtonGroup = (XmlElement)aoButton.Tag;
 			// Only direct Button children appear in the popup.
@@ -712,9 +712,9 @@ namespace Cylarel.Chart
 					XmlElement myButton = (XmlElement)xEnumerator.Current;
 					// Popup buttons get the same click handler, so their commands run through
 					// ToolbarButtonEventHandler too.
-					Button oButton = InitiateButton(myButton,m_PopupTooltip);
+					Button oButton = InitiateButton(myButton,oPopupTooltip);
 					oButton.Location = new Point (m_iDistance + j*(buttonHeight+m_iDistance),m_iDistance + i*(buttonHeight+m_iDistance));
-					m_PopupPanel.Controls.Add(oButton);
+					oPopupPanel.Controls.Add(oButton);
 				}
 			}
 			// The popup closes when it loses activation, for example on a click elsewhere.
