@@ -91,7 +91,7 @@ namespace Cylarel.Chart
                     FillNamedColors();
                 // Built once and shared by all instances. The lock keeps two callers from building
                 // it at the same time.
-                cached = new StandardValuesCollection((ICollection)m_NamedColors.Values);
+                cached = new StandardValuesCollection(m_NamedColors.Values);
             }
             return cached;
         }

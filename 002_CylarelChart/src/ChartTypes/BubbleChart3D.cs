@@ -64,7 +64,7 @@ namespace Cylarel.Chart.ChartTypes
 
 				for(i=0;i<m_oLayer.SeriesList.Count;i++)
 				{
-					oSeries=(Dimension)GetSeriesByIndex(i);
+					oSeries=GetSeriesByIndex(i);
 					System.Windows.Media.Brush oPen = ChartRegionDecorator.GetBrush(oSeries.Fill.Brush);
 					if(!m_Chart.Layout.Parameters3D.Clustered  && !Cylarel.Chart.Layouts.Layout.TypeIsStackedChart(m_oLayer.ChartType))
 					{

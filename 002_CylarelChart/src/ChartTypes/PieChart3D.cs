@@ -71,7 +71,7 @@ namespace Cylarel.Chart.ChartTypes
 		private static Shape3D CreateSlice(double adInnerRadius, double adRadius, double adHeight, double adStart, double adSweep)
 		{
 			Shape3D loWall = (adInnerRadius > 0)
-				? (Shape3D)new Doughnut3D(adHeight, adRadius, adInnerRadius, adStart, adSweep)
+				? new Doughnut3D(adHeight, adRadius, adInnerRadius, adStart, adSweep)
 				: new Drawing3D.Pie3D(adHeight, adRadius, adStart, adSweep);
 			MeshGeometry3D loMesh = Shape3D.Combine(loWall.Tessellate(),
 				new PartialDisk3D(adInnerRadius, adRadius, adHeight / 2, adStart, adSweep, NormalOrientation.Outside).Tessellate());

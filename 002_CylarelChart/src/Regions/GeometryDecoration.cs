@@ -53,7 +53,7 @@ namespace Cylarel.Chart.Regions
                 // away, so the fill given here must carry a bevel effect.
                 if (m_oFill.BevelEffect.BevelWidth != 0)
                 {
-                    BitmapEffect = (BitmapEffect)m_oFill.BevelEffect.Effect;
+                    BitmapEffect = m_oFill.BevelEffect.Effect;
                 }
                 else
                 {
