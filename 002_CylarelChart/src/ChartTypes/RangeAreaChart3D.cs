@@ -160,7 +160,7 @@ namespace Cylarel.Chart.ChartTypes
                     // upper and lower edges together occupy the first 2 * T positions. For
                     // example, 5 categories give T = 264 and 528 positions. This must stay in step
                     // with what AddBezierPatch emits.
-                    int liTessellationCount = (m_oLayer.Categories.Count - 1) * 66;
+                    int liTessellationCount = (m_oLayer.Categories.Count - 1) * POINTS_IN_PATCH;
 
                     // Closes the left end by joining the first upper pair (0, 1) to the last lower
                     // pair (2T - 2, 2T - 1), both at category 0.
