@@ -566,7 +566,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                                 Purchase p = o1 as Purchase;
                                 if (p != null)
                                 {
-                                    RadTreeViewItem rtvi1 = (object)rtvi.ItemContainerGenerator.ContainerFromItem(p) as RadTreeViewItem;
+                                    RadTreeViewItem rtvi1 = rtvi.ItemContainerGenerator.ContainerFromItem(p) as RadTreeViewItem;
                                     // Only purchases that are checked, and whose node has a
                                     // container, are attached.
                                     if (rtvi1 != null && rtvi1.CheckState == ToggleState.On)
