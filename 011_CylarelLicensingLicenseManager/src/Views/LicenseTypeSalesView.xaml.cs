@@ -163,12 +163,12 @@ namespace Cylarel.Licensing.LicenseManager.Views
             LicenseType currentLicenseType = DataContext as LicenseType;
             if (currentLicenseType != null)
             {
-                var lictenseTypeSettings = MainWindow.GuiConfig2.LicenseTypeViewSettings
-                                           .Where(l => l.LicenseID == currentLicenseType.LicenseID)
-                                           .FirstOrDefault();
-                if (lictenseTypeSettings != null)
+                var licenseTypeSettings = MainWindow.GuiConfig2.LicenseTypeViewSettings
+                                          .Where(l => l.LicenseID == currentLicenseType.LicenseID)
+                                          .FirstOrDefault();
+                if (licenseTypeSettings != null)
                 {
-                    this.SetLeftPanelRowDefinitionHeight(lictenseTypeSettings.DockingSettings);
+                    this.SetLeftPanelRowDefinitionHeight(licenseTypeSettings.DockingSettings);
                 }                
             }
         }

@@ -50,7 +50,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
             }
         }
 
-        private void PurcnaseViewLoaded(object sender, RoutedEventArgs e)
+        private void PurchaseViewLoaded(object sender, RoutedEventArgs e)
         {
             if (MainWindow != null)
             {
