@@ -695,15 +695,15 @@ namespace Cylarel.Licensing.LicenseManager.Views
 			LicenseType fromLicenseType = ((Purchase)PurchaseGrid.SelectedItem).LicenseType;
 			LicenseType selectedLicenseType = MainWindow.LocalData.GetLicenseTypeForUpgrade(fromLicenseType.Version.Product, fromLicenseType);
 
-			SelectLicenseTypeWindow selectLiceneType = new SelectLicenseTypeWindow();
-			selectLiceneType.Title = Messages.ResourceText66 + "]" + Messages.ResourceText74;
-			selectLiceneType.Owner = MainWindow;
-			selectLiceneType.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-			selectLiceneType.LicenseType = selectedLicenseType;
+			SelectLicenseTypeWindow selectLicenseType = new SelectLicenseTypeWindow();
+			selectLicenseType.Title = Messages.ResourceText66 + "]" + Messages.ResourceText74;
+			selectLicenseType.Owner = MainWindow;
+			selectLicenseType.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+			selectLicenseType.LicenseType = selectedLicenseType;
 
-			if (selectLiceneType.ShowDialog() == true)
+			if (selectLicenseType.ShowDialog() == true)
 			{
-				selectedLicenseType = selectLiceneType.LicenseType;
+				selectedLicenseType = selectLicenseType.LicenseType;
 
 				// Upgrade
                 UpgradeLicensesWindow upgradeTo = new UpgradeLicensesWindow();
@@ -711,7 +711,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 upgradeTo.WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
                 upgradeTo.From = fromLicenseType;
-                upgradeTo.To = selectLiceneType.LicenseType;
+                upgradeTo.To = selectLicenseType.LicenseType;
 
                 foreach (Purchase sale in PurchaseGrid.SelectedItems)
                 {

@@ -1325,9 +1325,9 @@ namespace Cylarel.Licensing.LicenseManager.Views
                         XElement requestElement = XElement.Load(sr);
 
                         //create a copy of the property list
-                        List<string> toIngore = new List<string>(this._licFormatProperties);
+                        List<string> toIgnore = new List<string>(this._licFormatProperties);
                         //and convert it into xml
-                        requestElement.CopyFromXml(version, toIngore, null, null, false);
+                        requestElement.CopyFromXml(version, toIgnore, null, null, false);
                     }
                 }
                 catch

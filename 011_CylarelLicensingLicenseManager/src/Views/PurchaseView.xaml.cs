@@ -170,8 +170,8 @@ namespace Cylarel.Licensing.LicenseManager.Views
             // modified, already-stored entities outside loading and UI binding.
             if (e.PropertyName != Literals.PROPERTYNAME_ISDIRTY && context != null)
             {
-                var descriptior = MainWindow.LocalData.GetEntityDescriptor(sender);
-                if (descriptior != null && descriptior.State != System.Data.Services.Client.EntityStates.Unchanged
+                var descriptor = MainWindow.LocalData.GetEntityDescriptor(sender);
+                if (descriptor != null && descriptor.State != System.Data.Services.Client.EntityStates.Unchanged
                     && !MainWindow.LocalData.IsNew(sender) && !IsLoading && !context.BindingUI)
                 {
                     // apply changes asynchronously
