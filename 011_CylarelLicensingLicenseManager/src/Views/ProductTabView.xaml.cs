@@ -628,16 +628,16 @@ namespace Cylarel.Licensing.LicenseManager.Views
         /// neighbour. Only the license type branch calls DeleteObject here. For all three branches,
         /// the change reaches the service on the next SaveChanges.
         /// </summary>
-        private void EncryptClipboardCommand(object sender, ExecutedRoutedEventArgs e)
+        private void DeleteCurrentSelection(object sender, ExecutedRoutedEventArgs e)
         {
-            object obj2 = this.CurrentSelection;
-            if (obj2 != null)
+            object selection = this.CurrentSelection;
+            if (selection != null)
             {
                 Product product = null;
                 Cylarel.Licensing.DataServiceClient.DataEntities.Version version = null;
                 LicenseType licenseType = null;
                 //get the license type
-                string cType = obj2.GetType().Name;
+                string cType = selection.GetType().Name;
 
                 string message = "";
                 string name = "";
@@ -648,17 +648,17 @@ namespace Cylarel.Licensing.LicenseManager.Views
                 {
                     case "Product":
                         message = Messages.m_objProductClass;
-                        product = obj2 as Product;
+                        product = selection as Product;
                         name = product.Name;
                         break;
                     case "Version":
                         message = Messages.m_objVersionClass;
-                        version = obj2 as Cylarel.Licensing.DataServiceClient.DataEntities.Version;
+                        version = selection as Cylarel.Licensing.DataServiceClient.DataEntities.Version;
                         name = string.Format("{0}.{1}.{2}.{3}", version.Major, version.Minor, version.Build, version.Revision);
                         break;
                     case "LicenseType":
                         message = Messages.m_objLicenseTypeClass;
-                        licenseType = obj2 as LicenseType;
+                        licenseType = selection as LicenseType;
                         name = licenseType.Name;
                         break;
                     default:
@@ -723,7 +723,7 @@ namespace Cylarel.Licensing.LicenseManager.Views
                             version.LicenseType.Remove(licenseType);
                             // DataServiceContext.DeleteObject only marks the entity. The delete
                             // request is sent by the next SaveChanges.
-                            this.MainWindow.LocalData.DeleteObject(obj2);
+                            this.MainWindow.LocalData.DeleteObject(selection);
                             if (index >= version.LicenseType.Count)
                             {
                                 index--;
