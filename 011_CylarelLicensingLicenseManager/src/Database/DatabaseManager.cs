@@ -578,7 +578,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liProductID = this.GetProductID(true, e.Command.Connection);
-                OleDbParameter loParam = (OleDbParameter)e.Command.Parameters["ProductID"];
+                OleDbParameter loParam = e.Command.Parameters["ProductID"];
                 loParam.Value = liProductID;
                 e.Row["ProductID"] = liProductID;
             }
@@ -589,7 +589,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liVersionID = this.GetVersionID(true, e.Command.Connection);
-                OleDbParameter loParam = (OleDbParameter)e.Command.Parameters["VersionID"];
+                OleDbParameter loParam = e.Command.Parameters["VersionID"];
                 loParam.Value = liVersionID;
                 e.Row["VersionID"] = liVersionID;
             }
@@ -600,7 +600,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liLicenseID = this.GetLicenseID(true, e.Command.Connection);
-                OleDbParameter loParam = (OleDbParameter)e.Command.Parameters["LicenseID"];
+                OleDbParameter loParam = e.Command.Parameters["LicenseID"];
                 loParam.Value = liLicenseID;
                 e.Row["LicenseID"] = liLicenseID;
             }
@@ -611,7 +611,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liFormatID = this.GetFormatID(true, e.Command.Connection);
-                OleDbParameter loParam = (OleDbParameter)e.Command.Parameters["FormatID"];
+                OleDbParameter loParam = e.Command.Parameters["FormatID"];
                 loParam.Value = liFormatID;
                 e.Row["FormatID"] = liFormatID;
             }
@@ -622,7 +622,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liPurchaseID = this.GetPurchaseID(true, e.Command.Connection);
-                OleDbParameter loParam = (OleDbParameter)e.Command.Parameters["PurchaseID"];
+                OleDbParameter loParam = e.Command.Parameters["PurchaseID"];
                 loParam.Value = liPurchaseID;
                 e.Row["PurchaseID"] = liPurchaseID;
             }
@@ -633,7 +633,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liCustomerID = this.GetCustomerID(true, e.Command.Connection);
-                OleDbParameter loParam = (OleDbParameter)e.Command.Parameters["CustomerID"];
+                OleDbParameter loParam = e.Command.Parameters["CustomerID"];
                 loParam.Value = liCustomerID;
                 e.Row["CustomerID"] = liCustomerID;
             }
@@ -644,7 +644,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liEMailID = this.GetEMailID(true, e.Command.Connection);
-                OleDbParameter loParam = (OleDbParameter)e.Command.Parameters["EMailID"];
+                OleDbParameter loParam = e.Command.Parameters["EMailID"];
                 loParam.Value = liEMailID;
                 e.Row["EMailID"] = liEMailID;
             }
@@ -659,7 +659,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liProductID = this.GetProductID(true, e.Command.Connection);
-                SqlParameter loParam = (SqlParameter)e.Command.Parameters["@ProductID"];
+                SqlParameter loParam = e.Command.Parameters["@ProductID"];
                 loParam.Value = liProductID;
                 e.Row["ProductID"] = liProductID;
             }
@@ -670,7 +670,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liVersionID = this.GetVersionID(true, e.Command.Connection);
-                SqlParameter loParam = (SqlParameter)e.Command.Parameters["@VersionID"];
+                SqlParameter loParam = e.Command.Parameters["@VersionID"];
                 loParam.Value = liVersionID;
                 e.Row["VersionID"] = liVersionID;
             }
@@ -681,7 +681,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liLicenseID = this.GetLicenseID(true, e.Command.Connection);
-                SqlParameter loParam = (SqlParameter)e.Command.Parameters["@LicenseID"];
+                SqlParameter loParam = e.Command.Parameters["@LicenseID"];
                 loParam.Value = liLicenseID;
                 e.Row["LicenseID"] = liLicenseID;
             }
@@ -692,7 +692,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liFormatID = this.GetFormatID(true, e.Command.Connection);
-                SqlParameter loParam = (SqlParameter)e.Command.Parameters["@FormatID"];
+                SqlParameter loParam = e.Command.Parameters["@FormatID"];
                 loParam.Value = liFormatID;
                 e.Row["FormatID"] = liFormatID;
             }
@@ -703,7 +703,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liPurchaseID = this.GetPurchaseID(true, e.Command.Connection);
-                SqlParameter loParam = (SqlParameter)e.Command.Parameters["@PurchaseID"];
+                SqlParameter loParam = e.Command.Parameters["@PurchaseID"];
                 loParam.Value = liPurchaseID;
                 e.Row["PurchaseID"] = liPurchaseID;
             }
@@ -714,7 +714,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liCustomerID = this.GetCustomerID(true, e.Command.Connection);
-                SqlParameter loParam = (SqlParameter)e.Command.Parameters["@CustomerID"];
+                SqlParameter loParam = e.Command.Parameters["@CustomerID"];
                 loParam.Value = liCustomerID;
                 e.Row["CustomerID"] = liCustomerID;
             }
@@ -725,7 +725,7 @@ namespace Cylarel.Licensing.LicenseManager.Database
             if (e.StatementType == StatementType.Insert)
             {
                 int liEMailID = this.GetEMailID(true, e.Command.Connection);
-                SqlParameter loParam = (SqlParameter)e.Command.Parameters["@EMailID"];
+                SqlParameter loParam = e.Command.Parameters["@EMailID"];
                 loParam.Value = liEMailID;
                 e.Row["EMailID"] = liEMailID;
             }
