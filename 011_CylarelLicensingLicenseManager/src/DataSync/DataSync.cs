@@ -137,17 +137,17 @@ internal class ComparisonResult
         Type type = localObj.GetType();
 
         BindingFlags flags = BindingFlags.Instance|BindingFlags.Public|BindingFlags.GetProperty|BindingFlags.SetProperty;
-        PropertyInfo[] localCustomerProperties = type.GetProperties(flags);
+        PropertyInfo[] localProperties = type.GetProperties(flags);
 
-        foreach (var localCustomerProperty in localCustomerProperties)
+        foreach (var localProperty in localProperties)
         {
-            if (localCustomerProperty.PropertyType.IsValueType || localCustomerProperty.PropertyType.Equals(typeof(String)) ||
-                localCustomerProperty.PropertyType.IsGenericType && localCustomerProperty.PropertyType.GetGenericTypeDefinition() ==
+            if (localProperty.PropertyType.IsValueType || localProperty.PropertyType.Equals(typeof(String)) ||
+                localProperty.PropertyType.IsGenericType && localProperty.PropertyType.GetGenericTypeDefinition() ==
                 typeof (Nullable<>)
                 )
             {
-                var earlyValue = localCustomerProperty.GetValue(localObj, null);
-                var newValue = localCustomerProperty.GetValue(remoteObj, null);
+                var earlyValue = localProperty.GetValue(localObj, null);
+                var newValue = localProperty.GetValue(remoteObj, null);
 
                 // Two nulls count as equal and null against a value counts as different. Otherwise
                 // boxed Equals is used, so two ints of 5 match.
@@ -161,7 +161,7 @@ internal class ComparisonResult
                     // differing property marks the whole result.
                     compareResult.CompareStatus = CompareStatus.Different;
                     compareResult.AddDifference(String.Format("Property {0} differs: earlyValue - {1}, currentValue - {2}",
-                                                                      localCustomerProperty.Name,
+                                                                      localProperty.Name,
                                                                       earlyValue, newValue));
                 }
             }
