@@ -125,8 +125,8 @@ namespace Cylarel.Licensing.DataService
         #region Role Methods
         public Roles GetRoleByName(string roleName)
         {
-            Roles name = contex.Roles.Where(rl => rl.Name.Equals(roleName)).FirstOrDefault();
-            return name;
+            Roles role = contex.Roles.Where(rl => rl.Name.Equals(roleName)).FirstOrDefault();
+            return role;
         }
 
         public EntityCollection<Roles> GetRolesForUser(string userName)

@@ -313,16 +313,16 @@ namespace Cylarel.Licensing.DataService
             
 
 
-            ConnectionStringSettings connectionStringsName = ConfigurationManager.ConnectionStrings[config["connectionStringName"]];
+            ConnectionStringSettings connectionStringSettings = ConfigurationManager.ConnectionStrings[config["connectionStringName"]];
 
-            if (connectionStringsName == null || connectionStringsName.ConnectionString.Trim() == string.Empty)
+            if (connectionStringSettings == null || connectionStringSettings.ConnectionString.Trim() == string.Empty)
             {
                 ProviderException ex = new ProviderException("Connection string cannot be blank.");
                 CylarelLicensingData.logger.Write("CylarelLicensingData", ex);
                 throw ex;
             }
 
-            connectionString = connectionStringsName.ConnectionString;
+            connectionString = connectionStringSettings.ConnectionString;
             try
             {
                 dataModelManager = new DataModelManager(connectionString);

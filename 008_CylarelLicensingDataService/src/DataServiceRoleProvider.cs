@@ -36,11 +36,11 @@ namespace Cylarel.Licensing.DataService
 
             ApplicationName = string.IsNullOrEmpty(config["applicationName"]) ? HostingEnvironment.ApplicationVirtualPath : config["applicationName"];
 
-            ConnectionStringSettings connectionStringsName = ConfigurationManager.ConnectionStrings[config["connectionStringName"]];
-            if (connectionStringsName == null || connectionStringsName.ConnectionString.Trim() == string.Empty)
+            ConnectionStringSettings connectionStringSettings = ConfigurationManager.ConnectionStrings[config["connectionStringName"]];
+            if (connectionStringSettings == null || connectionStringSettings.ConnectionString.Trim() == string.Empty)
                 throw new ProviderException("Connection string cannot be blank.");
 
-            dataModelManager = new DataModelManager(connectionStringsName.ConnectionString);
+            dataModelManager = new DataModelManager(connectionStringSettings.ConnectionString);
         }
 
         public override string[] GetRolesForUser(string username)
