@@ -227,19 +227,19 @@ namespace Cylarel.Licensing.DataService
         [WebGet(UriTemplate = "GetCustomersByLicenseType?licenseTypeId={licenseTypeId}&top={top}")]
         public IQueryable<Customer> GetCustomersByLicenseType(int licenseTypeId, int top)
         {
-            var query1 = from sale in this.CurrentDataSource.Purchase
-                         where sale.LicenseID == licenseTypeId
-                         group sale by sale.CustomerID into groups
-                         orderby groups.Max(p => p.PurchaseDate) descending
-                         select groups.FirstOrDefault().CustomerID;
+            var customerIDs = from sale in this.CurrentDataSource.Purchase
+                              where sale.LicenseID == licenseTypeId
+                              group sale by sale.CustomerID into groups
+                              orderby groups.Max(p => p.PurchaseDate) descending
+                              select groups.FirstOrDefault().CustomerID;
 
-            var query3 = (from cust in this.CurrentDataSource.Customer
-                          join sale in this.CurrentDataSource.Purchase on cust.CustomerID equals sale.CustomerID
-                          select new { cust, sale })
-                          .Where(h => query1.Take(top).Contains(h.cust.CustomerID) && h.sale.LicenseID == licenseTypeId)
-                          .OrderByDescending(h => h.sale.PurchaseDate).Select(h => h.cust);
+            var customers = (from cust in this.CurrentDataSource.Customer
+                             join sale in this.CurrentDataSource.Purchase on cust.CustomerID equals sale.CustomerID
+                             select new { cust, sale })
+                             .Where(h => customerIDs.Take(top).Contains(h.cust.CustomerID) && h.sale.LicenseID == licenseTypeId)
+                             .OrderByDescending(h => h.sale.PurchaseDate).Select(h => h.cust);
 
-            return query3;
+            return customers;
         }
 
         /// <summary>
