@@ -87,15 +87,22 @@ namespace Cylarel.Licensing.LicenseManager.WinForms.Tests
 			Assert.Equal("mary@example.com", customer["EMail"]);
 		}
 
-		[Fact]
-		public void SqlVersionManager_RunsTheInstallCommandsOfItsVersionInTheDescription()
+		// A SQL Server database manager whose server never answers (nothing listens on port 1).
+		static DatabaseManager UnreachableSqlDatabase()
 		{
-			// Nothing listens on port 1: every command fails, and its retry question is answered No.
 			Settings settings = Settings.Default;
 			settings.DatabaseType = DatabaseType.MSSQL;
 			settings["MSSQLConnectionString"] = "Data Source=127.0.0.1,1;Connect Timeout=2";
 			DatabaseManager dm = new DatabaseManager();
 			AnsweringNo(() => dm.InitializeDatabase(settings, null, Messages.ResourceManager));
+			return dm;
+		}
+
+		[Fact]
+		public void SqlVersionManager_RunsTheInstallCommandsOfItsVersionInTheDescription()
+		{
+			// Every command fails, and its retry question is answered No.
+			DatabaseManager dm = UnreachableSqlDatabase();
 			XmlDocument description = new XmlDocument();
 			description.Load(typeof(MainForm).Assembly.GetManifestResourceStream("Cylarel.Licensing.LicenseManager.DatabaseDescription.xml"));
 
@@ -110,11 +117,7 @@ namespace Cylarel.Licensing.LicenseManager.WinForms.Tests
 		[Fact]
 		public void SqlVersionManager_UpgradesFromTheNextVersionAndStopsAtAFailedStep()
 		{
-			Settings settings = Settings.Default;
-			settings.DatabaseType = DatabaseType.MSSQL;
-			settings["MSSQLConnectionString"] = "Data Source=127.0.0.1,1;Connect Timeout=2";
-			DatabaseManager dm = new DatabaseManager();
-			AnsweringNo(() => dm.InitializeDatabase(settings, null, Messages.ResourceManager));
+			DatabaseManager dm = UnreachableSqlDatabase();
 			// No database answers, so the current version reads 0.0.0.0 and every command fails.
 			XmlDocument description = new XmlDocument();
 			description.LoadXml("<DBDescription xmlns=\"http://mancosoftware.com/DBDescription.xsd\">" +
