@@ -545,10 +545,10 @@ internal class ValidationProxy
 	[TargetedPatchingOptOut("Performance critical to inline across NGen image boundaries")]
     public override bool Equals(object obj)
 	{
-		// Equality and hashing come entirely from the engine instance. obj is passed unchanged.
+		// Equality and hashing come entirely from the engine instance; another proxy is compared by its instance.
 		return (bool)this.instance.GetType().InvokeMember(ResourceNames.DESEquals, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, this.instance, new object[]
 		{
-			obj
+			obj is ValidationProxy ? ((ValidationProxy)obj).instance : obj
 		});
 	}
 

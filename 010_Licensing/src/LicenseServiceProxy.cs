@@ -193,9 +193,8 @@ internal class LicenseServiceProxy
 
     public override bool Equals(object other)
     {
-        // other is forwarded as given. Another LicenseServiceProxy arrives as the proxy object
-        // itself, not as its wrapped instance.
-        return (bool)proxiedType.InvokeMember(StringTable.EncodedText38, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, instance, new object[] { other });
+        // Another LicenseServiceProxy is forwarded as its wrapped instance.
+        return (bool)proxiedType.InvokeMember(StringTable.EncodedText38, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, instance, new object[] { other is LicenseServiceProxy ? ((LicenseServiceProxy)other).instance : other });
 
     }
 

@@ -99,8 +99,8 @@ internal class ReflectedLicense
     /// <param name="obj">The object to compare with the current object. </param>
     public override bool Equals(object obj)
     {
-        // The argument goes to the loaded client's Equals unchanged.
-        return (bool)this.clientType.InvokeMember(StringTable.EncodedText48, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod, null, this.clientInstance, new object[] { obj });
+        // Another ReflectedLicense goes to the loaded client's Equals as its client instance.
+        return (bool)this.clientType.InvokeMember(StringTable.EncodedText48, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod, null, this.clientInstance, new object[] { obj is ReflectedLicense ? ((ReflectedLicense)obj).clientInstance : obj });
     }
 
     /// <summary>

@@ -51,7 +51,7 @@ internal class ServiceProxy
     /// <param name="obj">The object to compare with the current object. </param>
     public override bool Equals(object obj)
     {
-        return (bool)ServiceProxy.serviceType.InvokeMember(StringTable.EncodedText73, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod, null, this.serviceInstance, new object[] { obj });
+        return (bool)ServiceProxy.serviceType.InvokeMember(StringTable.EncodedText73, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod, null, this.serviceInstance, new object[] { obj is ServiceProxy ? ((ServiceProxy)obj).serviceInstance : obj });
     }
 
     /// <summary>

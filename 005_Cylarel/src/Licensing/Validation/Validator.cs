@@ -533,9 +533,8 @@ namespace Cylarel.Licensing.Validation
         {
 
             BindingFlags m = BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod;
-            // The argument is passed as given to the inner object's Equals, so the result is
-            // whatever that object decides for this argument.
-            bool ret = (bool)type.InvokeMember(AppConstants.EQUALS, m, null, validator, new object[]{obj});            
+            // Another Validator is compared by its inner object.
+            bool ret = (bool)type.InvokeMember(AppConstants.EQUALS, m, null, validator, new object[]{obj is Validator ? ((Validator)obj).validator : obj});            
             return ret;
         }
 

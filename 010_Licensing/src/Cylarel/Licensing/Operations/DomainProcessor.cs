@@ -30,7 +30,7 @@ namespace Cylarel.Licensing.Operations
 
 		public override bool Equals(object obj)
 		{
-			return (bool) operationType.InvokeMember(global::StringTable.EqualsMethod, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, instance, new object[] { obj });
+			return (bool) operationType.InvokeMember(global::StringTable.EqualsMethod, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, instance, new object[] { obj is DomainProcessor ? ((DomainProcessor)obj).instance : obj });
 		}
 
 		public override int GetHashCode()

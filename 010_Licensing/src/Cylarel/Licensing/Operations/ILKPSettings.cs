@@ -278,14 +278,14 @@ namespace Cylarel.Licensing.Operations
         /// </returns>
         public override bool Equals(object obj)
         {
-            // Equality is decided by the loaded object alone, with the argument passed through as
-            // given.
+            // Equality is decided by the loaded object alone; another ILKPSettings is passed as its
+            // loaded object.
             return (bool)this.iLKPSettingsType.InvokeMember(
                 StringTable.EncodedText68,
                 System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance,
                 null,
                 this.iLKPSettings,
-                new object[] { obj });
+                new object[] { obj is ILKPSettings ? ((ILKPSettings)obj).iLKPSettings : obj });
         }
 
         /// <summary>

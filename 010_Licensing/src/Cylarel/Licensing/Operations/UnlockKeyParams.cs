@@ -60,9 +60,8 @@ namespace Cylarel.Licensing.Operations
 
 		public override bool Equals(object other)
 		{
-		    // other is passed on unchanged, so another UnlockKeyParams reaches the wrapped object
-		    // as the wrapper, not as its instance.
-		    return (bool)proxiedType.InvokeMember(StringTable.EncodedText99, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, instance, new object[] { other });
+		    // Another UnlockKeyParams reaches the wrapped object as its instance.
+		    return (bool)proxiedType.InvokeMember(StringTable.EncodedText99, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, instance, new object[] { other is UnlockKeyParams ? ((UnlockKeyParams)other).instance : other });
 
 		}
 

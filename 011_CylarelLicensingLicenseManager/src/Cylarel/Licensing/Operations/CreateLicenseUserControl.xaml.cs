@@ -270,9 +270,8 @@ namespace Cylarel.Licensing.Operations
 				global::LoaderFlags.EnsureLoaded();
 			}
 			BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod;
-			// obj is forwarded as is, so comparing two LicenseProcessor wrappers depends on how
-			// the engine treats a wrapper argument.
-			return (bool)invokerType.InvokeMember(global::ObfuscatedStringTable.csj, flags, null, m_oInvoker, new object[] { obj });
+			// Another LicenseProcessor is forwarded as its engine object.
+			return (bool)invokerType.InvokeMember(global::ObfuscatedStringTable.csj, flags, null, m_oInvoker, new object[] { obj is LicenseProcessor ? ((LicenseProcessor)obj).m_oInvoker : obj });
 		}
 
 		public override int GetHashCode()
