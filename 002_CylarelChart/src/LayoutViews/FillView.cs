@@ -63,10 +63,12 @@ namespace Cylarel.Chart.LayoutViews
                 CbGradientTypeSelectedIndexChanged(cbGradientType, null);
 
                 Fill fill = (Fill)m_oViewData;
-                // The stop list is filled only for interpolation gradients.
+                // The stop list is filled only for interpolation gradients. The rows and the
+                // selected row of the fill shown before are always dropped.
+                lvInterpolations.Items.Clear();
+                m_oSelecteditem = null;
                 if (fill.IsGradient && fill.GradientType == GradientType.Interpolation)
                 {
-                    lvInterpolations.Items.Clear();
                     ListViewItem listViewItem;
                     foreach (Interpolation interpolation in fill.Interpolation)
                     {
