@@ -88,14 +88,13 @@ namespace Cylarel.Chart.Layouts
             {
                 if (axLayoutElement.HasAttribute("MinAngle"))
                 {
-                    // The angle is read as an integer and then stored as a float, so loaded angles
-                    // are always whole numbers; the fallback is 0.
-                    m_fMinAngle = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("MinAngle"), 0);
+                    // The angle is read as a double and then stored as a float; the fallback is 0.
+                    m_fMinAngle = (float)ResourceLoader.GetDouble(axLayoutElement.GetAttribute("MinAngle"), 0);
                 }
             }
             else if (aeXmlLoadMode == XmlLoadMode.Override || aeXmlLoadMode == XmlLoadMode.OverrideAttributes)
             {
-                m_fMinAngle = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("MinAngle"), 0);
+                m_fMinAngle = (float)ResourceLoader.GetDouble(axLayoutElement.GetAttribute("MinAngle"), 0);
             }
         }
         #endregion
