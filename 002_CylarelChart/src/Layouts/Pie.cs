@@ -21,17 +21,15 @@ namespace Cylarel.Chart.Layouts {
 		public override void SetLayoutProperties(XmlElement axLayoutElement, XmlLoadMode aeXmlLoadMode) {
 			switch (aeXmlLoadMode) {
 				case XmlLoadMode.Overload:
-					// Read through GetInteger, so only whole degrees come back from XML even
-					// though the field is a double.
 					if (axLayoutElement.HasAttribute("MinAngle"))
-						m_dMinAngle = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("MinAngle"), 0);
+						m_dMinAngle = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("MinAngle"), 0);
 					break;
 
 				case XmlLoadMode.Override:
 				case XmlLoadMode.OverrideAttributes:
 					// In override modes the value is always replaced, even when the attribute is
 					// absent, while Overload keeps the current value.
-					m_dMinAngle = ResourceLoader.GetInteger(axLayoutElement.GetAttribute("MinAngle"), 0);
+					m_dMinAngle = ResourceLoader.GetDouble(axLayoutElement.GetAttribute("MinAngle"), 0);
 					break;
 
 				default:
