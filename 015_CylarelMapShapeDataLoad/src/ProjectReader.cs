@@ -336,9 +336,10 @@ namespace Cylarel.MapShapeData.Load
                     // Check required attributes
                     if (nameAttribute == null || typeAttribute == null) continue;
 
-                    // Get type
+                    // Get type: only the simple types that layer properties hold (text, numbers,
+                    // yes/no, dates) are read; any other type named by the file is skipped.
                     var type = Type.GetType(typeAttribute.Value);
-                    if (type == null) continue;
+                    if (type == null || !(type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime))) continue;
 
                     // Get value
                     object defaultValue = null;
