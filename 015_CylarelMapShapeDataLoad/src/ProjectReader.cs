@@ -565,13 +565,13 @@ namespace Cylarel.MapShapeData.Load
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ReadShapeFill(XElement root, Telerik.Windows.Controls.Map.MapShapeData data)
         {
-            var shapeFill = GetMapShapeDataFill(root, name: root.Name + "shapeFill", defaultValue: null);
+            var shapeFill = GetMapShapeDataFill(root, name: root.Name.Namespace + "shapeFill", defaultValue: null);
             data.SerializedShapeFill = shapeFill;
 
-            shapeFill = GetMapShapeDataFill(root, name: root.Name + "selectedFill", defaultValue: null);
+            shapeFill = GetMapShapeDataFill(root, name: root.Name.Namespace + "selectedFill", defaultValue: null);
             data.SerializedSelectedFill = shapeFill;
 
-            shapeFill = GetMapShapeDataFill(root, name: root.Name + "highlightFill", defaultValue: null);
+            shapeFill = GetMapShapeDataFill(root, name: root.Name.Namespace + "highlightFill", defaultValue: null);
             data.SerializedHighlightFill = shapeFill;
         }
 
