@@ -861,7 +861,7 @@ namespace Cylarel.MapShapeData.Load
         private static PathSegmentData CreatePolyBezier(XElement root)
         {
             var result = new PolyBezierSegmentData();
-            var node = root.Element(root.Name + "points");
+            var node = root.Element(root.Name.Namespace + "points");
             if (node != null) result.Points = LocationCollection.Parse(node.Value);
             return result;
         }
@@ -870,7 +870,7 @@ namespace Cylarel.MapShapeData.Load
         private static PathSegmentData CreatePolyQuadraticBezier(XElement root)
         {
             var result = new PolyQuadraticBezierSegmentData();
-            var node = root.Element(root.Name + "points");
+            var node = root.Element(root.Name.Namespace + "points");
             if (node != null) result.Points = LocationCollection.Parse(node.Value);
             return result;
         }
@@ -945,7 +945,7 @@ namespace Cylarel.MapShapeData.Load
             }
             else
             {
-                var pointsElement = root.Element(root.Name + "points");
+                var pointsElement = root.Element(root.Name.Namespace + "points");
                 if (pointsElement != null)
                 {
                     result = LocationCollection.Parse(pointsElement.Value);
