@@ -294,7 +294,10 @@ namespace Cylarel.MapShapeData.Load
                     clientData.ExtendedData.SetDefaults();
                 }
 
-                clientData.ExtendedData.ExtendedPropertyChanged += ExtendedData_ExtendedPropertyChanged;
+                if (clientData.ExtendedData != null)
+                {
+                    clientData.ExtendedData.ExtendedPropertyChanged += ExtendedData_ExtendedPropertyChanged;
+                }
             }
         }
 
@@ -320,7 +323,10 @@ namespace Cylarel.MapShapeData.Load
             if (clientData != null)
             {
                 clientData.PropertyChanged -= DataObject_PropertyChanged;
-                clientData.ExtendedData.ExtendedPropertyChanged -= ExtendedData_ExtendedPropertyChanged;
+                if (clientData.ExtendedData != null)
+                {
+                    clientData.ExtendedData.ExtendedPropertyChanged -= ExtendedData_ExtendedPropertyChanged;
+                }
             }
         }
 
