@@ -247,6 +247,7 @@ namespace Cylarel.MapShapeData.Load
 
                 // Set Defaults
                 dataObject.ExtendedData = new ExtendedData(covertToPropertySet);
+                dataObject.ExtendedData.ExtendedPropertyChanged += ExtendedData_ExtendedPropertyChanged;
                 dataObject.ExtendedData.SetDefaults();
 
                 // Update Values
