@@ -46,5 +46,32 @@ namespace Cylarel.MapShapeData.Tests
 			Assert.Equal(new Location(-1, 3), line.GeoBounds.Center);
 			Assert.Null(ProjectReader.ImportItem(XElement.Parse("<circle/>")));
 		}
+
+		[Fact]
+		public void LayerInfo_TakesAndLosesItemsWithoutExtendedData()
+		{
+			var layer = new LayerInfo { ItemsSource = new MapShapeDataVirtualizationSource() };
+			var point = new PointData();
+
+			layer.ItemsSource.Add(point);
+			layer.ItemsSource.Remove(point);
+
+			Assert.Null(point.ExtendedData);
+			Assert.True(layer.HasChanges);
+		}
+
+		[Fact]
+		public void LayerInfo_EditAfterUpdatePropertySet_MarksTheLayerChanged()
+		{
+			var layer = new LayerInfo { ItemsSource = new MapShapeDataVirtualizationSource() };
+			var point = new PointData { ExtendedData = new ExtendedData(layer.PropertySet) };
+			layer.ItemsSource.Add(point);
+			layer.UpdatePropertySet();
+			layer.HasChanges = false;
+
+			point.ExtendedData.SetValue("Name", "Harbour");
+
+			Assert.True(layer.HasChanges);
+		}
 	}
 }
