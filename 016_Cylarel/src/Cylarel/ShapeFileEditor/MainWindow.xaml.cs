@@ -238,9 +238,9 @@ namespace Cylarel.ShapeFileEditor
                         // Shift the indexes of sibling control points at or after the insertion
                         // index up by one before the new point joins, so that indexes stay
                         // contiguous. Example: inserting at 2 among 0,1,2,3 turns 2,3 into 3,4.
-                        // Siblings are matched by the runtime type of the root object, not by the
-                        // root object itself.
-                        var items = VisualizationLayer.Items.Where(shO => shO is ShapeDataControlPoint ci && ci.MapObjectPart.GetType() == param.Point.MapObjectPart.GetType())
+                        // Siblings are the points of the same shape part, not of other shapes of
+                        // its kind.
+                        var items = VisualizationLayer.Items.Where(shO => shO is ShapeDataControlPoint ci && ci.MapObjectPart == param.Point.MapObjectPart)
                                 .Select(shO => shO as ShapeDataControlPoint).ToArray();
                         for (int i = 0; i < items.Length; i++)
                         {
@@ -263,7 +263,7 @@ namespace Cylarel.ShapeFileEditor
                         // Points after the removed index shift down by one so that indexes stay
                         // contiguous. Example: removing 1 from 0,1,2,3 turns 2,3 into 1,2. The
                         // removed point keeps its index, so the strict comparison leaves it alone.
-                        var items = VisualizationLayer.Items.Where(shO => shO is ShapeDataControlPoint ci && ci.MapObjectPart.GetType() == param.Point.MapObjectPart.GetType())
+                        var items = VisualizationLayer.Items.Where(shO => shO is ShapeDataControlPoint ci && ci.MapObjectPart == param.Point.MapObjectPart)
                                 .Select(shO => shO as ShapeDataControlPoint).ToArray();
                         for (int i = 0; i < items.Length; i++)
                         {
