@@ -175,14 +175,15 @@ namespace Cylarel.Chart.Drawing3D
                     int delta = i * (numOfRevolutionEdges + 1) * 2;
                     int deltaPlus = (i + 1) * (numOfRevolutionEdges + 1) * 2;
                     // Each segment becomes two triangles spanning the current ring and the ring
-                    // above.
+                    // above, wound the other way round from the outer wall's so that they face the
+                    // hole, as the inner normals do.
                     m.TriangleIndices.Add(jp + delta);
-                    m.TriangleIndices.Add(jp + deltaPlus);
                     m.TriangleIndices.Add(jpPlus + delta);
+                    m.TriangleIndices.Add(jp + deltaPlus);
 
                     m.TriangleIndices.Add(jpPlus + delta);
-                    m.TriangleIndices.Add(jp + deltaPlus);
                     m.TriangleIndices.Add(jpPlus + deltaPlus);
+                    m.TriangleIndices.Add(jp + deltaPlus);
                 }
             }
             // Freezing makes the mesh read-only, so it can be shared and used across threads in
