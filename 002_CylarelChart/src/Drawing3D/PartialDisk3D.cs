@@ -74,6 +74,9 @@ namespace Cylarel.Chart.Drawing3D
 
             double angle;
 			var normal = (m_eNormalOrientation == NormalOrientation.Outside ? new Vector3D (0.0, 1.0, 0.0) : new Vector3D(0.0, -1.0, 0.0));
+            // A downward disk takes each triangle the other way round, so that its front face
+            // points down like its normal.
+            bool facesDown = m_eNormalOrientation != NormalOrientation.Outside;
             // The inner ring is mapped to a smaller circle in texture space, so inner 1 and outer
             // 4 give 0.125 against 0.5 for the outer edge.
             double texScale = m_dInnerRadius / m_dOuterRadius / 2.0;
@@ -111,8 +114,8 @@ namespace Cylarel.Chart.Drawing3D
                         mesh.TriangleIndices.Add(0);
                         // The fan vertex for step i has index i + 1 because the centre takes index
                         // 0.
-                        mesh.TriangleIndices.Add(i + 1);
-                        mesh.TriangleIndices.Add(i);
+                        mesh.TriangleIndices.Add(facesDown ? i : i + 1);
+                        mesh.TriangleIndices.Add(facesDown ? i + 1 : i);
                     }
                 }
             }
@@ -146,11 +149,11 @@ namespace Cylarel.Chart.Drawing3D
                         // inner one and 2i + 1 for the outer one. Each step adds two triangles
                         // back to step i - 1.
                         mesh.TriangleIndices.Add(2 * (i - 1));
-                        mesh.TriangleIndices.Add(2 * i);
-                        mesh.TriangleIndices.Add(2 * i + 1);
+                        mesh.TriangleIndices.Add(facesDown ? 2 * i + 1 : 2 * i);
+                        mesh.TriangleIndices.Add(facesDown ? 2 * i : 2 * i + 1);
                         mesh.TriangleIndices.Add(2 * (i - 1));
-                        mesh.TriangleIndices.Add(2 * i + 1);
-                        mesh.TriangleIndices.Add(2 * i - 1);
+                        mesh.TriangleIndices.Add(facesDown ? 2 * i - 1 : 2 * i + 1);
+                        mesh.TriangleIndices.Add(facesDown ? 2 * i + 1 : 2 * i - 1);
                     }
                 }
             }
