@@ -115,6 +115,7 @@ namespace Cylarel.Chart.ChartTypes
                             double ldCurrentValue = m_Layer.Data[loCategory.Index, loSeries.Index];
 
                             // Negative Kagi series, called thin
+                            int lnLastSign = lnSign;
                             lnSign = ldPreviousValue > ldCurrentValue ? -1 : 1;
 
                             // A falling value only turns the line thin when it drops below the low
@@ -128,12 +129,12 @@ namespace Cylarel.Chart.ChartTypes
                                     loColor = loKagiSettings.ThinColor;
                                 }
 
-                                // After a fall, the value it fell from becomes the high to beat
-                                // and the new value the low to break.
-                                if (!double.IsNaN(ldPreviousValue))
+                                // The first fall after a rise makes the value it fell from the
+                                // high to beat; further falls keep both levels, since the low to
+                                // break is set where the next rise starts.
+                                if (!double.IsNaN(ldPreviousValue) && (lnLastSign != -1 || double.IsNaN(ldPreviousHigh)))
                                 {
                                     ldPreviousHigh = ldPreviousValue;
-                                    ldThickValue = ldCurrentValue;
                                 }
                             }
                             else
@@ -144,10 +145,9 @@ namespace Cylarel.Chart.ChartTypes
                                     loColor = loKagiSettings.ThickColor;
                                 }
 
-                                if (!double.IsNaN(ldPreviousValue))
+                                if (!double.IsNaN(ldPreviousValue) && (lnLastSign != 1 || double.IsNaN(ldThickValue)))
                                 {
                                     ldThickValue = ldPreviousValue;
-                                    ldPreviousHigh = ldCurrentValue;
                                 }
                             }
 
@@ -370,6 +370,7 @@ namespace Cylarel.Chart.ChartTypes
                             }
 
                             // Negative Kagi series, called thin
+                            int lnLastSign = lnSign;
                             lnSign = ldPreviousValue > ldValue ? -1 : 1;
                             if (lnSign == -1)
                             {
@@ -404,14 +405,14 @@ namespace Cylarel.Chart.ChartTypes
                                     lbGoBack = false;
                                 }
 
-                                if (!double.IsNaN(ldPreviousValue))
+                                // Only the first fall after a rise sets the high to beat, as in
+                                // ArrangeElements.
+                                if (!double.IsNaN(ldPreviousValue) && (lnLastSign != -1 || double.IsNaN(ldPreviousHigh)))
                                 {
                                     ldPreviousHigh = ldPreviousValue;
                                     // The corner positions come from the unshifted points, not the
                                     // DecreaseY results.
                                     loLastPointLow = (Point)m_oaLinePoints[lnPrevious, i];
-                                    ldThickValue = ldValue;
-                                    loLastPointHigh = (Point)m_oaLinePoints[j, i];
                                 }
                             }
                             else // Positive Kagi series, called thick
@@ -444,12 +445,10 @@ namespace Cylarel.Chart.ChartTypes
                                     lbGoBack = false;
                                 }
 
-                                if (!double.IsNaN(ldPreviousValue))
+                                if (!double.IsNaN(ldPreviousValue) && (lnLastSign != 1 || double.IsNaN(ldThickValue)))
                                 {
                                     ldThickValue = ldPreviousValue;
                                     loLastPointHigh = (Point)m_oaLinePoints[lnPrevious, i];
-                                    ldPreviousHigh = ldValue;
-                                    loLastPointLow = (Point)m_oaLinePoints[j, i];
                                 }
                             }
 
