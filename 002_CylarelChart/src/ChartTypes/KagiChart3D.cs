@@ -137,12 +137,13 @@ namespace Cylarel.Chart.ChartTypes
 						Point3D point2 = m_oaLinePoints[categoryIndex,seriesIndex].Value;
 						
 						// determine the new value
+						int lastWaist = waist;
 						waist = value>posNeg?-1:1;
 						
 						// if the value is waist
 						if (waist==-1)
 						{
-							// A fall below the lower end of the last segment breaks the run, and
+							// A fall below the lower end of the last rise breaks the run, and
 							// the line is thin from that level on.
 							if (!double.IsNaN(plottedPreviousValue) && posNeg<plottedPreviousValue)
 							{
@@ -170,21 +171,21 @@ namespace Cylarel.Chart.ChartTypes
 								// again from the moved point1 would put it at the wrong height.
 								createSeriesLine = false;
 							}
-							if (!double.IsNaN(value))
+							if (!double.IsNaN(value) && (lastWaist != -1 || double.IsNaN(plottedValue)))
 							{
 								// plottedValue and lastLinePoint hold the upper end of the last
-								// segment, plottedPreviousValue and lastLinePreviousPoint its
-								// lower end. Comparisons with NaN are false, so a NaN value takes
-								// the rising branch and these are left unchanged.
+								// rise, set where a fall starts; plottedPreviousValue and
+								// lastLinePreviousPoint the lower end of the last fall, set where
+								// a rise starts. Further steps the same way keep both. Comparisons
+								// with NaN are false, so a NaN value takes the rising branch and
+								// these are left unchanged.
 								plottedValue = value;
 								lastLinePoint = m_oaLinePoints[categoryIndex-1,seriesIndex].Value;
-								plottedPreviousValue = posNeg;
-								lastLinePreviousPoint = m_oaLinePoints[categoryIndex,seriesIndex].Value;
 							}
 						}
 						else
 						{
-							// Mirror case: a rise above the upper end of the last segment switches
+							// Mirror case: a rise above the upper end of the last rise switches
 							// to the thick colour.
 							if (!double.IsNaN(plottedValue) && posNeg>plottedValue)
 							{
@@ -205,14 +206,12 @@ namespace Cylarel.Chart.ChartTypes
 								shapeFill.Brush.Color = color;
 								createSeriesLine = false;
 							}
-							if (!double.IsNaN(value))
+							if (!double.IsNaN(value) && (lastWaist != 1 || double.IsNaN(plottedPreviousValue)))
 							{
-								// In a rise the previous value is the lower end and the new value
-								// the upper end.
+								// Where a rise starts, the previous value is the lower end of
+								// the last fall.
 								plottedPreviousValue = value;
 								lastLinePreviousPoint = m_oaLinePoints[categoryIndex-1,seriesIndex].Value;
-								plottedValue = posNeg;
-								lastLinePoint = m_oaLinePoints[categoryIndex,seriesIndex].Value;
 							}
 						}
 						// Normal step: horizontal at the previous level, unless a break already
@@ -258,6 +257,7 @@ namespace Cylarel.Chart.ChartTypes
 							// get the original value
 							posNeg = m_oLayer.Data[category.Index,originalSeries.Index];
 							// determine the new value
+							int lastWaist = waist;
 							waist = value>posNeg?-1:1;
 
 							// Same break rules as the drawing pass, without drawing. Category 0
@@ -268,10 +268,9 @@ namespace Cylarel.Chart.ChartTypes
 								{
 									color = oKagi.ThinColor;
 								}
-								if (!double.IsNaN(value))
+								if (!double.IsNaN(value) && (lastWaist != -1 || double.IsNaN(plottedValue)))
 								{
 									plottedValue = value;
-									plottedPreviousValue = posNeg;
 								}
 							}
 							else
@@ -280,10 +279,9 @@ namespace Cylarel.Chart.ChartTypes
 								{
 									color = oKagi.ThickColor;
 								}
-								if (!double.IsNaN(value))
+								if (!double.IsNaN(value) && (lastWaist != 1 || double.IsNaN(plottedPreviousValue)))
 								{
 									plottedPreviousValue = value;
-									plottedValue = posNeg;
 								}
 							}
 							
