@@ -70,6 +70,8 @@ namespace Cylarel.Chart.Demo
 
                     if (xSelectedItem.GetAttribute("AllowDrillDown") == Boolean.TrueString)
                     {
+                        // Selecting a node without a view keeps the handler, so it is removed first to be added once.
+                        m_ChartControl.DrillDown -= new DrillDownEventHandler(ChartControl_DrillDown);
                         m_ChartControl.DrillDown += new DrillDownEventHandler(ChartControl_DrillDown);
                     }
                     else
