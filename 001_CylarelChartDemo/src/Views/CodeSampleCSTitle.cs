@@ -201,6 +201,9 @@ namespace Cylarel.Chart.Demo.Views
 		/// </summary>
 		private void txtText_TextChanged(object sender, System.EventArgs e)
 		{
+			// Before any axis is selected there is no title to write to.
+			if (m_xTitle == null)
+				return;
 			m_xTitle.SetAttribute("Text", txtText.Text);
 
 			// While nothing is selected, the existing TextAlignment attribute is left as it is.

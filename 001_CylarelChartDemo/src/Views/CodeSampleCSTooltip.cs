@@ -142,6 +142,9 @@ namespace Cylarel.Chart.Demo.Views
 		/// </summary>
 		private void txtFormatString_TextChanged(object sender, System.EventArgs e)
 		{
+			// Before any axis is selected there is no tooltip to write to.
+			if (m_xTooltip == null)
+				return;
 			m_xTooltip.SetAttribute("Format", txtFormatString.Text);			
 			ValueChanged(txtFormatString, null);
 		}
