@@ -176,6 +176,7 @@ namespace Cylarel.Chart.Demo.Views
 
 		protected override void ProcessAxisSelection()
 		{
+			m_bInitMode = true;
 			m_xTitle = (XmlElement) m_xAxisList.SelectSingleNode("Title");
 			if (m_xTitle == null)
 				m_xTitle = (XmlElement) m_xAxisList.AppendChild(m_xmlChart.CreateElement("Title"));
@@ -193,6 +194,7 @@ namespace Cylarel.Chart.Demo.Views
 			{
 			}
 			cbAlign.SelectedItem = ta;
+			m_bInitMode = false;
 		}
 
 		/// <summary>
@@ -201,8 +203,9 @@ namespace Cylarel.Chart.Demo.Views
 		/// </summary>
 		private void txtText_TextChanged(object sender, System.EventArgs e)
 		{
-			// Before any axis is selected there is no title to write to.
-			if (m_xTitle == null)
+			// Before any axis is selected there is no title to write to; while a selected axis's
+			// title is read into the controls, their events write nothing back.
+			if (m_xTitle == null || m_bInitMode)
 				return;
 			m_xTitle.SetAttribute("Text", txtText.Text);
 
