@@ -161,8 +161,9 @@ namespace Cylarel.Chart.Demo.Views
 			}
 			
 			// Setting Value here fires ValueChanged, which writes the attribute back; an absent
-			// attribute reads as 0, the middle of the -360 to 360 range.
-			nudEscapement.Value = ResourceLoader.GetInteger(m_xLabel.GetAttribute("Rotation"), 0);
+			// attribute reads as 0, the middle of the -360 to 360 range, and the angle is taken
+			// within one turn to fit that range (720 shows as 0).
+			nudEscapement.Value = ResourceLoader.GetInteger(m_xLabel.GetAttribute("Rotation"), 0) % 360;
 		}
 		/// <summary>
 		/// Also wired to Leave, so leaving the control commits the value a second time.

@@ -226,8 +226,8 @@ namespace Cylarel.Chart.Demo.Views
 				m_xLabel = (XmlElement) xValues.AppendChild(m_xmlChart.CreateElement("ElementLabel"));
 
 			// A missing or unreadable Rotation attribute gives 0; the designer limits the
-			// spinner to -360..360.
-			this.nudEscapement.Value = ResourceLoader.GetInteger(m_xLabel.GetAttribute("Rotation"), 0);
+			// spinner to -360..360, so the angle is taken within one turn (720 shows as 0).
+			this.nudEscapement.Value = ResourceLoader.GetInteger(m_xLabel.GetAttribute("Rotation"), 0) % 360;
 			// A missing format attribute falls back to a default pattern; {0} is the value and {1}
 			// the percentage, so "{0}, {1}%" with 12 and 30 gives "12, 30%".
 			this.txtValueFormat.Text = m_xLabel.HasAttribute("Format") ? m_xLabel.GetAttribute("Format") : "{0}";

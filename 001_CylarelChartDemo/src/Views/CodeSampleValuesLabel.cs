@@ -144,9 +144,9 @@ namespace Cylarel.Chart.Demo.Views
 			if ( this.m_xLabel == null ) 
                 this.m_xLabel = (XmlElement)xValues.AppendChild(this.m_xmlChart.CreateElement("Label"));
 
-			// The box accepts -360 to 360, and NumericUpDown throws on a value outside that range;
-			// 0 is the fallback passed to GetInteger.
-			this.nudEscapement.Value = ResourceLoader.GetInteger(this.m_xLabel.GetAttribute("Rotation"), 0);
+			// The box accepts -360 to 360, and NumericUpDown throws on a value outside that range, so
+			// the angle is taken within one turn (720 shows as 0); 0 is the fallback passed to GetInteger.
+			this.nudEscapement.Value = ResourceLoader.GetInteger(this.m_xLabel.GetAttribute("Rotation"), 0) % 360;
 
 			this.m_bInitMode = false;
 		}
