@@ -195,7 +195,8 @@ namespace Cylarel.Chart.Demo.Views
                         oDataViewSeriesColumns.Add(oDataViewColumns[icount]);
                     }
 
-                    String sFilter = String.Format("OperationData>=#{0}# AND OperationData<=#{1}#", oDataTable.Rows[0]["OperationData"], oDataTable.Rows[Math.Min(49, oDataTable.Rows.Count - 1)]["OperationData"]);
+                    // The filter reads dates in the invariant culture; the fraction of a second keeps the bounds equal to the rows'.
+                    String sFilter = String.Format(System.Globalization.CultureInfo.InvariantCulture, "OperationData>=#{0:MM/dd/yyyy HH:mm:ss.fffffff}# AND OperationData<=#{1:MM/dd/yyyy HH:mm:ss.fffffff}#", oDataTable.Rows[0]["OperationData"], oDataTable.Rows[Math.Min(49, oDataTable.Rows.Count - 1)]["OperationData"]);
                     DataView oView = new DataView(oDataTable, sFilter, "", DataViewRowState.CurrentRows);
 
                     oChartDataSource = new DataViewDataSource(oView, DataOrientation.SeriesPerColumn, oDataTable.Columns[iSeries], oDataViewSeriesColumns, "{0:hh:mm}");
