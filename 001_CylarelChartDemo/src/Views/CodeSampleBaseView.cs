@@ -1595,7 +1595,7 @@ namespace Cylarel.Chart.Demo.Views
 					// by OperationData.
 					string sRowFilter = string.Format(
 						new CultureInfo( "en-US" ),
-						"OperationData>=#{0}# AND OperationData<=#{1}#",
+						"OperationData>=#{0:MM/dd/yyyy HH:mm:ss.fffffff}# AND OperationData<=#{1:MM/dd/yyyy HH:mm:ss.fffffff}#",
 						oDataTable.Rows[ m_iDataViewStartIndex ][ "OperationData" ],
 						oDataTable.Rows[ m_iDataViewStartIndex + m_iDataViewIndexShift - 1 ][ "OperationData" ] );
 
@@ -1627,7 +1627,7 @@ namespace Cylarel.Chart.Demo.Views
 					m_iDataViewStartIndex += m_iDataViewIndexShift;
 					string sRowFilter = string.Format(
 						new CultureInfo( "en-US" ),
-						"OperationData>=#{0}# AND OperationData<=#{1}#",
+						"OperationData>=#{0:MM/dd/yyyy HH:mm:ss.fffffff}# AND OperationData<=#{1:MM/dd/yyyy HH:mm:ss.fffffff}#",
 						oDataTable.Rows[ m_iDataViewStartIndex ][ "OperationData" ],
 						oDataTable.Rows[ m_iDataViewStartIndex + m_iDataViewIndexShift - 1 ][ "OperationData" ] );
 

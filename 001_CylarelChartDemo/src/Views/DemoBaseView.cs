@@ -605,8 +605,8 @@ namespace Cylarel.Chart.Demo.Views
                     // Rows[0] and Rows[49] must exist, so this path needs CategoryCount of at
                     // least 50; the default of 4 throws here. The en-US culture keeps the dates in
                     // the month/day form that DataView filter literals between # signs are parsed
-                    // as, whatever the user's culture.
-                    String sFilter = String.Format(new CultureInfo("en-US"), "OperationData>=#{0}# AND OperationData<=#{1}#", oTable2.Rows[0]["OperationData"], oTable2.Rows[49]["OperationData"]);
+                    // as, whatever the user's culture; the fraction of a second keeps row 49 in.
+                    String sFilter = String.Format(new CultureInfo("en-US"), "OperationData>=#{0:MM/dd/yyyy HH:mm:ss.fffffff}# AND OperationData<=#{1:MM/dd/yyyy HH:mm:ss.fffffff}#", oTable2.Rows[0]["OperationData"], oTable2.Rows[49]["OperationData"]);
                     DataView oDataView = new DataView(oTable2, sFilter, "", DataViewRowState.CurrentRows);
                     oDataSource = new DataViewDataSource(oDataView, DataOrientation.Column, oTable2.Columns[iSeriesCount], categoryColumns2, sTimeFormat2);
                     break;
